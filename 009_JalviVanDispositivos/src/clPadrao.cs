@@ -1,0 +1,11 @@
+namespace JalviVan.Dispositivos
+{
+    /// <summary>
+    /// Has no state or members, and the constructor does nothing.
+    /// </summary>
+    public class clPadrao
+    {
+        public clPadrao()
+        { }
+    }
+}

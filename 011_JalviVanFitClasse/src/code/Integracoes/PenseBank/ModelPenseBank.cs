@@ -1,0 +1,7 @@
+namespace JalviVan.Fit.Classe.code.Integracoes.PenseBank
+{
+    public class ModelPenseBank
+    {
+        public string TokenPenseBank { get; set; }
+    }
+}
