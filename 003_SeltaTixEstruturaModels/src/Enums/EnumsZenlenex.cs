@@ -72,7 +72,47 @@ namespace SeltaTix.Estrutura.Models.Enums
         /// </summary>
         [Display(Name = "Cancelado")]
         [EnumMember(Value = "6 - Cancelado")]
-        Cancelados = 6
+        Cancelados = 6,
+
+        /// <summary>
+        /// 7 - Pedido Rejeitado pela Loja.
+        /// </summary>
+        [Display(Name = "Rejeitado")]
+        [EnumMember(Value = "7 - Rejeitado")]
+        Rejeitado = 7,
+
+        /// <summary>
+        /// 8 - Pedido reprovado na integração.
+        /// </summary>
+        [Display(Name = "Reprovado na Integração")]
+        [EnumMember(Value = "8 - Reprovado na Integração")]
+        ReprovadoIntegracao = 8,
+
+        /// <summary>
+        /// 9 - Pedido reprovado.
+        /// </summary>
+        [Display(Name = "Reprovado")]
+        [EnumMember(Value = "9 - Reprovado")]
+        ReprovadoPedido = 9,
+
+        /// <summary>
+        /// Filtro de consulta: todos os status.
+        /// </summary>
+        [Display(Name = "Todos")]
+        Todos = 99,
+
+        // Nomes pelos quais as telas e integrações chamam os mesmos status.
+        Pendente = AguardandoConfirmacao,
+        Novo = AguardandoConfirmacao,
+        PedidoGerado = AguardandoConfirmacao,
+        Recebido = Confirmado,
+        Aceito = Confirmado,
+        PedidoAceito = Confirmado,
+        Em_Separacao = EmPreparo,
+        Entregar = Enviado,
+        Em_Entrega = Enviado,
+        Entregue = Finalizado,
+        Cancelado = Cancelados
 
     }
 

@@ -339,13 +339,12 @@ namespace SeltaTix.Shared.Util
         {
             try
             {
-                // Converte is not in the shown code; any non-blank JSON becomes a UTF-8 body with
-                // the given media type.
+                // Any non-blank JSON becomes a UTF-8 body with the given media type.
                 if (!Converte.IsNullOrWhiteSpace(objetoJson))
                     return new StringContent(objetoJson, Encoding.UTF8, contentTypeSerialize);
 
                 if (IsSerializeNull)
-                    new StringContent("", Encoding.UTF8, contentTypeSerialize);
+                    return new StringContent("", Encoding.UTF8, contentTypeSerialize);
 
                 // When this returns null, the request is sent with no body.
                 return null;

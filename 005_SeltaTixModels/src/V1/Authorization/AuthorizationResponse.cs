@@ -1,4 +1,3 @@
-using SeltaTix.Estrutura.Models.Models.MongoDB;
 using System;
 
 namespace SeltaTix.Models.V1.Authorization

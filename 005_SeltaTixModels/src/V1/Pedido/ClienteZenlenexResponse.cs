@@ -1,4 +1,3 @@
-using SeltaTix.Estrutura.Models.Models.Pedido;
 using System;
 using System.Collections.Generic;
 

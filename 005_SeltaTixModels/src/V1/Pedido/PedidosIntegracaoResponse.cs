@@ -1,5 +1,4 @@
 using SeltaTix.Estrutura.Models.Enums;
-using SeltaTix.Estrutura.Models.Models.Pedido;
 using SeltaTix.Models.V1.Loja;
 using System;
 using System.Collections.Generic;

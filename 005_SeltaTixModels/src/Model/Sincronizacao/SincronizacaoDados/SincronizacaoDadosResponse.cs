@@ -1,4 +1,3 @@
-using SeltaTix.Estrutura.Models.Decorator;
 using SeltaTix.Estrutura.Models.Enums;
 using SeltaTix.Estrutura.Models.Models.Sincronizacao;
 using SeltaTix.Shared.Util;
