@@ -105,6 +105,10 @@ namespace SeltaTix.Models
         Unauthorized = 3,
         [EnumMember(Value = "4 - Redirecionamento de Login"), Display(Name = "4 - Redirecionamento de Login")]
         RedirectLogin = 4,
+        [EnumMember(Value = "5 - Erro na Integração"), Display(Name = "5 - Erro na Integração")]
+        Erro = 5,
+        [EnumMember(Value = "6 - Outro Erro"), Display(Name = "6 - Outro Erro")]
+        OutroErro = 6,
     }
 
 

@@ -142,6 +142,11 @@ namespace SeltaTix.Estrutura.Models.Enums
         [Display(Name = "Mesa")]
         [EnumMember(Value = "2 - Pedido de Mesa")]
         Mesa = 2,
+
+        // Nomes pelos quais as telas chamam os mesmos tipos.
+        Delivery = Entrega,
+        Retirada = Retirar,
+        MesaComanda = Mesa,
     }
 
     /// <summary>
@@ -163,6 +168,10 @@ namespace SeltaTix.Estrutura.Models.Enums
         [Display(Name = "MarketPlace")]
         [EnumMember(Value = "1 - Entrega do MarketPlace")]
         MarketPlace = 1,
+
+        // Entrega feita pela própria loja.
+        Propria = Loja,
+        Entrega = Loja,
     }
 
     /// <summary>
@@ -287,6 +296,9 @@ namespace SeltaTix.Estrutura.Models.Enums
         [Display(Name = "Erro")]
         [EnumMember(Value = "4 - Erro")]
         Erro = 4,
+
+        // Status da loja não informado.
+        NaoInformada = Invalido,
     }
 
     /// <summary>
