@@ -16,3 +16,14 @@ public enum TpImportacao
     ImportarSomenteAcompanhamento,
     ImportarSomenteProduto
 }
+
+/// <summary>
+/// How an imported order's platform discount is treated (store setting 1336). Only
+/// ExibirMensagemENaoValidarDesconto needs the discount payment method (setting 1337).
+/// </summary>
+public enum ValidarDescontoEcommerceEnum
+{
+    NaoValidarDesconto = 0,
+    ValidarDesconto = 1,
+    ExibirMensagemENaoValidarDesconto = 2
+}

@@ -1,7 +1,5 @@
-using ACBrFramework.Displays;
-using TorleRix.Base.Configuracoes;
 using TorleRix.Util;
-using TorleRix.Util.Alinhamento;
+using static TorleRix.Util.Alinhamento;
 using JalviVan.Dispositivos.Display.Devices.ACBR;
 using JalviVan.Dispositivos.Display.Devices.SmakUsb;
 using JalviVan.Dispositivos.Display.Devices.Tec55;
@@ -10,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using static ACBrFramework.Displays.ACBrDIS.TACBrDISModelo;
 
 namespace JalviVan.Dispositivos.Display
 {

@@ -90,6 +90,7 @@ namespace JalviVan.Dispositivos.Impressor
         {
             ECF = 0,
             NAOFISCAL = 1,
+            TpECF = ECF,
         }
 
         /// <summary>

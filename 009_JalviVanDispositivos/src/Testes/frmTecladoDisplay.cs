@@ -117,14 +117,14 @@ namespace JalviVan.Dispositivos.Testes
 
         private void btLimparLinha_Click(object sender, EventArgs e)
         {
-            xdis.LimparLinha(linha: 1);
+            xdis.LimparLinha(xLinha: 1);
             lblRetID.Text = xdis.RetNumero.ToString();
             lblRetTexto.Text = xdis.RetTexto;
         }
 
         private void btPosicionar_Click(object sender, EventArgs e)
         {
-            xdis.Posicionar(linha: 1, coluna: 1, timeSpan: 20);
+            xdis.Posicionar(xTela: 0, xLinha: 1, xColuna: 1);
             lblRetID.Text = xdis.RetNumero.ToString();
             lblRetTexto.Text = xdis.RetTexto;
         }

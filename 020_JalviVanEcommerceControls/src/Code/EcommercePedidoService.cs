@@ -14,6 +14,9 @@ using System.Linq;
 using System.Text;
 using System.ServiceModel;
 using TorleRix.Util;
+using Converte = SeltaTix.Shared.Util.Converte;
+using Funcoes = TorleRix.Util.Funcoes;
+using Log = SeltaTix.Shared.Util.Log;
 
 namespace JalviVan.Ecommerce.Controls.Code
 {

@@ -1,5 +1,4 @@
 using TorleRix.WPF.Toolkit;
-using ObvaVan.Models.Enums;
 using JalviVan.Ecommerce.Controls.Session;
 using JalviVan.Ecommerce.Controls.Interfaces;
 using System;

@@ -21,7 +21,6 @@ using static JalviVan.Ecommerce.Controls.Session.clConfiguracoes;
 using SeltaTix.Estrutura.Models.Enums;
 using SeltaTix.Estrutura.Models.InterfaceModels;
 using SeltaTix.Models.Loja;
-using SeltaTix.Models.Pedido;
 using SeltaTix.Models.Servico;
 using SeltaTix.Shared.Util;
 using SeltaTix.Shared.Util.Exceptions;
@@ -294,7 +293,7 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
 				}
 				else
 				{
-					txtPesquisa.Text = Configuracoes.RetornaStringControle(txtPesquisa.Text, e);
+					txtPesquisa.Text = Configuracoes.RetornaStringControle(txtPesquisa.Text, e, false);
 				}
 			}
 			else
@@ -1028,6 +1027,7 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
 		/// </summary>
 		public void Registro_Cancelar_IOT()
 		{
+			IotService?.Parar();
 			IotService = null;
 		}
 
@@ -1036,7 +1036,7 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
 		/// </summary>
 		public void Registro_RegistrarLoja_IOT()
 		{
-			IotService = new IOTReciever(IdTerminal.ToString());
+			IotService = new IOTReciever(IdTerminal.ToString(), string.Empty, string.Empty);
 			IotService.OnRegistroMsgNaoSerializadaRecebida += Iot_OnRegistroMsgNaoSerializadaRecebida;
 			IotService.OnRegistroMsgRecebida += Iot_OnRegistroMsgRecebida;
 			IotService.Registro_Inicializar();
@@ -2212,7 +2212,7 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
 					{
 						e.Handled = true;
 					};
-					chkSelecaoPedido.Style = (Style) FindResource("CheckBoxZenlenex");
+					chkSelecaoPedido.Style = (System.Windows.Style) FindResource("CheckBoxZenlenex");
 					Border containerChk = new Border()
 					{
 						Background = Brushes.Transparent,

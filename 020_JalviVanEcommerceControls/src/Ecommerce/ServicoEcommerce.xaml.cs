@@ -1,6 +1,6 @@
 using JalviVan.Ecommerce.Controls.Interfaces;
 using JalviVan.Ecommerce.Controls.Model;
-using JalviVan.Ecommerce.Controls.Session.clConfiguracoes;
+using static JalviVan.Ecommerce.Controls.Session.clConfiguracoes;
 using System;
 using System.Windows;
 using System.Windows.Controls;

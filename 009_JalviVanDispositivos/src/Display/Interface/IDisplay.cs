@@ -1,4 +1,4 @@
-using static JalviVan.Dispositivos.clDisplay;
+using static JalviVan.Dispositivos.Display.clDisplay;
 
 namespace JalviVan.Dispositivos.Display.Interface
 {

@@ -124,10 +124,10 @@ namespace JalviVan.Dispositivos.Impressor.NF {
 				// the next line. Only Cabecalho01 prints expanded, and condensed text begins with
 				// Cabecalho02.
 				_txt.Append("<expandido>");
-				_txt.AppendLine(clPropriedadesImpressor.Cabecalho01);
+				_txt.AppendLine(this.Cabecalho01);
 				_txt.Append("</expandido>");
 				_txt.Append("<cond>");
-				_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Cabecalho02, " ", Colunas));
+				_txt.AppendLine(Alinhamento.AlinhaCentro(this.Cabecalho02, " ", Colunas));
 				_txt.AppendLine(Alinhamento.AlinhaEsquerda(" ", " ", Colunas));
 				// A negative amount is printed by its magnitude, so -150.00 and 150.00 give the
 				// same heading. The opening receipt, unlike the other receipts, prints no ESTORNO
@@ -174,19 +174,19 @@ namespace JalviVan.Dispositivos.Impressor.NF {
 					_txt.AppendLine(" " + xInfAdic);
 				}
 				_txt.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", Colunas));
-				_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Rodape01, " ", Colunas));
+				_txt.AppendLine(Alinhamento.AlinhaCentro(this.Rodape01, " ", Colunas));
 				// Rodape02 must not be null. Its Length is read inside the try, so a null ends in
 				// the catch with RetNumero 1 and nothing printed. An empty Rodape02 only drops the
 				// second footer line, while Rodape01 is printed even when empty.
-				if(clPropriedadesImpressor.Rodape02.Length > 0) {
-					_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Rodape02, " ", Colunas));
+				if(this.Rodape02.Length > 0) {
+					_txt.AppendLine(Alinhamento.AlinhaCentro(this.Rodape02, " ", Colunas));
 				}
 				// The cut tag is the last thing appended, so the whole receipt, footer included,
 				// comes before it.
 				_txt.AppendLine("</cond><guilhotina>");
 
 				/* Impressão	*/
-				Impressao.ImprimirPorta(this.Impressor, _txt.ToString(), clPropriedadesImpressor.Porta, xVias);
+				Impressao.ImprimirPorta(this.Impressor, _txt.ToString(), this.Porta, xVias);
 			} catch(Exception ex) {
 				// Any exception while building or printing becomes RetNumero 1, with only the
 				// exception's message in RetTexto. Nothing is rethrown.
@@ -223,10 +223,10 @@ namespace JalviVan.Dispositivos.Impressor.NF {
 				System.Text.StringBuilder _txt = new System.Text.StringBuilder();
 				_txt.Append("<centro>");
 				_txt.Append("<expandido>");
-				_txt.AppendLine(clPropriedadesImpressor.Cabecalho01);
+				_txt.AppendLine(this.Cabecalho01);
 				_txt.Append("</expandido>");
 				_txt.Append("<cond>");
-				_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Cabecalho02, " ", Colunas));
+				_txt.AppendLine(Alinhamento.AlinhaCentro(this.Cabecalho02, " ", Colunas));
 				_txt.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", Colunas));
 				_txt.AppendLine("<grande>COMPROVANTE DE ABERTURA</grande>");
 				_txt.AppendLine("<gigante>SEQ " + xContador.ToString("000") + "</gigante>");
@@ -280,14 +280,14 @@ namespace JalviVan.Dispositivos.Impressor.NF {
 					_txt.AppendLine(" " + xInfAdic);
 				}
 				_txt.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", Colunas));
-				_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Rodape01, " ", Colunas));
-				if(clPropriedadesImpressor.Rodape02.Length > 0) {
-					_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Rodape02, " ", Colunas));
+				_txt.AppendLine(Alinhamento.AlinhaCentro(this.Rodape01, " ", Colunas));
+				if(this.Rodape02.Length > 0) {
+					_txt.AppendLine(Alinhamento.AlinhaCentro(this.Rodape02, " ", Colunas));
 				}
 				_txt.AppendLine("</cond><guilhotina>");
 
 				/* Impressão	*/
-				Impressao.ImprimirPorta(this.Impressor, _txt.ToString(), clPropriedadesImpressor.Porta, xVias);
+				Impressao.ImprimirPorta(this.Impressor, _txt.ToString(), this.Porta, xVias);
 			} catch(Exception ex) {
 				base.RetNumero = 1;
 				base.RetTexto = ex.Message;
@@ -359,10 +359,10 @@ namespace JalviVan.Dispositivos.Impressor.NF {
 				System.Text.StringBuilder _txt = new System.Text.StringBuilder();
 				_txt.Append("<centro>");
 				_txt.Append("<expandido>");
-				_txt.AppendLine(clPropriedadesImpressor.Cabecalho01);
+				_txt.AppendLine(this.Cabecalho01);
 				_txt.Append("</expandido>");
 				_txt.Append("<cond>");
-				_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Cabecalho02, " ", Colunas));
+				_txt.AppendLine(Alinhamento.AlinhaCentro(this.Cabecalho02, " ", Colunas));
 				_txt.AppendLine(Alinhamento.AlinhaEsquerda(" ", " ", Colunas));
 				if(xValor < 0) {
 					// A negative amount marks a reversal. The ESTORNO banner comes first and the
@@ -396,15 +396,15 @@ namespace JalviVan.Dispositivos.Impressor.NF {
 					_txt.AppendLine(" " + xInfAdic);
 				}
 				_txt.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", Colunas));
-				_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Rodape01, " ", Colunas));
-				if(clPropriedadesImpressor.Rodape02.Length > 0) {
-					_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Rodape02, " ", Colunas));
+				_txt.AppendLine(Alinhamento.AlinhaCentro(this.Rodape01, " ", Colunas));
+				if(this.Rodape02.Length > 0) {
+					_txt.AppendLine(Alinhamento.AlinhaCentro(this.Rodape02, " ", Colunas));
 				}
 				_txt.AppendLine("</cond><guilhotina>");
 
 
 				/* Impressão	*/
-				Impressao.ImprimirPorta(this.Impressor, _txt.ToString(), clPropriedadesImpressor.Porta, xVias);
+				Impressao.ImprimirPorta(this.Impressor, _txt.ToString(), this.Porta, xVias);
 			} catch(Exception ex) {
 				base.RetNumero = 1;
 				base.RetTexto = ex.Message;
@@ -433,10 +433,10 @@ namespace JalviVan.Dispositivos.Impressor.NF {
 				System.Text.StringBuilder _txt = new System.Text.StringBuilder();
 				_txt.Append("<centro>");
 				_txt.Append("<expandido>");
-				_txt.AppendLine(clPropriedadesImpressor.Cabecalho01);
+				_txt.AppendLine(this.Cabecalho01);
 				_txt.Append("</expandido>");
 				_txt.Append("<cond>");
-				_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Cabecalho02, " ", Colunas));
+				_txt.AppendLine(Alinhamento.AlinhaCentro(this.Cabecalho02, " ", Colunas));
 				_txt.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", Colunas));
 				if(xValor < 0) {
 					// The ESTORNO banner comes before the title. The Valor line below shows only
@@ -480,14 +480,14 @@ namespace JalviVan.Dispositivos.Impressor.NF {
 					_txt.AppendLine(" " + xInfAdic);
 				}
 				_txt.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", Colunas));
-				_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Rodape01, " ", Colunas));
-				if(clPropriedadesImpressor.Rodape02.Length > 0) {
-					_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Rodape02, " ", Colunas));
+				_txt.AppendLine(Alinhamento.AlinhaCentro(this.Rodape01, " ", Colunas));
+				if(this.Rodape02.Length > 0) {
+					_txt.AppendLine(Alinhamento.AlinhaCentro(this.Rodape02, " ", Colunas));
 				}
 				_txt.AppendLine("</cond><guilhotina>");
 
 				/* Impressão	*/
-				Impressao.ImprimirPorta(this.Impressor, _txt.ToString(), clPropriedadesImpressor.Porta, xVias);
+				Impressao.ImprimirPorta(this.Impressor, _txt.ToString(), this.Porta, xVias);
 			} catch(Exception ex) {
 				base.RetNumero = 1;
 				base.RetTexto = ex.Message;
@@ -559,10 +559,10 @@ namespace JalviVan.Dispositivos.Impressor.NF {
 				System.Text.StringBuilder _txt = new System.Text.StringBuilder();
 				_txt.Append("<centro>");
 				_txt.Append("<expandido>");
-				_txt.AppendLine(clPropriedadesImpressor.Cabecalho01);
+				_txt.AppendLine(this.Cabecalho01);
 				_txt.Append("</expandido>");
 				_txt.Append("<cond>");
-				_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Cabecalho02, " ", Colunas));
+				_txt.AppendLine(Alinhamento.AlinhaCentro(this.Cabecalho02, " ", Colunas));
 				_txt.AppendLine(Alinhamento.AlinhaEsquerda(" ", " ", Colunas));
 				if(xValor < 0) {
 					_txt.AppendLine("<gigante>ESTORNO</gigante>");
@@ -592,14 +592,14 @@ namespace JalviVan.Dispositivos.Impressor.NF {
 					_txt.AppendLine(" " + xInfAdic);
 				}
 				_txt.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", Colunas));
-				_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Rodape01, " ", Colunas));
-				if(clPropriedadesImpressor.Rodape02.Length > 0) {
-					_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Rodape02, " ", Colunas));
+				_txt.AppendLine(Alinhamento.AlinhaCentro(this.Rodape01, " ", Colunas));
+				if(this.Rodape02.Length > 0) {
+					_txt.AppendLine(Alinhamento.AlinhaCentro(this.Rodape02, " ", Colunas));
 				}
 				_txt.AppendLine("</cond><guilhotina>");
 
 				/* Impressão	*/
-				Impressao.ImprimirPorta(this.Impressor, _txt.ToString(), clPropriedadesImpressor.Porta, xVias);
+				Impressao.ImprimirPorta(this.Impressor, _txt.ToString(), this.Porta, xVias);
 			} catch(Exception ex) {
 				base.RetNumero = 1;
 				base.RetTexto = ex.Message;
@@ -629,10 +629,10 @@ namespace JalviVan.Dispositivos.Impressor.NF {
 				System.Text.StringBuilder _txt = new System.Text.StringBuilder();
 				_txt.Append("<centro>");
 				_txt.Append("<expandido>");
-				_txt.AppendLine(clPropriedadesImpressor.Cabecalho01);
+				_txt.AppendLine(this.Cabecalho01);
 				_txt.Append("</expandido>");
 				_txt.Append("<cond>");
-				_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Cabecalho02, " ", Colunas));
+				_txt.AppendLine(Alinhamento.AlinhaCentro(this.Cabecalho02, " ", Colunas));
 				_txt.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", Colunas));
 				if(xValor < 0) {
 					_txt.AppendLine("<gigante>ESTORNO</gigante>");
@@ -674,14 +674,14 @@ namespace JalviVan.Dispositivos.Impressor.NF {
 					_txt.AppendLine(" " + xInfAdic);
 				}
 				_txt.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", Colunas));
-				_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Rodape01, " ", Colunas));
-				if(clPropriedadesImpressor.Rodape02.Length > 0) {
-					_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Rodape02, " ", Colunas));
+				_txt.AppendLine(Alinhamento.AlinhaCentro(this.Rodape01, " ", Colunas));
+				if(this.Rodape02.Length > 0) {
+					_txt.AppendLine(Alinhamento.AlinhaCentro(this.Rodape02, " ", Colunas));
 				}
 				_txt.AppendLine("</cond><guilhotina>");
 
 				/* Impressão	*/
-				Impressao.ImprimirPorta(this.Impressor, _txt.ToString(), clPropriedadesImpressor.Porta, xVias);
+				Impressao.ImprimirPorta(this.Impressor, _txt.ToString(), this.Porta, xVias);
 			} catch(Exception ex) {
 				base.RetNumero = 1;
 				base.RetTexto = ex.Message;
@@ -753,10 +753,10 @@ namespace JalviVan.Dispositivos.Impressor.NF {
 				System.Text.StringBuilder _txt = new System.Text.StringBuilder();
 				_txt.Append("<centro>");
 				_txt.Append("<expandido>");
-				_txt.AppendLine(clPropriedadesImpressor.Cabecalho01);
+				_txt.AppendLine(this.Cabecalho01);
 				_txt.Append("</expandido>");
 				_txt.Append("<cond>");
-				_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Cabecalho02, " ", Colunas));
+				_txt.AppendLine(Alinhamento.AlinhaCentro(this.Cabecalho02, " ", Colunas));
 				_txt.AppendLine(Alinhamento.AlinhaEsquerda(" ", " ", Colunas));
 				if(xValor < 0) {
 					_txt.AppendLine("<gigante>ESTORNO</gigante>");
@@ -786,14 +786,14 @@ namespace JalviVan.Dispositivos.Impressor.NF {
 					_txt.AppendLine(" " + xInfAdic);
 				}
 				_txt.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", Colunas));
-				_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Rodape01, " ", Colunas));
-				if(clPropriedadesImpressor.Rodape02.Length > 0) {
-					_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Rodape02, " ", Colunas));
+				_txt.AppendLine(Alinhamento.AlinhaCentro(this.Rodape01, " ", Colunas));
+				if(this.Rodape02.Length > 0) {
+					_txt.AppendLine(Alinhamento.AlinhaCentro(this.Rodape02, " ", Colunas));
 				}
 				_txt.AppendLine("</cond><guilhotina>");
 
 				/* Impressão	*/
-				Impressao.ImprimirPorta(this.Impressor, _txt.ToString(), clPropriedadesImpressor.Porta, xVias);
+				Impressao.ImprimirPorta(this.Impressor, _txt.ToString(), this.Porta, xVias);
 			} catch(Exception ex) {
 				base.RetNumero = 1;
 				base.RetTexto = ex.Message;
@@ -823,10 +823,10 @@ namespace JalviVan.Dispositivos.Impressor.NF {
 				System.Text.StringBuilder _txt = new System.Text.StringBuilder();
 				_txt.Append("<centro>");
 				_txt.Append("<expandido>");
-				_txt.AppendLine(clPropriedadesImpressor.Cabecalho01);
+				_txt.AppendLine(this.Cabecalho01);
 				_txt.Append("</expandido>");
 				_txt.Append("<cond>");
-				_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Cabecalho02, " ", Colunas));
+				_txt.AppendLine(Alinhamento.AlinhaCentro(this.Cabecalho02, " ", Colunas));
 				_txt.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", Colunas));
 				if(xValor < 0) {
 					_txt.AppendLine("<gigante>ESTORNO</gigante>");
@@ -868,14 +868,14 @@ namespace JalviVan.Dispositivos.Impressor.NF {
 					_txt.AppendLine(" " + xInfAdic);
 				}
 				_txt.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", Colunas));
-				_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Rodape01, " ", Colunas));
-				if(clPropriedadesImpressor.Rodape02.Length > 0) {
-					_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Rodape02, " ", Colunas));
+				_txt.AppendLine(Alinhamento.AlinhaCentro(this.Rodape01, " ", Colunas));
+				if(this.Rodape02.Length > 0) {
+					_txt.AppendLine(Alinhamento.AlinhaCentro(this.Rodape02, " ", Colunas));
 				}
 				_txt.AppendLine("</cond><guilhotina>");
 
 				/* Impressão	*/
-				Impressao.ImprimirPorta(this.Impressor, _txt.ToString(), clPropriedadesImpressor.Porta, xVias);
+				Impressao.ImprimirPorta(this.Impressor, _txt.ToString(), this.Porta, xVias);
 			} catch(Exception ex) {
 				base.RetNumero = 1;
 				base.RetTexto = ex.Message;
@@ -947,10 +947,10 @@ namespace JalviVan.Dispositivos.Impressor.NF {
 				System.Text.StringBuilder _txt = new System.Text.StringBuilder();
 				_txt.Append("<centro>");
 				_txt.Append("<expandido>");
-				_txt.AppendLine(clPropriedadesImpressor.Cabecalho01);
+				_txt.AppendLine(this.Cabecalho01);
 				_txt.Append("</expandido>");
 				_txt.Append("<cond>");
-				_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Cabecalho02, " ", Colunas));
+				_txt.AppendLine(Alinhamento.AlinhaCentro(this.Cabecalho02, " ", Colunas));
 				_txt.AppendLine(Alinhamento.AlinhaEsquerda(" ", " ", Colunas));
 				if(xValor < 0) {
 					_txt.AppendLine("<gigante>ESTORNO</gigante>");
@@ -980,14 +980,14 @@ namespace JalviVan.Dispositivos.Impressor.NF {
 					_txt.AppendLine(" " + xInfAdic);
 				}
 				_txt.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", Colunas));
-				_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Rodape01, " ", Colunas));
-				if(clPropriedadesImpressor.Rodape02.Length > 0) {
-					_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Rodape02, " ", Colunas));
+				_txt.AppendLine(Alinhamento.AlinhaCentro(this.Rodape01, " ", Colunas));
+				if(this.Rodape02.Length > 0) {
+					_txt.AppendLine(Alinhamento.AlinhaCentro(this.Rodape02, " ", Colunas));
 				}
 				_txt.AppendLine("</cond><guilhotina>");
 
 				/* Impressão	*/
-				Impressao.ImprimirPorta(this.Impressor, _txt.ToString(), clPropriedadesImpressor.Porta, xVias);
+				Impressao.ImprimirPorta(this.Impressor, _txt.ToString(), this.Porta, xVias);
 			} catch(Exception ex) {
 				base.RetNumero = 1;
 				base.RetTexto = ex.Message;
@@ -1017,10 +1017,10 @@ namespace JalviVan.Dispositivos.Impressor.NF {
 				System.Text.StringBuilder _txt = new System.Text.StringBuilder();
 				_txt.Append("<centro>");
 				_txt.Append("<expandido>");
-				_txt.AppendLine(clPropriedadesImpressor.Cabecalho01);
+				_txt.AppendLine(this.Cabecalho01);
 				_txt.Append("</expandido>");
 				_txt.Append("<cond>");
-				_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Cabecalho02, " ", Colunas));
+				_txt.AppendLine(Alinhamento.AlinhaCentro(this.Cabecalho02, " ", Colunas));
 				_txt.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", Colunas));
 				if(xValor < 0) {
 					_txt.AppendLine("<gigante>ESTORNO</gigante>");
@@ -1062,14 +1062,14 @@ namespace JalviVan.Dispositivos.Impressor.NF {
 					_txt.AppendLine(" " + xInfAdic);
 				}
 				_txt.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", Colunas));
-				_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Rodape01, " ", Colunas));
-				if(clPropriedadesImpressor.Rodape02.Length > 0) {
-					_txt.AppendLine(Alinhamento.AlinhaCentro(clPropriedadesImpressor.Rodape02, " ", Colunas));
+				_txt.AppendLine(Alinhamento.AlinhaCentro(this.Rodape01, " ", Colunas));
+				if(this.Rodape02.Length > 0) {
+					_txt.AppendLine(Alinhamento.AlinhaCentro(this.Rodape02, " ", Colunas));
 				}
 				_txt.AppendLine("</cond><guilhotina>");
 
 				/* Impressão	*/
-				Impressao.ImprimirPorta(this.Impressor, _txt.ToString(), clPropriedadesImpressor.Porta, xVias);
+				Impressao.ImprimirPorta(this.Impressor, _txt.ToString(), this.Porta, xVias);
 			} catch(Exception ex) {
 				base.RetNumero = 1;
 				base.RetTexto = ex.Message;
@@ -1084,7 +1084,7 @@ namespace JalviVan.Dispositivos.Impressor.NF {
 			try {
 				// Unlike the receipt methods, this does not check the printer type first. Only an
 				// exception from AbrirGaveta sets code 1.
-				TorleRix.Util.Impressao.AbrirGaveta(this.Impressor, clPropriedadesImpressor.Porta);
+				TorleRix.Util.Impressao.AbrirGaveta(this.Impressor, this.Porta);
 			} catch(Exception ex) {
 				base.RetNumero = 1;
 				base.RetTexto = ex.Message;
@@ -1099,7 +1099,7 @@ namespace JalviVan.Dispositivos.Impressor.NF {
 			try {
 				// Sends only the cut tag, as one copy, with no printer-type check and no text
 				// before it.
-				Impressao.ImprimirPorta(this.Impressor, "<guilhotina>", clPropriedadesImpressor.Porta, 1);
+				Impressao.ImprimirPorta(this.Impressor, "<guilhotina>", this.Porta, 1);
 			} catch(Exception ex) {
 				base.RetNumero = 1;
 				base.RetTexto = ex.Message;
@@ -1137,7 +1137,7 @@ namespace JalviVan.Dispositivos.Impressor.NF {
 				// model name in place of this.Impressor. Success means only that no exception came
 				// back: a normal return gives Livre, and any exception gives Desconhecido with its
 				// message in RetTexto.
-				TorleRix.Util.Impressao.ImprimirPortaErro("N_GENERICO", "", clPropriedadesImpressor.Porta, 1);
+				TorleRix.Util.Impressao.ImprimirPortaErro("N_GENERICO", "", this.Porta, 1);
 				base.RetTexto = "Comunicação realizada com Sucesso";
 				return clPropriedadesImpressor.TpImpStatus.Livre;
 

@@ -1,4 +1,3 @@
-using ACBrFramework.Displays;
 using JalviVan.Dispositivos.Display.Interface;
 
 namespace JalviVan.Dispositivos.Display.Devices.SmakUsb
@@ -9,7 +8,7 @@ namespace JalviVan.Dispositivos.Display.Devices.SmakUsb
     /// </summary>
     public class SmakUSBDisplay : IDisplay
     {
-        public void Ativar(clDisplay.TpModeloDisplay modelo, string porta, ACBrDIS.TACBrDISModelo.TpBaud baud, ACBrDIS.TACBrDISModelo.TpStopBits stopBit, ACBrDIS.TACBrDISModelo.TpParity prity, ACBrDIS.TACBrDISModelo.TpDataBits dataBits)
+        public void Ativar(clDisplay.TpModeloDisplay modelo, string porta, TpBaud baud, TpStopBits stopBit, TpParity prity, TpDataBits dataBits)
         {
             try
             {

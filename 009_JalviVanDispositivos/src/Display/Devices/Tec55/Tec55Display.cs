@@ -1,4 +1,3 @@
-using ACBrFramework.Displays;
 using TorleRix.Util;
 using JalviVan.Dispositivos.Display.Interface;
 using System;
@@ -11,7 +10,7 @@ namespace JalviVan.Dispositivos.Display.Devices.Tec55
     /// </summary>
     class Tec55Display : IDisplay
     {
-        public void Ativar(clDisplay.TpModeloDisplay modelo, string porta, ACBrDIS.TACBrDISModelo.TpBaud baud, ACBrDIS.TACBrDISModelo.TpStopBits stopBit, ACBrDIS.TACBrDISModelo.TpParity prity, ACBrDIS.TACBrDISModelo.TpDataBits dataBits)
+        public void Ativar(clDisplay.TpModeloDisplay modelo, string porta, TpBaud baud, TpStopBits stopBit, TpParity prity, TpDataBits dataBits)
         {
             try
             {

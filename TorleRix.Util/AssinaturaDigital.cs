@@ -1,0 +1,47 @@
+using System;
+using System.Security.Cryptography.X509Certificates;
+using System.Security.Cryptography.Xml;
+using System.Xml;
+
+namespace TorleRix.Util;
+
+/// <summary>
+/// Assinatura XML (XMLDSig envelopada, como pedem os documentos fiscais) de uma tag pelo seu Id.
+/// </summary>
+public class AssinaturaDigital
+{
+    public string XMLStringAssinado { get; private set; }
+
+    /// <summary>
+    /// Assina a primeira tag xTag do XML: referência ao seu atributo Id, transformações
+    /// enveloped e C14N, e o certificado em KeyInfo. A assinatura entra no pai da tag, logo após
+    /// ela; o XML assinado fica em XMLStringAssinado.
+    /// </summary>
+    public void Assinar(string xXml, string xTag, X509Certificate2 xCertificado)
+    {
+        if (xCertificado == null)
+            throw new ArgumentNullException(nameof(xCertificado), "Certificado digital não informado.");
+        XmlDocument xDocumento = new XmlDocument { PreserveWhitespace = true };
+        xDocumento.LoadXml(xXml);
+        XmlNodeList xNos = xDocumento.GetElementsByTagName(xTag);
+        if (xNos.Count == 0)
+            throw new Exception("A tag " + xTag + " não existe no XML.");
+        XmlElement xElemento = (XmlElement)xNos[0];
+        string xId = xElemento.GetAttribute("Id");
+
+        SignedXml xAssinado = new SignedXml(xDocumento) { SigningKey = xCertificado.PrivateKey };
+        Reference xReferencia = new Reference(xId.Length > 0 ? "#" + xId : "");
+        xReferencia.AddTransform(new XmlDsigEnvelopedSignatureTransform());
+        xReferencia.AddTransform(new XmlDsigC14NTransform());
+        xAssinado.AddReference(xReferencia);
+        KeyInfo xChave = new KeyInfo();
+        xChave.AddClause(new KeyInfoX509Data(xCertificado));
+        xAssinado.KeyInfo = xChave;
+        xAssinado.ComputeSignature();
+
+        XmlElement xAssinatura = xAssinado.GetXml();
+        XmlNode xPai = xElemento.ParentNode is XmlElement ? xElemento.ParentNode : xElemento;
+        xPai.InsertAfter(xDocumento.ImportNode(xAssinatura, true), xPai == xElemento ? xElemento.LastChild : xElemento);
+        XMLStringAssinado = xDocumento.OuterXml;
+    }
+}
