@@ -34,7 +34,7 @@ namespace TorsaNo.Classe
                 }
                 try
                 {
-                    if (!FuncoesPosto.CheckSum(xArquivo.Substring(0, xArquivo.Length)))
+                    if (!code.ComunicacaoConcentrador.CheckSum(xArquivo.Substring(0, xArquivo.Length)))
                     {
                         Log.SalvarLogDia("Comunicação Concentrador", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - ABAST CHECSUM INVÁLIDO");
                         return false;

@@ -4,7 +4,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using TorleRix.BD;
 using TorleRix.Util;
 using TorsaNo.Classe;
 namespace TorsaNo.Service.code
@@ -148,11 +147,11 @@ namespace TorsaNo.Service.code
 
         public void Registro_IniciarConcentrador()
         {
-            var xTp = ComunicacaoPosto.TpComunicacao.TCP;
+            var xTp = ComunicacaoPosto.TpComunicacao.Serial_Companytec;
             if (clPosto.TpComunicacao == 0)
-                xTp = clPosto.PortaSerial.ToUpper().Contains("COM") ? ComunicacaoPosto.TpComunicacao.Serial : ComunicacaoPosto.TpComunicacao.RS485;
+                xTp = clPosto.PortaSerial.ToUpper().Contains("COM") ? ComunicacaoPosto.TpComunicacao.Serial : ComunicacaoPosto.TpComunicacao.Rede;
             else
-                xTp = clPosto.PortaSerial.ToUpper().Contains("COM") ? ComunicacaoPosto.TpComunicacao.TCP : ComunicacaoPosto.TpComunicacao.Network;
+                xTp = clPosto.PortaSerial.ToUpper().Contains("COM") ? ComunicacaoPosto.TpComunicacao.Serial_Companytec : ComunicacaoPosto.TpComunicacao.Rede_Companytec;
 
             clPosto.Concentrador.IniciarConexao(xTp);
             RetNumero = clPosto.Concentrador.RetNumero;
