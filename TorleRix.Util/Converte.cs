@@ -5,7 +5,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
 
@@ -13,7 +12,8 @@ namespace TorleRix.Util;
 
 /// <summary>
 /// Conversões de valores vindos de DataRow, XML, telas e objetos. Nulo, DBNull ou um valor
-/// inválido viram o padrão do tipo (0, "", Guid.Empty, false); as formas Nullable devolvem null.
+/// inválido viram o padrão do tipo (0, "", false, Guid.Empty em CGuidEmpty); CGuid, ToGuid e as
+/// formas Nullable devolvem null.
 /// Um XElement ou XAttribute passado como valor numérico, data ou Guid é lido pelo seu Value.
 /// </summary>
 public static class Converte
