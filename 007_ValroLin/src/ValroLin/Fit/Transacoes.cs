@@ -57,7 +57,9 @@ namespace ValroLin.Fit
         public enum TpComunicacao
         {            
             PayGo = 0,
-            Linx = 1
+            Linx = 1,
+            SAFRAPAY_TEF = 5,
+            Arquivo = 8
         }
         #endregion
         //para usar um arquivo dedicado ao interpos

@@ -1,10 +1,10 @@
-using ModelosAditum;
+using static ValroLin.Fit.Aditum.ModelosAditum;
 using Newtonsoft.Json;
 using TorleRix.Util;
 using ValroLin.Fit.Dados;
 using ValroLin.Fit.Modelos;
-using ValroLin.Fit.PayGo.CustomObjects;
-using ValroLin.Fit.PayGo.Enums;
+using static ValroLin.Fit.PayGo.CustomObjects;
+using static ValroLin.Fit.PayGo.Enums;
 using System;
 using System.Collections.Generic;
 using System.IO;

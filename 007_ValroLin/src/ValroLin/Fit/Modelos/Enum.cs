@@ -13,7 +13,13 @@ namespace ValroLin.Fit.Modelos
         EstornoPendente = 4,
         EstornoAberto = 5,
         ConfirmacaoEstornoPentende = 6,
-        Ignorado = 7
+        Ignorado = 7,
+        // Names under which providers report the same states.
+        Aguardando_Confirmacao = ConfirmacaoPendente,
+        PagamentoRealizado = ConfirmacaoPendente,
+        PagamentoConfirmado = Confirmada,
+        CancelamentoRealizado = EstornoPendente,
+        CancelamentoConfirmado = Estornada
     }
 
     /// <summary>

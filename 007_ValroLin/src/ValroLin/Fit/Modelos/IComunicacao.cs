@@ -22,7 +22,7 @@ namespace ValroLin.Fit.Modelos
 
         public abstract event AddParametros OnAddParametros;
 
-        public delegate void Finalizar(int retorno, string mensagem, DadosRetornoTransacao dadosRetorno, List<PW_Parameter> listaParametros);
+        public delegate void Finalizar(int retorno, string mensagem, DadosRetornoTransacao dadosRetorno, List<PW_Parameter> listaParametros = null);
 
         public abstract event Finalizar OnFinalizar;
 

@@ -17,7 +17,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using System.Xml.Serialization;
-using ValroLin.Fit.PayGo.Enums;
+using static ValroLin.Fit.PayGo.Enums;
 
 namespace ValroLin.Fit.PagSeguro
 {
@@ -769,6 +769,21 @@ namespace ValroLin.Fit.PagSeguro
         {
             OnMudaStatus?.Invoke("Não implementado para esta Configuração");
             mensagem = null;
+            return null;
+        }
+        public override string SolicitarDocumento(DadosTef dados)
+        {
+            OnMudaStatus?.Invoke("Não implementado para esta Configuração");
+            return null;
+        }
+        public override string SolicitarNroCartao(DadosTef dados)
+        {
+            OnMudaStatus?.Invoke("Não implementado para esta Configuração");
+            return null;
+        }
+        public override string SolicitarSenha(DadosTef dados)
+        {
+            OnMudaStatus?.Invoke("Não implementado para esta Configuração");
             return null;
         }
         public override bool PermiteDigitacaoPinPad()

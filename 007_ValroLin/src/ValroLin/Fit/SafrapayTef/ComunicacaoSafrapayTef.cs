@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 using TorleRix.Util;
 using ValroLin.Fit.Dados;
 using ValroLin.Fit.Modelos;
-using ValroLin.Fit.SafrapayTef.ModelosSafrapay;
+using static ValroLin.Fit.SafrapayTef.ModelosSafrapay;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,5 +1,5 @@
 using ValroLin.Fit.Modelos;
-using ValroLin.Fit.PayGo.Enums;
+using static ValroLin.Fit.PayGo.Enums;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -5,7 +5,7 @@ namespace ValroLin.Fit.PayTef.Models
     /// <summary>
     /// Transaction record returned by the service, and the element type of the docs list in Docs.
     /// </summary>
-    public class PayloadModel
+    public partial class PayloadModel
     {
         [JsonProperty("date")]
         public string Date { get; set; }

@@ -5,7 +5,7 @@ namespace ValroLin.Fit.PayTef.Models
     /// <summary>
     /// All values arrive as strings, including Parcelas; parse before doing arithmetic.
     /// </summary>
-    public class PayloadModel
+    public partial class PayloadModel
     {
         [JsonProperty("nsuCancelado")]
         public string NsuCancelado { get; set; }

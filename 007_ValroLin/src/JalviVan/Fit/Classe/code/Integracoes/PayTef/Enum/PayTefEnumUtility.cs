@@ -16,7 +16,7 @@ namespace JalviVan.Fit.Classe.code.Integracoes.PayTef.Enum
             var type = processCode.GetType();
             // Undefined numeric values give a null name, so no member matches and the fallback to
             // ToString is used.
-            var member = type.GetMembers().Where(w => w.Name == Enum.GetName(type, processCode)).FirstOrDefault();
+            var member = type.GetMembers().Where(w => w.Name == System.Enum.GetName(type, processCode)).FirstOrDefault();
 
             // Pega todos os Atributos e buscar primeiro ou valor default
             var attribute = member?.GetCustomAttributes(typeof(DescriptionAttribute), false).FirstOrDefault();
