@@ -13,7 +13,6 @@ using TelriZo.TerminalServer.Classe.code;
 using TelriZo.TerminalServer.Classe.servicos;
 using TorleRix.Util;
 using TelriZo.TerminalServer.Classe;
-using TelriZo.TerminalServer.Classe.Server_CO.code;
 
 namespace TelriZo.TerminalServer.Service
 {
@@ -177,7 +176,7 @@ namespace TelriZo.TerminalServer.Service
                         int qtdPendencias = 0;
                         string sString = "";
                         Log.SalvarLogDia("-ImpressaoSetor", "Iniciando Registro_ImprimirPendenciasSetor pelo metodo Registro_StatusAutomatico");
-                        PedidoSetor.Registro_ImprimirPendenciasSetor(ref sString, ref qtdPendencias);
+                        PedidoSetor.Registro_ImprimirPendenciasSetor(out sString, out qtdPendencias);
 
                         //Limpa as abertas vazias.
                         if (iCounter == 0)

@@ -6,7 +6,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using JalviVan.Fit.Classe.code;
-using JalviVan.Fit.Classe.code.clSync;
+using static JalviVan.Fit.Classe.code.clSync;
 using JalviVan.Fit.Service.servicos;
 using JalviVan.Fit.Service.testes;
 using JalviVan.Fit.Service.Properties;
@@ -229,7 +229,7 @@ namespace JalviVan.Fit.Service
                                     Envios xEnvios = new Envios(xUrl, xUrlConsulta);
                                     xEnvios.StringConexao = xStringCon;
 
-                                    List<Guid> lUids = xEnvios.Registro_ConsultaPendencias(Envios.TpSync.Sincronizar);
+                                    List<Guid> lUids = xEnvios.Registro_ConsultaPendencias(Envios.TpSync.Venda);
                                     if (lUids == null)
                                     {
                                         lUids = new List<Guid>();
@@ -244,7 +244,7 @@ namespace JalviVan.Fit.Service
                                     {
                                         Int32 xEta = lUids.Count - xTotalEnviados;
                                         clSync.FazerLogEnvio(String.Format("{0} Cupons Restantes", xEta));
-                                        xEnvios.Registro_EnviaArquivo(Envios.TpComunicacao.Movimento, xUidArquivo, xId_Loja, xId_Caixa, xNroCaixa, xUid, 1);
+                                        xEnvios.Registro_EnviaArquivo(Envios.TpComunicacao.Venda, xUidArquivo, xId_Loja, xId_Caixa, xNroCaixa, xUid, 1);
                                         if (xEnvios.RetNumero != 0)
                                         {
                                             clSync.FazerLogEnvio("***Erro ao Enviar a Mov (AGENDADO 30s): " + xUidArquivo + " - " + xEnvios.RetTexto);
@@ -282,7 +282,7 @@ namespace JalviVan.Fit.Service
                                     clSync.FazerLogEnvio("Iniciando Envio Valores da Sessão");
 
                                     //Envio de Valores da Sessão
-                                    xEnvios.Registro_EnviaArquivo(Envios.TpComunicacao.ValoresDoCaixaSessao, null, xId_Loja, xId_Caixa, xNroCaixa, xUid, 0);
+                                    xEnvios.Registro_EnviaArquivo(Envios.TpComunicacao.Sessao, null, xId_Loja, xId_Caixa, xNroCaixa, xUid, 0);
                                     if (xEnvios.RetNumero == 1)
                                     {
                                         clSync.FazerLogEnvio("     Erro no envio do Valor da Sessao (AGENDADO 30s): " + xEnvios.RetTexto);
@@ -292,7 +292,7 @@ namespace JalviVan.Fit.Service
                                     {
                                         clSync.FazerLogEnvio("Iniciando Envio de Tefs");
                                         //Envio de TEFs
-                                        List<Guid> lUidsTefs = xEnvios.Registro_ConsultaPendencias(Envios.TpSync.TEF);
+                                        List<Guid> lUidsTefs = xEnvios.Registro_ConsultaPendencias(Envios.TpSync.Tef);
                                         if (lUidsTefs != null)
                                         {
                                             clSync.FazerLogEnvio(lUidsTefs.Count.ToString() + " TEFs Pendentes para Envio");
@@ -300,7 +300,7 @@ namespace JalviVan.Fit.Service
                                             {
                                                 clSync.FazerLogEnvio("Enviando TEFs da Mov: " + item.ToString());
 
-                                                xEnvios.Registro_EnviaArquivo(Envios.TpComunicacao.EnvioTEF, item, xId_Loja, xId_Caixa, xNroCaixa, xUid, 0);
+                                                xEnvios.Registro_EnviaArquivo(Envios.TpComunicacao.Tef, item, xId_Loja, xId_Caixa, xNroCaixa, xUid, 0);
                                                 if (xEnvios.RetNumero == 1)
                                                 {
                                                     clSync.FazerLogEnvio("     Erro no envio do TEF da Mov (AGENDADO 30s): " + item.ToString() + " - " + xEnvios.RetTexto);
@@ -371,35 +371,35 @@ namespace JalviVan.Fit.Service
             clPDV xPDV = new clPDV();
             xPDV.StringConexao = xStringCon;
 
-            xPDV.Registro_LocalizarCod(clPDV.TpRegMaster.DominioRetaguarda);
+            xPDV.Registro_LocalizarCod(clPDV.TpRegMaster.Dominio);
             if (xPDV.RetNumero == 0)
             {
                 xDominio = xPDV.VConfig.CString();
             }
 
             //Url de envio de dados para retaguardas
-            xPDV.Registro_LocalizarCod(clPDV.TpRegMaster.UrlEnvio);
+            xPDV.Registro_LocalizarCod(clPDV.TpRegMaster.WsEnvio);
             if (xPDV.RetNumero == 0 && xPDV.VConfig.CString().Length > 0)
             {
                 xWsEnvio = xPDV.VConfig.CString();
             }
 
             //Url de Recebimentos de dados para retaguardas
-            xPDV.Registro_LocalizarCod(clPDV.TpRegMaster.UrlRecebimento);
+            xPDV.Registro_LocalizarCod(clPDV.TpRegMaster.WsRecebimento);
             if (xPDV.RetNumero == 0 && xPDV.VConfig.CString().Length > 0)
             {
                 xWsRecebimento = xPDV.VConfig.CString();
             }
 
             //Tipo de PDV
-            xPDV.Registro_LocalizarCod(clPDV.TpRegMaster.Tipo_PDV);
+            xPDV.Registro_LocalizarCod(clPDV.TpRegMaster.TpServidor);
             if (xPDV.RetNumero == 0)
             {
                 xTipoTerminal = xPDV.VConfig.CInt();
             }
 
             //Id_Master do PDV
-            xPDV.Registro_LocalizarCod(clPDV.TpRegMaster.ID_Master);
+            xPDV.Registro_LocalizarCod(clPDV.TpRegMaster.Chave);
             if (xPDV.RetNumero == 0)
             {
                 if (xPDV.VConfig.CGuid().HasValue)

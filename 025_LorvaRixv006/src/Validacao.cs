@@ -16,7 +16,9 @@ namespace LorvaRix.v006
         public enum tpValidacao
         {
             Venda = 0,
-            Cancelamento = 1
+            Cancelamento = 1,
+            EnviarDadosVenda = Venda,
+            CancelarUltimaVenda = Cancelamento
         }
 
         public static string RetornaErroSAT(string xErros)

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using LorvaRix.v006.Estrutura;
+using LorvaRix.v006;
 using System.Security.Cryptography.X509Certificates;
 using TorleRix.Util;
 using System.Xml.Linq;
@@ -95,7 +95,7 @@ namespace LorvaRix.Manutencao
 
                 int ErroLib = 0;
                 string MsgErro = "";
-                CFeSAT.ImprimeCupomSAT("SWEDA_SI150", CFeSAT.ModeloImpressora.Sweda, iLinhasImpressao, arquivo.ToString(), arqLogImp, 2, 2, out ErroLib, out MsgErro, "", "");
+                Estrutura.SatReceiptPrinter.ImprimeCupomSAT("SWEDA_SI150", Estrutura.SatReceiptPrinter.ModeloImpressora.Mini, iLinhasImpressao, arquivo.ToString(), arqLogImp, 2, 2, out ErroLib, out MsgErro, "", "");
             }
             catch (Exception)
             {

@@ -151,7 +151,7 @@ namespace LorvaRix.Manutencao {
             this.btnAtualizarSoftwareSAT.Name = "btnAtualizarSoftwareSAT";
             this.btnAtualizarSoftwareSAT.Size = new System.Drawing.Size(125, 26);
             this.btnAtualizarSoftwareSAT.TabIndex = 12;
-            this.btnAtualizarSoftwareSAT.Tag = "12";
+            this.btnAtualizarSoftwareSAT.Tag = "7";
             this.btnAtualizarSoftwareSAT.Text = "Atualizar Software SAT";
             this.btnAtualizarSoftwareSAT.UseVisualStyleBackColor = true;
             this.btnAtualizarSoftwareSAT.Click += new System.EventHandler(Button_Click);
@@ -162,7 +162,7 @@ namespace LorvaRix.Manutencao {
             this.btnDesbloquearSAT.Name = "btnDesbloquearSAT";
             this.btnDesbloquearSAT.Size = new System.Drawing.Size(125, 26);
             this.btnDesbloquearSAT.TabIndex = 11;
-            this.btnDesbloquearSAT.Tag = "11";
+            this.btnDesbloquearSAT.Tag = "5";
             this.btnDesbloquearSAT.Text = "Desbloquear SAT";
             this.btnDesbloquearSAT.UseVisualStyleBackColor = true;
             this.btnDesbloquearSAT.Click += new System.EventHandler(Button_Click);
@@ -173,7 +173,7 @@ namespace LorvaRix.Manutencao {
             this.btnBloquearSAT.Name = "btnBloquearSAT";
             this.btnBloquearSAT.Size = new System.Drawing.Size(125, 26);
             this.btnBloquearSAT.TabIndex = 10;
-            this.btnBloquearSAT.Tag = "10";
+            this.btnBloquearSAT.Tag = "4";
             this.btnBloquearSAT.Text = "Bloquear SAT";
             this.btnBloquearSAT.UseVisualStyleBackColor = true;
             this.btnBloquearSAT.Click += new System.EventHandler(Button_Click);
@@ -184,7 +184,7 @@ namespace LorvaRix.Manutencao {
             this.btnConsultarSessao.Name = "btnConsultarSessao";
             this.btnConsultarSessao.Size = new System.Drawing.Size(125, 26);
             this.btnConsultarSessao.TabIndex = 9;
-            this.btnConsultarSessao.Tag = "9";
+            this.btnConsultarSessao.Tag = "12";
             this.btnConsultarSessao.Text = "Consultar Sessão";
             this.btnConsultarSessao.UseVisualStyleBackColor = true;
             this.btnConsultarSessao.Click += new System.EventHandler(Button_Click);
@@ -195,7 +195,7 @@ namespace LorvaRix.Manutencao {
             this.btnExtrairLogs.Name = "btnExtrairLogs";
             this.btnExtrairLogs.Size = new System.Drawing.Size(125, 26);
             this.btnExtrairLogs.TabIndex = 8;
-            this.btnExtrairLogs.Tag = "8";
+            this.btnExtrairLogs.Tag = "3";
             this.btnExtrairLogs.Text = "Extrair Logs";
             this.btnExtrairLogs.UseVisualStyleBackColor = true;
             this.btnExtrairLogs.Click += new System.EventHandler(Button_Click);
@@ -206,7 +206,7 @@ namespace LorvaRix.Manutencao {
             this.btnTrocarSenha.Name = "btnTrocarSenha";
             this.btnTrocarSenha.Size = new System.Drawing.Size(125, 26);
             this.btnTrocarSenha.TabIndex = 7;
-            this.btnTrocarSenha.Tag = "7";
+            this.btnTrocarSenha.Tag = "6";
             this.btnTrocarSenha.Text = "Trocar Senha";
             this.btnTrocarSenha.UseVisualStyleBackColor = true;
             this.btnTrocarSenha.Click += new System.EventHandler(Button_Click);
@@ -217,7 +217,7 @@ namespace LorvaRix.Manutencao {
             this.btnConsultarStatus.Name = "btnConsultarStatus";
             this.btnConsultarStatus.Size = new System.Drawing.Size(125, 26);
             this.btnConsultarStatus.TabIndex = 6;
-            this.btnConsultarStatus.Tag = "6";
+            this.btnConsultarStatus.Tag = "2";
             this.btnConsultarStatus.Text = "Consultar Status";
             this.btnConsultarStatus.UseVisualStyleBackColor = true;
             this.btnConsultarStatus.Click += new System.EventHandler(Button_Click);
@@ -228,7 +228,7 @@ namespace LorvaRix.Manutencao {
             this.btnTeste.Name = "btnTeste";
             this.btnTeste.Size = new System.Drawing.Size(125, 26);
             this.btnTeste.TabIndex = 5;
-            this.btnTeste.Tag = "5";
+            this.btnTeste.Tag = "11";
             this.btnTeste.Text = "Teste Fim a Fim";
             this.btnTeste.UseVisualStyleBackColor = true;
             this.btnTeste.Click += new System.EventHandler(Button_Click);
@@ -239,7 +239,7 @@ namespace LorvaRix.Manutencao {
             this.btnConfigurarRede.Name = "btnConfigurarRede";
             this.btnConfigurarRede.Size = new System.Drawing.Size(125, 26);
             this.btnConfigurarRede.TabIndex = 4;
-            this.btnConfigurarRede.Tag = "4";
+            this.btnConfigurarRede.Tag = "8";
             this.btnConfigurarRede.Text = "Configurar Rede";
             this.btnConfigurarRede.UseVisualStyleBackColor = true;
             this.btnConfigurarRede.Click += new System.EventHandler(Button_Click);
@@ -250,7 +250,7 @@ namespace LorvaRix.Manutencao {
             this.btnConsultarSAT.Name = "btnConsultarSAT";
             this.btnConsultarSAT.Size = new System.Drawing.Size(125, 26);
             this.btnConsultarSAT.TabIndex = 3;
-            this.btnConsultarSAT.Tag = "3";
+            this.btnConsultarSAT.Tag = "1";
             this.btnConsultarSAT.Text = "Consultar SAT";
             this.btnConsultarSAT.UseVisualStyleBackColor = true;
             this.btnConsultarSAT.Click += new System.EventHandler(Button_Click);
@@ -261,7 +261,7 @@ namespace LorvaRix.Manutencao {
             this.btnAssociarAssinatura.Name = "btnAssociarAssinatura";
             this.btnAssociarAssinatura.Size = new System.Drawing.Size(125, 26);
             this.btnAssociarAssinatura.TabIndex = 2;
-            this.btnAssociarAssinatura.Tag = "2";
+            this.btnAssociarAssinatura.Tag = "9";
             this.btnAssociarAssinatura.Text = "Associar Assinatura";
             this.btnAssociarAssinatura.UseVisualStyleBackColor = true;
             this.btnAssociarAssinatura.Click += new System.EventHandler(Button_Click);
@@ -272,7 +272,7 @@ namespace LorvaRix.Manutencao {
             this.btnAtivarSAT.Name = "btnAtivarSAT";
             this.btnAtivarSAT.Size = new System.Drawing.Size(125, 26);
             this.btnAtivarSAT.TabIndex = 1;
-            this.btnAtivarSAT.Tag = "1";
+            this.btnAtivarSAT.Tag = "10";
             this.btnAtivarSAT.Text = "Ativar SAT";
             this.btnAtivarSAT.UseVisualStyleBackColor = true;
             this.btnAtivarSAT.Click += new System.EventHandler(Button_Click);

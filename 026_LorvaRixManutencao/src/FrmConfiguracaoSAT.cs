@@ -118,6 +118,52 @@ namespace LorvaRix.Manutencao
         private System.Windows.Forms.Button btnGerarAssinatura;
         private System.Windows.Forms.Button btnTesteImpressao;
 
+        public FrmConfiguracaoSAT()
+        {
+            InitializeComponent();
+
+            // Descrição de cada função, procurada pelo nome do botão em Button_Click
+            this.xDescricaoFuncao = new System.Data.DataTable("DescricaoFuncao");
+            this.xDescricaoFuncao.Columns.Add("chave", typeof(string));
+            this.xDescricaoFuncao.Columns.Add("texto", typeof(string));
+            this.AdicionaDescricao(this.btnAtivarSAT, "Ativa o equipamento SAT para o CNPJ do contribuinte, definindo o código de ativação.");
+            this.AdicionaDescricao(this.btnAssociarAssinatura, "Associa ao SAT a assinatura do aplicativo comercial: CNPJ da software house seguido do CNPJ do contribuinte, assinados.");
+            this.AdicionaDescricao(this.btnConsultarSAT, "Verifica se o equipamento SAT está em operação.");
+            this.AdicionaDescricao(this.btnConfigurarRede, "Envia ao SAT a configuração da interface de rede e do proxy.");
+            this.AdicionaDescricao(this.btnTeste, "Envia ao SAT um CF-e de teste, transmitido à SEFAZ sem valor fiscal.");
+            this.AdicionaDescricao(this.btnConsultarStatus, "Mostra o status operacional do SAT: rede, bateria, memória, certificado e CF-e emitidos.");
+            this.AdicionaDescricao(this.btnTrocarSenha, "Troca o código de ativação do SAT, informando o código atual ou o código de emergência.");
+            this.AdicionaDescricao(this.btnExtrairLogs, "Mostra os registros de operação gravados no SAT.");
+            this.AdicionaDescricao(this.btnConsultarSessao, "Mostra o retorno do comando executado na sessão informada.");
+            this.AdicionaDescricao(this.btnBloquearSAT, "Bloqueia o equipamento SAT.");
+            this.AdicionaDescricao(this.btnDesbloquearSAT, "Desbloqueia o equipamento SAT.");
+            this.AdicionaDescricao(this.btnAtualizarSoftwareSAT, "Atualiza o software básico do equipamento SAT.");
+
+            this.cmbInicial_TpImpressora.DataSource = new string[] { "GENERICO", "SWEDA_SI150" };
+            this.cmbInicial_ModeloImp.DataSource = System.Enum.GetNames(typeof(LorvaRix.v006.Estrutura.SatReceiptPrinter.ModeloImpressora));
+
+            if (!string.IsNullOrWhiteSpace(Properties.Settings.Default.Local_DLL))
+            {
+                this.txtInicial_DLL.Text = Properties.Settings.Default.Local_DLL;
+            }
+
+            this.xTipoAcao = TipoAcao.Nenhum;
+        }
+
+        /// <summary>
+        /// Acrescenta a descrição do botão em RTF; os caracteres fora do ASCII vão como \'hh (Windows-1252)
+        /// </summary>
+        private void AdicionaDescricao(System.Windows.Forms.Button xBotao, string xTexto)
+        {
+            var rtf = new System.Text.StringBuilder("{\\rtf1\\ansi\\ansicpg1252\\deff0{\\fonttbl{\\f0 Arial;}}\\f0\\fs20\\b ");
+            foreach (char c in xBotao.Text + "\\b0\\par\\par " + xTexto)
+            {
+                rtf.Append(c > 127 ? "\\'" + ((int)c).ToString("x2") : c.ToString());
+            }
+            rtf.Append("}");
+            this.xDescricaoFuncao.Rows.Add(xBotao.Name, rtf.ToString());
+        }
+
         #region TipoAcao
         /// <summary>
         /// A member added here needs its own visibility line in the setter below. Otherwise

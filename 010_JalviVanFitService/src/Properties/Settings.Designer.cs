@@ -15,7 +15,7 @@ namespace JalviVan.Fit.Service.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8845/syncservice/")]
         public string ipServidor {
             get {
                 return ((string)(this["ipServidor"]));

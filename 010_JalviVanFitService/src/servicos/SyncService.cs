@@ -3,9 +3,9 @@ using JalviVan.Fit.Classe.code;
 using System.Xml.Linq;
 using System.Data;
 using System.Linq;
-using JalviVan.Fit.Classe.code.clSync;
-using JalviVan.Fit.Classe.code.clFinanceiro;
-using JalviVan.Fit.Classe.code.clProduto;
+using static JalviVan.Fit.Classe.code.clSync;
+using static JalviVan.Fit.Classe.code.clFinanceiro;
+using static JalviVan.Fit.Classe.code.clProduto;
 using TorleRix.Util;
 using System.Text;
 
@@ -645,6 +645,9 @@ namespace JalviVan.Fit.Service.servicos
                 // set at entry.
                 xRetTexto = xSyncService.RetTexto;
                 xRetNumero = xSyncService.RetNumero;
+
+                if (xRetorno == null)
+                    return null;
 
                 return Zip.ComprimirArquivo(Encoding.UTF8.GetBytes(xRetorno.ToString(SaveOptions.DisableFormatting)));
             }

@@ -1,7 +1,7 @@
 namespace JalviVan.Fit.Classe.code
 {
     using TorleRix.Util;
-    using TorleRix.Util.Criptografia;
+    using static TorleRix.Util.Criptografia;
     using JalviVan.Fit.Classe.linq;
     using System;
     using System.Collections.Generic;

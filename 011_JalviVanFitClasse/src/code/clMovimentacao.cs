@@ -1,7 +1,6 @@
 using TorleRix.Util;
 using System;
 using System.Linq;
-using SeltaTix.Shared.Util;
 using JalviVan.Fit.Classe.linq;
 
 namespace JalviVan.Fit.Classe.code

@@ -818,7 +818,7 @@ namespace JalviVan.Fit.Classe.code
                                     Guid? xStatus = null;
                                     // Pending items are taken ordered by status and then by last
                                     // update, so older items of the same status are sent first.
-                                    lstcont = _db.fn_tbMovDadosNFCeContingencia(xStatus, 0).OrderBy(tb => tb.mov_indStatus).ThenBy(tb => tb.sys_dUpdate).Select(tb => TorleRix.Util.Converte.CGuid(tb.mov_idMov)).ToList();
+                                    lstcont = _db.fn_tbMovDadosNFCeContingencia(xStatus, 0, null, null, null, null, null, null, null).OrderBy(tb => tb.mov_indStatus).ThenBy(tb => tb.sys_dUpdate).Select(tb => TorleRix.Util.Converte.CGuid(tb.mov_idMov)).ToList();
                                     // The list is replaced rather than appended, so items added by
                                     // other threads between the Count check and this line are
                                     // dropped from memory; they remain pending in the database.
@@ -855,7 +855,7 @@ namespace JalviVan.Fit.Classe.code
                                         if (outstatus == 0 || outstatus == 2)
                                         {
                                             TorleRix.Util.Log.SalvarLog(Path.Combine(TorleRix.Util.Funcoes.CurrentDirectory, "log"), DateTime.Now.ToString("yyyyMMdd") + "-NFCeContingencia", DateTime.Now.ToString("HH:mm:ss.fff") + ":           Verificando se existe cancelamento NFCe ID '" + item.ToString(), true, true);
-                                            linq.fn_tbMovDadosNFCeContingenciaResult xret = _db.fn_tbMovDadosNFCeContingencia(item).Select(tb => tb).SingleOrDefault();
+                                            linq.fn_tbMovDadosNFCeContingenciaResult xret = _db.fn_tbMovDadosNFCeContingencia(item, null, null, null, null, null, null, null, null).Select(tb => tb).SingleOrDefault();
                                             if (xret != null)
                                             {
                                                 if (xret.mov_indStatusEmi == 1 || xret.mov_indStatusEmi == 3)
@@ -981,7 +981,7 @@ namespace JalviVan.Fit.Classe.code
                     // SingleOrDefault throws if the function returns more than one row for the id.
                     // With no row, the int default is 0 and is handled like a pending
                     // authorisation.
-                    int xstatus = _db.fn_tbMovDadosNFCeContingencia(xIdMov).Select(tb => tb.mov_indStatusEmi).SingleOrDefault();
+                    int xstatus = _db.fn_tbMovDadosNFCeContingencia(xIdMov, null, null, null, null, null, null, null, null).Select(tb => tb.mov_indStatusEmi).SingleOrDefault();
 
                     TorleRix.Util.Log.SalvarLog(Path.Combine(TorleRix.Util.Funcoes.CurrentDirectory, "log"), DateTime.Now.ToString("yyyyMMdd") + "-NFCeContingencia", DateTime.Now.ToString("HH:mm:ss.fff") + ":       ***Contingência - NFCe ID '" + xIdMov + "' - Status: " + xstatus, true, true);
 
@@ -1045,7 +1045,7 @@ namespace JalviVan.Fit.Classe.code
                     // indefinitely.
                     linq.dbPDVDataContext _db = new linq.dbPDVDataContext(this.StringConexao) { CommandTimeout = 0 };
 
-                    IQueryable<linq.fn_tbMovDadosNFCeContingenciaResult> objret = _db.fn_tbMovDadosNFCeContingencia(xIdMov);
+                    IQueryable<linq.fn_tbMovDadosNFCeContingenciaResult> objret = _db.fn_tbMovDadosNFCeContingencia(xIdMov, null, null, null, null, null, null, null, null);
                     linq.fn_tbMovDadosNFCeContingenciaResult xret = objret.Select(tb => tb).SingleOrDefault();
 
                     if (xret == null)

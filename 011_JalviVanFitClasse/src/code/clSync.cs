@@ -7,15 +7,14 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 using JalviVan.Fit.Classe.linq;
 using System.Linq;
-using TorleRix.Default;
 using System.Data.Linq;
 using System.ServiceModel;
 using JalviVan.Fit.Classe.code.Integracoes.S2Pay;
 using TorleRix;
-using JalviVan.Fit.Classe.Code.Integracoes.ModelosS2Pay;
 using CyveLix.Retaguarda.Code;
 using System.Net.Http;
 using Newtonsoft.Json;
+using wsSyncService = TelriZo.TerminalServer.Classe.wsSyncService;
 
 #pragma warning disable CS0105
 

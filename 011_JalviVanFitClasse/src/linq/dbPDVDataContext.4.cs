@@ -9,7 +9,6 @@ namespace JalviVan.Fit.Classe.linq
 	using System.Linq.Expressions;
 	using System;
 
-	[global::System.Data.Linq.Mapping.DatabaseAttribute(Name="dbjalvivanfit")]
 	public partial class dbPDVDataContext : System.Data.Linq.DataContext
 	{
 		/// <summary>Pagamentos das Faturas</summary>

@@ -4,7 +4,6 @@ namespace JalviVan.Fit.Classe.linq
 
     #region dbPDVDataContext
 
-    [global::System.Data.Linq.Mapping.DatabaseAttribute(Name = "dbjalvivanfit")]
 	public partial class dbPDVDataContext : global::System.Data.Linq.DataContext
 	{
         /// <summary>

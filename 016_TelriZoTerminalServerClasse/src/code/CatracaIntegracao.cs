@@ -69,7 +69,7 @@ namespace TelriZo.TerminalServer.Classe.code
                                             continue;
                                         }
 
-                                        Classe.MicroTerminal mc = new Classe.MicroTerminal();
+                                        MicroTerminal mc = new MicroTerminal();
                                         string telefone = string.Empty;
                                         // The out values comando, idpedido and vl_couvert come
                                         // back from the call. Only comando is used, and only for

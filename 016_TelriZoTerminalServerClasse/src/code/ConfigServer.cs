@@ -1,4 +1,4 @@
-using TelriZo.TerminalServer.Classe.Models.TerminalEnuns;
+using static TelriZo.TerminalServer.Classe.Models.TerminalEnuns;
 using TorleRix.Util;
 using System;
 using System.Data;

@@ -1,4 +1,4 @@
-using Configuracoes;
+using static TelriZo.TerminalServer.Classe.code.Configuracoes;
 using TorleRix.Util;
 using System;
 using System.Data;

@@ -1,7 +1,6 @@
-using Configuracoes;
+using static TelriZo.TerminalServer.Classe.code.Configuracoes;
 using TelriZo.TerminalServer.Classe.linq;
 using TorleRix.Util;
-using TorleRix.Util.Coletor;
 
 using System;
 using System.Data.SqlClient;
@@ -10,7 +9,6 @@ using System.Linq;
 using System.Text;
 using System.Collections.Generic;
 using TelriZo.TerminalServer.Classe;
-using CyveLix.Master.Code.Service;
 
 namespace TelriZo.TerminalServer.Classe.code
 {
@@ -179,7 +177,7 @@ namespace TelriZo.TerminalServer.Classe.code
                 try
                 {
                     // VALIDA CONSTROLE DE CONSUMO DO CHECKIN X COMANDA
-                    if (CfgTerminal.ModeloTerminal == eModelo.checkin)
+                    if (CfgTerminal.ModeloTerminal == Models.TerminalEnuns.TpModeloTerminal.PrePago)
                     {
                         if (CfgTerminal.ValorMaximoConsumo != 0)
                         {

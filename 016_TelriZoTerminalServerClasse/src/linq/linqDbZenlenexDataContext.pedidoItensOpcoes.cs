@@ -8,14 +8,14 @@ using System.Reflection;
 
 namespace TelriZo.TerminalServer.Classe.linq
 {
-	public partial class dbZenlenexDataContext
+	public partial class dbsaurusDataContext
 	{
 		/// <summary>
 		/// This is a table-valued function, so the call only builds a query. SQL runs when the
 		/// IQueryable is enumerated, and it can still be filtered or joined first.
 		/// </summary>
 		[global::System.Data.Linq.Mapping.ResultTypeAttribute(typeof(fc_retPedidoItensOpcoesResult))]
-		public IQueryable<fc_retPedidoItensOpcoesResult> fc_retPedidoItensOpcoes([global::System.Data.Linq.Mapping.ParameterAttribute(Name = "ped_codigo", DbType = "Int", IsNullableType = true)] System.Nullable<int> ped_codigo)
+		public IQueryable<fc_retPedidoItensOpcoesResult> fc_retPedidoItensOpcoes([global::System.Data.Linq.Mapping.ParameterAttribute(Name = "ped_codigo", DbType = "Int")] System.Nullable<int> ped_codigo)
 		{
 			// GetCurrentMethod hands LINQ to SQL this method's mapping attributes, so the method
 			// must keep its attributes and parameter names in step with the database function.

@@ -2,7 +2,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
 {
     using TorleRix.Util;
     using TelriZo.TerminalServer.Classe.code;
-    using TelriZo.TerminalServer.Classe.code.Configuracoes;
+    using static TelriZo.TerminalServer.Classe.code.Configuracoes;
     using System;
     using System.Data;
     using System.Text;

@@ -4,7 +4,7 @@ using System.ServiceModel;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using TelriZo.TerminalServer.Classe.code;
-using TelriZo.TerminalServer.Classe.code.Configuracoes;
+using static TelriZo.TerminalServer.Classe.code.Configuracoes;
 using TelriZo.TerminalServer.Classe.Models;
 using TorleRix.Util;
 using System.Xml.Linq;

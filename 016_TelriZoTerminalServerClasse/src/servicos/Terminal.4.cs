@@ -1,5 +1,5 @@
 using TelriZo.TerminalServer.Classe.code;
-using TelriZo.TerminalServer.Classe.code.Configuracoes;
+using static TelriZo.TerminalServer.Classe.code.Configuracoes;
 using TelriZo.TerminalServer.Classe.code.Impressao;
 using System;
 using System.Xml.Linq;

@@ -5,11 +5,9 @@ using System.ServiceModel;
 using System.Text;
 using TorleRix.Util;
 using TelriZo.TerminalServer.Classe.code;
-using TelriZo.TerminalServer.Classe.code.Configuracoes;
+using static TelriZo.TerminalServer.Classe.code.Configuracoes;
 using System.Xml.Linq;
 using System.Data.SqlClient;
-using TelriZo.TerminalServer.Classe.Integracao;
-using CyveLix.Retaguarda.Code.Calcs;
 
 namespace TelriZo.TerminalServer.Classe.servicos
 {

@@ -3,15 +3,13 @@ using System.IO;
 using System.Linq;
 using System.Data;
 using System.ServiceModel;
-using Espec = TorleRix.Util.Espec;
 using TelriZo.TerminalServer.Classe.code;
-using TorleRix.Util.Criptografia;
+using static TorleRix.Util.Criptografia;
 using TorleRix.Util;
 using System.Data.SqlClient;
-using TorleRix.Util.Configuracoes;
 using System.IO.Compression;
 using System.Xml.Linq;
-using TelriZo.TerminalServer.Classe.code.Configuracoes;
+using static TelriZo.TerminalServer.Classe.code.Configuracoes;
 using System.Net.Http;
 
 namespace TelriZo.TerminalServer.Classe.servicos

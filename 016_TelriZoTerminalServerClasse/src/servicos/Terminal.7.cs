@@ -1,5 +1,3 @@
-using TelriZo.TerminalServer.servicos;
-using CyveLix.Master.Code.servicos;
 using Touchone.Shared.ImpressaoSetor;
 namespace TelriZo.TerminalServer.Classe.servicos
 {

@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using TorleRix.Util;
 using TelriZo.TerminalServer.Classe.code;
-using TelriZo.TerminalServer.Classe.code.Configuracoes;
+using static TelriZo.TerminalServer.Classe.code.Configuracoes;
 using TelriZo.TerminalServer.Classe.Properties;
 using CyveLix.Master.Code;
 using CyveLix.Retaguarda.Code;

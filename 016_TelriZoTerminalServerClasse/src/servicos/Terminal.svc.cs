@@ -7,7 +7,7 @@ using System.Xml.Linq;
 using Newtonsoft.Json;
 using TorleRix.Util;
 using TelriZo.TerminalServer.Classe.code;
-using TelriZo.TerminalServer.Classe.code.Configuracoes;
+using static TelriZo.TerminalServer.Classe.code.Configuracoes;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 

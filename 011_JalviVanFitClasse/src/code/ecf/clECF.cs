@@ -4,7 +4,6 @@ using System;
 using System.Linq;
 using System.Data.SqlClient;
 using System.Data.Linq;
-using ttCarrinho = JalviVan.Fit.Classe.linq.tt_carrinhoResult;
 using System.Xml.Linq;
 
 namespace JalviVan.Fit.Classe.code.ecf

@@ -367,7 +367,7 @@ namespace JalviVan.Fit.Classe.code.nfe
                         referencia = xReferencia,
                         xml = xXmlNFe,
                         Origem = origem,
-                        AtivarContigenciaFsDaSefaz = TpAtivacaoContingencia == clNFe.Contingencia.TpAtivacaoContingencia.Nunca ? TipoAtivacaoContingenciaEnum.Nunca : TipoAtivacaoContingenciaEnum.Automatica,
+                        AtivarContigenciaFsDaSefaz = TpAtivacaoContingencia == clNFe.Contingencia.TpAtivacaoContingencia.Nunca ? TipoAtivacaoContingenciaEnum.Nunca : TipoAtivacaoContingenciaEnum.Automatico,
                         destContato = xXmlConfigs.Element("destEmail")?.Value ?? xXmlConfigs.Element("destFone")?.Value,
                     });
 

@@ -1,11 +1,12 @@
 using System;
 using System.IO;
+using TorleRix.Util;
 using System.Linq;
 using System.Net;
 using System.Xml.Linq;
 using JalviVan.Fit.Classe.code.nfe.Models.EmissaoFiscal;
 using System.Security.Cryptography.X509Certificates;
-using static JalviVan.Fit.Classe.code.nfe.clMovimentacao.Movimentacao_NF;
+using static JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_NF;
 
 namespace JalviVan.Fit.Classe.code.nfe
 {
@@ -469,7 +470,7 @@ namespace JalviVan.Fit.Classe.code.nfe
                     case Zenlenex_NFe.v400.Esquema.Arquivos.TpProcesso.Autorizacao:
                         // The signed XML is saved before transmitting so a failed send still
                         // leaves the signed document recorded.
-                        if (!MudarStatus(bolNFe ? tpStatusNFCe.EnviandoNFe : tpStatusNFCe.Enviando, StringConexao, Id_Master, Id_LojaMaster, xIdMov, "", xXmlAssinado, 0, $"Arquivo NFC-e assinado", out var erroGravacaoEnvio))
+                        if (!MudarStatus(bolNFe ? tpStatusNFCe.TransmitindoNFe : tpStatusNFCe.Transmitindo, StringConexao, Id_Master, Id_LojaMaster, xIdMov, "", xXmlAssinado, 0, $"Arquivo NFC-e assinado", out var erroGravacaoEnvio))
                         {
                             throw new Exception($"Não foi possível gravar o arquivo assinado. {erroGravacaoEnvio}");
                         }
@@ -896,7 +897,7 @@ namespace JalviVan.Fit.Classe.code.nfe
                     Registro_LerConfiguracoes(xmlParametrosRetaguarda, out string xCertificado, out string xSchema, out string xEnderecoConsultaQRCodeNFCe, out string xEnderecoConsultaDanfe, out string xIdCodSegurancaContribuinte, out string xCodSegurancaContribuinte, out bool bolNFe, out clNFe.tpStatusNFCe xTpStatus, out int xVersaoQrCode);
                     X509Certificate2 digitalCertificate = null;
                     var xmlAssinado1 = Zenlenex_NFe.v400.Esquema.Arquivos.Registro_AssinaValidaXML(Zenlenex_NFe.v400.Esquema.Arquivos.TpProcesso.Autorizacao, xCertificado, xSchema, xEnderecoConsultaQRCodeNFCe, xEnderecoConsultaDanfe, xIdCodSegurancaContribuinte, xCodSegurancaContribuinte, retXmlServidor, ref digitalCertificate, xVersaoQrCode, 1, tentarInstalar: false);
-                    JalviVan.Fit.Classe.code.nfe.clNFe.MudarStatus((bolNFe ? clNFe.tpStatusNFCe.EnviandoNFe : clNFe.tpStatusNFCe.Enviando), StringConexao, Id_Master, Id_LojaMaster, xIdMov, "", xmlAssinado1, 0, "Arquivo NFC-e assinado", out var erroGravacao);
+                    JalviVan.Fit.Classe.code.clNFe.MudarStatus((bolNFe ? clNFe.tpStatusNFCe.TransmitindoNFe : clNFe.tpStatusNFCe.Transmitindo), StringConexao, Id_Master, Id_LojaMaster, xIdMov, "", xmlAssinado1, 0, "Arquivo NFC-e assinado", out var erroGravacao);
                 }
 
                 // Failure throws with the accumulated RetTexto, which the caller's catch reports

@@ -153,15 +153,15 @@ namespace JalviVan.Fit.Classe.code.nfe
                     case 2032:
                     case 1032:
                         this.xXml = XElement.Parse(GetStatus.ArqXml);
-                        this.xSituacao = TpSituacao.Aprovado;
+                        this.xSituacao = TpSituacao.Autorizada;
                         break;
                     case 1034:
                     case 2034:
-                        this.xSituacao = TpSituacao.EmContingencia;
+                        this.xSituacao = TpSituacao.Denegada;
                         break;
                     case 1041:
                     case 2041:
-                        this.xSituacao = TpSituacao.Cancelado;
+                        this.xSituacao = TpSituacao.Cancelada;
                         this.xMotivoCancelamento = GetStatus.RetTextoTb;
                         break;
                     default:
@@ -194,12 +194,12 @@ namespace JalviVan.Fit.Classe.code.nfe
                     XmlNFe = xXmlString,
                     CasasQtde = xCasasQtde,
                     CasasValor = xCasasValor,
-                    Saida = TpArquivo.Pdf, //Exibe me pdf
+                    Saida = TpArquivo.PDF, //Exibe me pdf
                     TpSituacao = xSituacao,
                     ExibirItens = true,
-                    Colunas = TpColuna.Colunas1,
+                    Colunas = 1,
                     ImgLogoDanfe = imagemByte,
-                    TpDanfe = TpDanfe.NFe_82,
+                    TpDanfe = TpDanfe.DanfeA4,
                     EnderecoConsultaChaveNFCe = xEnderecoConsultaChaveNFCe,
                     EnderecoConsultaQRCodeNFCe = xEnderecoConsultaQRCodeNFCe
                 };

@@ -9,17 +9,19 @@ namespace JalviVan.Fit.Classe.code.sat
     using JalviVan.Fit.Classe.linq;
 
     using LorvaRix.v006;
-    using LorvaRix.v006.Estrutura;
+    using static LorvaRix.v006.Estrutura;
+    using CFeSAT = LorvaRix.v006.Estrutura.SatReceiptPrinter;
     using LorvaRix.Comunicacao.SAT.Retornos;
     using TorleRix.Util;
     using LorvaRix.Comunicacao.SAT;
+    using Funcoes = LorvaRix.Comunicacao.SAT.Funcoes;
 
 
     /// <summary>
     /// Drives the fiscal device for one store: sends and cancels sale receipts, checks device
     /// status and prints receipts, recording each outcome through clSat.MudarStatus.
     /// </summary>
-    public class cl006 : JalviVan.Fit.Classe.code.sat.clSat
+    public class cl006 : JalviVan.Fit.Classe.code.clSat
     {
 
 

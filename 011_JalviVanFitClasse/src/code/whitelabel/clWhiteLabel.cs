@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using IWshRuntimeLibrary;
 using Microsoft.Win32;
 using Microsoft.VisualBasic.Devices;
-using TorleRix.Modules.Licenciamento;
 using TorleRix.Util;
 using ImageMagick;
 using System.Net;

@@ -1,5 +1,4 @@
 using TorleRix.Util;
-using TelriZo.TerminalServer.Classe.code.Impressao.Helpers;
 using TelriZo.TerminalServer.Classe.code.Impressao.Impressoes;
 using TelriZo.TerminalServer.Classe.linq;
 using System.Collections.Generic;

@@ -4,8 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using static JalviVan.Fit.Classe.code.Integracoes.Vasilhames.VasilhameModels;
-using static JalviVan.Fit.Classe.code.Integracoes.ValeZenlenex.ValeModels;
+using JalviVan.Fit.Classe.code.Integracoes.Vasilhames.VasilhameModels;
+using JalviVan.Fit.Classe.code.Integracoes.ValeZenlenex.ValeModels;
 using JalviVan.Fit.Classe.linq;
 
 namespace JalviVan.Fit.Classe.code.Integracoes.Vasilhames
@@ -392,14 +392,14 @@ namespace JalviVan.Fit.Classe.code.Integracoes.Vasilhames
             {
                 // This uses the same resource path as the delete route.
                 var retorno = ComunicacoHelper.Delete<object, ErrorVasilhame>(_valueHttpClient(), Urls.Put_Vasilhame(id));
-                var message = retorno.error == null ? "Vasilhame removido com sucesso" : retorno.error.Title;
-                return (retorno.error, retorno.success, message);
+                var message = retorno.Item2 == null ? "Vasilhame removido com sucesso" : retorno.Item2.Title;
+                return (retorno.Item2, retorno.Item6, message);
             }
             public (List<ProdutoVasilhame> retorno, ErrorVasilhame error, bool success, string message) Registro_BuscarVasilhames()
             {
                 var retorno = ComunicacoHelper.Get<List<ProdutoVasilhame>, ErrorVasilhame>(_valueHttpClient(), Urls.Get_Vasilhames);
-                var message = retorno.error == null ? "Busca de vasilhames executada com sucesso" : retorno.error.Title;
-                return (retorno.element, retorno.error, retorno.success, message);
+                var message = retorno.Item2 == null ? "Busca de vasilhames executada com sucesso" : retorno.Item2.Title;
+                return (retorno.Item1, retorno.Item2, retorno.Item6, message);
             }
 
             public (List<ProdutoVasilhame> retorno, ErrorVasilhame error, bool success, string message) Registro_BuscarVasilhames(List<string> codigos)
@@ -412,8 +412,8 @@ namespace JalviVan.Fit.Classe.code.Integracoes.Vasilhames
                 // The code list goes in a request header, not in the URL.
                 ComunicacoHelper.Registro_InserirHeader(httpClient, "codigos", codigosString);
                 var retorno = ComunicacoHelper.Get<List<ProdutoVasilhame>, ErrorVasilhame>(httpClient, Urls.Get_Vasilhame());
-                var message = retorno.error == null ? "Busca de vasilhames executada com sucesso" : retorno.error.Title;
-                return (retorno.element, retorno.error, retorno.success, message);
+                var message = retorno.Item2 == null ? "Busca de vasilhames executada com sucesso" : retorno.Item2.Title;
+                return (retorno.Item1, retorno.Item2, retorno.Item6, message);
             }
             /// <summary>
             /// Same request as the list overload. Passing one code yields a one-entry header.
@@ -425,27 +425,27 @@ namespace JalviVan.Fit.Classe.code.Integracoes.Vasilhames
                 foreach (var item in codigos) codigosString += $"{item};";
                 ComunicacoHelper.Registro_InserirHeader(httpClient, "codigos", codigosString);
                 var retorno = ComunicacoHelper.Get<List<ProdutoVasilhame>, ErrorVasilhame>(httpClient, Urls.Get_Vasilhame());
-                var message = retorno.error == null ? "Busca de vasilhames executada com sucesso" : retorno.error.Title;
-                return (retorno.element, retorno.error, retorno.success, message);
+                var message = retorno.Item2 == null ? "Busca de vasilhames executada com sucesso" : retorno.Item2.Title;
+                return (retorno.Item1, retorno.Item2, retorno.Item6, message);
             }
             public (ProdutoVasilhame retorno, ErrorVasilhame error, bool success, string message) Registro_BuscarVasilhames(Guid id)
             {
                 var retorno = ComunicacoHelper.Get<ProdutoVasilhame, ErrorVasilhame>(_valueHttpClient(), Urls.Get_Vasilhame(id));
-                var message = retorno.error == null ? "Busca executada com sucesso" : retorno.error.Title;
-                return (retorno.element, retorno.error, retorno.success, message);
+                var message = retorno.Item2 == null ? "Busca executada com sucesso" : retorno.Item2.Title;
+                return (retorno.Item1, retorno.Item2, retorno.Item6, message);
             }
             public (ProdutoVasilhame retorno, ErrorVasilhame error, bool success, string message) Registro_SalvarVasilhame(ProdutoVasilhame value)
             {
-                var retorno = ComunicacoHelper.Post<ProdutoVasilhame, ErrorVasilhame>(_valueHttpClient(), Urls.Get_Vasilhames, value);
-                var message = retorno.error == null ? "Vasilhame inserido com sucesso" : retorno.error.Title;
-                return (retorno.element, retorno.error, retorno.success, message);
+                var retorno = ComunicacoHelper.Post<ProdutoVasilhame, ErrorVasilhame>(_valueHttpClient(), Urls.Get_Vasilhames, value, false);
+                var message = retorno.Item2 == null ? "Vasilhame inserido com sucesso" : retorno.Item2.Title;
+                return (retorno.Item1, retorno.Item2, retorno.Item6, message);
             }
             public (ProdutoVasilhame retorno, ErrorVasilhame error, bool success, string message) Registro_AtualizarVasilhame(Guid id, ProdutoVasilhame value)
             {
-                var retorno = ComunicacoHelper.Put<ProdutoVasilhame, ErrorVasilhame>(_valueHttpClient(), Urls.Put_Vasilhame(id), value);
-                var resultMessage = retorno.response.Content.ReadAsStringAsync().Result;
-                var message = retorno.error == null ? "Vasilhame atualizado com sucesso" : retorno.error.Title;
-                return (retorno.element, retorno.error, retorno.success, message);
+                var retorno = ComunicacoHelper.Put<ProdutoVasilhame, ErrorVasilhame>(_valueHttpClient(), Urls.Put_Vasilhame(id), value, false);
+                var resultMessage = retorno.Item4.Content.ReadAsStringAsync().Result;
+                var message = retorno.Item2 == null ? "Vasilhame atualizado com sucesso" : retorno.Item2.Title;
+                return (retorno.Item1, retorno.Item2, retorno.Item6, message);
             }
         }
         public class clVasilhameEstoque
@@ -456,14 +456,14 @@ namespace JalviVan.Fit.Classe.code.Integracoes.Vasilhames
             public (ErrorVasilhame error, bool success, string message) Registro_CancelarVasilhameEstoque(Guid idVale, VasilhameEstoque value)
             {
                 var retorno = ComunicacoHelper.Delete<object, ErrorVasilhame>(_valueHttpClient(), Urls.Delete_Vasilhame_Estoque(idVale));
-                var message = retorno.error == null ? "Vasilhame inserido com sucesso" : retorno.error.Title;
-                return (retorno.error, retorno.success, message);
+                var message = retorno.Item2 == null ? "Vasilhame inserido com sucesso" : retorno.Item2.Title;
+                return (retorno.Item2, retorno.Item6, message);
             }
             public (VasilhameEstoque retorno, ErrorVasilhame error, bool success, string message) Registro_SalvarVasilhameEstoque(Guid idVale, VasilhameEstoque value)
             {
-                var retorno = ComunicacoHelper.Post<VasilhameEstoque, ErrorVasilhame>(_valueHttpClient(), Urls.Post_Vasilhame_Estoque(idVale), value);
-                var message = retorno.error == null ? "Vasilhame inserido com sucesso" : retorno.error.Title;
-                return (retorno.element, retorno.error, retorno.success, message);
+                var retorno = ComunicacoHelper.Post<VasilhameEstoque, ErrorVasilhame>(_valueHttpClient(), Urls.Post_Vasilhame_Estoque(idVale), value, false);
+                var message = retorno.Item2 == null ? "Vasilhame inserido com sucesso" : retorno.Item2.Title;
+                return (retorno.Item1, retorno.Item2, retorno.Item6, message);
             }
         }
         /// <summary>

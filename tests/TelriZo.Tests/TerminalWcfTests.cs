@@ -1,0 +1,72 @@
+using System;
+using System.ServiceModel;
+using TelriZo.TerminalServer.Classe.code;
+using TelriZo.TerminalServer.Classe.servicos;
+using Xunit;
+
+namespace TelriZo.Tests
+{
+    /// <summary>
+    /// The ITerminal service hosted as the Windows service hosts it (BasicHttpBinding) on a free
+    /// local port and called through a WCF client. There is no SQL Server here, so each order call
+    /// ends at its SQL Server call with the connection taken from TerminalServer.xml.
+    /// </summary>
+    public class TerminalWcfTests : IDisposable
+    {
+        private readonly ServiceHost host;
+        private readonly ChannelFactory<ITerminal> fabrica;
+        private readonly ITerminal terminal;
+
+        public TerminalWcfTests()
+        {
+            Ambiente.CarregarConfiguracao();
+            string url = "http://127.0.0.1:" + Ambiente.PortaLivre() + "/terminal/";
+            host = new ServiceHost(typeof(Terminal), new Uri(url));
+            host.AddServiceEndpoint(typeof(ITerminal), new BasicHttpBinding(), url);
+            Ambiente.EmOutraThread(host.Open);
+            fabrica = new ChannelFactory<ITerminal>(new BasicHttpBinding(), new EndpointAddress(url));
+            terminal = fabrica.CreateChannel();
+        }
+
+        public void Dispose()
+        {
+            try { fabrica.Close(); } catch { fabrica.Abort(); }
+            Ambiente.EmOutraThread(host.Close);
+        }
+
+        [Fact]
+        public void ServicoRespondeAoCliente()
+        {
+            Assert.Equal(1, terminal.RetornaStatusServico());
+        }
+
+        [Fact]
+        public void PedidosComandasEMesasChegamAoSqlServer()
+        {
+            Assert.Contains("127.0.0.1", Configuracoes.CfgTerminal.StringConexaoLocal);
+            Assert.Contains("dbsaurus_sync", Configuracoes.CfgTerminal.StringConexaoLocal);
+
+            int idPedido = terminal.PedidoSalvar("garcom", "C001", out string texto, out int numero);
+            Assert.Equal(0, idPedido);
+            Assert.Equal(1, numero);
+            Assert.False(string.IsNullOrEmpty(texto));
+
+            int idComanda = terminal.LocalizarPedidoComandaAberta("garcom", "c7", out texto, out numero);
+            Assert.Equal(0, idComanda);
+            Assert.Equal(1, numero);
+
+            // The table call reports the failed lookup of the order in its text and returns no id.
+            int idMesa = terminal.PedidoSalvarMesa(10, 4, out string textoMesa, out numero);
+            Assert.Equal(0, idMesa);
+            Assert.Equal(texto, textoMesa);
+        }
+
+        [Fact]
+        public void PedidoSemNumeroNaoVaiAoBanco()
+        {
+            terminal.PedidoSalvarComanda("garcom", 0, "C001", out string texto, out int numero);
+            Assert.Equal(1, numero);
+            Assert.Equal("Informe o número do pedido.", texto);
+        }
+    }
+}
