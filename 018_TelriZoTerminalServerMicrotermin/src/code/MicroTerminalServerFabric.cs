@@ -161,7 +161,7 @@ public class MicroTerminalServerFabric
                 finalizado = false;
                 string rettextoinicio = "Serviço Inicializado com Sucesso!";
                 bool? iniciou = null;
-                thNovos = new System.Threading.Thread(delegate
+                thNovos = new System.Threading.Thread(delegate ()
                 {
                     try
                     {

@@ -10,7 +10,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Data;
 using TelriZo.TerminalServer.Classe.linq;
-using TelriZo.TerminalServer.Classe.code.Configuracoes;
+using static TelriZo.TerminalServer.Classe.code.Configuracoes;
 namespace TelriZo.TerminalServer.Microterminal.code
 {
     /// <summary>

@@ -94,7 +94,7 @@ public class TcpTerminal : AbsMicroTerminal
             return;
         }
 
-        new Thread(delegate
+        new Thread(delegate ()
         {
             try
             {
