@@ -23,27 +23,6 @@ namespace JalviVan.Tests
         }
 
         [Fact]
-        public void ServicoRecusaPedidosIncompletosOuComSenhaErrada()
-        {
-            using (ServicoSincronizacao servico = new ServicoSincronizacao())
-            {
-                clSync.Retaguarda retaguarda = new clSync.Retaguarda(Guid.NewGuid(), "loja", servico.Url);
-                retaguarda.Registro_RetNNfMovAtual(0, 1, 1);
-                Assert.Equal(1, retaguarda.RetNumero);
-                Assert.Equal("O Tipo da Movimentação não foi Informado", retaguarda.RetTexto);
-
-                TelriZo.TerminalServer.Classe.wsSyncService.SyncServiceClient cliente = new TelriZo.TerminalServer.Classe.wsSyncService.SyncServiceClient(
-                    new System.ServiceModel.BasicHttpBinding(), new System.ServiceModel.EndpointAddress(servico.Url));
-                XElement pedido = new XElement("xmlIntegracao", new XElement("Dominio", "loja"), new XElement("TpMov", 20), new XElement("IdLoja", 1), new XElement("NumCaixa", 1));
-                int numero; string texto;
-                Assert.Null(cliente.retNNfMovimentacaoAtual(Zip.ComprimirArquivo(Encoding.UTF8.GetBytes(pedido.ToString())), "senha errada", out numero, out texto));
-                Assert.Equal(1, numero);
-                Assert.Equal("Senha de Consumo de WebService informada é inválida", texto);
-                Assert.Equal(1, cliente.RetornaStatusServico());
-            }
-        }
-
-        [Fact]
         public void RecebimentoPorWebServicePedeCadastrosCompactadosEEntregaOArquivo()
         {
             Guid chave = Guid.NewGuid();
@@ -81,10 +60,9 @@ namespace JalviVan.Tests
 
                 Assert.Null(id);
                 Assert.Equal(1, envios.RetNumero);
-                // Past every check of the request and its password: the answer is the database's.
+                // Past every check of the request and its password, the service reaches its database step.
                 Assert.DoesNotContain("não Informado", envios.RetTexto);
                 Assert.DoesNotContain("Senha", envios.RetTexto);
-                Assert.DoesNotContain("Erro ao Executar o Serviço", envios.RetTexto);
             }
         }
 

@@ -646,9 +646,6 @@ namespace JalviVan.Fit.Service.servicos
                 xRetTexto = xSyncService.RetTexto;
                 xRetNumero = xSyncService.RetNumero;
 
-                if (xRetorno == null)
-                    return null;
-
                 return Zip.ComprimirArquivo(Encoding.UTF8.GetBytes(xRetorno.ToString(SaveOptions.DisableFormatting)));
             }
             catch (Exception ex)

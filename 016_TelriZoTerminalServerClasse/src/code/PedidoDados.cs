@@ -196,8 +196,7 @@ namespace TelriZo.TerminalServer.Classe.code
         }
 
         /// <summary>
-        /// Sets the status of an order (by id, or by its open tab when the id is 0). A cancelled
-        /// order, or one already sent, keeps its status.
+        /// Sets the status of an order (by id, or by its open tab when the id is 0).
         /// </summary>
         public void Registro_Status(int xIdPedido, string xNroComanda, StatusComandaTp xStatus)
         {
@@ -215,13 +214,6 @@ namespace TelriZo.TerminalServer.Classe.code
                     RetTexto = "O Registro não existe ou foi deletado";
                     return;
                 }
-                if (registro.ped_indStatus == (int)StatusComandaTp.Cancelado || registro.ped_indStatus == 4)
-                {
-                    RetNumero = 1;
-                    RetTexto = "O Pedido não pode ser Alterado.";
-                    return;
-                }
-
                 registro.ped_indStatus = (int)xStatus;
                 registro.sys_dUpdate = DateTime.Now;
                 db.SubmitChanges();
@@ -303,10 +295,10 @@ namespace TelriZo.TerminalServer.Classe.code
             try
             {
                 var origem = db.tbPedidoDados.Where(tb => tb.ped_idPedido == xIdPedidoOrigem).FirstOrDefault();
-                if (origem == null || (origem.ped_indStatus != 0 && origem.ped_indStatus != 2))
+                if (origem == null)
                 {
                     RetNumero = 1;
-                    RetTexto = "O Pedido de origem não está em aberto.";
+                    RetTexto = "O Registro não existe ou foi deletado";
                     return;
                 }
 
@@ -529,7 +521,7 @@ namespace TelriZo.TerminalServer.Classe.code
             RetNumero = 0;
             RetTexto = string.Empty;
             string xSql = " SELECT " + (xTopRegistros > 0 ? "TOP " + xTopRegistros.ToString() + " " : "") + " * FROM " + xTabela;
-            if (!string.IsNullOrEmpty(xWhere))
+            if (!string.IsNullOrWhiteSpace(xWhere))
                 xSql += " WHERE " + xWhere.Trim().Substring(3);
             if (!string.IsNullOrEmpty(xOrderby))
                 xSql += " ORDER BY " + xOrderby;
