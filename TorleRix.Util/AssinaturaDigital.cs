@@ -29,7 +29,7 @@ public class AssinaturaDigital
         XmlElement xElemento = (XmlElement)xNos[0];
         string xId = xElemento.GetAttribute("Id");
 
-        SignedXml xAssinado = new SignedXml(xDocumento) { SigningKey = xCertificado.PrivateKey };
+        SignedXml xAssinado = new SignedXmlPorId(xDocumento) { SigningKey = xCertificado.PrivateKey };
         Reference xReferencia = new Reference(xId.Length > 0 ? "#" + xId : "");
         xReferencia.AddTransform(new XmlDsigEnvelopedSignatureTransform());
         xReferencia.AddTransform(new XmlDsigC14NTransform());
@@ -43,5 +43,22 @@ public class AssinaturaDigital
         XmlNode xPai = xElemento.ParentNode is XmlElement ? xElemento.ParentNode : xElemento;
         xPai.InsertAfter(xDocumento.ImportNode(xAssinatura, true), xPai == xElemento ? xElemento.LastChild : xElemento);
         XMLStringAssinado = xDocumento.OuterXml;
+    }
+
+    /// <summary>
+    /// Localiza a tag referenciada pelo atributo Id, também quando o Id é só de números (o par de
+    /// CNPJs assinado para o SAT), que o SignedXml padrão não aceita.
+    /// </summary>
+    private class SignedXmlPorId : SignedXml
+    {
+        public SignedXmlPorId(XmlDocument xDocumento) : base(xDocumento) { }
+
+        public override XmlElement GetIdElement(XmlDocument xDocumento, string xId)
+        {
+            foreach (XmlElement xElemento in xDocumento.GetElementsByTagName("*"))
+                if (xElemento.GetAttribute("Id") == xId)
+                    return xElemento;
+            return base.GetIdElement(xDocumento, xId);
+        }
     }
 }

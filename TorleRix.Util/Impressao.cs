@@ -24,7 +24,7 @@ public class Impressao
     private const char ESC = (char)27;
     private const char GS = (char)29;
 
-    private static readonly Regex Marcas = new Regex(@"<barcode[^>]*>(?<codigo>.*?)</barcode>|</?(n|b|cond|expandido|grande|gigante|esquerda|centro|direita|guilhotina)\s*/?>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+    private static readonly Regex Marcas = new Regex(@"<barcode[^>]*>(?<codigo>.*?)</barcode>|<qrcode>(?<qr>.*?)</qrcode>|</?(n|b|cond|expandido|grande|gigante|esquerda|centro|direita|guilhotina)\s*/?>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
     /// <summary>Etiquetas (Argox e outras de linguagem própria).</summary>
     public static Etiqueta Argox { get; } = new Etiqueta();
@@ -61,7 +61,7 @@ public class Impressao
         if (string.IsNullOrEmpty(xTexto))
             return string.Empty;
         bool xGenerico = Generico(xTpImpressora);
-        string xRetorno = Marcas.Replace(xTexto, m => xGenerico ? m.Groups["codigo"].Value : ComandoEscPos(m));
+        string xRetorno = Marcas.Replace(xTexto, m => xGenerico ? m.Groups["codigo"].Value + m.Groups["qr"].Value : ComandoEscPos(m));
         return xGenerico ? xRetorno : ESC + "@" + xRetorno;
     }
 
@@ -116,6 +116,18 @@ public class Impressao
             // CODE128 com o conjunto B: GS k 73, tamanho, "{B" e o código.
             return GS + "h" + (char)xAltura + GS + "w" + (char)(xLargura >= 2 && xLargura <= 6 ? xLargura : 2) + GS + "H" + (char)(xLegenda > 0 ? 2 : 0)
                 + GS + "k" + (char)73 + (char)(xCodigo.Length + 2) + "{B" + xCodigo + "\n";
+        }
+        if (xMarca.Groups["qr"].Success)
+        {
+            // QR Code (modelo 2): guarda os dados (GS ( k ... 49 80 48) e imprime (GS ( k ... 49 81 48).
+            string xDados = xMarca.Groups["qr"].Value.Trim();
+            int xTamanho = xDados.Length + 3;
+            string xQr = "(k";
+            return GS + xQr + (char)4 + (char)0 + (char)49 + (char)65 + (char)50 + (char)0
+                + GS + xQr + (char)3 + (char)0 + (char)49 + (char)67 + (char)5
+                + GS + xQr + (char)3 + (char)0 + (char)49 + (char)69 + (char)48
+                + GS + xQr + (char)(xTamanho % 256) + (char)(xTamanho / 256) + (char)49 + (char)80 + (char)48 + xDados
+                + GS + xQr + (char)3 + (char)0 + (char)49 + (char)81 + (char)48 + "\n";
         }
         bool xFecha = xMarca.Value.StartsWith("</");
         switch (xMarca.Groups[1].Value.ToLowerInvariant())

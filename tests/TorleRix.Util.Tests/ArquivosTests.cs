@@ -89,6 +89,8 @@ public class ArquivosTests
             Assert.Equal(new byte[] { 27, (byte)'@', 27, (byte)'E', 1, (byte)'A', 27, (byte)'E', 0, 10, 10, 10, 10, 29, (byte)'V', 1 }, xBytes);
 
             Assert.Equal("789", Impressao.RetornaImpressao("GENERICO", "<barcode altura=\"25\" largura=\"0\">789</barcode>"));
+            Assert.Equal("chave|123", Impressao.RetornaImpressao("GENERICO", "<qrCODE>chave|123</qrCODE>"));
+            Assert.Contains((char)29 + "(k", Impressao.RetornaImpressao("N_EPSON", "<qrCODE>chave|123</qrCODE>"));
 
             string xPastaInexistente = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "imp.prn");
             Assert.ThrowsAny<Exception>(() => Impressao.ImprimirPortaErro("GENERICO", "X", xPastaInexistente, 1));
