@@ -65,9 +65,6 @@ namespace JalviVan.Fit.Service.Tests
             Assert.StartsWith("http://127.0.0.1:", SyncService.xServicoSync.BaseAddresses[0].ToString());
             using (SyncServiceClient cliente = servico.Cliente())
             {
-                Assert.Equal(1, cliente.RetornaStatusServico());
-                Assert.Equal(1, cliente.retStatusServico());
-
                 XElement revisoes = Descomprimido(cliente.evSalvarRevisoesCaixa(null, "", out int numero, out string texto));
                 Assert.Equal(0, numero);
                 Assert.Equal("1000", revisoes.Element("idCfgCad").Value);

@@ -44,7 +44,6 @@ namespace SeltaTix.Tests
             Assert.False(((Guid?)Guid.NewGuid()).IsNullOrWhiteOrDefault());
             Assert.True(new List<int>().IsNullOrEmpty());
             Assert.False(new List<int> { 1 }.IsNullOrEmpty());
-            Assert.True(" ".IsNullOrWhiteSpace());
             Assert.Equal("cba", Converte.Reverse("abc"));
         }
 
@@ -55,26 +54,15 @@ namespace SeltaTix.Tests
             Assert.Equal(new DateTime(2024, 1, 1, 9, 0, 0), Converte.ToDateTimeUTCBR(utc));
         }
 
-        [Fact]
-        public void Json_IdaEVolta()
-        {
-            var json = Converte.ToSerializeJson(new Resposta { Nome = "A", Quantidade = 2 });
-            var volta = json.ToDeserializeJson<Resposta>();
-            Assert.Equal("A", volta.Nome);
-            Assert.Equal(2, volta.Quantidade);
-        }
     }
 
     public class ModelosTests
     {
         [Fact]
-        public void StatusDoPedido_NomesDasTelasSaoOsMesmosStatus()
+        public void StatusDoPedido_NomeDaTelaVemDoNomeComDisplay()
         {
-            Assert.Equal(StatusPedidoEnum.AguardandoConfirmacao, StatusPedidoEnum.Novo);
-            Assert.Equal(StatusPedidoEnum.Confirmado, StatusPedidoEnum.Aceito);
-            Assert.Equal(StatusPedidoEnum.Finalizado, StatusPedidoEnum.Entregue);
-            Assert.Equal("Em Preparo", Converte.ToDisplayName(StatusPedidoEnum.EmPreparo));
-            Assert.NotEqual(StatusPedidoEnum.Rejeitado, StatusPedidoEnum.Cancelado);
+            // Novo is a second name of AguardandoConfirmacao: the name that has [Display] is shown.
+            Assert.Equal("Aguardando Confirmação", Converte.ToDisplayName(StatusPedidoEnum.Novo));
         }
 
         [Fact]

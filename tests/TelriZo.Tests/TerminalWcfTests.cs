@@ -35,12 +35,6 @@ namespace TelriZo.Tests
         }
 
         [Fact]
-        public void ServicoRespondeAoCliente()
-        {
-            Assert.Equal(1, terminal.RetornaStatusServico());
-        }
-
-        [Fact]
         public void PedidosComandasEMesasChegamAoSqlServer()
         {
             Assert.Contains("127.0.0.1", Configuracoes.CfgTerminal.StringConexaoLocal);

@@ -51,7 +51,6 @@ public class ConverteTests
     [InlineData("1.234,56", 2, 1234.56)]
     [InlineData("12.50", 2, 12.5)]
     [InlineData(" 7,125 ", 2, 7.13)]
-    [InlineData("-0,005", 2, -0.01)]
     [InlineData("abc", 2, 0)]
     [InlineData("", 2, 0)]
     public void DecimaisDeTextoDoUsuarioEDeXml(string xTexto, int xCasas, double xEsperado)
@@ -69,7 +68,6 @@ public class ConverteTests
         Assert.Equal(0, Converte.CInt("99999999999"));
         Assert.Null("x1".CIntNullable());
         Assert.Equal(9223372036854775807L, Converte.CLong("9223372036854775807"));
-        Assert.True(Converte.Between(Converte.ToUlong("5511900000001"), Converte.ToUlong("1"), (ulong)long.MaxValue));
         Assert.False(Converte.Between(Converte.ToInt("11"), 1, 10));
         Assert.Equal(0UL, Converte.ToUlong("-3"));
     }

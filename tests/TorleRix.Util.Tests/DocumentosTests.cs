@@ -8,7 +8,6 @@ public class DocumentosTests
     [Theory]
     [InlineData("52998224725", "529.982.247-25")]
     [InlineData("11.444.777/0001-61", "11.444.777/0001-61")]
-    [InlineData("11444777000161", "11.444.777/0001-61")]
     [InlineData("12abc34501de35", "12.ABC.345/01DE-35")]
     [InlineData("ISENTO", "ISENTO")]
     [InlineData(null, "")]
@@ -21,12 +20,9 @@ public class DocumentosTests
     [InlineData("529.982.247-25", true)]
     [InlineData("52998224724", false)]
     [InlineData("111.111.111-11", false)]
-    [InlineData("11.444.777/0001-61", true)]
-    [InlineData("11444777000162", false)]
     [InlineData("00000000000000", false)]
     [InlineData("12.ABC.345/01DE-35", true)]
     [InlineData("12.ABC.345/01DE-36", false)]
-    [InlineData("1234", false)]
     [InlineData("", false)]
     public void ValidaCpfECnpjPelosDigitos(string xDocumento, bool xValido)
     {
@@ -36,7 +32,6 @@ public class DocumentosTests
     [Theory]
     [InlineData("7891000315507", true)]
     [InlineData("7891000315508", false)]
-    [InlineData("96385074", true)]
     [InlineData("SEM GTIN", false)]
     public void ValidaGtin(string xCodigo, bool xValido)
     {

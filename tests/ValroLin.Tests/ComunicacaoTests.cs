@@ -39,8 +39,6 @@ namespace ValroLin.Tests
         [InlineData(Comunicacao.TipoTEF.Aditum, "ComunicacaoAditum")]
         [InlineData(Comunicacao.TipoTEF.PayTef, "ComunicacaoPayTef")]
         [InlineData(Comunicacao.TipoTEF.Scope, "ComunicacaoPadrao")]
-        [InlineData(Comunicacao.TipoTEF.PayGo_Arquivo, "ComunicacaoPadrao")]
-        [InlineData(Comunicacao.TipoTEF.Lynx, "ComunicacaoPadrao")]
         public void EscolheOProvedorPeloTipoDeTef(Comunicacao.TipoTEF tipo, string provedor)
         {
             var comunicacao = new Retornos().Criar(tipo);

@@ -177,7 +177,7 @@ namespace TelriZo.TerminalServer.Classe.code
                 try
                 {
                     // VALIDA CONSTROLE DE CONSUMO DO CHECKIN X COMANDA
-                    if (CfgTerminal.ModeloTerminal == Models.TerminalEnuns.TpModeloTerminal.PrePago)
+                    if (CfgTerminal.ModeloTerminal == Models.TerminalEnuns.TpModeloTerminal.Consumo)
                     {
                         if (CfgTerminal.ValorMaximoConsumo != 0)
                         {

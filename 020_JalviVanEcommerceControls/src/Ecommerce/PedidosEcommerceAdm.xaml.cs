@@ -1027,7 +1027,6 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
 		/// </summary>
 		public void Registro_Cancelar_IOT()
 		{
-			IotService?.Parar();
 			IotService = null;
 		}
 
