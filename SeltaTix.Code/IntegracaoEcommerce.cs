@@ -45,8 +45,6 @@ namespace SeltaTix.Code
             PedidoService = new IntegracaoPedidoService(this);
         }
 
-        public ITokenZenlenex Token { get; private set; }
-
         public IntegracaoAplicacaoService AplicacaoService { get; }
         public IntegracaoLojaService LojaService { get; }
         public IntegracaoTerminalService TerminalService { get; }
@@ -78,7 +76,6 @@ namespace SeltaTix.Code
 
         private void AplicarToken(ITokenZenlenex token)
         {
-            Token = token;
             Http.DefaultRequestHeaders.Remove("Authorization");
             Http.Registro_InserirAuthorization("Authorization", (token.Type.IsNullOrWhiteSpace() ? "Bearer" : token.Type) + " " + token.Token);
         }

@@ -20,7 +20,6 @@ namespace ACBrFramework.ECF
     public class FormaPagamento
     {
         public string Indice { get; set; } = "";
-        public string Descricao { get; set; } = "";
     }
 
     public class ACBrECF : ACBrComponente

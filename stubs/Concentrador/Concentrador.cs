@@ -50,10 +50,10 @@ namespace Concentrador
         /// <summary>
         /// Decimal places of the prices in the price command, as set up in the device.
         /// </summary>
-        public int CasasDecimais { get; set; } = 2;
+        int casasDecimais = 2;
 
         /// <summary>
-        /// Commands received, in order, without their parentheses.
+        /// Commands received, in order, without their parentheses (the device's command log).
         /// </summary>
         public List<string> Recebidos { get; } = new List<string>();
 
@@ -64,12 +64,12 @@ namespace Concentrador
             listener = new TcpListener(xIP, xPorta);
         }
 
-        public static string Codigo(int xPosicao)
+        static string Codigo(int xPosicao)
         {
             return (xPosicao + 3).ToString("X2");
         }
 
-        public static string CheckSum(string xTexto)
+        static string CheckSum(string xTexto)
         {
             return (xTexto.Sum(c => (int)c) % 256).ToString("X2");
         }
@@ -99,11 +99,10 @@ namespace Concentrador
 
         public char Modo(string xBico) { lock (trava) return bicos[xBico].Modo; }
         public decimal Preco(string xBico) { lock (trava) return bicos[xBico].Preco; }
-        public decimal Encerrante(string xBico) { lock (trava) return bicos[xBico].Encerrante; }
         public int Pendentes { get { lock (trava) return abastecimentos.Count; } }
 
         /// <summary>
-        /// Fuels xLitros on a released nozzle, or up to its preset value. Returns false when the
+        /// The pump's input: fuels xLitros on a released nozzle, or up to its preset value. Returns false when the
         /// nozzle is blocked.
         /// </summary>
         public bool Abastecer(string xBico, decimal xLitros, int xSegundos = 60)
@@ -171,7 +170,7 @@ namespace Concentrador
         /// Handles one command without its parentheses and returns the reply frame, or null when
         /// the command has no reply.
         /// </summary>
-        public string Responder(string xComando)
+        string Responder(string xComando)
         {
             lock (trava)
             {
@@ -220,7 +219,7 @@ namespace Concentrador
                     case 'U':
                         if (parametro.Length != 6 || !int.TryParse(parametro, out int preco))
                             return "(E)";
-                        bico2.Preco = preco / (decimal)Math.Pow(10, CasasDecimais);
+                        bico2.Preco = preco / (decimal)Math.Pow(10, casasDecimais);
                         return "(" + corpo + CheckSum(corpo) + ")";
                     case 'P':
                         if (parametro.Length != 6 || !int.TryParse(parametro, out int valor))
@@ -242,6 +241,8 @@ namespace Concentrador
             xDados.ReadXml(args.Length > 0 ? args[0] : "TorsaNoServer.xml");
             DataRow cfg = xDados.Tables[0].Rows[0];
             Concentrador concentrador = new Concentrador(IPAddress.Parse(cfg["serial"].ToString()), int.Parse(cfg["baudrate"].ToString()));
+            if (cfg.Table.Columns.Contains("casasdecimaisbomba"))
+                concentrador.casasDecimais = int.Parse(cfg["casasdecimaisbomba"].ToString());
             concentrador.Iniciar();
             Console.WriteLine("Concentrador em " + concentrador.listener.LocalEndpoint);
 

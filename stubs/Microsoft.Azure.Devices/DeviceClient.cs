@@ -64,7 +64,7 @@ namespace Microsoft.Azure.Devices.Client
         public Task OpenAsync()
         {
             if (!hub.Devices.TryGetValue(auth.DeviceId ?? string.Empty, out Device device)
-                || (device.Authentication?.SymmetricKey?.PrimaryKey != auth.Key && device.Authentication?.SymmetricKey?.SecondaryKey != auth.Key))
+                || device.Authentication?.SymmetricKey?.PrimaryKey != auth.Key)
                 throw new UnauthorizedException($"Device {auth.DeviceId} not authorized.");
             fila = hub.FilaDe(auth.DeviceId);
             return Task.CompletedTask;

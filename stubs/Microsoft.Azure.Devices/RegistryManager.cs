@@ -23,11 +23,7 @@ namespace Microsoft.Azure.Devices
             if (device == null) throw new ArgumentNullException(nameof(device));
             device.Authentication = new AuthenticationMechanism
             {
-                SymmetricKey = new SymmetricKey
-                {
-                    PrimaryKey = Convert.ToBase64String(Guid.NewGuid().ToByteArray()),
-                    SecondaryKey = Convert.ToBase64String(Guid.NewGuid().ToByteArray())
-                }
+                SymmetricKey = new SymmetricKey { PrimaryKey = Convert.ToBase64String(Guid.NewGuid().ToByteArray()) }
             };
             if (!hub.Devices.TryAdd(device.Id, device))
                 throw new DeviceAlreadyExistsException(device.Id);
@@ -55,7 +51,10 @@ namespace Microsoft.Azure.Devices
             return new ServiceClient(Hub.DaConnectionString(connectionString));
         }
 
-        /// <summary>Queues a cloud-to-device message for a registered device.</summary>
+        /// <summary>
+        /// Queues a cloud-to-device message for a registered device. The project only receives; this is
+        /// how the cloud side feeds a device its messages (the tests send through it).
+        /// </summary>
         public Task SendAsync(string deviceId, Message message)
         {
             if (!hub.Devices.ContainsKey(deviceId))
@@ -95,8 +94,6 @@ namespace Microsoft.Azure.Devices
     public class SymmetricKey
     {
         public string PrimaryKey { get; set; }
-
-        public string SecondaryKey { get; set; }
     }
 }
 

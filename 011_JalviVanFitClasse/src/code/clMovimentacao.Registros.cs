@@ -197,7 +197,6 @@ namespace JalviVan.Fit.Classe.code
             }
 
             public Guid? IdMov { get; set; }
-            public Guid? IdStatus { get; set; }
             public int TpStatus { get; set; }
             public int IndStatus { get; set; }
             public string NRef { get; set; }
@@ -246,7 +245,6 @@ namespace JalviVan.Fit.Classe.code
                             RetTexto = ret;
                             return;
                         }
-                        IdStatus = retId;
                     }
                 }
                 catch (SqlException exc)
@@ -264,7 +262,7 @@ namespace JalviVan.Fit.Classe.code
             /// <summary>
             /// Copia ArqXml para xLocalBackup (separado em ano, mês ou dia); sem local, nada é copiado.
             /// </summary>
-            public string Registro_Backup(string xLocalBackup, TpBackupVendas xTipoBackup)
+            private string Registro_Backup(string xLocalBackup, TpBackupVendas xTipoBackup)
             {
                 if (string.IsNullOrWhiteSpace(xLocalBackup) || string.IsNullOrWhiteSpace(ArqXml))
                     return string.Empty;
@@ -313,7 +311,6 @@ namespace JalviVan.Fit.Classe.code
                             RetTexto = "O Registro não existe ou foi deletado";
                             return;
                         }
-                        IdStatus = xret.mov_idStatus;
                         TpStatus = xret.mov_tpStatus;
                         IndStatus = xret.mov_indStatus;
                         RetTextoTb = Converte.CString(xret.mov_retTexto);
