@@ -56,8 +56,13 @@ namespace ACBrFramework
                     while ((lidos = leitura.Read(buffer, 0, buffer.Length)) > 0)
                     {
                         var texto = Encoding.GetEncoding("ISO-8859-1").GetString(buffer, 0, lidos);
-                        lock (recebido) recebido.Append(texto);
-                        Recebido?.Invoke(texto);
+                        // A component that takes what arrives as it comes (the barcode reader) gets it
+                        // handed on; otherwise it waits for LerLinha (the scale).
+                        var entregar = Recebido;
+                        if (entregar != null)
+                            entregar(texto);
+                        else
+                            lock (recebido) recebido.Append(texto);
                     }
                 }
                 catch (Exception) { }
