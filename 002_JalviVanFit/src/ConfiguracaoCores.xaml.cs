@@ -6,7 +6,7 @@ using JalviVan.Fit.Classe.code;
 using TorleRix.Util;
 using JalviVan.Fit.Code;
 using TorleRix.WPF.Toolkit;
-using JalviVan.Fit.Classe.code.clConfiguracao;
+using static JalviVan.Fit.Classe.code.clConfiguracao;
 using System.ServiceModel;
 
 namespace JalviVan.Fit

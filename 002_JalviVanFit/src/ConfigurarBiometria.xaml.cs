@@ -1,8 +1,6 @@
 using Newtonsoft.Json;
 using Zenlenex_AccessControl.Code;
-using Zenlenex_AccessControl.Code.Interface;
-using Zenlenex_AccessControl.Code.Model;
-using JalviVan.Fit.Classe.code.clCadastro;
+using static JalviVan.Fit.Classe.code.clCadastro;
 using JalviVan.Fit.Code;
 using TorleRix.Util;
 using System;

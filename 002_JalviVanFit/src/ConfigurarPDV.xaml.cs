@@ -1,10 +1,6 @@
 using TorleRix;
-using TorleRix.Exceptions;
-using TorleRix.Mensagens;
 using TorleRix.Util;
 using TorleRix.WPF;
-using TorleRix.WPF.ImportacaoDados;
-using TorleRix.WPF.ImportacaoDados.Controles;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Style;
 using TelriZo.TerminalServer.Microterminal;
@@ -13,7 +9,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using static JalviVan.Fit.Code.Configuracoes;
-using Keyboard = TorleRix.KeyboardVirtual.Keyboard;
 
 namespace JalviVan.Fit
 {

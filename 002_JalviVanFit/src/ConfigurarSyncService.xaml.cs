@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
 using TorleRix.Util;
-using JalviVan.Fit.Classe.wsSyncService;
 using JalviVan.Fit.Code;
 
 namespace JalviVan.Fit

@@ -6,12 +6,9 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
-using TorleRix.Util.Printer;
-using JalviVan.Fit.Classe.code.module;
 using JalviVan.Fit.Code;
 using TorleRix.WPF.Toolkit;
 using TorleRix.Util;
-using ObvaVan.MQTT;
 
 namespace JalviVan.Fit {
     /// <summary>

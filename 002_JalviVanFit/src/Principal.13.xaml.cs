@@ -12,14 +12,11 @@ using System.Windows.Media.Imaging;
 
 using Microsoft.Win32;
 
-using TorleRix.Classes;
 using TorleRix.Util;
 
-using JalviVan.Classe;
 using JalviVan.Fit.Classe;
 using JalviVan.Fit.Code;
 
-using static JalviVan.Classe.Mensagem;
 
 namespace JalviVan.Fit {
     /// <summary>

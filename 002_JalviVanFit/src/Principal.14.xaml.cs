@@ -1,41 +1,13 @@
 using System.Windows;
 using System.Xml.Linq;
-using Zenlenex_AccessControl.Code;
 using TorleRix.Util;
-using JalviVan.Fit.Classe.code.Formato.Cupom;
-using JalviVan.Fit.Classe.code.Integracoes.Acaltec.AcaltecModels;
-using JalviVan.Fit.Classe.code.Integracoes.OpenFidelidade.OpenFidelidadeModels;
-using JalviVan.Fit.Classe.code.Integracoes.Zenlenex.Reciever;
-using JalviVan.Fit.Classe.code.Integracoes.Zenlenex.ZenlenexModels;
 using JalviVan.Fit.Classe.code.Integracoes.ValeZenlenex.ValeModels;
-using JalviVan.Fit.Classe.code.Movimento.Financeiro;
-using JalviVan.Fit.Classe.code.Movimento.Venda;
-using JalviVan.Fit.Classe.code.Movimento.Venda.CFe;
-using JalviVan.Fit.Classe.modelmob.RetornoModel;
-using JalviVan.Fit.Classe.Tef.Util;
-using JalviVan.Fit.Classe.Util;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Controls;
 using JalviVan.Fit.Controls.Tef;
-using WindowsInput;
-using JalviVan.Fit.Shared;
-using JalviVan.Fit.Shared.Models;
-using JalviVan.Fit.Util;
-using JalviVan.Fit.Classe.Movimento.Vales;
-using SeltaTix.Estrutura.DAO.Mov;
-using SeltaTix.Estrutura.Models.Mov;
-using JalviVan.Fit.Classe.Tef;
-using TelriZo.TerminalServer.PdvPrincipal;
-using JalviVan.Fit.Classe.DAO;
-using JalviVan.Fit.Classe.DAO.Acaltec;
 using TextBox = System.Windows.Controls.TextBox;
-using JalviVan.Fit.Classe.code.Formato;
 using System.Windows.Controls.Primitives;
 using JalviVan.Fit.Classe;
-using JalviVan.Fit.Classe.Movimento.Cliente;
-using SeltaTix.Estrutura.DAO.MovDAO;
-using SeltaTix.Estrutura.Util;
-using Zenlenex_AccessControl.DAO;
 
 namespace JalviVan.Fit
 {

@@ -1,8 +1,7 @@
 using JalviVan.Fit.Classe.code;
-using JalviVan.Fit.Classe.code.clMovimentacao;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
 using JalviVan.Fit.Classe.code.Integracoes.S2Pay;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Code.act;
 using JalviVan.Fit.Code.Integracoes;
 using JalviVan.Fit.Controls;
 using System;
@@ -16,14 +15,8 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using System.Xml.Linq;
-using TorleRix.Auxiliares;
 using TorleRix.Util;
-using JalviVan.Fit.Classe.code.clPromocoes;
-using SeltaTix.Estrutura.Dados.Entidade;
-using SeltaTix.Estrutura.Dados.Repositorio;
 using SeltaTix.Estrutura.Models;
-using JalviVan.Dispositivos.Classes.code;
-using Mensagem = TorleRix.Mensagem;
 
 namespace JalviVan.Fit
 {

@@ -1,15 +1,12 @@
 using TorleRix.Util;
 using JalviVan.Fit.Classe.code;
-using JalviVan.Fit.Classe.code.clMovimentacao;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
 using JalviVan.Fit.Classe.code.Integracoes.ValeZenlenex.ValeModels;
 using JalviVan.Fit.Classe.linq;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Code.clDispositivos;
+using static JalviVan.Fit.Code.clDispositivos;
 using JalviVan.Fit.Code.Models;
-using JalviVan.Fit.Code.Models.Enum;
 using JalviVan.Fit.Controls;
-using JalviVan.Fit.Controls.Financeiro;
-using JalviVan.Fit.Controls.Formularios;
 using JalviVan.Fit.Controls.Inicial;
 using System;
 using System.Collections.Generic;

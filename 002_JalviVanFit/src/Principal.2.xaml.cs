@@ -4,25 +4,11 @@ using JalviVan.Fit.Cadastros;
 using JalviVan.Fit.Classe.code;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Controls;
-using JalviVan.Fit.Controls.Detalhes;
 using JalviVan.Fit.Controls.Inicial;
 using JalviVan.Fit.Controls.Tef;
-using JalviVan.Fit.Impressoras;
-using JalviVan.Fit.ImpressOras;
-using JalviVan.Fit.IOT;
-using JalviVan.Fit.NFC;
-using JalviVan.Fit.Printers;
 using JalviVan.Fit.Service;
-using JalviVan.Fit.Util;
-using JalviVan.Fit.Windows;
-using JalviVan.Fit.XML;
 using TelriZo.TerminalServer.Classe.code;
 using TelriZo.TerminalServer.Service;
-using TelriZo.TerminalServer.Service.Code;
-using JalviVan.Fit.Service.Argix;
-using JalviVan.Fit.Service.Argix.DTO;
-using CyveLix.Code;
-using CyveLix.Events.ModuloSoftwareHouse;
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -34,13 +20,9 @@ using System.Windows.Threading;
 using JalviVan.Ecommerce.Controls.Ecommerce;
 using JalviVan.Ecommerce.Controls.Model;
 using JalviVan.Ecommerce.Controls.Session;
-using static JalviVan.Fit.Classe.code.clParametro;
 using static JalviVan.Fit.Controls.Tef.RecargaCelular;
-using static JalviVan.Fit.NFC.SAT.ArgKey.Argix.AGXVal1;
 
-using Switch = JalviVan.Fit.Controls.Switch;
 using TextBox = System.Windows.Controls.TextBox;
-using JalviVan.Fit.Code.Enumeradores;
 
 namespace JalviVan.Fit {
     /// <summary>

@@ -1,4 +1,4 @@
-using JalviVan.Fit.Classe.code.clFinanceiro;
+using static JalviVan.Fit.Classe.code.clFinanceiro;
 using System;
 using System.Collections.Generic;
 using System.Management;
@@ -6,11 +6,8 @@ using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using TorleRix.Caixa;
-using TorleRix.Util.WPF;
 using System.Xml.Linq;
 using TorleRix;
-using JalviVan.Dispositivos.Sat;
 
 namespace JalviVan.Fit
 {

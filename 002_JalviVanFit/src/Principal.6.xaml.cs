@@ -1,10 +1,6 @@
-using JalviVan.Fit.Classe.code.clMovimentacao;
-using JalviVan.Fit.Classe.code.clVenda;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Controls;
-using JalviVan.Fit.Utilitarios;
-using TelriZo.TerminalServer.Microterminal.Code;
-using TelriZo.TerminalServer.Microterminal.Code.Classe;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,13 +5,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Xml.Linq;
 using TorleRix.Util;
-using TorleRix.WPF.Toolkit.Windows;
 using JalviVan.Fit.Classe.code;
 using JalviVan.Fit.Classe.linq;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Controls;
 using TelriZo.TerminalServer.Service;
-using Mensagem = JalviVan.Fit.Classe.code.Mensagem;
 using Movimentacao_Prod = JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Prod;
 
 namespace JalviVan.Fit

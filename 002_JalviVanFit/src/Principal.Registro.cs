@@ -5,8 +5,8 @@ using System.Windows.Controls;
 using System.Xml.Linq;
 using TorleRix.Util;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Classe.code.clCadastro;
-using JalviVan.Fit.Classe.code.clMovimentacao;
+using static JalviVan.Fit.Classe.code.clCadastro;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
 
 namespace JalviVan.Fit
 {

@@ -9,7 +9,7 @@ using System.Windows.Media.Imaging;
 
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Classe.code;
-using JalviVan.Fit.Classe.code.clCadastro;
+using static JalviVan.Fit.Classe.code.clCadastro;
 using JalviVan.Fit.Cadastros;
 using JalviVan.Fit.Cadastros.Controles;
 

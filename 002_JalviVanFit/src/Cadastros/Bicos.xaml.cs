@@ -1,16 +1,11 @@
 using JalviVan.Dispositivos.Display;
 using JalviVan.Fit.Cadastros.Controles;
 using JalviVan.Fit.Classe.code;
-using JalviVan.Fit.Classe.code.clConfigFilial;
-using JalviVan.Fit.Classe.code.clPosto;
-using JalviVan.Fit.Classe.code.clPosto_Server;
-using JalviVan.Fit.clVenda;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Controls;
 using TorleRix.WPF.Toolkit;
 using TorleRix.Util;
-using JalviVan.Fit.Classe.code.clMovimentacao;
-using JalviVan.Fit.Dispositivos;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
 using System;
 using System.Data;
 using System.IO;

@@ -1,10 +1,7 @@
 using JalviVan.Fit.Classe.code;
-using JalviVan.Fit.Classe.code.clMovimentacao;
-using JalviVan.Fit.Classe.code.clPagamento;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
+using static JalviVan.Fit.Classe.code.clPagamento;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Impressoes;
-using JalviVan.Fit.Impressoes.ImpressoraTermica;
-using TorleRix.Code;
 using TorleRix.Util;
 using System;
 using System.Collections.Generic;

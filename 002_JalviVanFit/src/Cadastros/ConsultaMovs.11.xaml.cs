@@ -6,21 +6,11 @@ using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Xml.Linq;
-using JalviVan.Fit.Classe.code.clCupom;
-using JalviVan.Fit.Classe.code.clCupomFiscal;
-using JalviVan.Fit.Classe.code.clCupomFiscal.Objetos;
-using JalviVan.Fit.Classe.code.clFinanceiro;
-using JalviVan.Fit.Classe.code.clMovimentacao;
+using static JalviVan.Fit.Classe.code.clFinanceiro;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Function.Design;
-using JalviVan.Fit.Java;
-using JalviVan.Fit.Java.Dispositivo_Perifericos;
-using JalviVan.Fit.Recebivel;
-using JalviVan.Fit.Sintegra;
-using JalviVan.Modelos;
 
 using TorleRix;
-using TorleRix.Exceptions;
 using TorleRix.Util;
 
 namespace JalviVan.Fit.Cadastros

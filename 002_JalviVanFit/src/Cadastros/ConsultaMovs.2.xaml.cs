@@ -7,18 +7,12 @@ using System.Windows;
 using System.Windows.Controls;
 using JalviVan.Fit.Classe;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Code.HistoricoRelatorios;
-using JalviVan.Fit.Classe.code.clMovimentacao;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
 using TorleRix.WPF;
 using TorleRix.Util;
 using JalviVan.Fit.Classe.code;
 using TorleRix;
 using JalviVan.Dispositivos.Impressor;
-using Zenlenex_AccessControl.Code;
-using JalviVan.Fit.Classe.code.clCadastros;
-using Callebex.Shared.ImpressaoSetor;
-using JalviVan.Fit.Cadastros.Relatorios;
-using TorleRix.WPF.Toolkit.Controls;
 
 namespace JalviVan.Fit.Cadastros
 {

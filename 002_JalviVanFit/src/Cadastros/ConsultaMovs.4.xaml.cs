@@ -6,7 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using TorleRix.Util;
-using JalviVan.Fit.Classe.code.clMovimentacao;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Style;
 using static JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Historico_Vendas;

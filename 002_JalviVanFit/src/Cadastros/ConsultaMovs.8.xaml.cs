@@ -1,6 +1,5 @@
-using Zenlenex_AccessControl.Code;
 using JalviVan.Fit.Classe.code;
-using JalviVan.Fit.Code.Configuracoes;
+using static JalviVan.Fit.Code.Configuracoes;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -9,14 +8,11 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using TorleRix.Util;
-using JalviVan.Fit.Classe.code.clMovimentacao;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
 using JalviVan.Fit.Classe;
 using JalviVan.Fit.Code;
 using JalviVan.Dispositivos;
-using TorleRix.WPF.Toolkit.Messages;
-using JalviVan.Fit.Code.Enumeradores;
 using static JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Historico_Vendas;
-using JalviVan.Fit.Code.Utils;
 using System.Windows.Markup;
 
 namespace JalviVan.Fit.Cadastros

@@ -1,11 +1,9 @@
 using TorleRix.WPF.Toolkit;
 using JalviVan.Ecommerce.Controls;
 using JalviVan.Fit.Classe;
-using JalviVan.Fit.Classe.code.clMovimentacao;
-using JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Historico_Vendas;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
+using static JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Historico_Vendas;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.ImpressaoSetor;
-using JalviVan.Fit.PaginaInicial;
 using JalviVan.Fit.Service;
 using TelriZo.TerminalServer.Classe;
 using System;

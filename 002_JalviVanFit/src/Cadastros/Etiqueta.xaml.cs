@@ -6,10 +6,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using TorleRix.Util;
-using JalviVan.Fit.Classe.code.clCadastro;
+using static JalviVan.Fit.Classe.code.clCadastro;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Classe.code.clEtiqueta;
-using TorleRix.PdvFit;
+using static JalviVan.Fit.Classe.code.clEtiqueta;
 using System.IO;
 using Funcoes = TorleRix.Util.Funcoes;
 

@@ -5,9 +5,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using TorleRix.Util;
-using JalviVan.Fit.Classe.code.clPagamento;
+using static JalviVan.Fit.Classe.code.clPagamento;
 using JalviVan.Fit.Code;
-using Mensagem = JalviVan.Fit.Code.Mensagem;
 using Funcoes = TorleRix.Util.Funcoes;
 using System.IO;
 

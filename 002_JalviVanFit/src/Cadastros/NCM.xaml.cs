@@ -1,5 +1,5 @@
 using TorleRix.Util;
-using JalviVan.Fit.Classe.code.clProduto;
+using static JalviVan.Fit.Classe.code.clProduto;
 using JalviVan.Fit.Code;
 using System;
 using System.Data;

@@ -1,5 +1,5 @@
 using TorleRix.Util;
-using JalviVan.Fit.Classe.code.clCadastro;
+using static JalviVan.Fit.Classe.code.clCadastro;
 using JalviVan.Fit.Code;
 using System;
 using System.Data;

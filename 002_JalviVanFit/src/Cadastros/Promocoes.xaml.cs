@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Shapes;
 using TorleRix.Util;
-using Mensagem = JalviVan.Fit.Code.clMensagem.cMensagem;
 
 namespace JalviVan.Fit.Cadastros {
     /// <summary>

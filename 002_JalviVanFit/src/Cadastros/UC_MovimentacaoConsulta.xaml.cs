@@ -4,7 +4,7 @@ using TorleRix.Util;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Style;
 using JalviVan.Fit.Classe.code;
-using JalviVan.Fit.Classe.code.clMovimentacao;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
 
 namespace JalviVan.Fit.Cadastros
 {

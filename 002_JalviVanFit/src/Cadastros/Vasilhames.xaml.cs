@@ -1,6 +1,5 @@
 using JalviVan.Fit.Classe.code.Integracoes.Vasilhames;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Context;
 using TorleRix.WPF.Toolkit;
 using System;
 using System.Collections.Generic;

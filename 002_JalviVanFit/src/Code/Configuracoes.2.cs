@@ -18,43 +18,22 @@ using LorvaRix;
 using JalviVan.Dispositivos;
 using JalviVan.Fit.Classe;
 using JalviVan.Fit.Classe.code;
-using JalviVan.Fit.Code.Backup;
-using JalviVan.Fit.Data;
-using JalviVan.Fit.Interfaces;
-using JalviVan.Fit.Modulos.clCrediarioModulo;
 using TorleRix.Util;
-using JalviVan.Fit.Classe.code.clSync;
-using JalviVan.Fit.Estrutura;
+using static JalviVan.Fit.Classe.code.clSync;
 using CyveLix.Master.Code;
 using Microsoft.Azure.Devices;
-using JalviVan.Fit.Classe.code.clTefAssignment;
 using Microsoft.IdentityModel.Tokens;
 using Newtonsoft.Json;
-using RestSharp;
-using RestSharp.Authenticators;
-using Zenlenex_AccessControl.Code;
 using TorleRix;
-using TorleRix.Statics;
 using TorleRix.WPF.Toolkit;
 
 using SeltaTix.Estrutura.Models;
 
-using ImpressaoInterna = JalviVan.Opcoes.ImpressaoInterna;
 using TimeSpan = System.TimeSpan;
-using Operators = TorleRix.Util.Operators;
-using Formatacao = JalviVan.Fit.Classe.code.Formatacao;
 using JalviVan.Opcoes;
-using JalviVan.Ecommerce.Controls.ZenlenexNotification;
 
-using JalviVan.Fit.Classe.Code;
 using System.Security.Cryptography;
 using System.ServiceProcess;
-using JalviVan.Fit.Data.CSV;
-using JalviVan.Fit.Printing;
-using SeltaTix.Shared.Models;
-using SeltaTix.Shared.DocumentoFiscal;
-using SeltaTix.Shared.Nfce;
-using SeltaTix.Shared.Models.Nfce;
 
 #endregion
 

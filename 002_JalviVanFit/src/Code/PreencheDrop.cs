@@ -4,8 +4,8 @@ using System.Linq;
 using System.IO;
 using System.Windows.Controls;
 
-using JalviVan.Fit.Classe.code.clCadastro;
-using JalviVan.Fit.Classe.code.clPagamento;
+using static JalviVan.Fit.Classe.code.clCadastro;
+using static JalviVan.Fit.Classe.code.clPagamento;
 
 namespace JalviVan.Fit.Code
 {

@@ -2,7 +2,7 @@ using TorleRix.Util;
 using JalviVan.Dispositivos;
 using JalviVan.Dispositivos.Impressor;
 using CyveLix.Master.Code;
-using CyveLix.Master.Code.WsMaster;
+using static CyveLix.Master.Code.WsMaster;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,7 +4,6 @@ using Newtonsoft.Json;
 using JalviVan.Fit;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Service;
-using TorleRix.Extencion;
 using TorleRix.Util;
 using JalviVan.Dispositivos;
 using System;

@@ -7,8 +7,6 @@ using System.Net.Http.Headers;
 using System.Net.Http;
 using Newtonsoft.Json;
 using JalviVan.Fit.Classe.code;
-using TelriZo.TerminalServer.Classe.Classes;
-using ObvaVan.Models.ViewModels;
 using TelriZo.TerminalServer.Classe;
 using TelriZo.TerminalClient.Client;
 

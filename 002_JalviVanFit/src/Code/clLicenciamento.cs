@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using TorleRix.Entidade;
 using TorleRix.Util;
 using System;
 using System.IO;

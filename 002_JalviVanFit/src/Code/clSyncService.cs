@@ -2,8 +2,7 @@ using System;
 using System.Threading;
 using System.Windows;
 using TorleRix.Util;
-using JalviVan.Fit.Classe.code.bd.Filtros;
-using JalviVan.Fit.Classe.code.clSync;
+using static JalviVan.Fit.Classe.code.clSync;
 using System.ServiceModel;
 using JalviVan.Fit.Service.servicos;
 

@@ -1,9 +1,9 @@
 using TorleRix;
 using JalviVan.Fit.Classe.code;
-using JalviVan.Fit.Classe.code.clCadastro;
-using JalviVan.Fit.Classe.code.clConfiguracao;
-using JalviVan.Fit.Classe.code.clMovimentacao;
-using JalviVan.Fit.Classe.code.clPagamento;
+using static JalviVan.Fit.Classe.code.clCadastro;
+using static JalviVan.Fit.Classe.code.clConfiguracao;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
+using static JalviVan.Fit.Classe.code.clPagamento;
 using JalviVan.Fit.Code;
 using JalviVan.Dispositivos.Impressor.NF;
 using TorleRix.Util;

@@ -1,18 +1,6 @@
-using JalviVan.Fit.Classe.code.clTef;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Code.Utilidades;
-using JalviVan.Fit.Controls.ContasReceber;
-using JalviVan.Fit.Converter;
-using JalviVan.Fit.Model;
-using JalviVan.Fit.Model.ContasReceber;
 using JalviVan.Fit.Service;
-using JalviVan.Fit.Static;
-using JalviVan.Fit.Windows;
-using JalviVan.Fit.Windows.ContasReceber;
-using JalviVan.Fit.Windows.Funcionarios.CMA;
-using JalviVan.notFiscal;
 using TorleRix;
-using TorleRix.WPF.WindowsMVVM;
 
 using System;
 using System.Linq;

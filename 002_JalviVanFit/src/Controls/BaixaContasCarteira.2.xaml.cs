@@ -10,9 +10,9 @@ using TorleRix.Util;
 using System.Xml.Linq;
 using JalviVan.Fit.Code;
 using static JalviVan.Fit.Code.Configuracoes;
-using JalviVan.Fit.Classe.code.clMovimentacao;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
 using static JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Sessao_Valor;
-using JalviVan.Fit.Classe.code.clPagamento;
+using static JalviVan.Fit.Classe.code.clPagamento;
 using Mensagem = JalviVan.Fit.Code.Configuracoes.Mensagem;
 using TorleRix.WPF.Toolkit;
 

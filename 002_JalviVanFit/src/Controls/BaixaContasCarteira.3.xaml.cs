@@ -1,24 +1,14 @@
 using TorleRix.Util;
 using JalviVan.Fit.Classe.code;
-using JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao;
-using JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Pagamento;
-using JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Pagamento.AreceberPagamentos;
-using JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Pagamento.CondicoesPagto;
-using JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Pagamento.Faturas;
-using JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Pagamento.Valores;
-using JalviVan.Fit.Classe.code.clValidacaoCodigo;
+using static JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao;
+using static JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Pagamento;
+using static JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Pagamento.AreceberPagamentos;
+using static JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Pagamento.CondicoesPagto;
+using static JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Pagamento.Faturas;
+using static JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Pagamento.Valores;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Code.Configuracoes;
-using JalviVan.Fit.Controls.Consultas;
-using JalviVan.Fit.Controls.Exclusas.Convenio;
+using static JalviVan.Fit.Code.Configuracoes;
 using JalviVan.Fit.Service;
-using JalviVan.Fit.Service.clImpressoraNaoFiscal;
-using JalviVan.Fit.Windows;
-using JalviVan.Fit.Windows.Genericas;
-using JalviVan.Fit.Windows.Pagamentos;
-using JalviVan.Fit.Windows.Valores;
-using JalviVan.Fit.Windows.Valores.PayGo;
-using JalviVan.Fit.Windows.Valores.Sitef;
 using ValroLin.Fit;
 using System;
 using System.Windows;
@@ -26,10 +16,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Xml.Linq;
-using static JalviVan.Fit.Controls.Consultas.CondicaoPagamento;
-using static JalviVan.Fit.Windows.Valores.clTefDLL;
-using static JalviVan.Fit.Windows.Valores.CondicoesPagtos;
-using static JalviVan.Fit.Windows.Valores.TelaCondicoes;
 
 namespace JalviVan.Fit.Controls
 {

@@ -8,29 +8,18 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Win32;
-using Zenlenex_AccessControl.Code.Codes;
-using Zenlenex_AccessControl.Code.Models;
-using Zenlenex_AccessControl.Code.Views;
 using JalviVan.Fit.Classe.code;
-using JalviVan.Fit.Classe.code.clMovimentacao;
-using JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Fatura;
-using JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Pagamento;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
+using static JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Fatura;
+using static JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Pagamento;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Code.Models;
-using JalviVan.Fit.Controls.Cadastros;
-using JalviVan.Fit.Controls.Financeiro;
-using JalviVan.Fit.Controls.PDV;
-using JalviVan.Fit.Dicionario.Models;
-using JalviVan.Fit.Dispositivos;
 using JalviVan.Fit.Service;
 using TorleRix.Util;
-using TorleRix.WPF.Mensagens;
 using ValroLin.Fit;
 using ValroLin.Fit.Modelos;
-using ValroLin.Fit.PayGo.CustomObjects;
-using ValroLin.Fit.Transacoes;
-using ValroLin.Fit.Utilidades;
-using ValroLin.Fit.WPF.Controles.PDV;
+using static ValroLin.Fit.PayGo.CustomObjects;
+using static ValroLin.Fit.Transacoes;
 
 namespace JalviVan.Fit.Controls
 {

@@ -1,9 +1,7 @@
-using JalviVan.Fit.Classe.code.clMovimentacao;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Code.Models;
-using JalviVan.Fit.Services;
 using JalviVan.Fit.Style;
-using TorleRix.DataBase;
 using System;
 using System.Dynamic;
 using System.Windows;
@@ -13,11 +11,8 @@ using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using static JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_FinPagamento;
 using TorleRix.Util;
-using JalviVan.Fit.Code.Services;
 using TorleRix;
-using TorleRix.TerminalServer;
 using JalviVan.Fit.Classe.code;
-using TelriZo.TerminalServer.Client.clTefProdutos;
 using static JalviVan.Fit.Code.clTef;
 
 namespace JalviVan.Fit.Controls

@@ -1,7 +1,6 @@
 using JalviVan.Fit.Classe.code;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Code.Models;
-using JalviVan.Fit.Code.Models.Recebimento;
 using TorleRix.WPF.Toolkit;
 using System;
 using System.Collections.Generic;
@@ -12,15 +11,13 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using clTef = JalviVan.Fit.Code.clTef;
 using TorleRix.Util;
-using JalviVan.Fit.Classe.code.clMovimentacao;
-using JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Pagamento;
-using JalviVan.Fit.Classe.code.clSync;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
+using static JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Pagamento;
+using static JalviVan.Fit.Classe.code.clSync;
 using System.Windows.Threading;
-using JalviVan.Fit.Code.Controles;
-using JalviVan.Fit.Classe.code.clMovimentacao.Fin_MovCx;
-using JalviVan.Fit.Controls.CancelamentoTef;
+using static JalviVan.Fit.Classe.code.clMovimentacao.Fin_MovCx;
 using TorleRix;
-using JalviVan.Fit.Classe.code.clCadastro;
+using static JalviVan.Fit.Classe.code.clCadastro;
 
 namespace JalviVan.Fit.Controls
 {

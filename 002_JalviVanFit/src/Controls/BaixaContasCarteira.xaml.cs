@@ -5,13 +5,9 @@ using System.Windows;
 using System.Windows.Controls;
 using JalviVan.Fit.Classe.code;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Code.Configuracoes;
-using JalviVan.Fit.Code.Parametros;
-using JalviVan.Fit.Fidelidade;
-using JalviVan.Fit.Resources.Imagens;
+using static JalviVan.Fit.Code.Configuracoes;
 using JalviVan.Fit.Style;
 using TorleRix.Util;
-using JalviVan.Fit.Classe.code.TransacaoWS;
 using System.Xml.Linq;
 using System.Diagnostics.Eventing.Reader;
 using System.Linq.Expressions;
@@ -22,10 +18,6 @@ using JalviVan.Fit.Classe;
 using System.Data.Sql;
 using System.Data;
 using JalviVan.Fit.Code.Models;
-using JalviVan.Fit.Code.Consultas;
-using JalviVan.Dispositivos.GaveteDinheiro;
-using JalviVan.Fit.Code.Pafecf;
-using JalviVan.Dispositivos.PinPad;
 
 namespace JalviVan.Fit.Controls
 {

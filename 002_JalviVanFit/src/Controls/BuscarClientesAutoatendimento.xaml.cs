@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Xml.Linq;
-using JalviVan.Fit.Classe.code.clCadastro;
+using static JalviVan.Fit.Classe.code.clCadastro;
 using TorleRix.Util;
 using JalviVan.Fit.Code;
 

@@ -1,5 +1,5 @@
 using JalviVan.Fit.Classe;
-using JalviVan.Fit.Classe.code.clSync;
+using static JalviVan.Fit.Classe.code.clSync;
 using JalviVan.Fit.Code;
 using TorleRix.Util;
 using System;
@@ -13,7 +13,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Runtime.InteropServices;
-using Callebex.Shared.ImpressaoSetor;
 
 
 namespace JalviVan.Fit.Controls

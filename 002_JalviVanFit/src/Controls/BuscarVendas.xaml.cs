@@ -1,5 +1,5 @@
 using TorleRix.Util;
-using JalviVan.Fit.Classe.code.clMovimentacao;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
 using JalviVan.Fit.Code;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-using JalviVan.Fit.Classe.code.clCadastro;
+using static JalviVan.Fit.Classe.code.clCadastro;
 using TorleRix.Util;
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,8 @@
 using TorleRix.Util;
 using JalviVan.Fit.Classe.code;
-using JalviVan.Fit.Classe.code.clMovimentacao;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Code.clDispositivos;
+using static JalviVan.Fit.Code.clDispositivos;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,7 +13,6 @@ using System.Windows.Threading;
 using System.Xml.Linq;
 using JalviVan.Fit.Classe.code.touchone.promocoes.Models;
 using TorleRix;
-using Mensagem = JalviVan.Fit.Code.Mensagem;
 
 namespace JalviVan.Fit.Controls
 {

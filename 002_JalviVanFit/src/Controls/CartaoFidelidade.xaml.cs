@@ -1,9 +1,6 @@
 using TorleRix;
-using TorleRix.Extractor.Enum;
-using JalviVan.Fit.Classe.code.clMovimentacao;
-using JalviVan.Fit.code;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Model;
 using ValroLin.Fit.Modelos;
 using System;
 using System.Threading;

@@ -2,7 +2,6 @@ using TorleRix.Util;
 using TorleRix.WPF.Toolkit;
 using JalviVan.Fit.Classe.code;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Code.ExtensionMethod;
 using JalviVan.Fit.Code.Models;
 using System;
 using System.Collections.Generic;

@@ -3,8 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Code.Globalization;
-using JalviVan.Fit.Classe.code.clMovimentacao;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
 using System.Collections.Generic;
 
 namespace JalviVan.Fit.Controls

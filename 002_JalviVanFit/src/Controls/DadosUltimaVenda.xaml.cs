@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using TorleRix.Util;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Code.Globalization;
 
 namespace JalviVan.Fit.Controls
 {

@@ -7,7 +7,6 @@ using System.Windows.Threading;
 using JalviVan.Dispositivos.Display;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Classe;
-using JalviVan.Fit.Code.SATSMS.Venda;
 using JalviVan.Opcoes;
 
 namespace JalviVan.Fit.Controls

@@ -1,10 +1,8 @@
 using Newtonsoft.Json;
 using TorleRix.Util;
-using JalviVan.Dispositivos.Impressora;
 using JalviVan.Fit.Classe.code.Integracoes.ValeZenlenex.ValeModels;
-using JalviVan.Fit.Classe.code.clMovimentacao;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Code.Globalization;
 using JalviVan.Fit.Code.Integracoes;
 using ValroLin.Fit;
 using ValroLin.Fit.Modelos;

@@ -1,33 +1,15 @@
 using TorleRix.Util;
 using TorleRix.WPF.Toolkit;
-using JalviVan.Fit.Classe.code.clMovimentacao;
-using JalviVan.Fit.Classe.code.Fidelidade;
-using JalviVan.Fit.Classe.code.Fidelidade.DataAccess;
-using JalviVan.Fit.Classe.code.Fidelidade.Resource;
-using JalviVan.Fit.Classe.code.Integracoes.Glutag;
-using JalviVan.Fit.Classe.code.Integracoes.GrynCash;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
 using JalviVan.Fit.Classe.code.Integracoes.Mamba;
-using JalviVan.Fit.Classe.code.Integracoes.MyCred;
-using JalviVan.Fit.Classe.code.Integracoes.PicPay;
 using JalviVan.Fit.Classe.code.Integracoes.S2Pay;
-using JalviVan.Fit.Classe.code.Integracoes.Safrapay;
-using JalviVan.Fit.Classe.code.Integracoes.Valor;
-using JalviVan.Fit.Classe.Others;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Controls.Mamba;
-using JalviVan.Fit.PopUps;
 using JalviVan.Fit.Style;
 using JalviVan.Fit.wsTerminalServer;
-using JalviVan.Fit.Impressao;
-using JalviVan.V4.ClientNFeNFCe.Controls.controls.XMLVeiculo;
-using ValroLin.Classe.code;
-using ValroLin.Fit.Classe.code.tef;
 using System;
 using System.Windows;
 using System.Windows.Controls;
 using TorleRix;
-using JalviVan.V4.ClientTEF.ClasseTEF;
-using JalviVan.Ecommerce.Controls.Controls;
 
 namespace JalviVan.Fit.Controls
 {

@@ -10,7 +10,6 @@ using ValroLin.Fit;
 using ValroLin.Fit.Modelos;
 using static JalviVan.Fit.Classe.code.clMovimentacao;
 using static JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Pagamento;
-using Mensagem = JalviVan.Fit.Controls.Mensagem;
 
 namespace JalviVan.Fit.Controls
 {

@@ -1,15 +1,8 @@
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Controls.Pageables;
-using JalviVan.Fit.Controls.UtilsKeyboards;
-using JalviVan.Fit.Code.clDispositivos;
-using JalviVan.Fit.Code.clDocFiscal;
-using JalviVan.Fit.Code.Modelos;
-using JalviVan.Fit.Code.Sat;
-using JalviVan.Fit.Code.Sat.RetSat;
+using static JalviVan.Fit.Code.clDispositivos;
 using JalviVan.Fit.Classe.code;
 using TorleRix;
 using TorleRix.Util;
-using Microsoft.Azure.Devices.Shared;
 using Newtonsoft.Json;
 using ObvaVan.Models;
 using ObvaVan.Reciever;
@@ -24,10 +17,7 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Xml.Linq;
-using static JalviVan.Fit.Classe.code.clDocFiscal.Gravar_NFe;
 using static JalviVan.Fit.Code.Configuracoes;
-using static JalviVan.Fit.Code.clDocFiscal.Gravar_NFe;
-using static JalviVan.Fit.Code.clDocFiscal.Gravar_NFe.VendedorDados;
 using static ValroLin.Fit.ResultadoComunicacao;
 
 namespace JalviVan.Fit.Controls

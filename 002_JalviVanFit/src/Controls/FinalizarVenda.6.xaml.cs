@@ -1,8 +1,8 @@
 using TorleRix.Util;
-using JalviVan.Fit.Classe.code.clCadastro;
-using JalviVan.Fit.Classe.code.clMovimentacao;
-using JalviVan.Fit.Classe.code.clPagamento;
-using JalviVan.Fit.Classe.code.Integracoes.S2Pay.ModelPedido;
+using static JalviVan.Fit.Classe.code.clCadastro;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
+using static JalviVan.Fit.Classe.code.clPagamento;
+using static JalviVan.Fit.Classe.code.Integracoes.S2Pay.ModelPedido;
 using JalviVan.Fit.Classe.code.Integracoes.S2Pay;
 using JalviVan.Fit.Code;
 using System;

@@ -1,13 +1,7 @@
-using Zenlenex_Cliente.TEF.CliSiTef;
 using TorleRix.Util;
 using JalviVan.Fit.Classe;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Code.Util;
-using JalviVan.Fit.Control;
-using JalviVan.Fit.Pedidos;
 using JalviVan.Fit.Service;
-using JalviVan.Fit.Service.CompraEfetuada;
-using LorvaRix.Models;
 using TelriZo.TerminalServer.Classe;
 using TelriZo.TerminalServer.Microterminal;
 using TelriZo.TerminalServer.Service;

@@ -1,8 +1,6 @@
 using JalviVan.Fit.Classe.code;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Estrutura.code;
 using JalviVan.Fit.Loading;
-using JalviVan.Fit.Telas.Fit;
 using TorleRix.Util;
 using System;
 using System.Data;
@@ -14,7 +12,6 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using TorleRix.WPF.Toolkit;
 using JalviVan.Fit.Service;
-using Iot_Reciever;
 
 namespace JalviVan.Fit.Controls
 {

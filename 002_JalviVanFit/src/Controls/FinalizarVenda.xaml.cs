@@ -9,37 +9,14 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using TorleRix.Util;
-using TorleRix.WPF.Master;
 using JalviVan.Ecommerce.Controls;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Code.Endereco;
-using JalviVan.Fit.Code.VendasPersonalizadas.Bancos;
-using JalviVan.Fit.Code.VendasPersonalizadas.Bancos.Itau;
-using JalviVan.Fit.Code.VendasPersonalizadas.Etiqueta;
-using JalviVan.Fit.Code.VendasPersonalizadas.Imposto;
-using JalviVan.Fit.Code.VendasPersonalizadas.Itens;
-using JalviVan.Fit.Code.VendasPersonalizadas.Preco;
-using JalviVan.Fit.Code.VendasPersonalizadas.Pagamento;
-using JalviVan.Fit.Code.VendasPersonalizadas.PedidoLiberacao;
 using JalviVan.Fit.Controls.Tef;
-using JalviVan.Fit.Service.dispositivos;
-using Mensagem = JalviVan.Fit.Code.Mensagem;
-using Zenlenex_AccessControl.Code;
 using TorleRix;
-using JalviVan.Dispositivos.ConfiguracaoOpcoesMenu;
-using JalviVan.Dispositivos.ConfiguracaoOpcoesMenu.Code;
-using JalviVan.Fit.Code.UnimedCarga;
 using JalviVan.Opcoes;
-using JalviVan.Fit.QRCode;
-using JalviVan.Fit.Windows;
 using JalviVan.Fit.Classe.code;
-using JalviVan.Fit.Code.Delivery;
-using JalviVan.Fit.QRCode.Models;
 using JalviVan.Fit.Classe;
-using JalviVan.Fit.Code.Delivery.Models;
 using TelriZo.TerminalServer.Microterminal;
-using TelriZo.TerminalClient.Client.Models;
-using QRCode = JalviVan.Fit.QRCode.QRCode;
 
 namespace JalviVan.Fit.Controls
 {

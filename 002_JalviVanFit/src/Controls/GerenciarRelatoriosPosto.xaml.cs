@@ -1,6 +1,5 @@
 using TorleRix.Util;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Classe.Ecommerce;
 using JalviVan.Fit.Style;
 using System;
 using System.IO;

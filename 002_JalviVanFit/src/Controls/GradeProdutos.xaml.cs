@@ -2,7 +2,6 @@ using System.Xml.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Classe.code.Produto;
 using TorleRix.Util;
 using System.Windows.Input;
 

@@ -4,8 +4,6 @@ using System.Windows;
 using System.Windows.Controls.Primitives;
 using JalviVan.Fit.Classe;
 using JalviVan.Fit;
-using static JalviVan.Fit.Classe.ProductOptions;
-using JalviVan.Fit.Core.Extensions;
 using System.Windows.Media.Animation;
 
 namespace JalviVan.Fit.Controls

@@ -12,8 +12,7 @@ using JalviVan.Dispositivos;
 using JalviVan.Fit.Classe.code;
 using JalviVan.Fit.Classe.linq;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Code.Configuracoes;
-using Callebex.Shared.ImpressaoSetor;
+using static JalviVan.Fit.Code.Configuracoes;
 
 namespace JalviVan.Fit.Controls
 {

@@ -1,4 +1,4 @@
-using JalviVan.Fit.Classe.code.propaganda.clPropaganda;
+using static JalviVan.Fit.Classe.code.propaganda.clPropaganda;
 using JalviVan.Fit.Classe.code.propaganda.model;
 using JalviVan.Fit.Code;
 using System;

@@ -1,7 +1,7 @@
 using TorleRix.Util;
-using JalviVan.Fit.Classe.code.clProduto;
+using static JalviVan.Fit.Classe.code.clProduto;
 using JalviVan.Fit.Code;
-using CyveLix.Master.Code.WsMaster;
+using static CyveLix.Master.Code.WsMaster;
 using System;
 using System.Data;
 using System.Linq;

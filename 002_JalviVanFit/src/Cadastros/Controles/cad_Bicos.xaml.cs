@@ -1,7 +1,4 @@
-using JalviVan.Fit.Classe.code.clOperador;
-using JalviVan.Fit.Classe.code.clPosto;
 using JalviVan.Fit.Code;
-using TorleRix.Code;
 using TorleRix.Util;
 using System;
 using System.Data;

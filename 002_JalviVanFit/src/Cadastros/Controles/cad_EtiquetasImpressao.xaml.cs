@@ -6,7 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using JalviVan.Dispositivos.Display;
-using JalviVan.Fit.Classe.code.clEtiqueta;
+using static JalviVan.Fit.Classe.code.clEtiqueta;
 using JalviVan.Fit.Code;
 using TorleRix.Util;
 

@@ -1,10 +1,8 @@
 using Microsoft.Win32;
-using Zenlenex.POS.NFCe.SAT;
 using TorleRix.Util;
-using JalviVan.Fit.Classe.code.clConfiguracao;
+using static JalviVan.Fit.Classe.code.clConfiguracao;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Style;
-using JalviVan.SAT.cupomfiscal;
 using System;
 using System.Threading;
 using System.Windows;

@@ -1,5 +1,4 @@
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Converter;
 using JalviVan.Fit.Style;
 using System;
 using System.Collections.Generic;
@@ -8,7 +7,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Mensagem = JalviVan.Dispositivos.Biblioteca_DLL.Mensagem;
 
 namespace JalviVan.Fit.Cadastros.Controles
 {

@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
-using JalviVan.Fit.Classe.code.clCadastro;
+using static JalviVan.Fit.Classe.code.clCadastro;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Style;
 using TorleRix.Util;

@@ -1,7 +1,4 @@
-using JalviVan.Fit.Cadastros.Janelas;
-using JalviVan.Fit.Cadastros.Views;
-using JalviVan.Fit.Classe.code.clMovimentacao;
-using JalviVan.Fit.Classe.Janelas;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
 using JalviVan.Fit.Code;
 using TorleRix.Util;
 using System;

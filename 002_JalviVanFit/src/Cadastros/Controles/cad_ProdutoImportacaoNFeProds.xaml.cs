@@ -1,8 +1,7 @@
 using JalviVan.Fit.Classe.code;
-using JalviVan.Fit.Classe.code.clProduto;
+using static JalviVan.Fit.Classe.code.clProduto;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Style;
-using JalviVan.Fit.Style.Campos;
 using TorleRix;
 using TorleRix.Util;
 using JalviVan.Opcoes;

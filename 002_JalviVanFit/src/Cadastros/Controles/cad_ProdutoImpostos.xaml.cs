@@ -10,9 +10,8 @@ using System.Windows;
 using TorleRix.Util;
 using System.Threading;
 using System.Data;
-using JalviVan.Fit.View;
-using JalviVan.Fit.Classe.code.clProduto;
-using JalviVan.Fit.Classe.code.clConfiguracao;
+using static JalviVan.Fit.Classe.code.clProduto;
+using static JalviVan.Fit.Classe.code.clConfiguracao;
 
 namespace JalviVan.Fit.Cadastros.Controles
 {

@@ -1,4 +1,4 @@
-using JalviVan.Fit.Classe.code.clProduto;
+using static JalviVan.Fit.Classe.code.clProduto;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Style;
 using System;
@@ -9,9 +9,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using TorleRix.Util;
-using JalviVan.Fit.Modelo;
-using JalviVan.Fit.Widgets;
-using Mensagem = JalviVan.Fit.Modelo.Mensagem;
 
 namespace JalviVan.Fit.Cadastros.Controles
 {

@@ -9,10 +9,7 @@ using System.Windows.Automation.Peers;
 using TorleRix.Util;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Style;
-using TorleRix.WPF.Code;
-using JalviVan.Fit.Classe.code.clProduto;
-using JalviVan.Classe.Code;
-using JalviVan.Classe.Code.clDisplay;
+using static JalviVan.Fit.Classe.code.clProduto;
 
 namespace JalviVan.Fit.Cadastros.Controles
 {

@@ -1,8 +1,7 @@
-using JalviVan.Fit.Classe.code.clModificadores;
-using JalviVan.Fit.Classe.code.clProduto;
+using static JalviVan.Fit.Classe.code.clModificadores;
+using static JalviVan.Fit.Classe.code.clProduto;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Code.Configuracoes;
-using JalviVan.Fit.Controles;
+using static JalviVan.Fit.Code.Configuracoes;
 using JalviVan.Fit.Style;
 using TorleRix.Util;
 using System;

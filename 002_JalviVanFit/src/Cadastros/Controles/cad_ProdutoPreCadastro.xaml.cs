@@ -3,7 +3,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using JalviVan.Fit.Classe.code.clProduto;
+using static JalviVan.Fit.Classe.code.clProduto;
 using JalviVan.Fit.Code;
 using System.Threading;
 using JalviVan.Fit.Code.Integracoes.Tributario;

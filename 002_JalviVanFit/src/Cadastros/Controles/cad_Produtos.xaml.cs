@@ -8,7 +8,7 @@ using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using TorleRix.Util;
-using JalviVan.Fit.Classe.code.clProduto;
+using static JalviVan.Fit.Classe.code.clProduto;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Code.Models;
 

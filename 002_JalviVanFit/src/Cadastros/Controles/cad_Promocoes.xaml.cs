@@ -1,7 +1,7 @@
 using JalviVan.Fit.Classe.code;
-using JalviVan.Fit.Classe.code.clCaixa;
-using JalviVan.Fit.Classe.code.clPromocao;
-using JalviVan.Fit.Classe.code.clProduto;
+using static JalviVan.Fit.Classe.code.clCaixa;
+using static JalviVan.Fit.Classe.code.clPromocao;
+using static JalviVan.Fit.Classe.code.clProduto;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Style;
 using TorleRix.Util;

@@ -1,8 +1,8 @@
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Classe.code;
-using JalviVan.Fit.Classe.code.clCadastro;
-using JalviVan.Fit.Classe.code.clPagamento;
-using JalviVan.Fit.Classe.code.clProduto;
+using static JalviVan.Fit.Classe.code.clCadastro;
+using static JalviVan.Fit.Classe.code.clPagamento;
+using static JalviVan.Fit.Classe.code.clProduto;
 using TorleRix.Util;
 using System;
 using System.Windows;

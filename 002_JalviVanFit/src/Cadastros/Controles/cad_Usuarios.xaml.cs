@@ -1,9 +1,8 @@
 using Newtonsoft.Json;
 using TorleRix.Util;
-using TorleRix.Util.Criptografia;
+using static TorleRix.Util.Criptografia;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Classe.code.clCadastro;
-using JalviVan.Fit.Classe.code.clLogin;
+using static JalviVan.Fit.Classe.code.clCadastro;
 using JalviVan.Fit.Classe.code.Enum;
 using System;
 using System.Threading;

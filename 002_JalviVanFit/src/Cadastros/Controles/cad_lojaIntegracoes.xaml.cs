@@ -7,8 +7,7 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using JalviVan.Dispositivos.Display;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Classe.code.clConfiguracao;
-using JalviVan.Opcoes.Code;
+using static JalviVan.Fit.Classe.code.clConfiguracao;
 using TorleRix;
 using System.Windows.Threading;
 

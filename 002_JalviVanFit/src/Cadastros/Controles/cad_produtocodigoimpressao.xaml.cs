@@ -1,7 +1,6 @@
 using TorleRix;
 using TorleRix.Util;
 using JalviVan.Fit.Classe.code;
-using JalviVan.Fit.Classe.code.clCliente;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Style;
 using JalviVan.Opcoes;

@@ -1,6 +1,6 @@
 using TorleRix.Util;
 using JalviVan.Dispositivos.Display;
-using JalviVan.Fit.Classe.code.clProduto;
+using static JalviVan.Fit.Classe.code.clProduto;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Style;
 using System;

@@ -1,7 +1,5 @@
-using JalviVan.Fit.Classe.code.clPromocao;
-using JalviVan.Fit.Classe.code.var;
+using static JalviVan.Fit.Classe.code.clPromocao;
 using JalviVan.Fit.Classe.linq;
-using JalviVan.Fit.Classe.var;
 using JalviVan.Fit.Code;
 using TorleRix.Util;
 using System;

@@ -14,14 +14,11 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using Newtonsoft.Json;
 using TorleRix;
-using TorleRix.Classe;
 using TorleRix.Util;
-using JalviVan.Fit.Classe.code.clMovimentacao;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
 using JalviVan.Fit.Classe.code.Integracoes.S2Pay;
-using JalviVan.Fit.Classe.code.Integracoes.S2Pay.ModelPedido;
-using JalviVan.Fit.Classe.Code.Integracoes.ModelosS2Pay;
+using static JalviVan.Fit.Classe.code.Integracoes.S2Pay.ModelPedido;
 using JalviVan.Fit.Classe.code.Integracoes;
-using JalviVan.Fit.Classe.Code.interfaces;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Code.Integracoes;
 

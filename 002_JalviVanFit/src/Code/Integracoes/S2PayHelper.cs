@@ -1,6 +1,6 @@
-using JalviVan.Fit.Classe.code.clPagamento;
+using static JalviVan.Fit.Classe.code.clPagamento;
 using JalviVan.Fit.Classe.code.Integracoes.S2Pay;
-using JalviVan.Fit.Classe.code.Integracoes.S2Pay.S2PayEnums;
+using static JalviVan.Fit.Classe.code.Integracoes.S2Pay.S2PayEnums;
 using System;
 
 namespace JalviVan.Fit.Code.Integracoes

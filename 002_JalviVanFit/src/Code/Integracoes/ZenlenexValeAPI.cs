@@ -1,9 +1,7 @@
 using JalviVan.Fit.Classe.code;
-using JalviVan.Fit.Classe.code.Database;
 using JalviVan.Fit.Classe.code.Integracoes.ValeZenlenex;
 using JalviVan.Fit.Classe.code.Integracoes.ValeZenlenex.ValeModels;
 using JalviVan.Fit.Classe.code.Integracoes.Vasilhames;
-using JalviVan.Fit.Classe.code.Utils;
 using JalviVan.Fit.Classe.linq;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using static JalviVan.Fit.Classe.code.clVenda;
 
 namespace JalviVan.Fit.Code.Models
 {

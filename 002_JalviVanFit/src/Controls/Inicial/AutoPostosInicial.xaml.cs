@@ -1,10 +1,8 @@
 using TorleRix;
 using TorleRix.Util;
-using TorleRix.WPF.Util;
-using JalviVan.Fit.Classe.code.clCadastro;
-using JalviVan.Fit.Classe.code.clConfiguracao;
-using JalviVan.Fit.Classe.code.clMovimentacao;
-using JalviVan.Fit.Classe.code.clPosto;
+using static JalviVan.Fit.Classe.code.clCadastro;
+using static JalviVan.Fit.Classe.code.clConfiguracao;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
 using JalviVan.Fit.Code;
 using System;
 using System.Collections.Generic;

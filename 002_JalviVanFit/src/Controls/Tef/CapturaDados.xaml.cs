@@ -7,14 +7,11 @@ using System.Windows.Input;
 
 using ValroLin.Fit;
 using JalviVan.Fit.Code;
-using ValroLin.Fit.Objetos.Estruturas;
 using System.Windows.Threading;
 using JalviVan.Fit.Style;
-using ValroLin.Fit.PayGo.CustomObjects;
+using static ValroLin.Fit.PayGo.CustomObjects;
 using TorleRix.Util;
 using TorleRix.WPF.Toolkit;
-using ValroLin.Fit.Objetos;
-using static JalviVan.Opcoes.Classes.Cliente.clParamClienteOpcoes;
 
 namespace JalviVan.Fit.Controls.Tef
 {

@@ -4,10 +4,8 @@ using System.Windows.Controls;
 using System.Windows.Input;
 
 using JalviVan.Fit.Code;
-using ValroLin.Fit.Objetos.Estruturas;
-using ValroLin.Fit.PayGo.CustomObjects;
+using static ValroLin.Fit.PayGo.CustomObjects;
 using ValroLin.Fit;
-using ValroLin.Fit.Objetos;
 
 namespace JalviVan.Fit.Controls.Tef
 {

@@ -3,9 +3,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 
-using ValroLin.Fit.Objetos;
 using JalviVan.Fit.Style;
-using ValroLin.Fit.PayGo.CustomObjects;
+using static ValroLin.Fit.PayGo.CustomObjects;
 using System.Windows.Threading;
 using JalviVan.Fit.Code;
 using TorleRix.Util;

@@ -1,9 +1,7 @@
-using TorleRix.Display;
-using TorleRix.Log;
 using JalviVan.Dispositivos.Display;
 using JalviVan.Fit.Code;
 using ValroLin.Fit.Modelos;
-using ValroLin.Fit.PayGo.CustomObjects;
+using static ValroLin.Fit.PayGo.CustomObjects;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,6 @@
 using TorleRix.Util;
 using JalviVan.Fit.Classe.code;
-using JalviVan.Fit.Classe.code.clMovimentacao;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
 using System;
 using System.Windows;
 using System.Windows.Controls;

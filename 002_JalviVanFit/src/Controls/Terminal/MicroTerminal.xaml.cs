@@ -1,4 +1,3 @@
-using Mensagem;
 using TorleRix.Util;
 using TorleRix.WPF.Toolkit;
 using JalviVan.Fit.Classe.code;
@@ -17,7 +16,6 @@ using System.Windows.Media;
 using JalviVan.Fit.Classe;
 using JalviVan.Dispositivos.Impressor;
 using System.Windows.Threading;
-using JalviVan.Fit.Code.PrintFormat;
 using TorleRix;
 using System.ServiceModel;
 

@@ -1,5 +1,5 @@
 using JalviVan.Fit.Code;
-using JalviVan.Fit.Classe.code.clCadastro;
+using static JalviVan.Fit.Classe.code.clCadastro;
 using JalviVan.Fit.wsTerminalServer;
 using TorleRix.Util;
 using System;
@@ -14,8 +14,6 @@ using System.ServiceModel;
 using System.Xml.Linq;
 using System.Windows.Threading;
 using System.Data;
-using JalviVan.Fit.Dispositivos;
-using JalviVan.Fit.Classe.code.clAccess;
 using TorleRix.WPF.Toolkit;
 
 namespace JalviVan.Fit.Controls.Terminal

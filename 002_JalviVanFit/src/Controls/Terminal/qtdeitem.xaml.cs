@@ -1,6 +1,5 @@
-using TorleRix.Controles;
 using TorleRix.Util;
-using JalviVan.Fit.Code.Configuracoes;
+using static JalviVan.Fit.Code.Configuracoes;
 using System;
 using System.Windows;
 using System.Windows.Controls;

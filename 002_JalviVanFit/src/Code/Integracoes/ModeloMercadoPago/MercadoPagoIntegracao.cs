@@ -1,13 +1,12 @@
 using TorleRix;
 using TorleRix.Util;
 using JalviVan.Fit.Classe.code;
-using JalviVan.Fit.Classe.code.clCaixa;
-using JalviVan.Fit.Classe.code.clConfiguracao;
+using static JalviVan.Fit.Classe.code.clCaixa;
+using static JalviVan.Fit.Classe.code.clConfiguracao;
 using JalviVan.Fit.Classe.code.Integracoes.MercadoPago;
 using JalviVan.Fit.Classe.code.Integracoes.S2Pay;
-using JalviVan.Fit.Classe.code.Integracoes.S2Pay.ModelPedido;
-using JalviVan.Fit.Classe.code.Integracoes.S2Pay.ModelTerminalVenda;
-using JalviVan.Fit.Classe.code.Integracoes.S2Pay.S2PayEnums;
+using static JalviVan.Fit.Classe.code.Integracoes.S2Pay.ModelPedido;
+using static JalviVan.Fit.Classe.code.Integracoes.S2Pay.S2PayEnums;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Controls;
 using System;

@@ -1,7 +1,6 @@
 using JalviVan.Fit.Classe.code;
-using JalviVan.Fit.Classe.code.clConfiguracao;
-using JalviVan.Fit.Classe.code.clPagamento;
-using JalviVan.Fit.Classe.code.clPagamento_Util;
+using static JalviVan.Fit.Classe.code.clConfiguracao;
+using static JalviVan.Fit.Classe.code.clPagamento;
 using JalviVan.Fit.Classe.code.Integracoes.Mamba;
 using JalviVan.Fit.Classe.code.Integracoes.S2Pay;
 using JalviVan.Fit.Code;

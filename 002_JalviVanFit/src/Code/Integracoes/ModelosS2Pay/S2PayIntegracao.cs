@@ -1,22 +1,15 @@
 using JalviVan.Fit.Classe.code.Integracoes.S2Pay;
-using JalviVan.Fit.Classe.code.Integracoes.S2Pay.ModelPedido;
-using JalviVan.Fit.Classe.code.Integracoes.S2Pay.S2PayService;
-using JalviVan.Fit.Classe.code.clCaixa;
-using JalviVan.Fit.Classe.code.clConfiguracao;
-using JalviVan.Fit.Classe.code.clPagamento;
-using JalviVan.Fit.Classe.code.clVenda;
-using JalviVan.Fit.Code.clArquivo;
-using JalviVan.Fit.Code.clMensagem;
+using static JalviVan.Fit.Classe.code.Integracoes.S2Pay.ModelPedido;
+using static JalviVan.Fit.Classe.code.clCaixa;
+using static JalviVan.Fit.Classe.code.clConfiguracao;
+using static JalviVan.Fit.Classe.code.clPagamento;
 using JalviVan.Fit.Controls;
-using JalviVan.Fit.Controls.Janelas;
-using JalviVan.Fit.Validacoes.AppConfiguracao;
 using System;
 using System.Collections.Generic;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows;
 using Newtonsoft.Json;
-using JalviVan.Fit.Classe.code.Banco.clBanco;
 using TorleRix.WPF.Toolkit;
 using System.Windows.Threading;
 

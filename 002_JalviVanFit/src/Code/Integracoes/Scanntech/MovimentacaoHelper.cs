@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 using TorleRix.Util;
-using JalviVan.Fit.Classe.code.clMovimentacao;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
 using JalviVan.Fit.Classe.linq;
 using JalviVan.Fit.Code.Integracoes.Scanntech.Models;
 using System;

@@ -1,5 +1,5 @@
 using TorleRix.Util;
-using JalviVan.Fit.Classe.code.clPromocao;
+using static JalviVan.Fit.Classe.code.clPromocao;
 using JalviVan.Fit.Code.Integracoes.Scanntech.Models;
 using System;
 using System.Linq;

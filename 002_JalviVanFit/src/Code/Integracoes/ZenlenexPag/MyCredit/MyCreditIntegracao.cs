@@ -1,14 +1,9 @@
-using JalviVan.Fit.Classe.code.Integracoes.S2Pay.ModelPedido;
-using JalviVan.Fit.Classe.code.Integracoes.S2Pay.S2PayService;
+using static JalviVan.Fit.Classe.code.Integracoes.S2Pay.ModelPedido;
 using JalviVan.Fit.Classe.code.Integracoes.S2Pay;
-using JalviVan.Fit.Classe.code.clCaixa;
-using JalviVan.Fit.Classe.code.clConfiguracao;
-using JalviVan.Fit.Classe.code.clPagamento;
-using JalviVan.Fit.Classe.code.clVenda;
-using JalviVan.Fit.Code.clArquivo;
+using static JalviVan.Fit.Classe.code.clCaixa;
+using static JalviVan.Fit.Classe.code.clConfiguracao;
+using static JalviVan.Fit.Classe.code.clPagamento;
 using JalviVan.Fit.Controls;
-using JalviVan.Fit.Controls.Janelas;
-using JalviVan.Fit.Validacoes.AppConfiguracao;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -1,23 +1,17 @@
 using Microsoft.Win32;
-using PdvFit.Classe;
-using PdvFit.Util;
 using JalviVan.Fit.Classe.code;
-using JalviVan.Fit.Classe.code.clCaixa;
-using JalviVan.Fit.Classe.code.clConfiguracao;
-using JalviVan.Fit.Classe.code.clConfiguracao.DML;
-using JalviVan.Fit.Classe.code.clPagamento;
-using JalviVan.Fit.Classe.code.clSistema;
-using JalviVan.Fit.Classe.code.clTerminalATE;
+using static JalviVan.Fit.Classe.code.clCaixa;
+using static JalviVan.Fit.Classe.code.clConfiguracao;
+using static JalviVan.Fit.Classe.code.clConfiguracao.DML;
+using static JalviVan.Fit.Classe.code.clPagamento;
 using JalviVan.Fit.Classe.code.Integracoes.S2Pay;
-using JalviVan.Fit.Classe.code.Integracoes.S2Pay.CodeGeral;
-using JalviVan.Fit.Classe.code.Integracoes.S2Pay.ModelPedido;
+using static JalviVan.Fit.Classe.code.Integracoes.S2Pay.ModelPedido;
 using JalviVan.Fit.Classe.code.Integracoes.PayFace;
 using JalviVan.Fit.Controls;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Windows.Documents;
-using JalviVan.Fit.Classe.code.Integracoes.Pagar.Pix;
 
 namespace JalviVan.Fit.Code.Integracoes.ZenlenexPag.PayFace
 {
