@@ -15,9 +15,10 @@ public class AssinaturaDigital
     /// <summary>
     /// Assina a primeira tag xTag do XML: referência ao seu atributo Id, transformações
     /// enveloped e C14N, e o certificado em KeyInfo. A assinatura entra no pai da tag, logo após
-    /// ela; o XML assinado fica em XMLStringAssinado.
+    /// ela; o XML assinado fica em XMLStringAssinado. A NF-e, a NFC-e e seus eventos pedem rsa-sha1 e
+    /// sha1; o SAT (CF-e e a assinatura do AC sobre os CNPJs) pede rsa-sha256 e sha256 (xSha256).
     /// </summary>
-    public void Assinar(string xXml, string xTag, X509Certificate2 xCertificado)
+    public void Assinar(string xXml, string xTag, X509Certificate2 xCertificado, bool xSha256 = false)
     {
         if (xCertificado == null)
             throw new ArgumentNullException(nameof(xCertificado), "Certificado digital não informado.");
@@ -30,7 +31,8 @@ public class AssinaturaDigital
         string xId = xElemento.GetAttribute("Id");
 
         SignedXml xAssinado = new SignedXmlPorId(xDocumento) { SigningKey = xCertificado.PrivateKey };
-        Reference xReferencia = new Reference(xId.Length > 0 ? "#" + xId : "");
+        xAssinado.SignedInfo.SignatureMethod = xSha256 ? SignedXml.XmlDsigRSASHA256Url : SignedXml.XmlDsigRSASHA1Url;
+        Reference xReferencia = new Reference(xId.Length > 0 ? "#" + xId : "") { DigestMethod = xSha256 ? SignedXml.XmlDsigSHA256Url : SignedXml.XmlDsigSHA1Url };
         xReferencia.AddTransform(new XmlDsigEnvelopedSignatureTransform());
         xReferencia.AddTransform(new XmlDsigC14NTransform());
         xAssinado.AddReference(xReferencia);

@@ -125,6 +125,9 @@ namespace LorvaRix.Tests
             var assinatura = new AssinaturaPorId(xml);
             assinatura.LoadXml((XmlElement)xml.GetElementsByTagName("Signature", SignedXml.XmlDsigNamespaceUrl)[0]);
             Assert.True(assinatura.CheckSignature(new X509Certificate2(Path.Combine(pasta, "cert.pem")), true));
+            // The SAT asks for RSA with SHA-256 (the NF-e's SHA-1 is refused).
+            Assert.Equal(SignedXml.XmlDsigRSASHA256Url, assinatura.SignatureMethod);
+            Assert.Equal(SignedXml.XmlDsigSHA256Url, ((Reference)assinatura.SignedInfo.References[0]).DigestMethod);
         }
 
         [Fact]

@@ -65,6 +65,9 @@ public class XmlTests
         XmlElement xAssinatura = (XmlElement)xDocumento.GetElementsByTagName("Signature", SignedXml.XmlDsigNamespaceUrl)[0];
         Assert.Equal("NFe", xAssinatura.ParentNode.LocalName);
         Assert.Equal("#NFe1", xAssinatura.GetElementsByTagName("Reference", SignedXml.XmlDsigNamespaceUrl)[0].Attributes["URI"].Value);
+        // O esquema da NF-e (xmldsig-core-schema_v1.01.xsd) aceita só rsa-sha1 e sha1.
+        Assert.Equal(SignedXml.XmlDsigRSASHA1Url, ((XmlElement)xAssinatura.GetElementsByTagName("SignatureMethod", SignedXml.XmlDsigNamespaceUrl)[0]).GetAttribute("Algorithm"));
+        Assert.Equal(SignedXml.XmlDsigSHA1Url, ((XmlElement)xAssinatura.GetElementsByTagName("DigestMethod", SignedXml.XmlDsigNamespaceUrl)[0]).GetAttribute("Algorithm"));
         SignedXml xConferencia = new SignedXml(xDocumento);
         xConferencia.LoadXml(xAssinatura);
         Assert.True(xConferencia.CheckSignature(xUsado, true));
