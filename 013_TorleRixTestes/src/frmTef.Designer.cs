@@ -28,20 +28,37 @@ namespace TorleRix.Testes
         /// </summary>
         private void InitializeComponent()
         {
+            this.grid = new System.Windows.Forms.DataGridView();
+            ((System.ComponentModel.ISupportInitialize)(this.grid)).BeginInit();
             this.SuspendLayout();
+            // 
+            // grid
+            // 
+            this.grid.AllowUserToAddRows = false;
+            this.grid.AllowUserToDeleteRows = false;
+            this.grid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.grid.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.grid.Name = "grid";
+            this.grid.ReadOnly = true;
+            this.grid.TabIndex = 0;
             // 
             // frmTef
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(384, 262);
+            this.ClientSize = new System.Drawing.Size(684, 362);
+            this.Controls.Add(this.grid);
             this.Name = "frmTef";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "TEF";
+            this.Load += new System.EventHandler(this.frmTef_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.grid)).EndInit();
             this.ResumeLayout(false);
 
         }
 
         #endregion
+
+        private System.Windows.Forms.DataGridView grid;
     }
 }
