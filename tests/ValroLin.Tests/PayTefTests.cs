@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using Newtonsoft.Json.Linq;
@@ -13,8 +14,8 @@ using static ValroLin.Fit.PayGo.Enums;
 namespace ValroLin.Tests
 {
     /// <summary>
-    /// The PayTef provider talks to a local agent at http://127.0.0.1:8097/; these tests start
-    /// their own listener there and answer each route with the JSON given for it.
+    /// The PayTef provider talks to the local agent its UrlPayTef setting names; these tests point
+    /// it at their own listener on a free port and answer each route with the JSON given for it.
     /// </summary>
     public class PayTefTests : IDisposable
     {
@@ -24,7 +25,12 @@ namespace ValroLin.Tests
 
         public PayTefTests()
         {
-            listener.Prefixes.Add("http://127.0.0.1:8097/");
+            var porta = new TcpListener(IPAddress.Loopback, 0);
+            porta.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)porta.LocalEndpoint).Port + "/";
+            porta.Stop();
+            ValroLin.Fit.Properties.Settings.Default["UrlPayTef"] = url;
+            listener.Prefixes.Add(url);
             listener.Start();
             new Thread(Atender) { IsBackground = true }.Start();
         }

@@ -85,7 +85,7 @@ namespace ValroLin.Tests
                 ResultadoComunicacao retorno = null;
                 int numero = -1;
                 string texto = null;
-                var venda = Task.Run(() => Transacoes.Registro_SolicitaVenda((int)Transacoes.TpComunicacao.Linx, "77", 12.5m, "NENHUM", 0,
+                var venda = Task.Run(() => Transacoes.Registro_SolicitaVenda((int)Transacoes.TpComunicacao.Linx, "77", 1234.56m, "NENHUM", 0,
                     Transacoes.Cartao.Crédito, Transacoes.Financiamento.À_Vista, out retorno, out numero, out texto));
 
                 Assert.True(venda.Wait(TimeSpan.FromSeconds(60)));
@@ -98,6 +98,7 @@ namespace ValroLin.Tests
                 Assert.Equal(2, pedidos.Count);
                 Assert.Contains("000-000 = CRT", pedidos[0]);
                 Assert.Contains("001-000 = 77", pedidos[0]);
+                Assert.Contains("003-000 = 123456" + Environment.NewLine, pedidos[0]);
                 Assert.Contains("011-000 = 10", pedidos[0]);
                 Assert.Contains("018-000 = 1", pedidos[0]);
                 Assert.DoesNotContain("010-000", pedidos[0]);

@@ -214,9 +214,9 @@ namespace ValroLin.Fit
                 StringBuilder xArquivo = new StringBuilder();
                 xArquivo.AppendLine("000-000 = CRT");
                 xArquivo.AppendLine("001-000 = " + xIdentificador);
-                // Sends the amount with two decimals and the separator removed. If it is formatted
-                // as "12,50", the field becomes "1250".
-                xArquivo.AppendLine("003-000 = " + TorleRix.Util.Converte.CStringDecimal(xVTotal, 2).Replace(",", ""));
+                // Sends the amount with two decimals and the separators removed. If it is formatted
+                // as "1.234,50", the field becomes "123450".
+                xArquivo.AppendLine("003-000 = " + TorleRix.Util.Converte.CStringDecimal(xVTotal, 2).Replace(".", "").Replace(",", ""));
                 xArquivo.AppendLine("004-000 = " + xMoeda.ToString());
                 if (string.IsNullOrWhiteSpace(xTpRede) == false && xTpRede != "NENHUM")
                 {
@@ -348,7 +348,7 @@ namespace ValroLin.Fit
                 StringBuilder xArquivo = new StringBuilder();
                 xArquivo.AppendLine("000-000 = CRT");
                 xArquivo.AppendLine("001-000 = " + xIdentificador);
-                xArquivo.AppendLine("003-000 = " + TorleRix.Util.Converte.CStringDecimal(xVTotal, 2).Replace(",", ""));
+                xArquivo.AppendLine("003-000 = " + TorleRix.Util.Converte.CStringDecimal(xVTotal, 2).Replace(".", "").Replace(",", ""));
                 xArquivo.AppendLine("004-000 = " + xMoeda.ToString());
                 if (xTpRede != Rede.NÃOINFORMADO)
                 {

@@ -30,7 +30,7 @@ namespace ValroLin.Fit.PayTef
         public bool EmTransacao { get; set; }
 
         private const string _NomeTef = "PayTef";
-        private string _urlBase = "http://127.0.0.1:8097/";
+        private string _urlBase = Properties.Settings.Default.UrlPayTef;
         private readonly string _urlInit = "initialize";
         private readonly string _urlStatus = "getStatus";
         private readonly string _urlPinpad = "getPinpad";

@@ -4,7 +4,7 @@ namespace ValroLin.Fit.Properties {
     /// <summary>
     /// Application settings: the TEF rows kept locally until they reach the database
     /// (dbvalrolin), the flag that upgrades settings once after an update, and the connection
-    /// string of the TEF data context.
+    /// string of the TEF data context, and the address of the local PayTef agent.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "17.13.0.0")]
     internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
@@ -48,6 +48,15 @@ namespace ValroLin.Fit.Properties {
         public string dbjalvivanfitConnectionString {
             get {
                 return ((string)(this["dbjalvivanfitConnectionString"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8097/")]
+        public string UrlPayTef {
+            get {
+                return ((string)(this["UrlPayTef"]));
             }
         }
     }
