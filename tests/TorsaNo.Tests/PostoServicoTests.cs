@@ -1,6 +1,8 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.ServiceModel;
 using System.ServiceModel.Description;
@@ -98,6 +100,31 @@ namespace TorsaNo.Tests
                     ((Thread)typeof(ComunicacaoPosto).GetField("thEnviarComandos", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(amb.Posto))?.Abort();
                     host.Abort();
                 }
+            }
+        }
+
+        [Fact]
+        public void Controller_that_does_not_answer_fails_the_link_test()
+        {
+            var mudo = new TcpListener(IPAddress.Loopback, 0);
+            mudo.Start();
+            var posto = new ComunicacaoPosto();
+            try
+            {
+                clPosto.PortaSerial = "127.0.0.1";
+                clPosto.BaudRate = ((IPEndPoint)mudo.LocalEndpoint).Port;
+                clPosto.TempoAtualizacao = 20;
+                clPosto.TimeoutComando = 300;
+                clPosto.LogConcentrador = 0;
+                Assert.True(posto.IniciarConexao(ComunicacaoPosto.TpComunicacao.Rede), posto.RetTexto);
+                clPosto.Concentrador = posto;
+
+                Assert.Equal(1, new Posto().Proc_TesteComunicacaoConcentrador());
+            }
+            finally
+            {
+                posto.FecharConexao();
+                mudo.Stop();
             }
         }
 

@@ -75,8 +75,14 @@ namespace TorsaNo.Classe.code
             {
                 if (!EnviarComando("(&S)"))
                     return string.Empty;
-                else
-                    return RetTextoEnvio;
+                // A send that timed out returns true with RetStatusEnvio still false.
+                if (!RetStatusEnvio)
+                {
+                    RetNumero = 1;
+                    RetTexto = "Comunicação com o Aparelho não Realizada";
+                    return string.Empty;
+                }
+                return RetTextoEnvio;
 
             }
             catch (Exception ex)
