@@ -38,7 +38,7 @@ namespace EvlaTia
         public string EnderecoConsultaQRCodeNFCe { get; set; }
         public string IdCodSegurancaConsumidor { get; set; }
         public string CodSegurancaConsumidor { get; set; }
-        /// <summary>Fuso (horas) somado à data de emissão impressa.</summary>
+        /// <summary>Fuso (horas) da loja; a emissão sai na hora que a nota traz, que já leva o fuso.</summary>
         public int GMT { get; set; }
         /// <summary>Nota emitida em contingência off-line.</summary>
         public bool Contingencia { get; set; }
@@ -106,7 +106,7 @@ namespace EvlaTia
                 sb.AppendLine(Alinhamento.AlinhaCentro("DANFE NFC-e - Documento Auxiliar", " ", xQtdColunas));
                 sb.AppendLine(Alinhamento.AlinhaCentro("da Nota Fiscal de Consumidor Eletrônica", " ", xQtdColunas));
                 if (Valor(ide, "tpAmb") == "2")
-                    sb.AppendLine(Alinhamento.AlinhaCentro("EMITIDA EM AMBIENTE DE HOMOLOGAÇÃO - SEM VALOR FISCAL", " ", xQtdColunas));
+                    sb.Append(Linhas(Alinhamento.Orientacao.Centralizado, "EMITIDA EM AMBIENTE DE HOMOLOGAÇÃO - SEM VALOR FISCAL", xQtdColunas, " "));
                 if (xSituacao == TpSituacao.Cancelada)
                     sb.AppendLine(Alinhamento.AlinhaCentro("<n>NFC-e CANCELADA</n>", " ", xQtdColunas + 7));
                 else if (xSituacao == TpSituacao.Denegada)
@@ -181,9 +181,9 @@ namespace EvlaTia
                         "CONSUMIDOR - " + FormatarDoc(Valor(dest, "CNPJ") + Valor(dest, "CPF") + Valor(dest, "idEstrangeiro")) + " " + Valor(dest, "xNome"), xQtdColunas, " "));
 
                 // Identificação da nota
-                DateTime dhEmi;
-                string emissao = DateTime.TryParse(Valor(ide, "dhEmi"), CultureInfo.InvariantCulture, DateTimeStyles.None, out dhEmi)
-                               ? dhEmi.AddHours(GMT).ToString("dd/MM/yyyy HH:mm:ss") : Valor(ide, "dhEmi");
+                DateTimeOffset dhEmi;
+                string emissao = DateTimeOffset.TryParse(Valor(ide, "dhEmi"), CultureInfo.InvariantCulture, DateTimeStyles.None, out dhEmi)
+                               ? dhEmi.ToString("dd/MM/yyyy HH:mm:ss") : Valor(ide, "dhEmi");
                 sb.AppendLine(Alinhamento.AlinhaCentro("NFC-e nº " + Valor(ide, "nNF").PadLeft(9, '0') + " Série " + Valor(ide, "serie").PadLeft(3, '0') + " " + emissao, " ", xQtdColunas));
                 if (contingencia && prot == null)
                 {
@@ -245,8 +245,10 @@ namespace EvlaTia
         private static string Par(string xEsquerda, string xDireita, int xColunas)
         {
             int espaco = Math.Max(xColunas - xDireita.Length, 1);
-            string esquerda = xEsquerda.Length >= espaco ? xEsquerda.Substring(0, espaco - 1) + " " : xEsquerda.PadRight(espaco);
-            return esquerda + xDireita;
+            // Um texto que não deixa espaço para o valor sai em linhas próprias, e o valor na seguinte.
+            if (xEsquerda.Length >= espaco)
+                return Linhas(Alinhamento.Orientacao.Esquerda, xEsquerda, xColunas, " ") + xDireita.PadLeft(xColunas);
+            return xEsquerda.PadRight(espaco) + xDireita;
         }
 
         private static string FormatarChave(string xChave)

@@ -9,7 +9,7 @@ namespace JalviVan.Tests
     {
         private const string Nfce =
             "<nfeProc xmlns=\"http://www.portalfiscal.inf.br/nfe\"><NFe><infNFe versao=\"4.00\" Id=\"NFe35261212345678000195650010000001231000000018\">"
-          + "<ide><mod>65</mod><serie>1</serie><nNF>123</nNF><dhEmi>2026-12-13T10:00:00-03:00</dhEmi><tpEmis>1</tpEmis><tpAmb>1</tpAmb></ide>"
+          + "<ide><mod>65</mod><serie>1</serie><nNF>123</nNF><dhEmi>2026-12-13T10:00:00-03:00</dhEmi><tpEmis>1</tpEmis><tpAmb>2</tpAmb></ide>"
           + "<emit><CNPJ>12345678000195</CNPJ><xNome>Mercado Teste</xNome><enderEmit><xLgr>Rua A</xLgr><nro>10</nro><xBairro>Centro</xBairro><xMun>Campinas</xMun><UF>SP</UF></enderEmit><IE>123</IE></emit>"
           + "<det nItem=\"1\"><prod><cProd>001</cProd><xProd>ARROZ 5KG</xProd><uCom>UN</uCom><qCom>2.0000</qCom><vUnCom>10.00</vUnCom><vProd>20.00</vProd></prod></det>"
           + "<det nItem=\"2\"><prod><cProd>002</cProd><xProd>FEIJAO 1KG</xProd><uCom>UN</uCom><qCom>1.0000</qCom><vUnCom>8.50</vUnCom><vProd>8.50</vProd></prod></det>"
@@ -24,7 +24,7 @@ namespace JalviVan.Tests
             string arquivo = Path.Combine(Path.GetTempPath(), "nfce-" + Guid.NewGuid() + ".txt");
             try
             {
-                EvlaTia.NFCeMini nfce = new EvlaTia.NFCeMini();
+                EvlaTia.NFCeMini nfce = new EvlaTia.NFCeMini { GMT = -2 };
                 nfce.GerarDanfeNFCe(EvlaTia.NFCeMini.TpSituacao.Autorizada, "N_GENERICO", EvlaTia.NFCeMini.Retorna_ModeloImpressora("mini_duaslinhas"), 48,
                                     Nfce, "Volte sempre", 3, 2, arquivo, "", "", true);
 
@@ -40,6 +40,12 @@ namespace JalviVan.Tests
                 Assert.Contains("3526 1212 3456 7800 0195", texto);
                 Assert.Contains("35261212345678000195650010000001231000000018", texto.Replace(" ", "").Replace("\r", "").Replace("\n", ""));
                 Assert.Contains("Protocolo de Autorização: 135260000000001", texto);
+                // The emission time is the one the document carries: neither the machine's zone nor GMT moves it.
+                Assert.Contains("Série 001 13/12/2026 10:00:00", texto);
+                // Lines wider than the paper wrap instead of being cut.
+                string palavras = string.Join(" ", texto.Split(new[] { ' ', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries));
+                Assert.Contains("EMITIDA EM AMBIENTE DE HOMOLOGAÇÃO - SEM VALOR FISCAL", palavras);
+                Assert.Contains("Tributos Totais Incidentes (Lei 12.741/2012) 3,10", palavras);
                 // Position 2 (QR Code) comes before position 3 (key lookup).
                 Assert.True(texto.IndexOf("https://qr.sefaz.test/nfce?p=abc") < texto.IndexOf("Consulte pela Chave"));
                 Assert.DoesNotContain("<n>", texto);
