@@ -1,14 +1,325 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
+using System.Windows;
 using System.Xml.Linq;
 using System.ServiceModel;
 using System.Security.Principal;
 using TorleRix.Util;
+using TorleRix.WPF.Toolkit;
+using JalviVan.Fit.Classe.code;
+using JalviVan.Fit.Classe.code.Integracoes.Vasilhames.VasilhameModels;
+using JalviVan.Ecommerce.Controls.TerminalServerConnection;
+using TelriZo.TerminalServer.Classe.Models;
 
 namespace JalviVan.Fit.Code
 {
     public partial class Configuracoes
     {
+        #region Propriedades
+
+        #region 'Configurações Locais (JalviVan.xml)'
+
+        public static string StringConexao { get; set; } = string.Empty;
+        public static string PrefixoLoginCartao { get; set; } = string.Empty;
+        public static string ImpressoraEtiqueta { get; set; } = string.Empty;
+        public static int IdEtiquetaPadrao { get; set; }
+        public static string LocalBackupBD { get; set; } = string.Empty;
+        public static int DiasArmazenamentoBackup { get; set; }
+        public static string LocalBackupVendas { get; set; } = string.Empty;
+        public static clMovimentacao.Movimentacao_Status.TpBackupVendas TipoBackupVendas { get; set; }
+        public static bool TecladoVirtual { get; set; }
+        public static bool AltaQualidade { get; set; }
+        public static bool AutoAtendimento { get; set; }
+
+        public static string DiretorioCargaBalancaToledo
+        {
+            get { return Properties.Settings.Default.DiretorioCargaBalancaToledo; }
+            set { Properties.Settings.Default.DiretorioCargaBalancaToledo = value; Properties.Settings.Default.Save(); }
+        }
+        public static string DiretorioCargaBalancaFilizola
+        {
+            get { return Properties.Settings.Default.DiretorioCargaBalancaFilizola; }
+            set { Properties.Settings.Default.DiretorioCargaBalancaFilizola = value; Properties.Settings.Default.Save(); }
+        }
+        public static string DiretorioCargaBalancaFilizolaSetor
+        {
+            get { return Properties.Settings.Default.DiretorioCargaBalancaFilizolaSetor; }
+            set { Properties.Settings.Default.DiretorioCargaBalancaFilizolaSetor = value; Properties.Settings.Default.Save(); }
+        }
+        public static string DiretorioBuscarPrecoTanca
+        {
+            get { return Properties.Settings.Default.DiretorioBuscarPrecoTanca; }
+            set { Properties.Settings.Default.DiretorioBuscarPrecoTanca = value; Properties.Settings.Default.Save(); }
+        }
+        public static string DiretorioBuscarPrecoGertec
+        {
+            get { return Properties.Settings.Default.DiretorioBuscarPrecoGertec; }
+            set { Properties.Settings.Default.DiretorioBuscarPrecoGertec = value; Properties.Settings.Default.Save(); }
+        }
+        public static string DiretorioBuscarPrecoSweda
+        {
+            get { return Properties.Settings.Default.DiretorioCargaBalancaSweda; }
+            set { Properties.Settings.Default.DiretorioCargaBalancaSweda = value; Properties.Settings.Default.Save(); }
+        }
+        public static string DiretorioBuscarPrecoElgin
+        {
+            get { return Properties.Settings.Default.DiretorioCargaBalancaElgin; }
+            set { Properties.Settings.Default.DiretorioCargaBalancaElgin = value; Properties.Settings.Default.Save(); }
+        }
+
+        #endregion
+
+        #region 'Configurações do PDV (tbCaixaMaster)'
+
+        public static string ChavePublica { get; set; } = string.Empty;
+        public static Guid? Chave { get; set; }
+        public static string Dominio { get; set; } = string.Empty;
+        public static TpAtivacao TpAtivacaoPDV { get; set; } = TpAtivacao.CNPJ;
+        public static TpServidor TpServidorPDV { get; set; } = TpServidor.SemServidor;
+        public static TpTelaAdm TpTelaAdmPDV { get; set; } = TpTelaAdm.Completa;
+        public static string WsEnvio { get; set; } = string.Empty;
+        public static string WsRecebimento { get; set; } = string.Empty;
+        public static string WsRetaguarda { get; set; } = string.Empty;
+        public static string WsTerminalServer { get; set; } = string.Empty;
+        public static string WsPosto { get; set; } = string.Empty;
+        public static string TokenWsCadastro { get; set; } = string.Empty;
+        public static string SalaoTerminal { get; set; } = string.Empty;
+
+        /// <summary>
+        /// Servidor da rede local (http://ip:8844/...) de cada endereço; vazio quando o endereço é outro.
+        /// </summary>
+        public static string WsIpEnvio { get { return RetornaIpServidor(WsEnvio); } }
+        public static string WsIpRecebimento { get { return RetornaIpServidor(WsRecebimento); } }
+        public static string WsIpRetaguarda { get { return RetornaIpServidor(WsRetaguarda); } }
+        public static string WsIpTerminalServer { get { return RetornaIpServidor(WsTerminalServer); } }
+        public static string WsIpPosto { get { return RetornaIpServidor(WsPosto); } }
+
+        /// <summary>
+        /// Retorno do Master na validação da chave do PDV (infoTerminal, dadosCobranca).
+        /// </summary>
+        public static XElement Xml_Modulos { get; set; }
+        public static string LinkCobranca
+        {
+            get { return Converte.CStringAtributo(Xml_Modulos?.Element("dadosCobranca")?.Attribute("linkCobranca")); }
+        }
+
+        #endregion
+
+        #region 'Loja e Caixa'
+
+        public static int Id_Loja { get; set; }
+        public static string Loja_Doc { get; set; } = string.Empty;
+        public static string Loja_Nome { get; set; } = string.Empty;
+        public static string Loja_UF { get; set; } = string.Empty;
+        public static int Loja_CUF { get; set; }
+        public static string Cabecalho1 { get; set; } = string.Empty;
+        public static string Cabecalho2 { get; set; } = string.Empty;
+        public static string Rodape1 { get; set; } = string.Empty;
+        public static string Rodape2 { get; set; } = string.Empty;
+        public static int Id_Caixa { get; set; }
+        public static int Nro_Caixa { get; set; }
+        public static string Moeda { get; set; } = "R$";
+
+        public static int Id_Cliente_Padrao { get; set; }
+        public static string Doc_Cliente_Padrao { get; set; } = string.Empty;
+        public static int Id_Pagamento { get; set; }
+        public static int Id_Plano { get; set; }
+        public static int Id_TabPreco_Padrao { get; set; }
+        public static string Descricao_TabPreco_Padrao { get; set; } = string.Empty;
+        public static int Qtde_TabPrecos { get; set; }
+        public static int Id_Transportadora_Padrao { get; set; }
+        public static string Razao_Transportadora_Padrao { get; set; } = string.Empty;
+        public static int Id_Regime_Padrao { get; set; }
+        public static string StringConexaoRecepcoes { get; set; } = string.Empty;
+        public static bool ProdutosComCodigoLetra { get; set; }
+
+        #endregion
+
+        #region 'Configurações da Loja (tbLojaConfigs)'
+
+        public static int Casas_Valor { get; set; } = 2;
+        public static int Casas_Qtde { get; set; } = 3;
+        public static Classe.code.Enum.TpCriptografia TipoCritografia { get; set; }
+        public static string Certificado { get; set; } = string.Empty;
+        public static string UrlCertificado { get; set; } = string.Empty;
+        public static int RegistrosPagina { get; set; } = 50;
+        public static TpPesqCodigo TpPesquisaCodigo { get; set; }
+        public static int TamanhoCodBalanca { get; set; } = 4;
+        public static int TpFinalCodBalanca { get; set; }
+        public static decimal DiferencaMaximaPermitida { get; set; }
+        public static bool ConfrontarEtiquetaXBalanca { get; set; }
+        public static bool Utilizar_Transportadora { get; set; }
+        public static bool PermCadastrarCliente { get; set; }
+        public static bool SolicitarClienteAbertura { get; set; }
+        public static bool SolicitarVendedorAbertura { get; set; }
+        public static int VincularParceiroVenda { get; set; }
+        public static int TpMovImportacaoV4 { get; set; }
+        public static int TpAmbNFCe { get; set; }
+        public static bool NFCePermiteCancelamento30Min { get; set; }
+        public static bool ContingenciaLocal { get; set; }
+        public static int QrCodeConferencia { get; set; }
+        public static int TimeoutTransmissaoFiscal { get; set; }
+        public static bool PermitePosto { get; set; }
+        public static bool PermiteEstoque { get; set; }
+        public static bool PermiteEmissaoNFe { get; set; }
+        public static bool PermiteContingencia { get; set; }
+        public static bool PermiteIntegracaoFit { get; set; }
+        public static bool PermitePedidoOnline { get; set; }
+        public static bool PermiteConsultaEan { get; set; }
+        public static bool PermMovimentacaoIntegrada { get; set; }
+        public static string Cod_Produto_Generico { get; set; } = string.Empty;
+        public static bool Utilizar_Edicao_Produto_Generico { get; set; }
+        public static int TpAdicaoProduto { get; set; }
+        public static int TpNroSequencialMovValores { get; set; }
+        public static string OpcionaisGlobais { get; set; } = string.Empty;
+        public static string CodigoProdutoPercentualGarcon { get; set; } = string.Empty;
+        public static string CodigoProdutoCouvert { get; set; } = string.Empty;
+        public static bool FidelidadeLocal { get; set; }
+        public static bool FidelidadeOnline { get; set; }
+        public static int TpAutenticacaoFidelidade { get; set; }
+        public static bool Possui_FidelidadeTef { get; set; }
+        public static bool MostrarInformacaoComplementarFidelidade { get; set; }
+        public static bool EstornoFidelidadeOutrasFPags { get; set; }
+        public static int TipoBaixaFidelidade { get; set; }
+        public static int ImpressaoNotaPromissoriaFidelidade { get; set; }
+        public static int DiasHistoricoPagamentos { get; set; }
+        public static string Touchone_Email { get; set; } = string.Empty;
+        public static string Touchone_Senha { get; set; } = string.Empty;
+        public static string Touchone_TokenKeyMaster { get; set; } = string.Empty;
+        public static bool IntegracaoTouchone { get; set; }
+        public static bool IntegracaoCresceVendas { get; set; }
+        public static string UrlAPITouchone { get; set; } = string.Empty;
+        public static string UrlAPIPedidos { get; set; } = string.Empty;
+        public static string UrlAPIPromocoes { get; set; } = string.Empty;
+        public static string UrlAPISetores { get; set; } = string.Empty;
+        public static string UrlAPIVale { get; set; } = string.Empty;
+        public static string UrlAPIFiscal { get; set; } = string.Empty;
+        public static string UrlAPIDanfe { get; set; } = string.Empty;
+        public static string UrlAPIPropaganda { get; set; } = string.Empty;
+        public static string UrlAPITributario { get; set; } = string.Empty;
+        public static string UrlAPILicenciamento { get; set; } = string.Empty;
+        public static string UrlAPIPag { get; set; } = string.Empty;
+        public static string UrlAPICallebex { get; set; } = string.Empty;
+        public static string Callebex_TokenKeyMaster { get; set; } = string.Empty;
+        public static string CodCobranca { get; set; } = string.Empty;
+        public static string SistemaId { get; set; } = string.Empty;
+        public static string UrlHub { get; set; } = string.Empty;
+        public static string StringConexaoHub { get; set; } = string.Empty;
+
+        #endregion
+
+        #region 'Configurações do Caixa (tbCaixaConfigs)'
+
+        public static TpVisualizacaoTelaPrincipal TpVisualizacaoPrincipal { get; set; }
+        public static bool ModoRetrato { get; set; }
+        public static bool DesabilitarDivisorConta { get; set; }
+        public static bool AberturaAutomaticaSessao { get; set; }
+        public static int TempoResumoPags { get; set; }
+        public static int ExibirLembreteUltVenda { get; set; }
+        public static string LocalFilaEspera { get; set; } = string.Empty;
+        public static int ColunasPreVenda { get; set; }
+        public static TpIdentificacaoVenda TipoIdentificacaoVenda { get; set; }
+        public static TpEnvioCadastros TpRecCadastros { get; set; }
+        public static int AberturaGaveta { get; set; }
+        public static int AberturaGavetaAntesMovValores { get; set; }
+        public static int ViasImpressaoValores { get; set; } = 1;
+        public static int TpModeloImpressaoValores { get; set; }
+        public static TpEnvioEmailEnum TipoEnvioEmail { get; set; } = TpEnvioEmailEnum.NaoEnviar;
+        public static string TipoDisplay { get; set; } = "NENHUM";
+        public static string PortaDisplay { get; set; } = string.Empty;
+        public static int BaudDisplay { get; set; }
+        public static string TipoParidadeDisplay { get; set; } = string.Empty;
+        public static int DataBitsDisplay { get; set; }
+        public static string StopBitDisplay { get; set; } = string.Empty;
+        public static string TipoBalanca { get; set; } = "NENHUMA";
+        public static string PortaBalanca { get; set; } = string.Empty;
+        public static int BaudBalanca { get; set; }
+        public static string TipoParidadeBalanca { get; set; } = string.Empty;
+        public static int DataBitsBalanca { get; set; }
+        public static string StopBitBalanca { get; set; } = string.Empty;
+        public static bool LeitorSerial { get; set; }
+        public static string PortaLeitorSerial { get; set; } = string.Empty;
+        public static int BaudLeitorSerial { get; set; }
+        public static string TipoParidadeLeitorSerial { get; set; } = string.Empty;
+        public static int DataBitsLeitorSerial { get; set; }
+        public static string StopBitLeitorSerial { get; set; } = string.Empty;
+        public static int AtivacaoContingencia { get; set; }
+        public static int TempoTentativaConexao { get; set; }
+        public static int NFCeDiasBloqueioContingencia { get; set; }
+        public static TpMetodoTef MetodoComunicacaoTef { get; set; }
+        public static string SiTEF_IdLoja { get; set; } = string.Empty;
+        public static string SiTEF_IPServidor { get; set; } = string.Empty;
+        public static int SiTEF_TpModuloRecebimento { get; set; }
+        public static string CNPJHomologacaoTEF { get; set; } = string.Empty;
+        public static string SAFRAPAY_Token { get; set; } = string.Empty;
+        public static string SAFRAPAY_ActivationCode { get; set; } = string.Empty;
+        public static string ADITUM_ActivationCode { get; set; } = string.Empty;
+        public static int TEF_AutorizarDesfazimento { get; set; }
+        public static int SolicitarDadosPinPad { get; set; }
+        public static bool SolicitarCodAutorizacaoPOS { get; set; }
+        public static string CodAtivacaoSAT { get; set; } = string.Empty;
+        public static string NomeDllSat { get; set; } = string.Empty;
+
+        #endregion
+
+        #region 'Sessão e Estado do PDV'
+
+        public static int Id_Master { get; set; }
+        public static string Login_Master { get; set; } = string.Empty;
+        public static string Usuario_Master { get; set; } = string.Empty;
+        public static Guid? Id_Sessao { get; set; }
+        public static bool ConexaoBD { get; set; }
+        public static bool Fechou_Projeto { get; set; }
+        public static bool ForcarAdm { get; set; }
+        public static bool ForcarNFCeSP { get; set; }
+        public static bool AutorizacaoSemDigVal { get; set; }
+        public static int QtdConsultasNFe { get; set; } = 15;
+        public static Window FrmInicial { get; set; }
+        public static WindowState StatusTela { get; set; } = WindowState.Maximized;
+        public static int HeightTela { get; set; }
+        public static int WidthTela { get; set; }
+        public static int NroVersaoCadastro { get; set; }
+        public static int NroVersaoProduto { get; set; }
+        public static bool PendenciaPromocoes { get; set; }
+        public static string PrefixoComandaTouchone { get; set; } = string.Empty;
+        public static List<ProdutoVasilhame> ProdutosVasilhame { get; set; } = new List<ProdutoVasilhame>();
+        /// <summary>
+        /// Formas de pagamento da impressora fiscal: Id da forma, descrição e se abre a gaveta.
+        /// </summary>
+        public static List<Tuple<int, string, bool?>> LstFpagEcf { get; set; } = new List<Tuple<int, string, bool?>>();
+        public static StatusOperacionalSat StatusSat { get; set; } = new StatusOperacionalSat();
+        public static Classe.code.clNFe.Contingencia NfeContingencia { get; set; }
+        public static List<Thread> thsistema { get; set; } = new List<Thread>();
+        public static string Cor_PDV_UriLogoCliente { get; set; } = string.Empty;
+        public static string Cor_PDV_UriLogoZenlenex { get; set; } = string.Empty;
+
+        /// <summary>
+        /// Versão do aplicativo como número (Major, Minor, Build e Revision: 4.1.0.1 = 40100001).
+        /// </summary>
+        public static int VersaoApp
+        {
+            get
+            {
+                System.Version xVersao = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
+                return Converte.CInt(xVersao.Major.ToString("0") + xVersao.Minor.ToString("00") + xVersao.Build.ToString("00") + xVersao.Revision.ToString("000"));
+            }
+        }
+
+        #endregion
+
+        #region 'Objetos'
+
+        public static clCores Cor_PDV { get; set; } = new clCores.CorPadrao();
+        public static clGrid Grid_PDV { get; set; } = new clGrid(Cor_PDV);
+        public static clTerminalServer TerminalServer { get; set; } = new clTerminalServer();
+        public static clPostoServer PostoServer { get; set; }
+        public static clSyncService SyncService { get; set; } = new clSyncService();
+
+        #endregion
+
+        #endregion
+
         #region DadosEndereco
 
         public struct DadosCnpj
@@ -34,7 +345,7 @@ namespace JalviVan.Fit.Code
 
         public enum TpEnvioEmailEnum
         {
-            Principal = 0,
+            ViaPrincipal = 0,
             Contingencia = 1,
             Ambos = 2,
             NaoEnviar = 3
@@ -271,7 +582,7 @@ namespace JalviVan.Fit.Code
             /// prices are not sent automatically and xForcar is false. Results and errors go to
             /// RetNumero and RetTexto, and the loading screen is always hidden afterwards.
             /// </summary>
-            public bool Registro_AlterarPrecoBicos(bool xForcar)
+            public bool Registro_AlterarPrecoBicos(bool xForcar = false)
             {
                 try
                 {
@@ -471,6 +782,224 @@ namespace JalviVan.Fit.Code
             }
         }
 
+        public class clTerminalServer
+        {
+            public string PrefixoComanda { get; set; } = string.Empty;
+            public decimal PercentualGarcon { get; set; }
+            public int MesaInicial { get; set; }
+            public int MesaFinal { get; set; }
+            public ulong ComandaInicial { get; set; }
+            public ulong ComandaFinal { get; set; }
+            public string LocalBackupVendas { get; set; } = string.Empty;
+            public int TpImpressaoSetor { get; set; }
+            public int TpBeepSetor { get; set; }
+            public int MinutosInativo { get; set; }
+            public int DiasBackupOrcamento { get; set; }
+            public int DeletarAbertos { get; set; }
+            public string CabecalhoImpressao { get; set; } = string.Empty;
+            public string RodapeImpressao { get; set; } = string.Empty;
+            public int MinutosConfirmacaoAutomatica { get; set; }
+            public bool SepararComandasPedidos { get; set; }
+            public string CaminhoCatracaAdvances { get; set; } = string.Empty;
+            public int TamanhoComandaCatraca { get; set; }
+            public TerminalEnuns.TpModeloCatracaPrefixoEnum TpPrefixoComandaCatraca { get; set; }
+            public bool PrefixoPedido { get; set; }
+            public bool LogHabilitado { get; set; }
+            public int CasasValor { get; set; }
+            public int CasasQtde { get; set; }
+            public int AgruparItens { get; set; }
+            public decimal ValorMaximoConsulmo { get; set; }
+            public TerminalEnuns.TpModeloTerminal ModeloTerminal { get; set; }
+            public int ImprimirCancelamentoItem { get; set; }
+            public bool BloquearPedidoAposImpressao { get; set; }
+            public string CaminhoImpressoraConferencia { get; set; } = string.Empty;
+            public int PeriodoHistorico { get; set; }
+
+            public const string SERVICE_NAME = "Zenlenex Terminal";
+
+            /// <summary>
+            /// Resultado do último teste de comunicação com o Terminal Server (Registro_AtualizarStatus).
+            /// </summary>
+            public bool ServicoAtivo { get; private set; }
+
+            public bool ServidorLocal
+            {
+                get
+                {
+                    try
+                    {
+                        return Configuracoes.RetornaServico(SERVICE_NAME) != null;
+                    }
+                    catch
+                    {
+                        return false;
+                    }
+                }
+            }
+
+            /// <summary>
+            /// Falha da importação de um pedido: CancelarMov indica se a venda em andamento deve ser cancelada.
+            /// </summary>
+            public class ImportacaoException : Exception
+            {
+                public bool CancelarMov { get; set; }
+                public XElement XmlRetorno { get; set; }
+
+                public ImportacaoException(string message, bool xCancela, XElement xXmlRetorno) : base(message)
+                {
+                    CancelarMov = xCancela;
+                    XmlRetorno = xXmlRetorno;
+                }
+            }
+
+            private TerminalClient Cliente(TimeSpan xTimeout)
+            {
+                BasicHttpBinding binding = new BasicHttpBinding();
+                binding.SendTimeout = xTimeout;
+                binding.ReceiveTimeout = xTimeout;
+                binding.MaxReceivedMessageSize = 2147483647;
+                binding.MaxBufferSize = Int32.MaxValue;
+                return new TerminalClient(binding, new EndpointAddress(Configuracoes.WsTerminalServer));
+            }
+
+            public void Registro_AtualizarStatus()
+            {
+                if (Configuracoes.WsTerminalServer.Length > 0)
+                {
+                    try
+                    {
+                        ServicoAtivo = Cliente(new TimeSpan(0, 0, 2)).RetornaStatusServico() == 1;
+                        return;
+                    }
+                    catch
+                    {
+                    }
+                }
+                ServicoAtivo = false;
+            }
+
+            /// <summary>
+            /// Importa para a venda o pedido aberto da comanda informada.
+            /// </summary>
+            public XElement Registro_ImportarComanda(string xComanda, Guid? xIdMov, int xIdCadastro, string xDocumento, int xIdTransportadora, int xIdTabPreco, int xIdVendedor)
+            {
+                int xRetNumero;
+                string xRetTexto;
+                int xIdPedido = Cliente(new TimeSpan(1, 0, 0)).LocalizarPedidoComandaAberta(Configuracoes.Login_Master, xComanda, out xRetTexto, out xRetNumero);
+                if (xRetNumero == 1 || xIdPedido <= 0)
+                    throw new Exception(xRetTexto);
+
+                return Registro_ImportarPedido(xIdPedido, xIdMov, xIdCadastro, xDocumento, xIdTransportadora, xIdTabPreco, xIdVendedor);
+            }
+
+            /// <summary>
+            /// Busca o pedido no Terminal Server e o importa para a venda.
+            /// </summary>
+            public XElement Registro_ImportarPedido(int xIdPedido, Guid? xIdMov, int xIdCadastro, string xDocumento, int xIdTransportadora, int xIdTabPreco, int xIdVendedor)
+            {
+                int xRetNumero;
+                string xRetTexto;
+                string xXml = Cliente(new TimeSpan(1, 0, 0)).PedidoRetXml(Configuracoes.Login_Master, xIdPedido, out xRetTexto, out xRetNumero);
+                if (xRetNumero == 1 || string.IsNullOrWhiteSpace(xXml))
+                    throw new Exception(xRetTexto);
+
+                return Registro_ConfirmarImportacao(xIdMov, xIdCadastro, xDocumento, xIdTransportadora, xIdTabPreco, xIdVendedor, xIdPedido, xXml);
+            }
+
+            /// <summary>
+            /// Importa o XML do pedido na venda e bloqueia o pedido no Terminal Server, que passa a constar como importado.
+            /// </summary>
+            public XElement Registro_ConfirmarImportacao(Guid? xIdMov, int xIdCadastro, string xDocumento, int xIdTransportadora, int xIdTabPreco, int xIdVendedor, int xIdPedido, string xXmlPedido)
+            {
+                clMovimentacao.Movimentacao_Importacoes xMov = new clMovimentacao.Movimentacao_Importacoes()
+                {
+                    StringConexao = Configuracoes.StringConexao,
+                    Id_Master = Configuracoes.Id_Master,
+                    Id_LojaMaster = Configuracoes.Id_Loja,
+                    IdSessao = Configuracoes.Id_Sessao,
+                    IdMov = xIdMov,
+                    IdDest = xIdCadastro,
+                    DocDest = xDocumento,
+                    IdTransp = xIdTransportadora,
+                    TabPreco = xIdTabPreco,
+                    IdVendedor = xIdVendedor
+                };
+
+                xMov.Registro_ImportacaoPreVendaOnline(xXmlPedido);
+                if (xMov.RetNumero == 1)
+                    throw new ImportacaoException(xMov.RetTexto, false, xMov.RetXml);
+
+                int xRetNumero;
+                string xRetTexto;
+                // Itens já estão na venda: se o Terminal Server não registrar a importação, a venda é cancelada
+                if (!Cliente(new TimeSpan(1, 0, 0)).PedidoBloquear(Configuracoes.Login_Master, xIdPedido, out xRetTexto, out xRetNumero) || xRetNumero == 1)
+                    throw new ImportacaoException("Não foi possível realizar a Confirmação de Importação do Pedido. Detalhe: " + xRetTexto, true, xMov.RetXml);
+
+                return xMov.RetXml;
+            }
+        }
+
+        /// <summary>
+        /// Status Operacional do equipamento SAT, lido do retorno de ConsultarStatusOperacional.
+        /// </summary>
+        public class StatusOperacionalSat
+        {
+            public enum Estado_Operacao
+            {
+                BloqueioSefaz = 1,
+                BloqueioContribuinte = 2,
+                BloqueioAutonomo = 3,
+                BloqueioParaDesativacao = 4
+            }
+
+            public string CRet_NumeroSerie { get; set; }
+            public string CRet_Status_Lan { get; set; }
+            public string CRet_Versao_Layout { get; set; } = string.Empty;
+            public string CRet_Ultimo_CFeSat { get; set; }
+            public DateTime CRet_DH_Ultima { get; set; }
+            public Estado_Operacao CRet_Estado_Operacao { get; set; }
+            public int Codigo_Sefaz { get; set; }
+            public string Mensagem_Sefaz { get; set; }
+
+            /// <summary>
+            /// ESTADO_OPERACAO é o último campo do retorno, depois de CERT_VENCIMENTO.
+            /// </summary>
+            private class RetornoStatus : LorvaRix.Comunicacao.SAT.Retornos.ConsultarStatusOperacional
+            {
+                public RetornoStatus(string xComando) : base(xComando) { }
+                public string EstadoOperacao { get { return Texto(Dados + 22); } }
+            }
+
+            /// <summary>
+            /// Atualiza StatusSat com o retorno do SAT; um retorno vazio (sem comunicação) deixa o status sem dados.
+            /// </summary>
+            public static void PreenchePropriedades(string xRetorno)
+            {
+                if (string.IsNullOrWhiteSpace(xRetorno))
+                {
+                    Configuracoes.StatusSat = new StatusOperacionalSat();
+                    return;
+                }
+
+                RetornoStatus xStatus = new RetornoStatus(xRetorno);
+                DateTime xDhUltima;
+                if (!DateTime.TryParseExact(xStatus.CRet_DH_Ultima, "yyyyMMddHHmmss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out xDhUltima))
+                    xDhUltima = DateTime.MinValue;
+
+                Configuracoes.StatusSat = new StatusOperacionalSat
+                {
+                    CRet_NumeroSerie = xStatus.CRet_NumeroSerie,
+                    CRet_Status_Lan = xStatus.CRet_Status_Lan,
+                    CRet_Versao_Layout = xStatus.CRet_Versao_Layout,
+                    CRet_Ultimo_CFeSat = xStatus.CRet_Ultimo_CFeSat,
+                    CRet_DH_Ultima = xDhUltima,
+                    CRet_Estado_Operacao = Converte.CEnum<Estado_Operacao>(xStatus.EstadoOperacao),
+                    Codigo_Sefaz = xStatus.Codigo_Sefaz,
+                    Mensagem_Sefaz = xStatus.Mensagem_Sefaz
+                };
+            }
+        }
+
         /// <summary>
         /// No member uses the value 1.
         /// </summary>
@@ -480,6 +1009,11 @@ namespace JalviVan.Fit.Code
             /// Não está conectado a nenhum servidor
             /// </summary>
             SemServidor = 0,
+
+            /// <summary>
+            /// Sem servidor: não envia nem recebe da retaguarda
+            /// </summary>
+            Desabilitado = SemServidor,
 
             /// <summary>
             /// Está conectado ao servidor por WebService
@@ -523,6 +1057,20 @@ namespace JalviVan.Fit.Code
             Sempre = 0,
             Nunca = 1,
             VerificarPermissao = 2,
+        }
+
+        public enum TipoTef
+        {
+            Dedito = 1
+        }
+
+        /// <summary>
+        /// Recebimento de cadastros da retaguarda; os valores entre NaoReceber e AutomaticoPush recebem por data.
+        /// </summary>
+        public enum TpEnvioCadastros
+        {
+            NaoReceber = 0,
+            AutomaticoPush = 2
         }
 
         public enum TpPesqCodigo
