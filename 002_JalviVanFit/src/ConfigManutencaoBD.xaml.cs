@@ -508,7 +508,7 @@ EXECUTE [dbo].[IndexOptimize]
             clPDV xPDV = new clPDV();
             xPDV.StringConexao = StringConexao;
             // Saves today's date at midnight as the last automatic maintenance.
-            xPDV.Registro_SalvarMaster(clPDV.TpRegMaster.CONFIG_Manutencao_Automatica, DateTime.Now.ToString("dd/MM/yyyy") + " 00:00:00");
+            xPDV.Registro_SalvarMaster(clPDV.TpRegMaster.UltimaLimpeza, DateTime.Now.ToString("dd/MM/yyyy") + " 00:00:00");
             if (((Propriedades)xPDV).RetNumero == 1)
             {
                 MostrarMensagem("Manutenção Técnica", $"Erro ao agendar a próxima manutenção. Detalhe: {((Propriedades)xPDV).RetTexto}", JalviVan.Fit.Code.Mensagem.TpMensagem.Alerta);

@@ -398,23 +398,23 @@ namespace JalviVan.Fit
                 switch (xServer)
                 {
                     case TpBuscaServer.TerminalServer:
-                        pdv.Registro_SalvarMaster(Classe.code.clPDV.TpRegMaster.TSWS, "http://" + servidor + ":8844/terminal/");
+                        pdv.Registro_SalvarMaster(Classe.code.clPDV.TpRegMaster.WsTerminalServer, "http://" + servidor + ":8844/terminal/");
                         TxtWsTerminalServer.Focus();
                         break;
                     case TpBuscaServer.Posto:
-                        pdv.Registro_SalvarMaster(Classe.code.clPDV.TpRegMaster.POSTOWS, "http://" + servidor + ":8844/posto/");
+                        pdv.Registro_SalvarMaster(Classe.code.clPDV.TpRegMaster.WsPosto, "http://" + servidor + ":8844/posto/");
                         TxtWsPosto.Focus();
                         break;
                     case TpBuscaServer.SyncRec:
-                        pdv.Registro_SalvarMaster(Classe.code.clPDV.TpRegMaster.SyncRecWS, "http://" + servidor + ":8844/syncservice/");
+                        pdv.Registro_SalvarMaster(Classe.code.clPDV.TpRegMaster.WsRecebimento, "http://" + servidor + ":8844/syncservice/");
                         TxtWsRecebimento.Focus();
                         break;
                     case TpBuscaServer.SyncRetaguarda:
-                        pdv.Registro_SalvarMaster(Classe.code.clPDV.TpRegMaster.SyncRetaguardaWS, "http://" + servidor + ":8844/syncservice/");
+                        pdv.Registro_SalvarMaster(Classe.code.clPDV.TpRegMaster.WsRetaguarda, "http://" + servidor + ":8844/syncservice/");
                         TxtWsRetaguarda.Focus();
                         break;
                     case TpBuscaServer.SyncEnv:
-                        pdv.Registro_SalvarMaster(Classe.code.clPDV.TpRegMaster.SyncEnvWS, "http://" + servidor + ":8844/syncservice/");
+                        pdv.Registro_SalvarMaster(Classe.code.clPDV.TpRegMaster.WsEnvio, "http://" + servidor + ":8844/syncservice/");
                         TxtWsEnvio.Focus();
                         break;
                 }

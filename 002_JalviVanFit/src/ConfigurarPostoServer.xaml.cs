@@ -246,7 +246,7 @@ namespace JalviVan.Fit
 
                 xClasse = new Classe.code.clPDV();
                 xClasse.StringConexao = Code.Configuracoes.StringConexao;
-                xClasse.Registro_SalvarMaster(Classe.code.clPDV.TpRegMaster.UrlPosto, "http://" + xNovoIP + ":8844/posto/");
+                xClasse.Registro_SalvarMaster(Classe.code.clPDV.TpRegMaster.WsPosto, "http://" + xNovoIP + ":8844/posto/");
                 if (xClasse.RetNumero == 0)
                 {
                     Code.Configuracoes.MostrarCarregando("Atualizando Configurações", "Aguarde enquanto carregamos as novas configurações de seu Ponto de Venda");
@@ -290,7 +290,7 @@ namespace JalviVan.Fit
                 xClasse.StringConexao = Code.Configuracoes.StringConexao;
                 // On uninstall the stored URL is cleared to an empty string, which is the value
                 // Registro_Preencher treats as "no remote server".
-                xClasse.Registro_SalvarMaster(Classe.code.clPDV.TpRegMaster.UrlPosto, string.Empty);
+                xClasse.Registro_SalvarMaster(Classe.code.clPDV.TpRegMaster.WsPosto, string.Empty);
                 if (xClasse.RetNumero == 0)
                 {
                     Code.Configuracoes.MostrarCarregando("Atualizando Configurações", "Aguarde enquanto carregamos as novas configurações de seu Ponto de Venda");

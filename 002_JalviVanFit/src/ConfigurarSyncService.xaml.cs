@@ -7,6 +7,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using TorleRix.Util;
 using JalviVan.Fit.Code;
+using TelriZo.TerminalServer.Classe.wsSyncService;
 
 namespace JalviVan.Fit
 {

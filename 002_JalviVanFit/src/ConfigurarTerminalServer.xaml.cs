@@ -265,7 +265,7 @@ namespace JalviVan.Fit
 
                 clPDV xClasse = new clPDV();
                 xClasse.StringConexao = Configuracoes.StringConexao;
-                xClasse.Registro_SalvarMaster(TpRegMaster.TerminalServer, "http://" + xIP + ":8844/terminal/");
+                xClasse.Registro_SalvarMaster(TpRegMaster.WsTerminalServer, "http://" + xIP + ":8844/terminal/");
 
                 // Settings are reloaded only when the save reports RetNumero 0. On any other value
                 // the service stays installed but the station keeps its old settings.
@@ -327,7 +327,7 @@ namespace JalviVan.Fit
                 xClasse.StringConexao = Configuracoes.StringConexao;
                 // Clearing the master record with an empty string is what turns other stations
                 // away from this server.
-                xClasse.Registro_SalvarMaster(TpRegMaster.TerminalServer, string.Empty);
+                xClasse.Registro_SalvarMaster(TpRegMaster.WsTerminalServer, string.Empty);
 
                 if (xClasse.RetNumero == 0)
                 {

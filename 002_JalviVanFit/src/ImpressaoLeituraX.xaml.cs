@@ -172,14 +172,14 @@ namespace JalviVan.Fit {
                     txtCancelar.Text = "Cancelar";
                     BtnVisualizar.Visibility = Visibility.Collapsed;
                     // TpRelatorio picks which saved record is read and written. Salvar uses the
-                    // ImpressaoLeituraX record and Imprimir uses the ImpressaoLeituraZ record.
-                    TpRelatorio = Classe.code.clPDV.TpRegMaster.ImpressaoLeituraX;
+                    // RelatorioCaixa record and Imprimir uses the RelatorioCaixaF7 record.
+                    TpRelatorio = Classe.code.clPDV.TpRegMaster.RelatorioCaixa;
                     break;
                 case Configuracoes.TpTelaConfiguracaoLeituraX.Imprimir:
                     txtSalvar.Text = "Imprimir";
                     txtCancelar.Text = "Cancelar";
                     BtnVisualizar.Visibility = Visibility.Visible;
-                    TpRelatorio = Classe.code.clPDV.TpRegMaster.ImpressaoLeituraZ;
+                    TpRelatorio = Classe.code.clPDV.TpRegMaster.RelatorioCaixaF7;
                     break;
             }
             Configuracoes.Cor_PDV.InicializarCores(this, null);

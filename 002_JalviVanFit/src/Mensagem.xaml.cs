@@ -9,6 +9,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Threading;
 using static JalviVan.Fit.Code.clDispositivos;
+using JalviVan.Ecommerce.Controls.Extender;
 
 namespace JalviVan.Fit
 {

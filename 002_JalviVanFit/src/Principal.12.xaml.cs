@@ -6,6 +6,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using static JalviVan.Fit.Code.Configuracoes;
+using JalviVan.Ecommerce.Controls.Extender;
 
 namespace JalviVan.Fit
 {

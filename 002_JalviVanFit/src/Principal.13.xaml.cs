@@ -16,6 +16,7 @@ using TorleRix.Util;
 
 using JalviVan.Fit.Classe;
 using JalviVan.Fit.Code;
+using JalviVan.Ecommerce.Controls.Extender;
 
 
 namespace JalviVan.Fit {

@@ -131,7 +131,7 @@ namespace JalviVan.Fit
                         MostrarAdicionarValeAutomatico();
                         break;
                     case "NOVO-VASILHAME":
-                        MostrarAdicionarVale(Vale.TpVale.NFe);
+                        MostrarAdicionarVale(Vale.TpVale.ValeVasilhame);
                         break;
                     case "DIGITAR-PRECO":
                         MostrarDigitarValor("");

@@ -337,12 +337,12 @@ namespace JalviVan.Fit
                                         if (xValidar == "@" + (DateTime.Now.Day + DateTime.Now.Month).ToString() + (DateTime.Now.Hour + Convert.ToInt32(10)).ToString() && NFCe.Tentativa == 0)
                                         {
                                             clPDV xDD57 = new clPDV { StringConexao = JalviVan.Fit.Code.Configuracoes.StringConexao, Id_LojaMaster = JalviVan.Fit.Code.Configuracoes.Id_Loja, Id_Master = JalviVan.Fit.Code.Configuracoes.Id_Master };
-                                            xDD57.Registro_SalvarMaster(clPDV.TpRegMaster.NFCeDisableTestTime, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                                            xDD57.Registro_SalvarMaster(clPDV.TpRegMaster.DtIgnorarContingenciaTecnico, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                                         }
                                         else if (xValidar == "@" + (Convert.ToInt32(DateTime.Now.Hour + 20)).ToString() + (DateTime.Now.Day + DateTime.Now.Month + 5).ToString() && NFCe.Tentativa == 1)
                                         {
                                             clPDV xDD57 = new clPDV { StringConexao = JalviVan.Fit.Code.Configuracoes.StringConexao, Id_LojaMaster = JalviVan.Fit.Code.Configuracoes.Id_Loja, Id_Master = JalviVan.Fit.Code.Configuracoes.Id_Master };
-                                            xDD57.Registro_SalvarMaster(clPDV.TpRegMaster.NFCeDisableDevTime, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                                            xDD57.Registro_SalvarMaster(clPDV.TpRegMaster.DtIgnorarContingenciaDev, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                                         }
                                         else
                                         {

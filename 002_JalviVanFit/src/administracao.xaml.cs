@@ -19,6 +19,7 @@ using TorleRix.WPF.Toolkit;
 using TorleRix;
 
 using Alignment = TorleRix.Util.Alinhamento;
+using JalviVan.Ecommerce.Controls.Extender;
 
 namespace JalviVan.Fit
 {

@@ -407,9 +407,9 @@ namespace JalviVan.Fit.Cadastros
                     SistemaId = Configuracoes.SistemaId,
                     ContingenciaLocal = Configuracoes.ContingenciaLocal,
                     Dominio = Configuracoes.Dominio,
-                    TokenKeyMaster = Configuracoes.Callebex_TokenKeyMaster,
+                    TokenKeyMaster = Configuracoes.Touchone_TokenKeyMaster,
                     UrlAPIFiscal = Configuracoes.UrlAPIFiscal,
-                    UrlAPICallebex = Configuracoes.UrlAPICallebex,
+                    UrlAPITouchone = Configuracoes.UrlAPITouchone,
                     TimeoutTransmissaoFiscal = Configuracoes.TimeoutTransmissaoFiscal
                 };
 
@@ -417,7 +417,7 @@ namespace JalviVan.Fit.Cadastros
                 // envInutilizacao fills xml with the request it built. processarInutilizacao then
                 // receives both that request and the returned RetXml, along with the result code
                 // and text.
-                bool xRet = prop.envInutilizacao(Converte.ToInt(txtNnfInicial.Text), Converte.ToInt(txtNnfFinal.Text), txtMotivo.Text.Trim(), ref xml);
+                bool xRet = prop.envInutilizacao(Converte.ToInt(txtNnfInicial.Text), Converte.ToInt(txtNnfFinal.Text), txtMotivo.Text.Trim(), out xml);
                 if (!xRet) throw new Exception(prop.RetTexto);
 
                 // A failed send throws before this point, so processing runs only after

@@ -284,11 +284,11 @@ namespace JalviVan.Fit.Cadastros
                             break;
 
                         case 3:
-                            predicate = x => x.Status == StatusProdutoVasilhame.Ativo;
+                            predicate = x => x.Status == StatusProdutoVasilhame.Ativado;
                             break;
 
                         case 4:
-                            predicate = x => x.Status == StatusProdutoVasilhame.Inativo;
+                            predicate = x => x.Status == StatusProdutoVasilhame.Desativado;
                             break;
                     }
 

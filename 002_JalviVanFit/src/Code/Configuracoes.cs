@@ -53,7 +53,7 @@ namespace JalviVan.Fit.Code
 
                     //atualizar config                    
                     clPDV xPDV = new clPDV() { StringConexao = StringConexao };
-                    xPDV.Registro_LocalizarCod(clPDV.TpRegMaster.PDV_Config);
+                    xPDV.Registro_LocalizarCod(clPDV.TpRegMaster.ChavePrivada);
                     if (xPDV.RetNumero == 1) xPDV.IdConfig = 0;
 
                     Int32 xIndStatus = Converte.ToInt(xElChave.Element("infoTerminal").Attribute("indStatusTerm").Value);
@@ -125,13 +125,13 @@ namespace JalviVan.Fit.Code
 
                     if (xTexto.Length > 0) xTexto += " Retorno WS: " + xIndStatus.ToString("00");
 
-                    xPDV.Registro_SalvarMaster(clPDV.TpRegMaster.PDV_Config, xChavePrivada);
+                    xPDV.Registro_SalvarMaster(clPDV.TpRegMaster.ChavePrivada, xChavePrivada);
                     if (xPDV.RetNumero == 1)
                     {
                         xTexto = xPDV.RetTexto;
                         return false;
                     }
-                    xPDV.Registro_SalvarMaster(clPDV.TpRegMaster.PDV_Config_Modulos, Criptografia.Criptografar(xElChave.ToString(SaveOptions.DisableFormatting), xDoc.ToUpper()));
+                    xPDV.Registro_SalvarMaster(clPDV.TpRegMaster.Modulos, Criptografia.Criptografar(xElChave.ToString(SaveOptions.DisableFormatting), xDoc.ToUpper()));
                     if (xPDV.RetNumero == 1)
                     {
                         xTexto = xPDV.RetTexto;

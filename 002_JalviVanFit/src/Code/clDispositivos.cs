@@ -149,7 +149,7 @@ namespace JalviVan.Fit.Code
                 {
                     if (Impressor.xFiscal != null)
                         Log.SalvarLog("ECF", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - Validar Equipamento ECF");
-                    Impressor.AtualizarStatus(Impressor.xFiscal != null ? clImpressor.TpImpressor.ECF : clImpressor.TpImpressor.Termica);
+                    Impressor.AtualizarStatus(Impressor.xFiscal != null ? clImpressor.TpImpressor.ECF : clImpressor.TpImpressor.NAOFISCAL);
                     if (Impressor.xFiscal != null)
                     {
                         Log.SalvarLog("ECF", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - AtualizarStatus - DataImpressora ReducaoZ" + Impressor.xFiscal.DataImpressora.ToString());
@@ -157,7 +157,7 @@ namespace JalviVan.Fit.Code
                         Log.SalvarLog("ECF", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - AtualizarStatus - RetNumero" + Impressor.xFiscal.RetNumero.ToString());
                         Log.SalvarLog("ECF", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - AtualizarStatus - RetTexto" + Impressor.xFiscal.RetTexto);
                     }
-                    if (Impressor.StatusImpressor == clImpressor.TpImpStatus.ReducaoZ)
+                    if (Impressor.StatusImpressor == clImpressor.TpImpStatus.Requer_Z)
                     {
                         Fit.Code.Configuracoes.Registro_ImprimirReducaoZ();
                         if (Impressor.xFiscal != null)
@@ -167,7 +167,7 @@ namespace JalviVan.Fit.Code
                             Log.SalvarLog("ECF", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - Registro_ImprimirReducaoZ - RetNumero" + Impressor.xFiscal.RetNumero.ToString());
                             Log.SalvarLog("ECF", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - Registro_ImprimirReducaoZ - RetTexto" + Impressor.xFiscal.RetTexto);
                         }
-                            Impressor.AtualizarStatus(Impressor.xFiscal != null ? clImpressor.TpImpressor.ECF : clImpressor.TpImpressor.Termica);
+                            Impressor.AtualizarStatus(Impressor.xFiscal != null ? clImpressor.TpImpressor.ECF : clImpressor.TpImpressor.NAOFISCAL);
                         if (Impressor.xFiscal != null)
                         {
                             Log.SalvarLog("ECF", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - AtualizarStatus - DataImpressora ReducaoZ" + Impressor.xFiscal.DataImpressora.ToString());
@@ -176,12 +176,12 @@ namespace JalviVan.Fit.Code
                             Log.SalvarLog("ECF", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - AtualizarStatus - RetTexto" + Impressor.xFiscal.RetTexto);
                         }
                     }
-                    if (Impressor.StatusImpressor == clImpressor.TpImpStatus.LeituraX)
+                    if (Impressor.StatusImpressor == clImpressor.TpImpStatus.Requer_X)
                     {
                         Fit.Code.Configuracoes.Registro_ImprimirLeituraX(false);
                         Impressor.AtualizarStatus(clImpressor.TpImpressor.ECF);
                     }
-                    if (Impressor.StatusImpressor == clImpressor.TpImpStatus.Indisponivel || Impressor.StatusImpressor == clImpressor.TpImpStatus.AguardandoCupom)
+                    if (Impressor.StatusImpressor == clImpressor.TpImpStatus.Desconhecido || Impressor.StatusImpressor == clImpressor.TpImpStatus.Bloqueado)
                     {
                         return false;
                     }
@@ -308,7 +308,7 @@ namespace JalviVan.Fit.Code
             Leitor = new clLerCod();
             if (Fit.Code.Configuracoes.LeitorSerial)
             {
-                Leitor.ModeloLeitor = clLerCod.TpModeloLeitor.MPE01;
+                Leitor.ModeloLeitor = clLerCod.TpModeloLeitor.Serial;
                 Leitor.Porta = Fit.Code.Configuracoes.PortaLeitorSerial;
                 Leitor.Baud = Leitor.RetBaud(Fit.Code.Configuracoes.BaudLeitorSerial);
                 Leitor.Parity = Leitor.RetornaParity(Fit.Code.Configuracoes.TipoParidadeLeitorSerial);
@@ -470,11 +470,11 @@ namespace JalviVan.Fit.Code
                     {
                         if (!Imp.Impressor.EmTransacao)
                         {
-                            Imp.Impressor.AtualizarStatus(Imp.TpMovPadrao == 80 ? clImpressor.TpImpressor.ECF : clImpressor.TpImpressor.Termica);
+                            Imp.Impressor.AtualizarStatus(Imp.TpMovPadrao == 80 ? clImpressor.TpImpressor.ECF : clImpressor.TpImpressor.NAOFISCAL);
                             if (PrimeiraVez)
                             {
                                 //Em algumas máquinas a tela demora a apresentar, dando a impressão que a impressora não está disponível e causando erros.
-                                Imp.Impressor.AtualizarStatus(Imp.TpMovPadrao == 80 ? clImpressor.TpImpressor.ECF : clImpressor.TpImpressor.Termica);
+                                Imp.Impressor.AtualizarStatus(Imp.TpMovPadrao == 80 ? clImpressor.TpImpressor.ECF : clImpressor.TpImpressor.NAOFISCAL);
                             }
                             PrimeiraVez = false;
                             if (ExecutarApenasUmaVez)

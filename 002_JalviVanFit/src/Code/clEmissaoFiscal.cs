@@ -688,7 +688,7 @@ namespace JalviVan.Fit.Code
                     xProd.Element("prod_uCom").Value,
                     Math.Abs(xVlAcresDesc),
                     JalviVan.Dispositivos.Impressor.clPropriedadesImpressor.TpPerc.Valor,
-                    xVlAcresDesc > 0 ? JalviVan.Dispositivos.Impressor.clPropriedadesImpressor.TpDescAcresc.Acresc : JalviVan.Dispositivos.Impressor.clPropriedadesImpressor.TpDescAcresc.Desc);
+                    xVlAcresDesc > 0 ? JalviVan.Dispositivos.Impressor.clPropriedadesImpressor.TpDescAcresc.Acrescimo : JalviVan.Dispositivos.Impressor.clPropriedadesImpressor.TpDescAcresc.Desconto);
             }
             catch (Exception exc)
             {
@@ -732,7 +732,7 @@ namespace JalviVan.Fit.Code
                     cnf.StringConexao = Configuracoes.StringConexao;
                     cnf.Id_LojaMaster = Configuracoes.Id_Loja;
                     cnf.Id_Master = Configuracoes.Id_Master;
-                    cnf.Registro_SalvarMaster(Classe.code.clPDV.TpRegMaster.SAT_NumeroSessao, seg);
+                    cnf.Registro_SalvarMaster(Classe.code.clPDV.TpRegMaster.NroSessaoSAT, seg);
                 }
                 else if (nsessao == 0)
                     nsessao = new Random().Next(1, 999999);
@@ -805,20 +805,20 @@ namespace JalviVan.Fit.Code
                 if (word.TpStatus == 7040)
                 {
                     //Mandar Desfazimento do cancelamento junto ao SAT - pois o cupom já esta cancelado
-                    TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", string.Format("       Status: {0} - {1}", Classe.code.clSat.tpStatusSAT.DocumentoCancelado, (int)Classe.code.clSat.tpStatusSAT.DocumentoCancelado));
+                    TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", string.Format("       Status: {0} - {1}", Classe.code.clSat.tpStatusSAT.Cancelada, (int)Classe.code.clSat.tpStatusSAT.Cancelada));
 
                     Configuracoes.MostrarMensagem("Inconsistência com Equipamento de Cupom", "Encontramos inconsistências no equipamento SAT devido à problemas de comunicação com o Equipamento. Caso este problema persista, entre em contato com seu Representante.\n\nObs: Realizaremos o Cancelamento do Cupom para manter a integridade das informações do Sistema", Mensagem.TpMensagem.Alerta, new string[] { "Ok, Confirmar o Cancelamento" }, "Ok, Confirmar o Cancelamento");
 
                     string cxml = "<root><chCanc>" + UltimoCFe + "</chCanc><nSerieSat>" + Configuracoes.StatusSat.CRet_NumeroSerie + "</nSerieSat><msg>Cupom cancelado por inconsistência do equipamento SAT</msg></root>";
                     TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", "        Muda Status Ignorado");
-                    if (!Classe.code.clSat.MudarStatus(xEmEmissao ? Classe.code.clSat.tpStatusSAT.EmCancelFazendoCancelamento : Classe.code.clSat.tpStatusSAT.CancelamentoPendente, Configuracoes.StringConexao, Configuracoes.Id_Master, Configuracoes.Id_Loja, word.IdMov, UltimoCFe, cxml, 0, "Cancelamento de Venda realizada por Inconsistência", ref ret))
+                    if (!Classe.code.clSat.MudarStatus(xEmEmissao ? Classe.code.clSat.tpStatusSAT.Cancelando : Classe.code.clSat.tpStatusSAT.Ignorado, Configuracoes.StringConexao, Configuracoes.Id_Master, Configuracoes.Id_Loja, word.IdMov, UltimoCFe, cxml, 0, "Cancelamento de Venda realizada por Inconsistência", ref ret))
                     {
                         TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", "            Cupom: " + UltimoCFe + " - Não foi possível gravar o cancelamento no banco de dados. Motivo: " + ret);
                     }
                     TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", "       Fim Muda Status Ignorado - Retorno da Alteração: " + ret);
                     ret = "";
                     TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", "        Muda Status Inconsistência");
-                    if (!Classe.code.clSat.MudarStatus(Classe.code.clSat.tpStatusSAT.EmCancelFazendoCancelamento, Configuracoes.StringConexao, Configuracoes.Id_Master, Configuracoes.Id_Loja, word.IdMov, nsessao.ToString(), cxml, 0, "Inconsistência com Equipamento de Cupom", ref ret))
+                    if (!Classe.code.clSat.MudarStatus(Classe.code.clSat.tpStatusSAT.Cancelando, Configuracoes.StringConexao, Configuracoes.Id_Master, Configuracoes.Id_Loja, word.IdMov, nsessao.ToString(), cxml, 0, "Inconsistência com Equipamento de Cupom", ref ret))
                     {
                         TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", "            Cupom: " + UltimoCFe + " - Não foi possível gravar o cancelamento no banco de dados. Motivo: " + ret);
                     }
@@ -826,7 +826,7 @@ namespace JalviVan.Fit.Code
                 }
                 else
                 {
-                    TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", string.Format("       Status: {0} - {1}", Classe.code.clSat.tpStatusSAT.DocumentoRejeitado, (int)Classe.code.clSat.tpStatusSAT.DocumentoRejeitado));
+                    TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", string.Format("       Status: {0} - {1}", Classe.code.clSat.tpStatusSAT.Rejeitada, (int)Classe.code.clSat.tpStatusSAT.Rejeitada));
                     //Gerar Cancelamento para o CF-e
                     nsessao = Registro_CarregarNumSessaoSAT();
                     if (nsessao == 0)
@@ -843,7 +843,7 @@ namespace JalviVan.Fit.Code
                         return;
                     }
                     TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", "        Muda Status Inconsistência");
-                    if (!Classe.code.clSat.MudarStatus(Classe.code.clSat.tpStatusSAT.EmCancelFazendoCancelamento, Configuracoes.StringConexao, Configuracoes.Id_Master, Configuracoes.Id_Loja, word.IdMov, UltimoCFe, xSat.RetXml, 0, "Inconsistencia do SAT - Chave Identificada", ref devolver))
+                    if (!Classe.code.clSat.MudarStatus(Classe.code.clSat.tpStatusSAT.Cancelando, Configuracoes.StringConexao, Configuracoes.Id_Master, Configuracoes.Id_Loja, word.IdMov, UltimoCFe, xSat.RetXml, 0, "Inconsistencia do SAT - Chave Identificada", ref devolver))
                     {
                         TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", "            Cupom: " + UltimoCFe + " - Não foi possível gravar o cancelamento no banco de dados. Motivo: " + devolver);
                     }
@@ -854,7 +854,7 @@ namespace JalviVan.Fit.Code
                     string chCancelamento = x.Element("infCFe")?.Attribute("Id")?.Value ?? "";
                     TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", "        Chave Cancelamento: " + chCancelamento);
                     TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", "        Muda Status Inconsistência");
-                    if (!Classe.code.clSat.MudarStatus(Classe.code.clSat.tpStatusSAT.EmCancelFazendoCancelamento, Configuracoes.StringConexao, Configuracoes.Id_Master, Configuracoes.Id_Loja, word.IdMov, chCancelamento, xSat.RetXml, 0, "Inconsistencia do SAT - Cancelamento", ref devolver))
+                    if (!Classe.code.clSat.MudarStatus(Classe.code.clSat.tpStatusSAT.Cancelando, Configuracoes.StringConexao, Configuracoes.Id_Master, Configuracoes.Id_Loja, word.IdMov, chCancelamento, xSat.RetXml, 0, "Inconsistencia do SAT - Cancelamento", ref devolver))
                     {
                         TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", "            Cupom: " + UltimoCFe + " - Não foi possível gravar o cancelamento no banco de dados. Motivo: " + devolver);
                     }
@@ -886,7 +886,7 @@ namespace JalviVan.Fit.Code
                     {
                         TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", "Cupom em comunicação - Iremos iniciar a Rejeição Cancelando para uma nova transmissão.");
                         //Muda o status como rejeitado intencionalmente, para que fique tudo de boa para outro cancelamento
-                        if (!Classe.code.clSat.MudarStatus(Classe.code.clSat.tpStatusSAT.RejeicaoInconsistente, Configuracoes.StringConexao, Configuracoes.Id_Master, Configuracoes.Id_Loja, word.IdMov, nsessao.ToString(), null, 0, "Rejeitado por Emissão com Inconsistencia", ref devolver))
+                        if (!Classe.code.clSat.MudarStatus(Classe.code.clSat.tpStatusSAT.Inconsistencia, Configuracoes.StringConexao, Configuracoes.Id_Master, Configuracoes.Id_Loja, word.IdMov, nsessao.ToString(), null, 0, "Rejeitado por Emissão com Inconsistencia", ref devolver))
                         {
                             TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", " Cupom: " + UltimoCFe + " - Não foi possível gravar o cancelamento no banco de dados. Motivo: " + devolver);
                         }
@@ -1060,7 +1060,7 @@ namespace JalviVan.Fit.Code
                 {
                     var tbLib = DateTime.MinValue;
                     cf.VConfig = string.Empty;
-                    cf.Registro_LocalizarCod(clPDV.TpRegMaster.LiberacaoBloqueio);
+                    cf.Registro_LocalizarCod(clPDV.TpRegMaster.DtIgnorarContingenciaTecnico);
                     if (!string.IsNullOrEmpty(cf.VConfig))
                     {
                         bloqueado = 1;
@@ -1074,7 +1074,7 @@ namespace JalviVan.Fit.Code
                         {
                             var tbPopup = DateTime.MinValue;
                             cf.VConfig = string.Empty;
-                            cf.Registro_LocalizarCod(clPDV.TpRegMaster.LiberacaoBloqueioDev);
+                            cf.Registro_LocalizarCod(clPDV.TpRegMaster.DtIgnorarContingenciaDev);
                             if (!string.IsNullOrEmpty(cf.VConfig))
                             {
                                 bloqueado = 2;
@@ -1091,8 +1091,8 @@ namespace JalviVan.Fit.Code
                 }
                 else
                 {
-                    cf.Registro_SalvarMaster(clPDV.TpRegMaster.LiberacaoBloqueioDev, "");
-                    cf.Registro_SalvarMaster(clPDV.TpRegMaster.LiberacaoBloqueio, "");
+                    cf.Registro_SalvarMaster(clPDV.TpRegMaster.DtIgnorarContingenciaDev, "");
+                    cf.Registro_SalvarMaster(clPDV.TpRegMaster.DtIgnorarContingenciaTecnico, "");
                 }
 
                 return (msg, bloqueir, bloqueado);
@@ -1118,10 +1118,10 @@ namespace JalviVan.Fit.Code
                 mov.Id_LojaMaster = Configuracoes.Id_Loja;
 
                 // comunica com a impressora de cupons fiscais em geral
-                clDispositivos.ImpressoraECF.Impressor.AtualizarStatus(JalviVan.Dispositivos.Impressor.clPropriedadesImpressor.TpImpressor.Fiscal);
+                clDispositivos.ImpressoraECF.Impressor.AtualizarStatus(JalviVan.Dispositivos.Impressor.clPropriedadesImpressor.TpImpressor.ECF);
 
                 // o status aqui vai ser 3 se não tiver nenhum documento aberto
-                if (clDispositivos.ImpressoraECF.Impressor.StatusImpressor == JalviVan.Dispositivos.Impressor.clPropriedadesImpressor.TpImpStatus.Aberto || clDispositivos.ImpressoraECF.Impressor.StatusImpressor == JalviVan.Dispositivos.Impressor.clPropriedadesImpressor.TpImpStatus.Fechado)
+                if (clDispositivos.ImpressoraECF.Impressor.StatusImpressor == JalviVan.Dispositivos.Impressor.clPropriedadesImpressor.TpImpStatus.Venda || clDispositivos.ImpressoraECF.Impressor.StatusImpressor == JalviVan.Dispositivos.Impressor.clPropriedadesImpressor.TpImpStatus.Livre)
                 {
                     int nnf = clDispositivos.ImpressoraECF.Impressor.RetNumCupom();
                     if (nnf > 0)
@@ -1158,10 +1158,10 @@ namespace JalviVan.Fit.Code
                 cfg.StringConexao = Configuracoes.StringConexao;
                 cfg.Id_LojaMaster = Configuracoes.Id_Loja;
                 cfg.Id_Master = Configuracoes.Id_Master;
-                cfg.Registro_LocalizarCod(clPDV.TpRegMaster.SAT_NumeroSessao);
+                cfg.Registro_LocalizarCod(clPDV.TpRegMaster.NroSessaoSAT);
                 if (cfg.RetNumero == 1)
                 {
-                    cfg.Registro_SalvarMaster(clPDV.TpRegMaster.SAT_NumeroSessao, "1");
+                    cfg.Registro_SalvarMaster(clPDV.TpRegMaster.NroSessaoSAT, "1");
                     if (cfg.RetNumero == 0)
                     {
                         return 1;
@@ -1174,7 +1174,7 @@ namespace JalviVan.Fit.Code
                     retorno = 0;
                 retorno++;
 
-                cfg.Registro_SalvarMaster(clPDV.TpRegMaster.SAT_NumeroSessao, retorno.ToString());
+                cfg.Registro_SalvarMaster(clPDV.TpRegMaster.NroSessaoSAT, retorno.ToString());
 
                 return retorno;
             }
@@ -1572,7 +1572,7 @@ namespace JalviVan.Fit.Code
                         cnf.StringConexao = Configuracoes.StringConexao;
                         cnf.Id_LojaMaster = Configuracoes.Id_Loja;
                         cnf.Id_Master = Configuracoes.Id_Master;
-                        cnf.Registro_SalvarMaster(Classe.code.clPDV.TpRegMaster.SAT_NumeroSessao, novanumsessao);
+                        cnf.Registro_SalvarMaster(Classe.code.clPDV.TpRegMaster.NroSessaoSAT, novanumsessao);
                     }
                     else if (nsessao == 0)
                         nsessao = new Random().Next(1, 999999);
@@ -1620,10 +1620,10 @@ namespace JalviVan.Fit.Code
             try
             {
                 // comunica com a impressora de cupons fiscais em geral
-                clDispositivos.ImpressoraECF.Impressor.AtualizarStatus(JalviVan.Dispositivos.Impressor.clPropriedadesImpressor.TpImpressor.Fiscal);
+                clDispositivos.ImpressoraECF.Impressor.AtualizarStatus(JalviVan.Dispositivos.Impressor.clPropriedadesImpressor.TpImpressor.ECF);
 
                 // o status aqui vai ser 3 se não tiver nenhum documento aberto
-                if (clDispositivos.ImpressoraECF.Impressor.StatusImpressor == JalviVan.Dispositivos.Impressor.clPropriedadesImpressor.TpImpStatus.Aberto || clDispositivos.ImpressoraECF.Impressor.StatusImpressor == JalviVan.Dispositivos.Impressor.clPropriedadesImpressor.TpImpStatus.Fechado)
+                if (clDispositivos.ImpressoraECF.Impressor.StatusImpressor == JalviVan.Dispositivos.Impressor.clPropriedadesImpressor.TpImpStatus.Venda || clDispositivos.ImpressoraECF.Impressor.StatusImpressor == JalviVan.Dispositivos.Impressor.clPropriedadesImpressor.TpImpStatus.Livre)
                 {
                     // simplesmente cancela o cupom
                     clDispositivos.ImpressoraECF.Impressor.CancelaCupom();
@@ -1930,7 +1930,7 @@ namespace JalviVan.Fit.Code
                 xImpressora.Impressor.Vias,
                 xImpressora.Impressor.Colunas,
                 xImpressora.Impressor.Porta,
-                textoTef: xTextoTef);
+                xRodapeGerencial: xTextoTef);
 
             // Mostrar DANFE
             if (nfe.RetNumero == 1)
@@ -1998,7 +1998,7 @@ namespace JalviVan.Fit.Code
 
             var devolver = cf.Registro_ImprimirMini(xIdMov, xImpressora.Impressor.Impressor,
                 Classe.code.clMovimentacao.Movimentacao_Dados.Impressao.Retorna_ModeloImpressora(xImpressora.ModeloImpressao),
-                indImpostos, xImpressora.Impressor.Vias, xImpressora.Impressor.Colunas, xImpressora.Impressor.Porta, textoTef: xTextoTef);
+                indImpostos, xImpressora.Impressor.Vias, xImpressora.Impressor.Colunas, xImpressora.Impressor.Porta, xRodapeGerencial: xTextoTef);
 
             //impressão pra display
             clDispositivos.EscreverDisplay(TorleRix.Util.Impressao.RetornaImpressao("GENERICO", devolver));

@@ -637,7 +637,7 @@ namespace JalviVan.Fit.Code {
                     clPDV pdv = new clPDV() { StringConexao = Configuracoes.StringConexao, Id_Master = login.IdLogin, Id_LojaMaster = Configuracoes.Id_Loja };
 
                     DateTime? xDtReferencia = null;
-                    pdv.Registro_LocalizarCod(clPDV.TpRegMaster.DhAtualizacaoIBPT);
+                    pdv.Registro_LocalizarCod(clPDV.TpRegMaster.DtMaxAtualizacaoNCM);
                     if (pdv.RetNumero == 0) xDtReferencia = Converte.ToDateNullable(pdv.VConfig);
 
                     Loja_Dados loja = new Loja_Dados() { StringConexao = Configuracoes.StringConexao, Id_Master = login.IdLogin, Id_LojaMaster = Configuracoes.Id_Loja };
@@ -714,7 +714,7 @@ namespace JalviVan.Fit.Code {
                     // next check asks from the newest applied date.
                     if (xNovasAtualizacoes) {
                         DateTime? xDtUltimaAtualizacao = ncm.Registro_LocalizarReferencia();
-                        if (ncm.RetNumero == 0) pdv.Registro_SalvarMaster(clPDV.TpRegMaster.DhAtualizacaoIBPT, xDtUltimaAtualizacao == null ? null : xDtUltimaAtualizacao.Value.ToString("yyyy-MM-dd HH:mm:ss"));
+                        if (ncm.RetNumero == 0) pdv.Registro_SalvarMaster(clPDV.TpRegMaster.DtMaxAtualizacaoNCM, xDtUltimaAtualizacao == null ? null : xDtUltimaAtualizacao.Value.ToString("yyyy-MM-dd HH:mm:ss"));
                     }
 
                     Log.SalvarLogDia("-Ibpt", "Recebimento de IBPT Concluído");
@@ -968,7 +968,7 @@ namespace JalviVan.Fit.Code {
                             Log.SalvarLogDia("-Env", "  Iniciando Envio das Campanhas");
                             CallOnAlterouStatus(TpStatus.Sincronizando, "Enviando Cupons Campanha");
 
-                            List<CampanhaModel> pendenteMovimentacao = ScanntechService.ObterPendentes(clCampanha.EnumTabela.Movimentacao);
+                            List<CampanhaModel> pendenteMovimentacao = ScanntechService.ObterPendentes(clCampanha.EnumTabela.tbMovDados);
 
                             if (pendenteMovimentacao is not null) {
                                 int x = 0;
@@ -1000,7 +1000,7 @@ namespace JalviVan.Fit.Code {
                                 if (xReiniciar) continue;
                             }
 
-                            List<CampanhaModel> pendenteFechamento = ScanntechService.ObterPendentes(clCampanha.EnumTabela.Fechamento);
+                            List<CampanhaModel> pendenteFechamento = ScanntechService.ObterPendentes(clCampanha.EnumTabela.tbMovSessaoValores);
 
                             if (pendenteFechamento is not null) {
                                 int x = 0;
@@ -1035,7 +1035,7 @@ namespace JalviVan.Fit.Code {
                             CallOnAlterouStatus(TpStatus.Sincronizando, "Enviando Cupons Touchone");
 
                             clCampanha.Sincronizar campanha = new clCampanha.Sincronizar() { StringConexao = Configuracoes.StringConexao, Id_LojaMaster = Configuracoes.Id_Loja > 0 ? Configuracoes.Id_Loja : 1, Id_Master = Configuracoes.Id_Master > 0 ? Configuracoes.Id_Master : 1 };
-                            List<CampanhaModel> pendenteMovimentacao = campanha.Registro_ObterPendentes(clCampanha.EnumTpIntegracao.CresceVendas, clCampanha.EnumTabela.Movimentacao);
+                            List<CampanhaModel> pendenteMovimentacao = campanha.Registro_ObterPendentes(clCampanha.EnumTpIntegracao.CresceVendas, clCampanha.EnumTabela.tbMovDados);
                             if (campanha.RetNumero == 1) throw new Exception(campanha.RetTexto);
                             if (pendenteMovimentacao is not null) {
                                 int x = 0;

@@ -1114,7 +1114,7 @@ namespace JalviVan.Fit.Controls
                             imp.Impressor.RetNumero = 0;
                             imp.Impressor.RetTexto = "";
 
-                            clImpressorNaoFiscal.TpVersaoLayout layout = Configuracoes.TpModeloImpressaoValores == 1 ? clImpressorNaoFiscal.TpVersaoLayout.Reduzida : clImpressorNaoFiscal.TpVersaoLayout.Normal;
+                            clImpressorNaoFiscal.TpVersaoLayout layout = Configuracoes.TpModeloImpressaoValores == 1 ? clImpressorNaoFiscal.TpVersaoLayout.Pequeno : clImpressorNaoFiscal.TpVersaoLayout.Grande;
                             switch (TpLancamento)
                             {
                                 case Configuracoes.TpLanc.Sangria:

@@ -489,7 +489,7 @@ namespace JalviVan.Fit.Controls
                 if (xRetNumero == 0 && retornoTransacao != null && retornoTransacao.Xml != null)
                 {
                     retornoTransacao.StatusConf = 1;
-                    retornoTransacao.statusTransacao = StatusTransacao.Aprovada;
+                    retornoTransacao.statusTransacao = StatusTransacao.Confirmada;
                 }
                 else
                 {
@@ -511,17 +511,17 @@ namespace JalviVan.Fit.Controls
                 string xMsgOperador;
                 ResultadoComunicacao xResultadoComunicacao;
                 ValroLin.Fit.Transacoes.Cartao xTpPag;
-                Financiamento xTpParc = Financiamento.ParceladoLoja;
+                Financiamento xTpParc = Financiamento.Parcelado_Pelo_Estabelecimento;
                 switch (xTpMod)
                 {
                     case 3:
-                        xTpPag = ValroLin.Fit.Transacoes.Cartao.Credito;
+                        xTpPag = ValroLin.Fit.Transacoes.Cartao.Crédito;
                         break;
                     case 4:
-                        xTpPag = ValroLin.Fit.Transacoes.Cartao.Debito;
+                        xTpPag = ValroLin.Fit.Transacoes.Cartao.Débito;
                         break;
                     default:
-                        xTpPag = ValroLin.Fit.Transacoes.Cartao.DesconhecidoOuNaoDefinido;
+                        xTpPag = ValroLin.Fit.Transacoes.Cartao.NÃOINFORMADO;
                         break;
                 }
 
@@ -530,7 +530,7 @@ namespace JalviVan.Fit.Controls
                 // financing.
                 if (xQParc > 1)
                 {
-                    xTpParc = Financiamento.DesconhecidoOuNaoDefinido;
+                    xTpParc = Financiamento.NÃOINFORMADO;
 
                 }
 

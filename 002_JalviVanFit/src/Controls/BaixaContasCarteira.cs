@@ -146,7 +146,7 @@ namespace JalviVan.Fit.Controls
                 {
                     Configuracoes.MostrarMensagem("Localizar Pendências", clR.RetTexto, Mensagem.TpMensagem.Erro);
 
-                    GridExtensao.Limpar(GridScrollFaturas, "Nenhuma Fatura foi Localizada", GridExtensao.TpPadraoCor.Alerta);
+                    GridExtensao.Limpar(GridScrollFaturas, "Nenhuma Fatura foi Localizada", GridExtensao.TpPadraoCor.Terciaria);
 
                     //Se foi informado um cartão incorreto, é esperado que volte às telas de busca por cartão.
                     if (Configuracoes.TpAutenticacaoFidelidade == 2) OnFechar?.Invoke();
@@ -227,7 +227,7 @@ namespace JalviVan.Fit.Controls
                     Configuracoes.Grid_PDV.AdicionaFocusRegistro(ScrollFaturas, GridScrollFaturas, GridScrollFaturas.Children[0] as Button, true, this);
                 }
                 else
-                    GridExtensao.Limpar(GridScrollFaturas, "Nenhuma Fatura Localizada.", GridExtensao.TpPadraoCor.Alerta);
+                    GridExtensao.Limpar(GridScrollFaturas, "Nenhuma Fatura Localizada.", GridExtensao.TpPadraoCor.Terciaria);
 
                 Registro_ObterLimite(xVlTot);
 
@@ -271,7 +271,7 @@ namespace JalviVan.Fit.Controls
                 //Caso não retorne nada do xml, limpa os pagamentos na tela
                 else
                 {
-                    GridExtensao.Limpar(GridScrollHistorico, "Nenhum Pagamento foi Localizado", GridExtensao.TpPadraoCor.Alerta);
+                    GridExtensao.Limpar(GridScrollHistorico, "Nenhum Pagamento foi Localizado", GridExtensao.TpPadraoCor.Terciaria);
                 }
 
                 //Atualiza os totais em Pagos:

@@ -388,20 +388,20 @@ namespace JalviVan.Fit.Controls
                 Configuracoes.OcultarCarregando();
                 this.txtNumCartao.Text = retorno;
 
-                // IsNullOrEmpty treats the string as a character collection, so an empty or null
-                // return stops the chain. The next step is password, then odometer, then confirm.
-                if (!Microsoft.IdentityModel.Tokens.CollectionUtilities.IsNullOrEmpty(retorno) && this.txtSenha.Visibility == Visibility.Visible)
+                // An empty or null return stops the chain.
+                // The next step is password, then odometer, then confirm.
+                if (!string.IsNullOrEmpty(retorno) && this.txtSenha.Visibility == Visibility.Visible)
                 {
                     this.txtSenha.Focus();
                     // Focus has just moved to the password box, so this second call takes the
                     // password branch and asks the PIN pad for the password.
                     this.BtnPinPad_Click(null, null); //chamo novamente para digitar a senha do cartão
                 }
-                else if (!Microsoft.IdentityModel.Tokens.CollectionUtilities.IsNullOrEmpty(retorno) && this.txtOdometro.Visibility == Visibility.Visible)
+                else if (!string.IsNullOrEmpty(retorno) && this.txtOdometro.Visibility == Visibility.Visible)
                 {
                     this.txtOdometro.Focus();
                 }
-                else if (!Microsoft.IdentityModel.Tokens.CollectionUtilities.IsNullOrEmpty(retorno))
+                else if (!string.IsNullOrEmpty(retorno))
                 {
                     this.BtnAplicar_Click(null, null);
                 }
@@ -414,7 +414,7 @@ namespace JalviVan.Fit.Controls
                 Configuracoes.OcultarCarregando();
                 this.txtSenha.Password = retorno;
 
-                if (!Microsoft.IdentityModel.Tokens.CollectionUtilities.IsNullOrEmpty(retorno))
+                if (!string.IsNullOrEmpty(retorno))
                 {
                     this.BtnAplicar_Click(null, null);
                 }

@@ -698,7 +698,7 @@ namespace JalviVan.Fit.Controls
                 // The string passed here is the current time formatted as ddMMHHmmss, giving ten
                 // digits. For example, 10 March at 14:05:09 becomes 1003140509.
                 Transacoes.Registro_OperacaoAdministrativa((int)Configuracoes.MetodoComunicacaoTef, DateTime.Now.ToString("ddMMHHmmss"),
-                    Rede.Todas, out result, out Ret, out Msg);
+                    Rede.NÃOINFORMADO, out result, out Ret, out Msg);
 
                 // Ret 1 means an error, and Msg is shown to the operator. A null result with no
                 // error ends the operation without printing.

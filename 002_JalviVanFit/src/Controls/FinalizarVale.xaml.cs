@@ -156,9 +156,9 @@ namespace JalviVan.Fit.Controls
                     return;
                 }
 
-                // Takes the first VALEUTILIZADO entry of the log; its Id and date fill the
+                // Takes the first Utilizado entry of the log; its Id and date fill the
                 // authorisation, control code and date/time fields.
-                ValeStatus ValeStatus = RetornoVale.LogStatus.Where(x => x.Status == ValeStatus.TpStatus.VALEUTILIZADO).FirstOrDefault();
+                ValeStatus ValeStatus = RetornoVale.LogStatus.Where(x => x.Status == ValeStatus.TpStatus.Utilizado).FirstOrDefault();
 
                 //Serializar o vale para uma file do tpComunicacao ARQUIVO
                 var ArquivoJson = JsonConvert.SerializeObject(RetornoVale);
@@ -183,12 +183,12 @@ namespace JalviVan.Fit.Controls
                 Dados._742_bandeira = "";
                 Dados._arquivo = ArquivoJson;
                 Dados.TpComunicacao = ResultadoComunicacao.tpComunicacao.Arquivo;
-                // Only VALEUTILIZADO marks the transaction OK; any other status leaves
+                // Only Utilizado marks the transaction OK; any other status leaves
                 // IndStatusComunicacao at its default.
                 switch (RetornoVale.Status)
                 {
-                    case JalviVan.Fit.Classe.code.Integracoes.ValeZenlenex.ValeModels.ValeStatus.TpStatus.VALEUTILIZADO:
-                        Dados.IndStatusComunicacao = StatusTransacao.OK;
+                    case JalviVan.Fit.Classe.code.Integracoes.ValeZenlenex.ValeModels.ValeStatus.TpStatus.Utilizado:
+                        Dados.IndStatusComunicacao = StatusTransacao.Confirmada;
                         break;
                     default:
                         break;

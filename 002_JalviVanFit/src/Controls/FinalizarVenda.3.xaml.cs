@@ -590,7 +590,7 @@ namespace JalviVan.Fit.Controls
                         {
                             // A success with a known row is stored as confirmed.
                             retornoTransacao.StatusConf = 1;
-                            retornoTransacao.statusTransacao = Modelos.StatusTransacao.Confirmado;
+                            retornoTransacao.statusTransacao = Modelos.StatusTransacao.Confirmada;
                             Registro_GravarTef(retornoTransacao);
                         }
 

@@ -19,6 +19,7 @@ using System.Windows.Controls;
 using System.Xml.Linq;
 using static JalviVan.Fit.Code.Configuracoes;
 using static ValroLin.Fit.ResultadoComunicacao;
+using static ValroLin.Fit.Transacoes;
 
 namespace JalviVan.Fit.Controls
 {
@@ -68,16 +69,16 @@ namespace JalviVan.Fit.Controls
 
         /// <summary>
         /// Charges a loyalty-card payment. Every exit path records the ResultadoComunicacao through
-        /// Registro_GravarTef, as Cancelada on failure, so the payment always has a TEF record.
+        /// Registro_GravarTef, as Estornada on failure, so the payment always has a TEF record.
         /// Returns true only when that record was written.
         /// </summary>
         private bool Registro_Faturar_Fidelidade(Guid? xIdFaturaPag, int qParc, decimal vPago, string xNumCartao, string xSenha, decimal xOdometro, string xMotorista)
         {
             ResultadoComunicacao rc = new ResultadoComunicacao();
             rc.IdTef = Guid.NewGuid();
-            rc.TpComunicacao = tpComunicacao.TEF;
-            // Starts as Cancelada so a record written before confirmation never reads as approved.
-            rc.IndStatusComunicacao = StatusTransacao.Cancelada;
+            rc.TpComunicacao = tpComunicacao.Venda;
+            // Starts as Estornada so a record written before confirmation never reads as approved.
+            rc.IndStatusComunicacao = StatusTransacao.Estornada;
             rc._001_Identificacao = rc.IdTef.ToString();
             rc._018_qParc = qParc;
             rc._022_dComp = DateTime.Now.ToString("ddMMyyyy");
@@ -147,7 +148,7 @@ namespace JalviVan.Fit.Controls
                             if (pUsuarioLog == null || pUsuarioLog == "0")
                             {
                                 tpd = 1;
-                                rc.IndStatusComunicacao = StatusTransacao.Cancelada;
+                                rc.IndStatusComunicacao = StatusTransacao.Estornada;
                                 this.Registro_GravarTef(rc, xIdFaturaPag, TpTransacaoTEF.Fidelidade, true);
                                 return false;
                             }
@@ -159,10 +160,10 @@ namespace JalviVan.Fit.Controls
 
                 if (tpd == 0)
                 {
-                    // Status 2 with Confirmando marks the offline charge as accepted locally
+                    // Status 2 with ConfirmacaoPendente marks the offline charge as accepted locally
                     // without a server round trip.
                     rc._729_statusConf = 2;
-                    rc.IndStatusComunicacao = StatusTransacao.Confirmando;
+                    rc.IndStatusComunicacao = StatusTransacao.ConfirmacaoPendente;
                 }
 
                 rc._713_viaCliente = Configuracoes.Registro_GerarComprovanteFidelidadeOffline(xIdFaturaPag, ImpressoraUtilizada.ColunasEquipamento);
@@ -272,7 +273,7 @@ namespace JalviVan.Fit.Controls
                                         int nUsu = Configuracoes.ValidarPermissao(540129, pLogado == 1, Configuracoes.Login_Master, 0, "Informe um Login para permitir Autorização sem Saldo", out pUsuarioLog);
                                         if (pUsuarioLog == null)
                                         {
-                                            rc.IndStatusComunicacao = StatusTransacao.Cancelada;
+                                            rc.IndStatusComunicacao = StatusTransacao.Estornada;
                                             this.Registro_GravarTef(rc, xIdFaturaPag, TpTransacaoTEF.Fidelidade, true);
                                             return false;
                                         }
@@ -295,7 +296,7 @@ namespace JalviVan.Fit.Controls
                                 }
                                 else
                                 {
-                                    rc.IndStatusComunicacao = StatusTransacao.Cancelada;
+                                    rc.IndStatusComunicacao = StatusTransacao.Estornada;
                                     this.Registro_GravarTef(rc, xIdFaturaPag, TpTransacaoTEF.Fidelidade, true);
                                     return false;
                                 }
@@ -305,7 +306,7 @@ namespace JalviVan.Fit.Controls
                                 Configuracoes.MostrarMensagem("Cartão Fidelidade",
                                     "Não foi possível efetuar a transação. Detalhe: " + retH.RetTexto,
                                     Mensagem.TpMensagem.Alerta);
-                                rc.IndStatusComunicacao = StatusTransacao.Cancelada;
+                                rc.IndStatusComunicacao = StatusTransacao.Estornada;
                                 this.Registro_GravarTef(rc, xIdFaturaPag, TpTransacaoTEF.Fidelidade, true);
                                 return false;
                             }
@@ -324,7 +325,7 @@ namespace JalviVan.Fit.Controls
                         string aIndImprComp = xRetornoFidelidade.Element("retImpressao") != null ? xRetornoFidelidade.Element("retImpressao")?.Value : "";
 
                         // Preenchendo Informações Adicionais
-                        rc.IndStatusComunicacao = StatusTransacao.Confirmando;
+                        rc.IndStatusComunicacao = StatusTransacao.ConfirmacaoPendente;
                         rc._arquivo = xRetornoFidelidade.ToString(System.Xml.Linq.SaveOptions.DisableFormatting);
                         rc._013_CodAut = codAut;
                         rc._022_dComp = dComp.ToString("ddMMyyyy");
@@ -373,7 +374,7 @@ namespace JalviVan.Fit.Controls
                         "Não foi possível efetuar a transação. Detalhe: " + ex.Message,
                         Mensagem.TpMensagem.Alerta);
 
-                    rc.IndStatusComunicacao = StatusTransacao.Cancelada;
+                    rc.IndStatusComunicacao = StatusTransacao.Estornada;
                     this.Registro_GravarTef(rc, xIdFaturaPag, TpTransacaoTEF.Fidelidade, true);
                     return false;
                 }
@@ -401,20 +402,20 @@ namespace JalviVan.Fit.Controls
 
                 Cartao cartao;
 
-                Financiamento financiamento = Financiamento.AVista;
+                Financiamento financiamento = Financiamento.À_Vista;
 
-                // Payment mode 3 is debit and 4 is credit. Any other mode sends Nenhum and leaves
+                // Payment mode 3 is debit and 4 is credit. Any other mode sends NÃOINFORMADO and leaves
                 // the card type to the terminal.
                 switch (xTpMod)
                 {
                     case 3:
-                        cartao = Cartao.Debito;
+                        cartao = Cartao.Débito;
                         break;
                     case 4:
-                        cartao = Cartao.Credito;
+                        cartao = Cartao.Crédito;
                         break;
                     default:
-                        cartao = Cartao.Nenhum;
+                        cartao = Cartao.NÃOINFORMADO;
                         break;
                 }
 
@@ -422,7 +423,7 @@ namespace JalviVan.Fit.Controls
                 // vista.
                 if (xPag.QParc>1)
                 {
-                    financiamento = Financiamento.Loja;
+                    financiamento = Financiamento.Parcelado_Pelo_Estabelecimento;
                 }
 
                 clMovimentacao.Movimentacao_Pagamento.Fatura_Tefs FatTef = new clMovimentacao.Movimentacao_Pagamento.Fatura_Tefs();
@@ -541,8 +542,8 @@ namespace JalviVan.Fit.Controls
             rc._742_bandeira = DescBandeira;
             rc._022_dComp = DateTime.Today.ToString("ddMMyyyy");
             rc._023_hComp = DateTime.Now.ToString("HHmmss");
-            rc.TpComunicacao = tpComunicacao.TEF;
-            rc.IndStatusComunicacao = StatusTransacao.Confirmando;
+            rc.TpComunicacao = tpComunicacao.Venda;
+            rc.IndStatusComunicacao = StatusTransacao.ConfirmacaoPendente;
 
             // Gravando o pagamento TEF
             if (this.Registro_GravarTef(rc, IdFaturaPagAtual, TpTransacaoTEF.ZenlenexPos, true))
@@ -783,9 +784,9 @@ namespace JalviVan.Fit.Controls
                                     rc.IdTef = tef.RetIdTef;
                                     if (rc.Registro_Localizar())
                                     {
-                                        // Fiscal-message transactions are only flagged Desfazendo.
+                                        // Fiscal-message transactions are only flagged EstornoPendente.
                                         // Their reversal happens elsewhere.
-                                        rc.IndStatusComunicacao = StatusTransacao.Desfazendo;
+                                        rc.IndStatusComunicacao = StatusTransacao.EstornoPendente;
                                         rc.Registro_Gravar();
                                     }
                                 }

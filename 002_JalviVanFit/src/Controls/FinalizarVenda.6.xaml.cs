@@ -306,7 +306,7 @@ namespace JalviVan.Fit.Controls
             CtrlAdicionarVale.Visibility = Visibility.Visible;
             // The change in cash becomes a donation-type voucher. If the fill fails, the screen is
             // closed through its own close handler so the checkout state is restored.
-            if (CtrlAdicionarVale.Registro_Preencher(JalviVan.Fit.Classe.code.Integracoes.ValeZenlenex.ValeModels.Vale.TpVale.Doacao,
+            if (CtrlAdicionarVale.Registro_Preencher(JalviVan.Fit.Classe.code.Integracoes.ValeZenlenex.ValeModels.Vale.TpVale.ValeTroco,
               Converte.ToAlphaNumericString(Configuracoes.Doc_Cliente_Padrao) == Converte.ToAlphaNumericString(Configuracoes.FrmPrincipal.Documento) ? "" : Configuracoes.FrmPrincipal.Documento,
               ValorTrocoDinheiro, IdFatura))
             {

@@ -90,7 +90,7 @@ namespace JalviVan.Fit.Controls
             _timerSleepThread = 1000;
             switch (xTpTransacao)
             {
-                case TpTransacaoPagamento.Gryncash:
+                case TpTransacaoPagamento.GrynCash:
                     ImgPinPad.Source = new BitmapImage(new Uri("pack://application:,,,/Images/PinPadGryncash.png"));
                     nCorPrimariaESecundaria = 200;
                     break;
@@ -100,13 +100,13 @@ namespace JalviVan.Fit.Controls
                 case TpTransacaoPagamento.PicPay:
                     nCorPrimariaESecundaria = 110;
                     break;
-                case TpTransacaoPagamento.Pix:
+                case TpTransacaoPagamento.S2Pay_PIX:
                     nCorPrimariaESecundaria = 110;
                     break;
-                case TpTransacaoPagamento.ZipLine:
+                case TpTransacaoPagamento.MyCredit:
                     nCorPrimariaESecundaria = 10;
                     break;
-                case TpTransacaoPagamento.MercadoPago:
+                case TpTransacaoPagamento.Mercado_Pago_Pix:
                 case TpTransacaoPagamento.S2Pay:
                     nCorPrimariaESecundaria = 230;
                     break;
@@ -170,7 +170,7 @@ namespace JalviVan.Fit.Controls
                     NumPinPads = JalviVan.Fit.Code.Configuracoes.ApiS2PayComunicacao.NumPinPads;
 
                 string texto = "Leia o Código QR abaixo com o PinPad para fazer a vinculação com o PDV.\n Quando finalizar a vinculação clique no botão abaixo";
-                (List<Inline> retHeader, List<Inline> retTitulo, List<Inline> retDescricao, bool BtnVincular) Display = RetornaImplementacaoInterface(TpTransacaoPagamento.S2Pay).DisplayName(TpTransacaoPagamento.S2Pay, Pagamento_Dados.tpMod.haNaoFiscal, IndStatusPedido.Aproved);
+                (List<Inline> retHeader, List<Inline> retTitulo, List<Inline> retDescricao, bool BtnVincular) Display = RetornaImplementacaoInterface(TpTransacaoPagamento.S2Pay).DisplayName(TpTransacaoPagamento.S2Pay, Pagamento_Dados.tpMod.haNaoFiscal, IndStatusPedido.Aprovado);
                 Registro_PreencherTextBlock(ref txtHeader, Display.retHeader);
                 // Mode 0 shows the linking QR panel; this must run before the query thread starts,
                 // which reads panel visibility.
@@ -197,7 +197,7 @@ namespace JalviVan.Fit.Controls
             }
 
             IdMov = xIdMov;
-            (List<Inline> retHeader, List<Inline> retTitulo, List<Inline> retDescricao, bool BtnVincular) Display = RetornaImplementacaoInterface(TpTransacaoAtual).DisplayName(TpTransacaoAtual, Pagamento_Dados.tpMod.haNaoFiscal, IndStatusPedido.Aproved);
+            (List<Inline> retHeader, List<Inline> retTitulo, List<Inline> retDescricao, bool BtnVincular) Display = RetornaImplementacaoInterface(TpTransacaoAtual).DisplayName(TpTransacaoAtual, Pagamento_Dados.tpMod.haNaoFiscal, IndStatusPedido.Aprovado);
             Registro_PreencherTextBlock(ref txtHeader, Display.retHeader);
             Registro_PreencherTextBlock(ref txtTitulo, Display.retTitulo);
             Registro_PreencherTextBlock(ref txtDescricao, Display.retDescricao);
@@ -232,7 +232,7 @@ namespace JalviVan.Fit.Controls
             // The raw QR data is kept in Tag for printing.
             ImgCodeQr.Tag = xDadosQrCode;
             DtExpiracaoPreferencia = xDVencimento;
-            (List<Inline> retHeader, List<Inline> retTitulo, List<Inline> retDescricao, bool BtnVincular) Display = RetornaImplementacaoInterface(TpTransacaoAtual).DisplayName(TpTransacaoAtual, Pagamento_Dados.tpMod.haQRCode, IndStatusPedido.Aproved);
+            (List<Inline> retHeader, List<Inline> retTitulo, List<Inline> retDescricao, bool BtnVincular) Display = RetornaImplementacaoInterface(TpTransacaoAtual).DisplayName(TpTransacaoAtual, Pagamento_Dados.tpMod.haQRCode, IndStatusPedido.Aprovado);
             Registro_PreencherTextBlock(ref txtHeaderTelaQr, Display.retHeader);
             Registro_PreencherTextBlock(ref txtDescricaoQr, Display.retDescricao);
             IdMov = xIdMov;
@@ -327,7 +327,7 @@ namespace JalviVan.Fit.Controls
                 // Linking is treated as a sale for provider calls.
                 case TpTela.Vinculacao:
                 case TpTela.Venda:
-                    return TpTransacaoPedido.Venda;
+                    return TpTransacaoPedido.Pagamento;
                 case TpTela.Estorno:
                     return S2PayEnums.TpTransacaoPedido.Estorno;
             }
@@ -496,7 +496,7 @@ namespace JalviVan.Fit.Controls
                                     }
                                     // A canceled status turns the query into PedidoCancelado,
                                     // which closes the screen without asking the operator.
-                                    if (xStatus == IndStatusPedido.Canceled)
+                                    if (xStatus == IndStatusPedido.Cancelado)
                                         xTipo = TpConsultaS2.PedidoCancelado;
                                 }
                             }
@@ -574,9 +574,9 @@ namespace JalviVan.Fit.Controls
                     {
                         TerminalVenda RetPedido = Configuracoes.ApiS2PayComunicacao.ConsultarStatusPedido();
                         PossuiPinPad = RetPedido.PedidoAtual != null && RetPedido.PedidoAtual.IdPinPad.HasValue;
-                        // A matching order in NotAproved state sets PagamentoRealizado, which
+                        // A matching order in Aprovado state sets PagamentoRealizado, which
                         // skips the cancellation branch below.
-                        if (RetPedido.PedidoAtual != null && RetPedido.PedidoAtual.IndStatus == IndStatusPedido.NotAproved && RetPedido.PedidoAtual.FormaPagamento?.IdFaturaPag == xIdFaturaPag)
+                        if (RetPedido.PedidoAtual != null && RetPedido.PedidoAtual.IndStatus == IndStatusPedido.Aprovado && RetPedido.PedidoAtual.FormaPagamento?.IdFaturaPag == xIdFaturaPag)
                         {
                             PagamentoRealizado = true;
                         }
@@ -587,7 +587,7 @@ namespace JalviVan.Fit.Controls
                             // An order already canceled on the equipment, or one the operator
                             // aborted that is already canceled, closes the screen without a
                             // prompt.
-                            if ((xTipo == TpConsultaS2.PedidoCancelado || (xTipo == TpConsultaS2.OperadorCancelou && RetPedido.PedidoAtual?.IndStatus == IndStatusPedido.Canceled)))
+                            if ((xTipo == TpConsultaS2.PedidoCancelado || (xTipo == TpConsultaS2.OperadorCancelou && RetPedido.PedidoAtual?.IndStatus == IndStatusPedido.Cancelado)))
                             {
                                 FecharModal(true);
                                 MostrarMensagem(hea, "Pagamento Abortado - Verifique o retorno no Equipamento", Mensagem.TpMensagem.Alerta);
@@ -599,16 +599,16 @@ namespace JalviVan.Fit.Controls
                                 MostrarMensagem(hea, "O Tempo de Validade do Pedido Expirou e nenhum pagamento foi constatado. Operação cancelada.", Mensagem.TpMensagem.Alerta);
                                 return false;
                             }
-                            else if (xTipo == TpConsultaS2.OperadorCancelou && (PossuiPinPad || (TpTransacao == TpTransacaoPagamento.ZipLine || TpTransacao == TpTransacaoPagamento.S2Pay || TpTransacao == TpTransacaoPagamento.MercadoPago || TpTransacao == TpTransacaoPagamento.PicPay)) &&
+                            else if (xTipo == TpConsultaS2.OperadorCancelou && (PossuiPinPad || (TpTransacao == TpTransacaoPagamento.MyCredit || TpTransacao == TpTransacaoPagamento.S2Pay || TpTransacao == TpTransacaoPagamento.Mercado_Pago_Pix || TpTransacao == TpTransacaoPagamento.PicPay)) &&
                             MostrarMensagem(hea, txt, Mensagem.TpMensagem.Alerta, new[] { "Confirmar Cancelamento", "Continuar Operação" }, "Continuar Operação") != "Confirmar Cancelamento")
                             {
                                 if (thConsultaTransacao == null) Registro_IniciarThreadConsulta();
                                 return false;
                             }
                             // Reaching this point means cancellation was confirmed or not
-                            // required, so the order is recorded as Canceled with the provider;
+                            // required, so the order is recorded as Cancelado with the provider;
                             // RetNumero 0 means it was accepted.
-                            Configuracoes.ApiS2PayComunicacao.CriarPreferencia(xIdFaturaPag, ConverteEnum(TpAbertura), IndStatusPedido.Canceled, RetPedido.PedidoAtual.FormaPagamento.TpTransacao.Value, RetPedido?.PedidoAtual?.FormaPagamento?.External_id);
+                            Configuracoes.ApiS2PayComunicacao.CriarPreferencia(xIdFaturaPag, ConverteEnum(TpAbertura), IndStatusPedido.Cancelado, RetPedido.PedidoAtual.FormaPagamento.TpTransacao.Value, RetPedido?.PedidoAtual?.FormaPagamento?.External_id);
                             if (Configuracoes.ApiS2PayComunicacao.RetNumero == 0)
                             {
                                 // After a successful cancellation, AbrirVincular opens a nested
@@ -681,19 +681,19 @@ namespace JalviVan.Fit.Controls
                         xResult._740_numCartao = xPagamento.NumCartao;
                         xResult._742_bandeira = xPagamento.Bandeira;
                         xResult._arquivo = xPagamento.ArqRetorno;
-                        xResult.TpComunicacao = ResultadoComunicacao.tpComunicacao.TEF;
+                        xResult.TpComunicacao = ResultadoComunicacao.tpComunicacao.Venda;
 
                         // Any status other than approved or pending is recorded as canceled.
                         switch (xPagamento.IndStatus)
                         {
-                            case IndStatusPagamento.Aprovado:
-                                xResult.IndStatusComunicacao = ValroLin.Fit.Modelos.StatusTransacao.Aprovada;
+                            case IndStatusPagamento.Confirmada:
+                                xResult.IndStatusComunicacao = ValroLin.Fit.Modelos.StatusTransacao.Confirmada;
                                 break;
-                            case IndStatusPagamento.Pendente:
-                                xResult.IndStatusComunicacao = ValroLin.Fit.Modelos.StatusTransacao.Pendente;
+                            case IndStatusPagamento.EmAberto:
+                                xResult.IndStatusComunicacao = ValroLin.Fit.Modelos.StatusTransacao.Aberta;
                                 break;
                             default:
-                                xResult.IndStatusComunicacao = ValroLin.Fit.Modelos.StatusTransacao.Cancelada;
+                                xResult.IndStatusComunicacao = ValroLin.Fit.Modelos.StatusTransacao.Estornada;
                                 break;
                         }
                         // The result is handed to the host to record whatever its status, before
@@ -705,10 +705,10 @@ namespace JalviVan.Fit.Controls
                     {
                         switch (xResult.IndStatusComunicacao)
                         {
-                            case ValroLin.Fit.Modelos.StatusTransacao.Pendente:
+                            case ValroLin.Fit.Modelos.StatusTransacao.Aberta:
                                 if (xTipo == TpConsultaS2.ConsultaAgendada) Configuracoes.MostrarMensagem("s2 Pay", "O pagamento ainda não foi identificado.", Mensagem.TpMensagem.Alerta);
                                 break;
-                            case ValroLin.Fit.Modelos.StatusTransacao.Aprovada:
+                            case ValroLin.Fit.Modelos.StatusTransacao.Confirmada:
                                 if (ConverteEnum(TpAbertura) == S2PayEnums.TpTransacaoPedido.Estorno)
                                 {
                                     Configuracoes.MostrarMensagem("s2 Pay", "O estorno não foi identificado.", Mensagem.TpMensagem.Alerta);
@@ -722,7 +722,7 @@ namespace JalviVan.Fit.Controls
                                     return true;
                                 }
                                 break;
-                            case ValroLin.Fit.Modelos.StatusTransacao.Cancelada:
+                            case ValroLin.Fit.Modelos.StatusTransacao.Estornada:
                                 if (ConverteEnum(TpAbertura) == S2PayEnums.TpTransacaoPedido.Estorno)
                                 {
                                     FecharModal(xTipo != TpConsultaS2.RecuperacaoVenda);
@@ -933,16 +933,16 @@ namespace JalviVan.Fit.Controls
                 sb.Append("<centro><grande>");
                 switch (TpTransacaoAtual)
                 {
-                    case TpTransacaoPagamento.MercadoPago:
+                    case TpTransacaoPagamento.Mercado_Pago_Pix:
                         sb.Append("MERCADO PAGO");
                         break;
                     case TpTransacaoPagamento.PicPay:
                         sb.Append("PIC PAY");
                         break;
-                    case TpTransacaoPagamento.ITI:
+                    case TpTransacaoPagamento.Iti:
                         sb.Append("ITI");
                         break;
-                    case TpTransacaoPagamento.ZipLine:
+                    case TpTransacaoPagamento.MyCredit:
                         sb.Append("MYCREDIT");
                         break;
                     case TpTransacaoPagamento.S2Pay:

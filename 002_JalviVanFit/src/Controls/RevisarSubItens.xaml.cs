@@ -7,6 +7,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
+using JalviVan.Ecommerce.Controls.Extender;
 
 namespace JalviVan.Fit.Controls {
     public partial class RevisarSubItens : UserControl {
@@ -694,7 +695,7 @@ namespace JalviVan.Fit.Controls {
                 Margin = new Thickness(0),
                 Tag = GridScrollSubItens
             };
-            JalviVan.Fit.Code.ZenlenexControlExtender.SetBorderRadius(GrdRegistroContent, new CornerRadius(20, 0, 0, 0));
+            ZenlenexControlExtender.SetBorderRadius(GrdRegistroContent, new CornerRadius(20, 0, 0, 0));
 
             #region Conteúdo do Grid Principal
             Grid grd_GrdRegContent = new Grid() {
@@ -894,7 +895,7 @@ namespace JalviVan.Fit.Controls {
                 Tag = GridScrollSubItens,
                 ToolTip = "Clique para vender os itens acima"
             };
-            JalviVan.Fit.Code.ZenlenexControlExtender.SetBorderRadius(GrdRegistroContent, new CornerRadius(0, 0, 20, 0));
+            ZenlenexControlExtender.SetBorderRadius(GrdRegistroContent, new CornerRadius(0, 0, 20, 0));
             GrdRegistroContent.Click += new RoutedEventHandler(BtnFinalizar_Click);
 
             #region Conteúdo do Grid Principal

@@ -13,6 +13,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Navigation;
+using JalviVan.Ecommerce.Controls.Extender;
 
 namespace JalviVan.Fit.Controls
 {

@@ -18,7 +18,7 @@ namespace JalviVan.Fit.Classe.code
                 /// in RetTexto. The optional manager header and footer print once each, and the
                 /// receipt body prints config_vias times.
                 /// </summary>
-                public string Registro_ImprimirMini(Guid? xIdMov, string xTpImp, ModeloImpressora xModeloImpressora, int xIndImposto, int xVias, int xQtdColunas, string xNomeImpressora, string xCabecalhoGerencial, string xRodapeGerencial)
+                public string Registro_ImprimirMini(Guid? xIdMov, string xTpImp, ModeloImpressora xModeloImpressora, int xIndImposto, int xVias, int xQtdColunas, string xNomeImpressora, string xCabecalhoGerencial = "", string xRodapeGerencial = "")
                 {
                     // Clears the status first so a result left from an earlier call on this
                     // instance does not leak into this one.

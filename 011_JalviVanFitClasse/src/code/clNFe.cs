@@ -129,7 +129,7 @@ namespace JalviVan.Fit.Classe.code
         /// <param name="xNomeImpressora">Nome da impressora térmica</param>
         /// <param name="xCabecalhoGerencial">Cabeçalho da impressão gerencial</param>
         /// <param name="xRodapeGerencial">Rodapé da impressão gerencial</param>
-        public void GerarDanfeNFCe(Guid? xIdMov, string xTpImp, string xModImpressora, int xVias, int xQtdColunas, string xNomeImpressora, string xCabecalhoGerencial, string xRodapeGerencial)
+        public void GerarDanfeNFCe(Guid? xIdMov, string xTpImp, string xModImpressora, int xVias, int xQtdColunas, string xNomeImpressora, string xCabecalhoGerencial = "", string xRodapeGerencial = "")
         {
             this.RetNumero = 0;
             this.RetTexto = String.Empty;

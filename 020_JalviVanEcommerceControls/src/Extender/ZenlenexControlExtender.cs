@@ -8,7 +8,7 @@ namespace JalviVan.Ecommerce.Controls.Extender
     /// so there is no default beyond null or zero and no change callback. Setting one has no effect
     /// until a template reads it.
     /// </summary>
-    public class ZenlenexControlExtender
+    public static class ZenlenexControlExtender
     {
         public static readonly DependencyProperty BackgroundHoverProperty =
             DependencyProperty.RegisterAttached("BackgroundHover", typeof(Brush), typeof(ZenlenexControlExtender));
@@ -40,7 +40,7 @@ namespace JalviVan.Ecommerce.Controls.Extender
             return (Brush)obj.GetValue(BackgroundHoverProperty);
         }
 
-        public static void SetBackgroundHover(DependencyObject obj, Brush value)
+        public static void SetBackgroundHover(this DependencyObject obj, Brush value)
         {
             obj.SetValue(BackgroundHoverProperty, value);
         }
@@ -50,7 +50,7 @@ namespace JalviVan.Ecommerce.Controls.Extender
             return (Brush)obj.GetValue(BackgroundDownProperty);
         }
 
-        public static void SetBackgroundDown(DependencyObject obj, Brush value)
+        public static void SetBackgroundDown(this DependencyObject obj, Brush value)
         {
             obj.SetValue(BackgroundDownProperty, value);
         }
@@ -60,7 +60,7 @@ namespace JalviVan.Ecommerce.Controls.Extender
             return (Brush)obj.GetValue(BackgroundFocusProperty);
         }
 
-        public static void SetBackgroundFocus(DependencyObject obj, Brush value)
+        public static void SetBackgroundFocus(this DependencyObject obj, Brush value)
         {
             obj.SetValue(BackgroundFocusProperty, value);
         }
@@ -70,7 +70,7 @@ namespace JalviVan.Ecommerce.Controls.Extender
             return (Brush)obj.GetValue(BackgroundCheckedProperty);
         }
 
-        public static void SetBackgroundChecked(DependencyObject obj, Brush value)
+        public static void SetBackgroundChecked(this DependencyObject obj, Brush value)
         {
             obj.SetValue(BackgroundCheckedProperty, value);
         }
@@ -82,7 +82,7 @@ namespace JalviVan.Ecommerce.Controls.Extender
             return (CornerRadius)obj.GetValue(BorderRadiusProperty);
         }
 
-        public static void SetBorderRadius(DependencyObject obj, CornerRadius value)
+        public static void SetBorderRadius(this DependencyObject obj, CornerRadius value)
         {
             obj.SetValue(BorderRadiusProperty, value);
         }
@@ -92,7 +92,7 @@ namespace JalviVan.Ecommerce.Controls.Extender
             return (ImageSource)obj.GetValue(ImageSourceProperty);
         }
 
-        public static void SetImageSource(DependencyObject obj, ImageSource value)
+        public static void SetImageSource(this DependencyObject obj, ImageSource value)
         {
             obj.SetValue(ImageSourceProperty, value);
         }

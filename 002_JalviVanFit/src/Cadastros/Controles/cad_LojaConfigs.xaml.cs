@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using JalviVan.Ecommerce.Controls.Extender;
 
 namespace JalviVan.Fit.Cadastros.Controles
 {
@@ -425,9 +426,9 @@ namespace JalviVan.Fit.Cadastros.Controles
                             xCmb.BorderBrush = (System.Windows.Media.Brush)this.FindResource("Primaria_Control_BorderColor");
                             xCmb.BorderThickness = (Thickness)this.FindResource("Primaria_Control_BorderSize");
 
-                            Code.ZenlenexControlExtender.SetBackgroundFocus(xCmb, (System.Windows.Media.Brush)this.FindResource("Primaria_Control_Focus"));
-                            Code.ZenlenexControlExtender.SetBackgroundHover(xCmb, (System.Windows.Media.Brush)this.FindResource("Primaria_Control_Hover"));
-                            Code.ZenlenexControlExtender.SetBorderRadius(xCmb, (CornerRadius)this.FindResource("Primaria_Control_CornerRadius"));
+                            ZenlenexControlExtender.SetBackgroundFocus(xCmb, (System.Windows.Media.Brush)this.FindResource("Primaria_Control_Focus"));
+                            ZenlenexControlExtender.SetBackgroundHover(xCmb, (System.Windows.Media.Brush)this.FindResource("Primaria_Control_Hover"));
+                            ZenlenexControlExtender.SetBorderRadius(xCmb, (CornerRadius)this.FindResource("Primaria_Control_CornerRadius"));
 
                             string[] xDrops = TorleRix.Util.Converte.CString(xr["cai_xItemDropZenlenex"]).Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
 
@@ -822,9 +823,9 @@ namespace JalviVan.Fit.Cadastros.Controles
             xCmb.Background = (System.Windows.Media.Brush)this.FindResource("Primaria_Control_Background");
             xCmb.BorderBrush = (System.Windows.Media.Brush)this.FindResource("Primaria_Control_BorderColor");
             xCmb.BorderThickness = (Thickness)this.FindResource("Primaria_Control_BorderSize");
-            Code.ZenlenexControlExtender.SetBackgroundFocus(xCmb, (System.Windows.Media.Brush)this.FindResource("Primaria_Control_Focus"));
-            Code.ZenlenexControlExtender.SetBackgroundHover(xCmb, (System.Windows.Media.Brush)this.FindResource("Primaria_Control_Hover"));
-            Code.ZenlenexControlExtender.SetBorderRadius(xCmb, (CornerRadius)this.FindResource("Primaria_Control_CornerRadius"));
+            ZenlenexControlExtender.SetBackgroundFocus(xCmb, (System.Windows.Media.Brush)this.FindResource("Primaria_Control_Focus"));
+            ZenlenexControlExtender.SetBackgroundHover(xCmb, (System.Windows.Media.Brush)this.FindResource("Primaria_Control_Hover"));
+            ZenlenexControlExtender.SetBorderRadius(xCmb, (CornerRadius)this.FindResource("Primaria_Control_CornerRadius"));
             return xCmb;
         }
         private System.Windows.Controls.ComboBox Registro_CriarComboQuery(System.Data.DataRow xr, bool multi)

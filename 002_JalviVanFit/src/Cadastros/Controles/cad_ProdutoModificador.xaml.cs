@@ -95,7 +95,7 @@ namespace JalviVan.Fit.Cadastros.Controles
         {
             // With no display device configured this does nothing. Otherwise it raises the close
             // event.
-            if (clDispositivos.Display.ModeloDisplay == Dispositivos.Display.clDisplay.TpModeloDisplay.SEM_DISPOSITIVO) return;
+            if (clDispositivos.Display.ModeloDisplay == Dispositivos.Display.clDisplay.TpModeloDisplay.Nenhum) return;
             OnFechou?.Invoke();
         }
 

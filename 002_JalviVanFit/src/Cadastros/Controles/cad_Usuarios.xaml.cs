@@ -279,7 +279,7 @@ namespace JalviVan.Fit.Cadastros.Controles
 
             if (txtSenha.Password.Length > 0)
             {
-                if (Configuracoes.TipoCritografia == TpCriptografia.Md5)
+                if (Configuracoes.TipoCritografia == TpCriptografia.MD5)
                 {
                     xCad.Senha = Md5Service.HashMD5(txtSenha.Password);
                 }

@@ -10,6 +10,7 @@ using JalviVan.Fit.Code;
 using static JalviVan.Fit.Classe.code.clConfiguracao;
 using TorleRix;
 using System.Windows.Threading;
+using JalviVan.Ecommerce.Controls.Extender;
 
 namespace JalviVan.Fit.Cadastros.Controles
 {

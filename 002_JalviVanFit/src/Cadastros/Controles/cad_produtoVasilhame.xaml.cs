@@ -158,11 +158,11 @@ namespace JalviVan.Fit.Cadastros.Controles
                 // again before saving.
                 switch (produto.Status)
                 {
-                    case StatusProdutoVasilhame.Ativo:
+                    case StatusProdutoVasilhame.Ativado:
                         cbbStatus.SelectedIndex = 1;
                         break;
 
-                    case StatusProdutoVasilhame.Desabilitado:
+                    case StatusProdutoVasilhame.Desativado:
                         cbbStatus.SelectedIndex = 2;
                         break;
 

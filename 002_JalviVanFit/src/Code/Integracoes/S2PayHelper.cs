@@ -9,7 +9,7 @@ namespace JalviVan.Fit.Code.Integracoes
     {
         /// <summary>
         /// Maps the stored numeric transaction type to the electronic payment enum. Codes 11, 12,
-        /// 13, 16 and anything unknown fall to Qualquer, the same result as 0.
+        /// 13, 16 and anything unknown fall to Normal, the same result as 0.
         /// </summary>
         public static TpTransacaoPagamento ConverteFPagParaTEF(Pagamento_Dados xFPag)
         {
@@ -18,41 +18,41 @@ namespace JalviVan.Fit.Code.Integracoes
             switch (xFPag.TpTransacao)
             {
                 case 0:
-                    return TpTransacaoPagamento.Qualquer;
+                    return TpTransacaoPagamento.Normal;
                 case 1:
-                    return TpTransacaoPagamento.TefDebito;
+                    return TpTransacaoPagamento.TEF;
                 case 2:
-                    return TpTransacaoPagamento.TefCredito;
+                    return TpTransacaoPagamento.TEF;
                 case 3:
-                    return TpTransacaoPagamento.TEFCarteira;
+                    return TpTransacaoPagamento.S2Pay_PIX;
                 case 4:
-                    return TpTransacaoPagamento.TefS2Pay;
+                    return TpTransacaoPagamento.S2Pay;
                 case 5:
-                    return TpTransacaoPagamento.TefSkigou;
+                    return TpTransacaoPagamento.TEF;
                 case 6:
-                    return TpTransacaoPagamento.TefMamba;
+                    return TpTransacaoPagamento.Mamba;
                 case 7:
-                    return TpTransacaoPagamento.TefPicPay;
+                    return TpTransacaoPagamento.PicPay;
                 case 8:
-                    return TpTransacaoPagamento.TefS2PayPos;
+                    return TpTransacaoPagamento.ZenlenexPos;
                 case 9:
-                    return TpTransacaoPagamento.TefMyCredit;
+                    return TpTransacaoPagamento.MyCredit;
                 case 10:
-                    return TpTransacaoPagamento.TefMercadoLivre;
+                    return TpTransacaoPagamento.Mercado_Pago_Pix;
                 case 14:
-                    return TpTransacaoPagamento.TefPenseBank;
+                    return TpTransacaoPagamento.PenseBank_Pix;
                 case 15:
-                    return TpTransacaoPagamento.TefPayFace;
+                    return TpTransacaoPagamento.PayFace;
                 case 17:
-                    return TpTransacaoPagamento.TefSafraPay;
+                    return TpTransacaoPagamento.Safrapay_Pix;
                 default:
-                    return TpTransacaoPagamento.Qualquer;
+                    return TpTransacaoPagamento.Normal;
             }
         }
 
         /// <summary>
         /// True only for types that have a provider behind RetornaImplementacaoInterface.
-        /// TefDebito, TefCredito, TefSkigou and Qualquer return false.
+        /// TEF and Normal return false.
         /// </summary>
         public static Boolean ValidaIntegracaoTEF(TpTransacaoPagamento xTpTransacaoPagamento)
         {
@@ -60,16 +60,16 @@ namespace JalviVan.Fit.Code.Integracoes
             // for any type not listed there.
             switch (xTpTransacaoPagamento)
             {
-                case TpTransacaoPagamento.TEFCarteira:
-                case TpTransacaoPagamento.TefS2Pay:
-                case TpTransacaoPagamento.TefMamba:
-                case TpTransacaoPagamento.TefPicPay:
-                case TpTransacaoPagamento.TefS2PayPos:
-                case TpTransacaoPagamento.TefMyCredit:
-                case TpTransacaoPagamento.TefMercadoLivre:
-                case TpTransacaoPagamento.TefPenseBank:
-                case TpTransacaoPagamento.TefPayFace:
-                case TpTransacaoPagamento.TefSafraPay:
+                case TpTransacaoPagamento.S2Pay_PIX:
+                case TpTransacaoPagamento.S2Pay:
+                case TpTransacaoPagamento.Mamba:
+                case TpTransacaoPagamento.PicPay:
+                case TpTransacaoPagamento.ZenlenexPos:
+                case TpTransacaoPagamento.MyCredit:
+                case TpTransacaoPagamento.Mercado_Pago_Pix:
+                case TpTransacaoPagamento.PenseBank_Pix:
+                case TpTransacaoPagamento.PayFace:
+                case TpTransacaoPagamento.Safrapay_Pix:
                     return true;
                 default:
                     return false;
@@ -77,32 +77,32 @@ namespace JalviVan.Fit.Code.Integracoes
         }
 
         /// <summary>
-        /// Returns the shared provider instance from Configuracoes for a payment type. TEFCarteira,
-        /// TefS2Pay and TefS2PayPos all resolve to ApiS2Pay.
+        /// Returns the shared provider instance from Configuracoes for a payment type. S2Pay_PIX,
+        /// S2Pay and ZenlenexPos all resolve to ApiS2Pay.
         /// </summary>
         public static IPagamentoS2Pay RetornaImplementacaoInterface(TpTransacaoPagamento xTpTransacaoPagamento)
         {
             switch (xTpTransacaoPagamento)
             {
-                case TpTransacaoPagamento.TefMercadoLivre:
+                case TpTransacaoPagamento.Mercado_Pago_Pix:
                     return Configuracoes.ApiMercadoLivre;
-                case TpTransacaoPagamento.TefS2Pay:
+                case TpTransacaoPagamento.S2Pay:
                     return Configuracoes.ApiS2Pay;
-                case TpTransacaoPagamento.TefMamba:
+                case TpTransacaoPagamento.Mamba:
                     return Configuracoes.ApiMamba;
-                case TpTransacaoPagamento.TefPicPay:
+                case TpTransacaoPagamento.PicPay:
                     return Configuracoes.ApiPicPay;
-                case TpTransacaoPagamento.TefS2PayPos:
+                case TpTransacaoPagamento.ZenlenexPos:
                     return Configuracoes.ApiS2Pay;
-                case TpTransacaoPagamento.TefMyCredit:
+                case TpTransacaoPagamento.MyCredit:
                     return Configuracoes.ApiMyCredit;
-                case TpTransacaoPagamento.TefPenseBank:
+                case TpTransacaoPagamento.PenseBank_Pix:
                     return Configuracoes.ApiPenseBank;
-                case TpTransacaoPagamento.TefPayFace:
+                case TpTransacaoPagamento.PayFace:
                     return Configuracoes.ApiPayFace;
-                case TpTransacaoPagamento.TefSafraPay:
+                case TpTransacaoPagamento.Safrapay_Pix:
                     return Configuracoes.ApiSafraPay;
-                case TpTransacaoPagamento.TEFCarteira:
+                case TpTransacaoPagamento.S2Pay_PIX:
                     return Configuracoes.ApiS2Pay;
                 default:
                     // Reached for types that ValidaIntegracaoTEF rejects, so callers should check
@@ -119,26 +119,26 @@ namespace JalviVan.Fit.Code.Integracoes
         {
             switch (xTpTransacaoPagamento)
             {
-                case TpTransacaoPagamento.TEFCarteira:
-                case TpTransacaoPagamento.TefMercadoLivre:
+                case TpTransacaoPagamento.S2Pay_PIX:
+                case TpTransacaoPagamento.Mercado_Pago_Pix:
                     return xExibirQrCode;
-                case TpTransacaoPagamento.TefS2Pay:
+                case TpTransacaoPagamento.S2Pay:
                     // For S2Pay, only mode SP shows a QR code. Every other mode uses the Zenlenex
                     // screen.
                     return xTpMod == Pagamento_Dados.tpMod.SP ? xExibirQrCode : xExibirZenlenex;
-                case TpTransacaoPagamento.TefS2PayPos:
+                case TpTransacaoPagamento.ZenlenexPos:
                     return xExibirZenlenex;
-                case TpTransacaoPagamento.TefMamba:
+                case TpTransacaoPagamento.Mamba:
                     return xExibirZenlenex;
-                case TpTransacaoPagamento.TefPicPay:
+                case TpTransacaoPagamento.PicPay:
                     return xExibirQrCode;
-                case TpTransacaoPagamento.TefMyCredit:
+                case TpTransacaoPagamento.MyCredit:
                     return xExibirQrCode;
-                case TpTransacaoPagamento.TefPenseBank:
+                case TpTransacaoPagamento.PenseBank_Pix:
                     return xExibirQrCode;
-                case TpTransacaoPagamento.TefPayFace:
+                case TpTransacaoPagamento.PayFace:
                     return xExibirZenlenex;
-                case TpTransacaoPagamento.TefSafraPay:
+                case TpTransacaoPagamento.Safrapay_Pix:
                     return xExibirQrCode;
                 default:
                     throw new NotImplementedException("Classe ou metodo de Integração nao implementado");

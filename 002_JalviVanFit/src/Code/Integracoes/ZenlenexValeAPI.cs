@@ -23,7 +23,7 @@ namespace JalviVan.Fit.Code.Integracoes
             ZenlenexVale svale = new ZenlenexVale(Configuracoes.UrlAPIVale);
             svale.ConfirmarVale(xRet.Id, xUsuario);
 
-            if (xIdMov != null && xRet.Tipo != Vale.TpVale.VASILHAME)
+            if (xIdMov != null && xRet.Tipo != Vale.TpVale.ValeVasilhame)
             {
                 // Uses the thermal printer when one is set and falls back to the fiscal printer
                 // otherwise.
@@ -68,7 +68,7 @@ namespace JalviVan.Fit.Code.Integracoes
             Vale vale = null;
             // Container vouchers are rebuilt from the original sale's products, found through the
             // invoice payment id in tefDados.
-            if (old.Tipo == Vale.TpVale.VASILHAME)
+            if (old.Tipo == Vale.TpVale.ValeVasilhame)
             {
                 Classe.code.clMovimentacao.Movimentacao_Dados movDados = new Classe.code.clMovimentacao.Movimentacao_Dados() { Id_Master = Configuracoes.Id_Master, StringConexao = Configuracoes.StringConexao, Id_LojaMaster = Configuracoes.Id_Loja };
                 // tefDados.IdFaturaPag must have a value, or .Value throws.
@@ -105,7 +105,7 @@ namespace JalviVan.Fit.Code.Integracoes
                     DtExpiracao = old.DtExpiracao,
                     Emitente = old.Emitente,
                     EmitenteDocumento = old.EmitenteDocumento,
-                    Tipo = Vale.TpVale.TROCA,
+                    Tipo = Vale.TpVale.ValeTroca,
                     UsuarioCriacao = xUsuario,
                     LogStatus = new List<ValeStatus>(),
                     TrocaItens = new List<ValeTrocaItens>(),

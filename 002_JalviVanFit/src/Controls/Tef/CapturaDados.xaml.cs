@@ -58,7 +58,7 @@ namespace JalviVan.Fit.Controls.Tef
 
             InitializeComponent();
         }
-        public ValroLin.Fit.Objetos.Estruturas.ParametroTransacao Retorno { get; set; }
+        public PW_Parameter Retorno { get; set; }
         public delegate void RetParametroTransacao(string xParam);
         public void Registro_IniciarForm(object TagForm, bool PossuiBackground)
         {

@@ -44,32 +44,32 @@ namespace JalviVan.Fit.Controls.Tef
                     // reported, so the window stays open.
                     if (DadosTransacao.Value.ulTipoEntradaCartao != 1)
                     {
-                        Objetos.Interop.PW_iPPGetCard(IndiceAtual);
+                        ValroLin.Fit.PayGo.InteropPayGo.PW_iPPGetCard(IndiceAtual);
                         OnAcaoSelecionada?.Invoke("");
                     }
                     break;
                 case Objetos.tpCaptura.PW_RFU_TIPO_CAPTURA_DADO_AUTORIZACAO:
-                    Objetos.Interop.PW_iPPGetData(IndiceAtual);
+                    ValroLin.Fit.PayGo.InteropPayGo.PW_iPPGetData(IndiceAtual);
                     OnAcaoSelecionada?.Invoke("");
                     break;
                 case Objetos.tpCaptura.PW_RFU_TIPO_CAPTURA_VISUALIZAR_SENHA:
-                    Objetos.Interop.PW_iPPGetPIN(IndiceAtual);
+                    ValroLin.Fit.PayGo.InteropPayGo.PW_iPPGetPIN(IndiceAtual);
                     OnAcaoSelecionada?.Invoke("");
                     break;
                 case Objetos.tpCaptura.PW_RFU_TIPO_CAPTURA_REALIZAR_CHIP:
-                    Objetos.Interop.PW_iPPGoOnChip(IndiceAtual);
+                    ValroLin.Fit.PayGo.InteropPayGo.PW_iPPGoOnChip(IndiceAtual);
                     OnAcaoSelecionada?.Invoke("");
                     break;
                 case Objetos.tpCaptura.PW_RFU_TIPO_CAPTURA_FINALIZAR_CHIP:
-                    Objetos.Interop.PW_iPPFinishChip(IndiceAtual);
+                    ValroLin.Fit.PayGo.InteropPayGo.PW_iPPFinishChip(IndiceAtual);
                     OnAcaoSelecionada?.Invoke("");
                     break;
                 case Objetos.tpCaptura.PW_RFU_TIPO_CAPTURA_CONFIRMAR_DADO:
-                    Objetos.Interop.PW_iPPConfirmData(IndiceAtual);
+                    ValroLin.Fit.PayGo.InteropPayGo.PW_iPPConfirmData(IndiceAtual);
                     OnAcaoSelecionada?.Invoke("");
                     break;
                 case Objetos.tpCaptura.PW_RFU_TIPO_CAPTURA_REMOVER_CARTAO:
-                    Objetos.Interop.PW_iPPRemoveCard();
+                    ValroLin.Fit.PayGo.InteropPayGo.PW_iPPRemoveCard();
                     OnAcaoSelecionada?.Invoke("");
                     break;
 

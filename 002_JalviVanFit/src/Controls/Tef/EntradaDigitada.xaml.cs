@@ -8,6 +8,7 @@ using static ValroLin.Fit.PayGo.CustomObjects;
 using System.Windows.Threading;
 using JalviVan.Fit.Code;
 using TorleRix.Util;
+using ValroLin.Fit;
 
 namespace JalviVan.Fit.Controls.Tef
 {

@@ -22,7 +22,8 @@ namespace ValroLin.Fit
         {
             Venda,
             Cancelamento,
-            Administrativo
+            Administrativo,
+            Arquivo
         }
 
         public tpOperacao _000_Comando { get; set; }

@@ -88,7 +88,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModeloMercadoPago
             xTit.Add(new Run("Mercado Pago"));
             // Only PIX mentions other banks. CriarPreferencia forces PIX anyway, so the other text
             // shows only if DisplayName is called with another type.
-            if (xTpTransacao == TpTransacaoPagamento.PIX)
+            if (xTpTransacao == TpTransacaoPagamento.Mercado_Pago_Pix)
                 xMensagem.Add(new Run("Leia o código abaixo com o aplicativo do Mercado Pago,Mercado Livre ou Com o Pix de qualquer instituição bancaria"));
             else
                 xMensagem.Add(new Run("Leia o código abaixo com o aplicativo do Mercado Pago ou Mercado Livre"));
@@ -113,11 +113,11 @@ namespace JalviVan.Fit.Code.Integracoes.ModeloMercadoPago
                 {
 
                     // Every charge is sent as PIX, whatever type the caller asked for.
-                    if (xTpTransacao != TpTransacaoPagamento.PIX)
-                        xTpTransacao = TpTransacaoPagamento.PIX;
+                    if (xTpTransacao != TpTransacaoPagamento.Mercado_Pago_Pix)
+                        xTpTransacao = TpTransacaoPagamento.Mercado_Pago_Pix;
 
                     var api = Configuracoes.ApiS2PayComunicacao;
-                    var payment = api.CriarPreferencia(xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Venda, S2PayEnums.IndStatusPedido.Iniciado, xTpTransacao);
+                    var payment = api.CriarPreferencia(xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Pagamento, S2PayEnums.IndStatusPedido.Pendente, xTpTransacao);
                     var retNumero = api.RetNumero;
                     var retTexto = api.RetTexto;
 
@@ -179,7 +179,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModeloMercadoPago
             try
             {
                 var api = Configuracoes.ApiS2PayComunicacao;
-                var xObjPagamento = api.ConsultarPagamentos(xIdMov, xIdFaturaPag, TpTransacaoPedido.Devolvido);
+                var xObjPagamento = api.ConsultarPagamentos(xIdMov, xIdFaturaPag, TpTransacaoPedido.Estorno);
                 if (xObjPagamento == null || api.RetNumero != 0)
                     return (null, false, false, api.RetTexto);
                 return (xObjPagamento, true, true, "Sucesso");
@@ -196,8 +196,8 @@ namespace JalviVan.Fit.Code.Integracoes.ModeloMercadoPago
         {
             try
             {
-                if (xTpTransacao != TpTransacaoPagamento.PIX)
-                    xTpTransacao = TpTransacaoPagamento.PIX;
+                if (xTpTransacao != TpTransacaoPagamento.Mercado_Pago_Pix)
+                    xTpTransacao = TpTransacaoPagamento.Mercado_Pago_Pix;
 
                 var api = Configuracoes.ApiS2PayComunicacao;
                 // The cancel result is ignored. Sucesso is always false and
@@ -271,7 +271,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModeloMercadoPago
         public Pagamento BuscarPagamento(Guid idFaturaPag, Boolean Estorno)
         {
             var api = Configuracoes.ApiS2PayComunicacao;
-            var xTpTransacaoPedido = Estorno ? TpTransacaoPedido.Devolvido : TpTransacaoPedido.Venda;
+            var xTpTransacaoPedido = Estorno ? TpTransacaoPedido.Estorno : TpTransacaoPedido.Pagamento;
             var xObjPagamento = api.ConsultarPagamentos(null, idFaturaPag, xTpTransacaoPedido);
             if (xObjPagamento == null)
                 return null;

@@ -44,7 +44,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosMamba
         }
 
         /// <summary>
-        /// Builds the title, status and message inlines for the waiting screen. Only PAE gets the
+        /// Builds the title, status and message inlines for the waiting screen. Only Pendente gets the
         /// "waiting for load" text; every other status shares the generic "processing" text.
         /// </summary>
         public (List<Inline>, List<Inline>, List<Inline>, bool) DisplayName(S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod, IndStatusPedido xIndStatusPedido)
@@ -57,7 +57,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosMamba
 
             switch (xIndStatusPedido)
             {
-                case IndStatusPedido.PAE:
+                case IndStatusPedido.Pendente:
                     vstatus.Add(new Run("Aguardando Carregamento"));
                     vMensagem.Add(new Run(" Por Favor, acesse o "));
                     vMensagem.Add(new Bold(new Run("Terminal ")));
@@ -87,9 +87,9 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosMamba
         public Pagamento BuscarPagamento(Guid idFaturaPag, bool Estorno)
         {
             S2Pay xS2Pay = Configuracoes.ApiS2PayComunicacao;
-            // A refund is looked up as a Devolucao order and anything else as a Venda, both keyed
+            // A refund is looked up as an Estorno order and anything else as a Pagamento, both keyed
             // only by the invoice payment id.
-            var vestorno = Estorno ? S2PayEnums.TpTransacaoPedido.Devolucao : S2PayEnums.TpTransacaoPedido.Venda;
+            var vestorno = Estorno ? S2PayEnums.TpTransacaoPedido.Estorno : S2PayEnums.TpTransacaoPedido.Pagamento;
             Pagamento retorno = xS2Pay.ConsultarPagamentos(null, idFaturaPag, vestorno);
             return retorno;
         }
@@ -106,7 +106,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosMamba
         public (string, bool, bool, string) EstornarPreferencia(Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, Delegate xOnApresentar)
         {
             S2Pay? xS2Pay = Configuracoes.ApiS2PayComunicacao;
-            Pagamento? xRetPpagamento = xS2Pay.ConsultarPagamentos(null, xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Devolucao);
+            Pagamento? xRetPpagamento = xS2Pay.ConsultarPagamentos(null, xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Estorno);
             int iRet = xS2Pay.RetNumero;
             string sRet = xS2Pay.RetTexto;
 
@@ -153,7 +153,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosMamba
             S2Pay xS2Pay = Configuracoes.ApiS2PayComunicacao;
             // Unlike EstornarPreferencia, the payment object is returned on failure too, so it may
             // hold a partial or null result.
-            Pagamento xRetPpagamento = xS2Pay.ConsultarPagamentos(null, xIdFaturaPag, JalviVan.Fit.Classe.code.Integracoes.S2Pay.S2PayEnums.TpTransacaoPedido.Devolucao);
+            Pagamento xRetPpagamento = xS2Pay.ConsultarPagamentos(null, xIdFaturaPag, JalviVan.Fit.Classe.code.Integracoes.S2Pay.S2PayEnums.TpTransacaoPedido.Estorno);
             int iRet = xS2Pay.RetNumero;
             string sRet = xS2Pay.RetTexto;
 
@@ -167,7 +167,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosMamba
         }
 
         /// <summary>
-        /// The payment type is always sent as Credito and the status as PAE, whatever xTpTransacao
+        /// The payment type is always sent as Mamba and the status as Pendente, whatever xTpTransacao
         /// is. xVPag is not passed to the gateway.
         /// </summary>
         public (string, string, DateTime, bool, string) CriarPreferencia(Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, decimal xVPag, Delegate xExibir)
@@ -176,14 +176,14 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosMamba
             // RetTexto is returned.
             if (Configuracoes.ApiS2PayComunicacao.VincularPDV().Item2==false) return ("", "", DateTime.MinValue, false, Configuracoes.ApiS2PayComunicacao.RetTexto);
 
-            ModelPedido.PedidoResponse idPagamentoPrecia = Configuracoes.ApiS2PayComunicacao.CriarPreferencia(xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Venda, S2PayEnums.IndStatusPedido.PAE, S2PayEnums.TpTransacaoPagamento.Credito);
+            ModelPedido.PedidoResponse idPagamentoPrecia = Configuracoes.ApiS2PayComunicacao.CriarPreferencia(xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Pagamento, S2PayEnums.IndStatusPedido.Pendente, S2PayEnums.TpTransacaoPagamento.Mamba);
 
             if (Configuracoes.ApiS2PayComunicacao.RetNumero != 0)
             {
                 return ("", "", DateTime.MinValue, false, Configuracoes.ApiS2PayComunicacao.RetTexto);
             }
 
-            xExibir?.DynamicInvoke(QrCodeS2Pay.TpTela.Venda, xIdFaturaPag, S2PayEnums.TpTransacaoPagamento.Credito);
+            xExibir?.DynamicInvoke(QrCodeS2Pay.TpTela.Venda, xIdFaturaPag, S2PayEnums.TpTransacaoPagamento.Mamba);
             // Expiry is ten minutes from local time; for example, an order created at 14:00
             // expires at 14:10.
             return (idPagamentoPrecia.response.QrCode, idPagamentoPrecia.response.DadosQrCode, DateTime.Now.AddMinutes(10), true, "Pedido Criado com Exito");

@@ -64,12 +64,12 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosPicPay
 
         /// <summary>
         /// xVPag and xTpTransacao are not passed on; the gateway request always uses the PicPay
-        /// transaction type and the Venda/Iniciado order state.
+        /// transaction type and the Pagamento/Pendente order state.
         /// </summary>
         public (string qrCode, string DadosQrCode, DateTime DataExpiracaoQrcode, bool Sucesso, string Msg) CriarPreferencia(Guid? xIdFaturaPag, TpTransacaoPagamento xTpTransacao, decimal xVPag, Delegate xExibir)
         {
             var api = Configuracoes.ApiS2PayComunicacao;
-            var payment = api.CriarPreferencia(xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Venda, S2PayEnums.IndStatusPedido.Iniciado, TpTransacaoPagamento.PicPay);
+            var payment = api.CriarPreferencia(xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Pagamento, S2PayEnums.IndStatusPedido.Pendente, TpTransacaoPagamento.PicPay);
 
             // Any nonzero RetNumero counts as failure and returns the gateway text with an empty
             // QR code and DateTime.MinValue.
@@ -93,9 +93,9 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosPicPay
         public (Pagamento objPagamento, bool Sucesso, bool ExecutarActionDevolucao, string Msg) DevolucaoPagamento(Guid? xIdMov, Guid? xIdFaturaPag, TpTransacaoPagamento xTpTransacao, tpMod xTpMod, Delegate xOnApresentar)
         {
             var api = Configuracoes.ApiS2PayComunicacao;
-            // A refund here only queries the gateway for a payment in the Devolvido state; no
+            // A refund here only queries the gateway for a payment in the Estorno state; no
             // refund request is sent from this method.
-            var xObjPagamento = api.ConsultarPagamentos(null, xIdFaturaPag, TpTransacaoPedido.Devolvido);
+            var xObjPagamento = api.ConsultarPagamentos(null, xIdFaturaPag, TpTransacaoPedido.Estorno);
             var retNumero = api.RetNumero;
             var retTexto = api.RetTexto;
             if (retNumero == 0)
@@ -106,7 +106,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosPicPay
         public (string qrCode, bool Sucesso, bool ExecutarActionDevolucao, string Msg) EstornarPreferencia(Guid? xIdFaturaPag, TpTransacaoPagamento xTpTransacao, Delegate xOnApresentar)
         {
             var api = Configuracoes.ApiS2PayComunicacao;
-            var xObjPagamento = api.ConsultarPagamentos(null, xIdFaturaPag, TpTransacaoPedido.Devolvido);
+            var xObjPagamento = api.ConsultarPagamentos(null, xIdFaturaPag, TpTransacaoPedido.Estorno);
             var retNumero = api.RetNumero;
             var retTexto = api.RetTexto;
             // On success the QR slot carries the ArqRetorno of the returned payment. This assumes
@@ -119,7 +119,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosPicPay
         public Pagamento BuscarPagamento(Guid idFaturaPag, Boolean Estorno)
         {
             var api = Configuracoes.ApiS2PayComunicacao;
-            var xTpTransacaoPedido = Estorno ? TpTransacaoPedido.Devolvido : TpTransacaoPedido.Venda;
+            var xTpTransacaoPedido = Estorno ? TpTransacaoPedido.Estorno : TpTransacaoPedido.Pagamento;
             var xObjPagamento = api.ConsultarPagamentos(null, idFaturaPag, xTpTransacaoPedido);
             return xObjPagamento;
         }

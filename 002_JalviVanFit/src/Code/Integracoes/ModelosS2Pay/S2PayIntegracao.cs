@@ -35,7 +35,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosS2Pay
         {
             // Pix shows a QR code, so it gets a fixed instruction and no cancel button regardless
             // of status.
-            if (xTpTransacao == S2PayEnums.TpTransacaoPagamento.Pix)
+            if (xTpTransacao == S2PayEnums.TpTransacaoPagamento.S2Pay_PIX)
             {
                 List<Inline> _Instrucao = new List<Inline>();
                 List<Inline> _Titulo = new List<Inline>();
@@ -54,11 +54,11 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosS2Pay
                 bool _ExibirBtCancelar = false;
 
                 _TituloPersonalizado.Add(new Run("S2Pay"));
-                // Only Iniciado allows the on-screen cancel button; statuses outside these four
+                // Only Pendente allows the on-screen cancel button; statuses outside these four
                 // cases yield empty title and message lists.
                 switch (xIndStatusPedido)
                 {
-                    case S2PayEnums.IndStatusPedido.Iniciado:
+                    case S2PayEnums.IndStatusPedido.Pendente:
                         _ExibirBtCancelar = true;
                         _titulo.Add(new Run("Aguardando PinPad"));
                         _Inline.Add(new Run("Por Favor, desbloqueie o "));
@@ -68,7 +68,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosS2Pay
                         _Inline.Add(new Run("Obs.: Para cancelar esta operação, tente primeiramente cancelá-la pelo PinPad."));
                         break;
 
-                    case S2PayEnums.IndStatusPedido.EmPagamento:
+                    case S2PayEnums.IndStatusPedido.Processando:
                         _titulo.Add(new Run("Processando..."));
                         _Inline.Add(new Run("Realizando pagamento. Aguarde alguns instantes e siga as intruções na tela do PinPad."));
                         _Inline.Add(new Run("\n\n"));
@@ -109,8 +109,8 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosS2Pay
 
             switch (xTpTransacao)
             {
-                // Transf is shown under its own brand name; every other type falls back to S2Pay.
-                case S2PayEnums.TpTransacaoPagamento.Transf:
+                // GrynCash is shown under its own brand name; every other type falls back to S2Pay.
+                case S2PayEnums.TpTransacaoPagamento.GrynCash:
                     _Titulo.Inlines.Add(new Run("GrynCash"));
                     break;
                 default:
@@ -123,7 +123,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosS2Pay
         {
             switch (xTpTransacao)
             {
-                case S2PayEnums.TpTransacaoPagamento.Transf:
+                case S2PayEnums.TpTransacaoPagamento.GrynCash:
                     return ("GrynCash", "Esta solicitação de pagamento já foi importado para algum pinpad.\nAntes de confirmar o cancelamento, certifique-se de que a operação não foi realizada.\n\nO que deseja fazer?");
 
                 default:
@@ -140,8 +140,8 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosS2Pay
 
             PedidoResponse _RetText = Configuracoes.ApiS2PayComunicacao.CriarPreferencia(
                 xIdFaturaPag, 
-                S2PayEnums.TpTransacaoPedido.Compra, 
-                S2PayEnums.IndStatusPedido.Iniciado, 
+                S2PayEnums.TpTransacaoPedido.Pagamento, 
+                S2PayEnums.IndStatusPedido.Pendente, 
                 xTpTransacao);
             
             // A non-zero RetNumero after creation means failure, and the response is not read.
@@ -174,7 +174,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosS2Pay
         {
             // A Pix refund is only looked up, not created, so no screen is shown and sucesso
             // mirrors the lookup result.
-            if (xTpTransacao == S2PayEnums.TpTransacaoPagamento.Pix && xTpMod == Pagamento_Dados.tpMod.Pix)
+            if (xTpTransacao == S2PayEnums.TpTransacaoPagamento.S2Pay_PIX && xTpMod == Pagamento_Dados.tpMod.Pix)
             {
                 var _S2Pay = Configuracoes.ApiS2PayComunicacao;
 
@@ -197,7 +197,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosS2Pay
                 PedidoResponse _RetText = _S2Pay.CriarPreferencia(
                     xIdFaturaPag,
                     S2PayEnums.TpTransacaoPedido.Estorno,
-                    S2PayEnums.IndStatusPedido.Iniciado,
+                    S2PayEnums.IndStatusPedido.Pendente,
                     xTpTransacao);
                 int _RetNumero = _S2Pay.RetNumero;
 
@@ -218,7 +218,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosS2Pay
             PedidoResponse _RetText = _S2Pay.CriarPreferencia(
                 xIdFaturaPag,
                 S2PayEnums.TpTransacaoPedido.Estorno,
-                S2PayEnums.IndStatusPedido.Iniciado,
+                S2PayEnums.IndStatusPedido.Pendente,
                 xTpTransacao);
             int _RetNumero = _S2Pay.RetNumero;
 
@@ -237,7 +237,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosS2Pay
         public Pagamento BuscarPagamento(Guid idFaturaPag, bool Estorno)
         {
             var _S2Pay = Configuracoes.ApiS2PayComunicacao;
-            var _TpTransacao = Estorno ? S2PayEnums.TpTransacaoPedido.Estorno : S2PayEnums.TpTransacaoPedido.Compra;
+            var _TpTransacao = Estorno ? S2PayEnums.TpTransacaoPedido.Estorno : S2PayEnums.TpTransacaoPedido.Pagamento;
 
             var _RetPagamento = _S2Pay.ConsultarPagamentos(null, idFaturaPag, _TpTransacao);
 

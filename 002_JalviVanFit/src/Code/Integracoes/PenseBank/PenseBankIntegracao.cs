@@ -58,9 +58,9 @@ namespace JalviVan.Fit.Code.Integracoes.PenseBank
             CriarPreferencia(Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, decimal xVPag, Delegate xExibir)
         {
             S2Pay api = Configuracoes.ApiS2PayComunicacao;
-            // The order is always opened as PIX_GETNET, whatever xTpTransacao says. The amount is
+            // The order is always opened as PenseBank_Pix, whatever xTpTransacao says. The amount is
             // not passed on.
-            var pedido = api.CriarPreferencia(xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Venda, S2PayEnums.IndStatusPedido.Processando, S2PayEnums.TpTransacaoPagamento.PIX_GETNET);
+            var pedido = api.CriarPreferencia(xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Pagamento, S2PayEnums.IndStatusPedido.Processando, S2PayEnums.TpTransacaoPagamento.PenseBank_Pix);
 
             if (api.RetNumero != 0)
                 return ("", "", DateTime.MinValue, false, api.RetTexto);
@@ -70,7 +70,7 @@ namespace JalviVan.Fit.Code.Integracoes.PenseBank
             DateTime expData = DateTime.Now.AddMinutes(10);
             // The delegate gets the same five arguments, in the same order, as the SafraPay
             // connector sends.
-            xExibir?.DynamicInvoke(QrCodeS2Pay.TpTela.Venda, xIdFaturaPag, S2PayEnums.TpTransacaoPagamento.PIX_GETNET, pedido.response.DadosQrCode, expData);
+            xExibir?.DynamicInvoke(QrCodeS2Pay.TpTela.Venda, xIdFaturaPag, S2PayEnums.TpTransacaoPagamento.PenseBank_Pix, pedido.response.DadosQrCode, expData);
             return (pedido.response.QrCode, pedido.response.DadosQrCode, expData,true, "Sucesso");
         }
 
@@ -114,7 +114,7 @@ namespace JalviVan.Fit.Code.Integracoes.PenseBank
         public Pagamento BuscarPagamento(Guid idFaturaPag, bool Estorno)
         {
             S2Pay api = Configuracoes.ApiS2PayComunicacao;
-            var tpTransacao = Estorno ? S2PayEnums.TpTransacaoPedido.Estorno : S2PayEnums.TpTransacaoPedido.Venda;
+            var tpTransacao = Estorno ? S2PayEnums.TpTransacaoPedido.Estorno : S2PayEnums.TpTransacaoPedido.Pagamento;
             var pagamento = api.ConsultarPagamentos(null, idFaturaPag, tpTransacao);
             return pagamento;
         }

@@ -68,7 +68,7 @@ namespace JalviVan.Fit.Code.Integracoes.Safrapay
 
 
         /// <summary>
-        /// The order is always opened as a PIX_PAGSEGURO sale whatever xTpTransacao says, and xVPag
+        /// The order is always opened as a Safrapay_Pix sale whatever xTpTransacao says, and xVPag
         /// is not passed on. Any nonzero RetNumero means failure; the error text is returned with
         /// empty codes and DateTime.MinValue as expiry.
         /// </summary>
@@ -80,7 +80,7 @@ namespace JalviVan.Fit.Code.Integracoes.Safrapay
             CriarPreferencia(Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, decimal xVPag, Delegate xExibir)
         {            
             S2Pay api = Configuracoes.ApiS2PayComunicacao;
-            var pedido = api.CriarPreferencia(xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Venda, S2PayEnums.IndStatusPedido.Processando, S2PayEnums.TpTransacaoPagamento.PIX_PAGSEGURO);
+            var pedido = api.CriarPreferencia(xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Pagamento, S2PayEnums.IndStatusPedido.Processando, S2PayEnums.TpTransacaoPagamento.Safrapay_Pix);
 
             if (api.RetNumero != 0)
                 return ("", "", DateTime.MinValue, false, api.RetTexto);
@@ -92,7 +92,7 @@ namespace JalviVan.Fit.Code.Integracoes.Safrapay
             // The display delegate receives exactly five arguments in this order: screen type,
             // invoice id, transaction type, QR data and expiry. DynamicInvoke throws if the
             // target's signature does not match.
-            xExibir?.DynamicInvoke(QrCodeS2Pay.TpTela.Venda, xIdFaturaPag, S2PayEnums.TpTransacaoPagamento.PIX_PAGSEGURO, pedido.response.DadosQrCode, expData);            
+            xExibir?.DynamicInvoke(QrCodeS2Pay.TpTela.Venda, xIdFaturaPag, S2PayEnums.TpTransacaoPagamento.Safrapay_Pix, pedido.response.DadosQrCode, expData);            
             return (pedido.response.QrCode, pedido.response.DadosQrCode, expData,true, "Sucesso");
         }
 
@@ -138,7 +138,7 @@ namespace JalviVan.Fit.Code.Integracoes.Safrapay
         public Pagamento BuscarPagamento(Guid idFaturaPag, bool Estorno)
         {
             S2Pay api = Configuracoes.ApiS2PayComunicacao;
-            var tpTransacao = Estorno ? S2PayEnums.TpTransacaoPedido.Estorno : S2PayEnums.TpTransacaoPedido.Venda;
+            var tpTransacao = Estorno ? S2PayEnums.TpTransacaoPedido.Estorno : S2PayEnums.TpTransacaoPedido.Pagamento;
             var pagamento = api.ConsultarPagamentos(null, idFaturaPag, tpTransacao);
             return pagamento;
         }

@@ -26,7 +26,9 @@ namespace JalviVan.Fit.Classe.code.Integracoes.S2Pay
             Mercado_Pago_Pix = 12,
             PenseBank_Pix = 14,
             PayFace = 15,
-            Safrapay_Pix = 17
+            Safrapay_Pix = 17,
+            AliPay = 18,
+            Bips = 19
         }
 
         public enum TpTransacaoPedido

@@ -246,7 +246,7 @@ namespace JalviVan.Fit.Code.Integracoes.Scanntech.Services
                 var caixas = reenvios.Where(x => x.CodigoCaja == Configuracoes.Nro_Caixa);
                 foreach (var reenvio in caixas)
                 {
-                    var movimentacoes = ObterPeriodo(EnumTabela.Movimentacao, reenvio.Fecha);
+                    var movimentacoes = ObterPeriodo(EnumTabela.tbMovDados, reenvio.Fecha);
                     foreach (var movimentacao in movimentacoes)
                     {
                         // The local ".log" copies stay in place, so resent payloads that have not
@@ -268,7 +268,7 @@ namespace JalviVan.Fit.Code.Integracoes.Scanntech.Services
                 var caixas = reenvios.Where(x => x.CodigoCaja == Configuracoes.Nro_Caixa);
                 foreach (var reenvio in caixas)
                 {
-                    var fechamentos = ObterPeriodo(EnumTabela.Fechamento, reenvio.Fecha);
+                    var fechamentos = ObterPeriodo(EnumTabela.tbMovSessaoValores, reenvio.Fecha);
                     foreach (var fechamento in fechamentos)
                     {
                         AtualizarCampanhaSinc(fechamento.IdSinc, null, string.Empty);

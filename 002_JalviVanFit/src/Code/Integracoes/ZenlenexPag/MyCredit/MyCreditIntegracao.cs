@@ -32,7 +32,7 @@ namespace JalviVan.Fit.Code.Integracoes.ZenlenexPag.MyCredit
             // Looks up by invoice payment id only; the refund flag picks whether the refund or the
             // purchase record is queried.
             var _S2Pay = Configuracoes.ApiS2PayComunicacao;
-            var _TpTransacao = Estorno ? S2PayEnums.TpTransacaoPedido.Estorno : S2PayEnums.TpTransacaoPedido.Compra;
+            var _TpTransacao = Estorno ? S2PayEnums.TpTransacaoPedido.Estorno : S2PayEnums.TpTransacaoPedido.Pagamento;
 
             var _RetPagamento = _S2Pay.ConsultarPagamentos(null, idFaturaPag, _TpTransacao);
 
@@ -44,7 +44,7 @@ namespace JalviVan.Fit.Code.Integracoes.ZenlenexPag.MyCredit
             // The PDV must be linked before an order can be created; on failure the error text
             // comes from the connection, not from the response.
             if (Configuracoes.ApiS2PayComunicacao.VincularPDV().status == false) return ("", "", DateTime.MinValue, false, Configuracoes.ApiS2PayComunicacao.RetTexto);
-            PedidoResponse _RetText = Configuracoes.ApiS2PayComunicacao.CriarPreferencia(xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Compra, S2PayEnums.IndStatusPedido.Iniciado, S2PayEnums.TpTransacaoPagamento.MyCredit);
+            PedidoResponse _RetText = Configuracoes.ApiS2PayComunicacao.CriarPreferencia(xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Pagamento, S2PayEnums.IndStatusPedido.Pendente, S2PayEnums.TpTransacaoPagamento.MyCredit);
 
             // Success is read from the connection's RetNumero after the call, so this check must
             // follow CriarPreferencia directly; any non-zero value aborts before the response is
@@ -68,9 +68,9 @@ namespace JalviVan.Fit.Code.Integracoes.ZenlenexPag.MyCredit
         public (Pagamento? pagamento, bool sucesso, bool retStatus, string retTexto) DevolucaoPagamento(Guid? xIdMov, Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod, Delegate xOnApresentar)
         {
             var _S2Pay = Configuracoes.ApiS2PayComunicacao;
-            // A refund is created as a new order of type Estorno in the Iniciado state for the
+            // A refund is created as a new order of type Estorno in the Pendente state for the
             // same invoice.
-            var _RetText = _S2Pay.CriarPreferencia(xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Estorno, S2PayEnums.IndStatusPedido.Iniciado, S2PayEnums.TpTransacaoPagamento.MyCredit);
+            var _RetText = _S2Pay.CriarPreferencia(xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Estorno, S2PayEnums.IndStatusPedido.Pendente, S2PayEnums.TpTransacaoPagamento.MyCredit);
             var _RetNumero = _S2Pay.RetNumero;
 
             if (_RetNumero == 0)
@@ -107,7 +107,7 @@ namespace JalviVan.Fit.Code.Integracoes.ZenlenexPag.MyCredit
         {
             var _S2Pay = Configuracoes.ApiS2PayComunicacao;
             // Identical to the refund flow in DevolucaoPagamento but with a string result shape.
-            var _RetText = _S2Pay.CriarPreferencia(xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Estorno, S2PayEnums.IndStatusPedido.Iniciado, S2PayEnums.TpTransacaoPagamento.MyCredit);
+            var _RetText = _S2Pay.CriarPreferencia(xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Estorno, S2PayEnums.IndStatusPedido.Pendente, S2PayEnums.TpTransacaoPagamento.MyCredit);
             var _RetNumero = _S2Pay.RetNumero;
 
             if (_RetNumero == 0)

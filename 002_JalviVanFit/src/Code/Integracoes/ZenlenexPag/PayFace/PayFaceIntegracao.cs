@@ -53,7 +53,7 @@ namespace JalviVan.Fit.Code.Integracoes.ZenlenexPag.PayFace
         public (string Title, String Msg) RetornaMensagemDeCancelamento(S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod)
         {
             var api = Configuracoes.ApiS2PayComunicacao;
-            var cancelou = api.CancelarPedidoAtual(S2PayEnums.TpTransacaoPagamento.ZENLENEX_PAG_PAY_FACE_QR_CODE);
+            var cancelou = api.CancelarPedidoAtual(S2PayEnums.TpTransacaoPagamento.PayFace);
             return ("Cancelamento de Pedido", "O pedido foi cancelado com sucesso");
         }
 
@@ -70,8 +70,8 @@ namespace JalviVan.Fit.Code.Integracoes.ZenlenexPag.PayFace
                 // The order type is always ZENLENEX_PAG_PAY_FACE_QR_CODE. Any exception cancels
                 // the current order before it is rethrown, so a half-opened order is not left
                 // pending.
-                var pedido = api.CriarPreferencia(xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Venda,
-                    S2PayEnums.IndStatusPedido.Processando, S2PayEnums.TpTransacaoPagamento.ZENLENEX_PAG_PAY_FACE_QR_CODE);
+                var pedido = api.CriarPreferencia(xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Pagamento,
+                    S2PayEnums.IndStatusPedido.Processando, S2PayEnums.TpTransacaoPagamento.PayFace);
                 if (api.RetNumero != 0)
                     return ("", "", DateTime.MinValue, false, api.RetTexto);
 
@@ -85,7 +85,7 @@ namespace JalviVan.Fit.Code.Integracoes.ZenlenexPag.PayFace
             }
             catch (Exception ex)
             {
-                api.CancelarPedidoAtual(S2PayEnums.TpTransacaoPagamento.ZENLENEX_PAG_PAY_FACE_QR_CODE);
+                api.CancelarPedidoAtual(S2PayEnums.TpTransacaoPagamento.PayFace);
                 // Rethrowing with "throw ex" resets the exception's stack trace to this line.
                 throw ex;
             }
@@ -131,7 +131,7 @@ namespace JalviVan.Fit.Code.Integracoes.ZenlenexPag.PayFace
         public Pagamento BuscarPagamento(Guid idFaturaPag, bool Estorno)
         {
             S2Pay api = Configuracoes.ApiS2PayComunicacao;
-            var tpTransacao = Estorno ? S2PayEnums.TpTransacaoPedido.Estorno : S2PayEnums.TpTransacaoPedido.Venda;
+            var tpTransacao = Estorno ? S2PayEnums.TpTransacaoPedido.Estorno : S2PayEnums.TpTransacaoPedido.Pagamento;
             var pagamento = api.ConsultarPagamentos(null, idFaturaPag, tpTransacao);
             return pagamento;
         }
