@@ -36,6 +36,11 @@ public static class Extensoes
         return Funcoes.FormataDocumento(xDocumento);
     }
 
+    public static bool ValidaDocumento(this string xDocumento)
+    {
+        return Funcoes.ValidaDocumento(xDocumento);
+    }
+
     public static string Criptografar(this string xTexto, string xChave)
     {
         return Criptografia.Criptografar(xTexto, xChave);

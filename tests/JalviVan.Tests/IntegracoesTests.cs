@@ -6,6 +6,8 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using JalviVan.Fit.Classe.code;
+using JalviVan.Fit.Classe.code.Integracoes.ValeZenlenex;
+using JalviVan.Fit.Classe.code.Integracoes.ValeZenlenex.ValeModels;
 using JalviVan.Fit.Classe.code.Integracoes.Vasilhames;
 using JalviVan.Fit.Classe.code.Integracoes.Vasilhames.VasilhameModels;
 using JalviVan.Fit.Classe.code.propaganda;
@@ -40,6 +42,36 @@ namespace JalviVan.Tests
                 var retorno = new VasilhameService(api.Url.TrimEnd('/'), "chave-do-pdv").Vasilhame.Registro_BuscarVasilhames(Guid.NewGuid());
                 Assert.False(retorno.success);
                 Assert.Equal("Vasilhame não encontrado", retorno.message);
+            }
+        }
+
+        [Fact]
+        public void ValeTrocaUtilizadoNoPagamentoVoltaComOStatusDoServico()
+        {
+            Guid idVale = Guid.NewGuid(), idFaturaPag = Guid.NewGuid();
+            string vale = "{\"response\":{\"Id\":\"" + idVale + "\",\"NroVale\":\"12345678901234567890\",\"Valor\":30.0,\"LogStatus\":[{\"Status\":2,\"ReferenceID\":\"" + idFaturaPag + "\"}]}}";
+            using (ServidorHttp api = new ServidorHttp(p => Tuple.Create(200, p.Metodo == "PUT" ? "{\"response\":{\"Status\":2}}" : vale, "application/json")))
+            {
+                ZenlenexVale servico = new ZenlenexVale(api.Url.TrimEnd('/'));
+                Vale usado = servico.UtilizarVale("12345678901234567890", "12345678909", idFaturaPag, Guid.NewGuid(), 30m, 15, 1, "caixa", new Vale { Id = idVale });
+
+                Assert.Equal(0, servico.RetNumero);
+                Assert.Equal(ValeStatus.TpStatus.Utilizado, usado.LogStatus.Single().Status);
+                Pedido status = api.Proximo();
+                Assert.Equal("PUT", status.Metodo);
+                Assert.Equal("/api/vale/" + idVale + "/status", status.Caminho);
+                var corpo = Newtonsoft.Json.Linq.JObject.Parse(status.Corpo);
+                Assert.Equal((int)ValeStatus.TpStatus.Utilizado, (int)corpo["Status"]);
+                Assert.Equal(idFaturaPag.ToString(), (string)corpo["ReferenceID"]);
+                Assert.Equal("/api/vale/12345678901234567890", api.Proximo().Caminho);
+            }
+
+            using (ServidorHttp api = new ServidorHttp(p => Tuple.Create(400, "{\"validations\":\"Vale já utilizado\"}", "application/json")))
+            {
+                ZenlenexVale servico = new ZenlenexVale(api.Url.TrimEnd('/'));
+                Assert.Null(servico.UtilizarVale("1", "2", Guid.NewGuid(), null, 1m, 1, 1, "caixa", new Vale { Id = Guid.NewGuid() }));
+                Assert.Equal(1, servico.RetNumero);
+                Assert.Equal("Vale já utilizado", servico.RetTexto);
             }
         }
 

@@ -1104,6 +1104,30 @@ namespace JalviVan.Fit.Classe.code
 
         public class Cadastro_LoginPermissoes : clPropriedades
         {
+            /// <summary>
+            /// Códigos (cad_codOpcao) das telas que o menu libera: quatro dígitos, grupo e tela,
+            /// como a 1004 (usuários); as permissões dentro de uma tela acrescentam dois dígitos,
+            /// como a 200301 (editar etiquetas).
+            /// </summary>
+            public enum Telas
+            {
+                Tela_Produtos = 1001,
+                Tela_Parceiros = 1002,
+                Tela_Produtos_Impostos = 1003,
+                Tela_FormaPagamento = 1005,
+                Tela_NCM = 1006,
+                CadLojaConfigs = 1007,
+                Retirada_Documentos_Fiscais = 2001,
+                Estorno_TEF = 2002,
+                Impressao_Etiquetas = 2003,
+                Tela_CentralVendas = 2004
+            }
+
+            public enum SubTelasCadLojaConfigs
+            {
+                ExcluirDadosPDV = 100701
+            }
+
             private int idpermissao;
             private int idlogin;
             private int codopcao;
