@@ -28,7 +28,7 @@ public static class Converte
     }
 
     /// <summary>Texto do valor; nulo ou DBNull dá "".</summary>
-    public static string CString(this object xValor)
+    public static string CString(object xValor)
     {
         if (IsNull(xValor))
             return string.Empty;
@@ -36,17 +36,17 @@ public static class Converte
     }
 
     /// <summary>Texto do valor cortado em xTamanho caracteres (0 ou menos: sem limite).</summary>
-    public static string CString(this object xValor, int xTamanho)
+    public static string CString(object xValor, int xTamanho)
     {
         return Cortar(CString(xValor), xTamanho);
     }
 
-    public static string ParseString(this object xValor)
+    public static string ParseString(object xValor)
     {
         return CString(xValor);
     }
 
-    public static string ParseString(this object xValor, int xTamanho)
+    public static string ParseString(object xValor, int xTamanho)
     {
         return CString(xValor, xTamanho);
     }
@@ -72,11 +72,17 @@ public static class Converte
     }
 
     /// <summary>Somente letras e dígitos (tira pontos, barras, traços e espaços de documentos).</summary>
-    public static string ToAlphaNumericString(this string xTexto)
+    public static string ToAlphaNumericString(string xTexto)
     {
         if (string.IsNullOrEmpty(xTexto))
             return string.Empty;
         return new string(xTexto.Where(char.IsLetterOrDigit).ToArray());
+    }
+
+    /// <summary>O texto em UTF-8 codificado em Base64; nulo dá "".</summary>
+    public static string CBase64(string xTexto)
+    {
+        return Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(xTexto ?? string.Empty));
     }
 
     public static string CStringAlfaNumerico(string xTexto)
@@ -186,7 +192,7 @@ public static class Converte
     }
 
     /// <summary>Inteiro do valor (a parte decimal é descartada); inválido dá 0.</summary>
-    public static int CInt(this object xValor)
+    public static int CInt(object xValor)
     {
         return Inteiro(xValor) ?? 0;
     }
@@ -196,7 +202,7 @@ public static class Converte
         return Inteiro(xValor);
     }
 
-    public static int ToInt(this object xValor)
+    public static int ToInt(object xValor)
     {
         return Inteiro(xValor) ?? 0;
     }
@@ -249,13 +255,13 @@ public static class Converte
     }
 
     /// <summary>Valor decimal; inválido dá 0.</summary>
-    public static decimal CDecimal(this object xValor)
+    public static decimal CDecimal(object xValor)
     {
         return Numero(xValor) ?? 0m;
     }
 
     /// <summary>Valor decimal arredondado em xCasas (meio para cima); inválido dá 0.</summary>
-    public static decimal CDecimal(this object xValor, int xCasas)
+    public static decimal CDecimal(object xValor, int xCasas)
     {
         return Arredondar(Numero(xValor) ?? 0m, xCasas);
     }
@@ -304,7 +310,7 @@ public static class Converte
     /// Verdadeiro para true, número diferente de zero, "true", "S" e "SIM"; nulo ou inválido dá
     /// false.
     /// </summary>
-    public static bool CBool(this object xValor)
+    public static bool CBool(object xValor)
     {
         if (IsNull(xValor))
             return false;
@@ -375,7 +381,7 @@ public static class Converte
     }
 
     /// <summary>Guid do valor; nulo ou inválido dá null.</summary>
-    public static Guid? CGuid(this object xValor)
+    public static Guid? CGuid(object xValor)
     {
         if (IsNull(xValor))
             return null;
@@ -390,7 +396,7 @@ public static class Converte
         return CGuid(xValor) ?? Guid.Empty;
     }
 
-    public static Guid? ToGuid(this object xValor)
+    public static Guid? ToGuid(object xValor)
     {
         return CGuid(xValor);
     }
@@ -408,7 +414,7 @@ public static class Converte
         return Enum.TryParse(xTexto, true, out T xRetorno) ? xRetorno : default;
     }
 
-    public static T ToEnum<T>(this object xValor) where T : struct, Enum
+    public static T ToEnum<T>(object xValor) where T : struct, Enum
     {
         return CEnum<T>(xValor);
     }

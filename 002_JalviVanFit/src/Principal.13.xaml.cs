@@ -17,6 +17,7 @@ using TorleRix.Util;
 using JalviVan.Fit.Classe;
 using JalviVan.Fit.Code;
 using JalviVan.Ecommerce.Controls.Extender;
+using static TorleRix.Util.Converte;
 
 
 namespace JalviVan.Fit {

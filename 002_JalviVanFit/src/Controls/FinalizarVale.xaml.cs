@@ -12,6 +12,7 @@ using System.Management;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using JalviVan.Fit.Classe.code.Integracoes.ValeZenlenex;
 
 namespace JalviVan.Fit.Controls
 {

@@ -13,6 +13,7 @@ using JalviVan.Fit.Classe.code;
 using JalviVan.Fit.Classe.linq;
 using JalviVan.Fit.Code;
 using static JalviVan.Fit.Code.Configuracoes;
+using Touchone.Shared.ImpressaoSetor;
 
 namespace JalviVan.Fit.Controls
 {

@@ -15,6 +15,13 @@ namespace Touchone.Shared.ImpressaoSetor
 
     public class Cliente
     {
+        public string Nome { get; set; }
+        public string Documento { get; set; }
+        public string Logradouro { get; set; }
+        public string Numero { get; set; }
+        public string Complemento { get; set; }
+        public string Referencia { get; set; }
+        public string CEP { get; set; }
     }
 
     public class SubItem
@@ -53,13 +60,17 @@ namespace Touchone.Shared.ImpressaoSetor
         public string Tipo { get; set; }
         public string Vendedor { get; set; }
         public string SenhaCupom { get; set; }
+        public string Loja { get; set; }
+        public string Documento { get; set; }
         public List<Produto> Produtos { get; set; }
     }
 
     /// <summary>
     /// Fills the downloaded sector-ticket layout once for each order. The layout is printer text with
     /// marks: {Numero} {Serie} {Comanda} {Mesa} {Identificador} {Tipo} {Vendedor} {SenhaCupom}
-    /// {PosicaoMesa} {Observacao} {Data} of the order; a block {Produtos}...{/Produtos} repeated for
+    /// {PosicaoMesa} {Observacao} {Data} {Loja} {Documento} of the order, {ClienteNome}
+    /// {ClienteDocumento} {ClienteLogradouro} {ClienteNumero} {ClienteComplemento} {ClienteReferencia}
+    /// {ClienteCEP} of its customer (empty without one); a block {Produtos}...{/Produtos} repeated for
     /// each product, with {Codigo} {Descricao} {Quantidade} {Medida} {Valor} {Vendedor} {Setor} {NItem}
     /// {Observacao} {Status} {DataLancamento}; inside it {SubItens}...{/SubItens} with {Quantidade}
     /// {Descricao}; and {Linha}, a dashed line as wide as the ticket.
@@ -87,7 +98,16 @@ namespace Touchone.Shared.ImpressaoSetor
                     ["SenhaCupom"] = pedido.SenhaCupom,
                     ["PosicaoMesa"] = pedido.PosicaoMesa,
                     ["Observacao"] = pedido.Observacao,
-                    ["Data"] = pedido.Data.ToString("dd/MM/yyyy HH:mm")
+                    ["Data"] = pedido.Data.ToString("dd/MM/yyyy HH:mm"),
+                    ["Loja"] = pedido.Loja,
+                    ["Documento"] = pedido.Documento,
+                    ["ClienteNome"] = pedido.Cliente?.Nome,
+                    ["ClienteDocumento"] = pedido.Cliente?.Documento,
+                    ["ClienteLogradouro"] = pedido.Cliente?.Logradouro,
+                    ["ClienteNumero"] = pedido.Cliente?.Numero,
+                    ["ClienteComplemento"] = pedido.Cliente?.Complemento,
+                    ["ClienteReferencia"] = pedido.Cliente?.Referencia,
+                    ["ClienteCEP"] = pedido.Cliente?.CEP
                 });
                 retorno.Append(texto);
             }

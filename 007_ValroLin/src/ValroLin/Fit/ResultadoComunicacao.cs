@@ -1,6 +1,9 @@
 using Newtonsoft.Json;
 using TorleRix.Util;
 using ValroLin.Fit.Modelos;
+using ValroLin.Fit.Dados;
+using System.Linq;
+using System.Xml.Linq;
 using System;
 
 namespace ValroLin.Fit
@@ -107,6 +110,59 @@ namespace ValroLin.Fit
         /// sem a necessidade de converter arquivos consolidados.
         /// </summary>
         public string _arquivo { get; set; }
+
+        /// <summary>
+        /// 1 marks a transaction the POS is undoing.
+        /// </summary>
+        public int _100_desfazimento { get; set; }
+
+        /// <summary>
+        /// The database the transaction is kept in (tbTefDados), and who keeps it.
+        /// </summary>
+        [JsonIgnore]
+        public string StringConexao { get; set; }
+        [JsonIgnore]
+        public int Id_Master { get; set; }
+        [JsonIgnore]
+        public int Id_LojaMaster { get; set; }
+
+        /// <summary>
+        /// Reads the transaction kept under IdTef into this object. False when there is none.
+        /// </summary>
+        public bool Registro_Localizar()
+        {
+            using (dbTefDataContext db = new dbTefDataContext(StringConexao))
+            {
+                tbTefDado tb = db.tbTefDados.Where(x => x.tef_idTef == IdTef).FirstOrDefault();
+                if (tb == null)
+                    return false;
+                JsonConvert.PopulateObject(tb.tef_xml.Value, this);
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Keeps the whole transaction under IdTef (a new one gets an id), with its status and
+        /// identification in their own columns.
+        /// </summary>
+        public void Registro_Gravar()
+        {
+            using (dbTefDataContext db = new dbTefDataContext(StringConexao))
+            {
+                tbTefDado tb = IdTef == null ? null : db.tbTefDados.Where(x => x.tef_idTef == IdTef).FirstOrDefault();
+                if (tb == null)
+                {
+                    IdTef = IdTef ?? Guid.NewGuid();
+                    tb = new tbTefDado { tef_idTef = IdTef.Value, sys_dInsert = DateTime.Now };
+                    db.tbTefDados.InsertOnSubmit(tb);
+                }
+                tb.tef_tid = Converte.CString(_001_Identificacao, 120);
+                tb.tef_indStatus = (int)IndStatusComunicacao;
+                tb.tef_xml = new XElement("ResultadoComunicacao", JsonConvert.SerializeObject(this));
+                tb.sys_dUpdate = DateTime.Now;
+                db.SubmitChanges();
+            }
+        }
         
         /// <summary>
         /// Command carried in field 000. ATV is the first value, so it is also the default when no

@@ -1,6 +1,9 @@
 using SeltaTix.Shared.Util;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Text;
+using TorleRix.Util;
 using System.Net.Http;
 using Newtonsoft.Json;
 using JalviVan.Fit.Classe.code.Integracoes.ValeZenlenex.ValeModels;
@@ -64,6 +67,33 @@ namespace JalviVan.Fit.Classe.code.Integracoes.ValeZenlenex
             MudarStatus(xVale.Id, ValeStatus.TpStatus.Utilizado, xUsuario, xIdFaturaPag?.ToString(), xDados);
             if (RetNumero != 0) return null;
             return LocalizarVale(xNroVale);
+        }
+
+        /// <summary>
+        /// The customer's receipt of a voucher spent on a sale: number, customer, value and the
+        /// status entry that authorised it, in lines of xColunas characters.
+        /// </summary>
+        public static string RetornaImpressaoStatus(Vale xVale, ValeStatus xStatus, int xColunas)
+        {
+            string linha = new string('-', xColunas);
+            var texto = new StringBuilder();
+            texto.AppendLine(linha);
+            texto.AppendLine(Alinhamento.AlinhaCentro("VALE-TROCA UTILIZADO", " ", xColunas));
+            texto.AppendLine(linha);
+            texto.AppendLine(Linha("Vale", xVale.NroVale, xColunas));
+            texto.AppendLine(Linha("Cliente", xVale.ClienteNome, xColunas));
+            texto.AppendLine(Linha("Documento", TorleRix.Util.Funcoes.FormataDocumento(xVale.ClienteDocumento), xColunas));
+            texto.AppendLine(Linha("Valor", xVale.Valor.ToString("N2", new CultureInfo("pt-BR")), xColunas));
+            texto.AppendLine(Linha("Data", xStatus?.DtStatus.ToString("dd/MM/yyyy HH:mm:ss"), xColunas));
+            texto.AppendLine(Linha("Operador", xStatus?.Usuario, xColunas));
+            texto.AppendLine(Linha("Autorização", TorleRix.Util.Converte.ParseString(xStatus?.Id), xColunas));
+            texto.AppendLine(linha);
+            return texto.ToString();
+        }
+
+        static string Linha(string xRotulo, string xValor, int xColunas)
+        {
+            return Alinhamento.AlinhaEsquerda(xRotulo + ": ", " ", xColunas - (xValor ?? string.Empty).Length) + xValor;
         }
 
         ValeStatus MudarStatus(Guid? xId, ValeStatus.TpStatus xStatus, string xUsuario, string xReferencia, string xDados)

@@ -1,6 +1,7 @@
 using JalviVan.Fit.Code.Integracoes.Touchone.Enums;
 using System;
 using System.Collections.Generic;
+using JalviVan.Fit.Classe.code.touchone.promocoes.Models;
 
 namespace JalviVan.Fit.Code.Integracoes.Touchone.Models
 {
