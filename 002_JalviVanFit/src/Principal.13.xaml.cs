@@ -16,6 +16,8 @@ using TorleRix.Util;
 
 using JalviVan.Fit.Classe;
 using JalviVan.Fit.Code;
+using JalviVan.Ecommerce.Controls.Extender;
+using static TorleRix.Util.Converte;
 
 
 namespace JalviVan.Fit {
