@@ -1,5 +1,6 @@
 using TorleRix.Util;
 using System;
+using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using JalviVan.Fit.Classe.linq;
@@ -29,6 +30,15 @@ namespace JalviVan.Fit.Classe.code
             {
                 string xChave = Converte.CString(Chave).Trim();
                 Registro_Localizar(tb => tb.cai_chave == xChave);
+            }
+
+            /// <summary>
+            /// Troca o número do caixa IdCaixa por NumCaixa (sp_tbCaixaDados, ação 'A').
+            /// </summary>
+            public void Registro_AlterarNumero()
+            {
+                Procedimentos.Executar(this, (dbPDVDataContext db, ref string ret, ref int? retId) =>
+                    db.sp_tbCaixaDados('A', IdCaixa, NumCaixa, null, null, Id_Master, Id_LojaMaster, ref ret, ref retId));
             }
 
             private void Registro_Localizar(System.Linq.Expressions.Expression<Func<tbCaixaDados, bool>> xFiltro)
@@ -67,7 +77,26 @@ namespace JalviVan.Fit.Classe.code
         public class Caixa_Config : clPropriedades
         {
             public int IdCaixa { get; set; }
+            public int Cod { get; set; }
             public string VConfig { get; set; }
+
+            /// <summary>
+            /// Grava VConfig na configuração Cod do caixa IdCaixa (sp_tbCaixaConfigs).
+            /// </summary>
+            public void Registro_Salvar()
+            {
+                Procedimentos.Executar(this, (dbPDVDataContext db, ref string ret, ref int? retId) =>
+                    db.sp_tbCaixaConfigs(IdCaixa, Cod, VConfig, Id_Master, Id_LojaMaster, ref ret, ref retId));
+            }
+
+            /// <summary>
+            /// Linhas da tela de configurações do sistema (vwTelaConfiguracoesSistema); xWhere começa
+            /// por " AND ", como nas outras consultas.
+            /// </summary>
+            public DataTable Registro_ConsultaMontarTelaConfig(string xOrderby, string xWhere = "")
+            {
+                return Procedimentos.Consulta(this, "vwTelaConfiguracoesSistema", xWhere, xOrderby, 0);
+            }
 
             /// <summary>
             /// Lê a configuração xCod do caixa IdCaixa; RetNumero 1 quando não existe.

@@ -8,7 +8,7 @@ using TorleRix.Util;
 using JalviVan.Fit.Classe.linq;
 
 namespace JalviVan.Fit.Classe.code {
-    public class clConfiguracao {
+    public partial class clConfiguracao {
         /// <summary>
         /// Construtor:
         /// </summary>

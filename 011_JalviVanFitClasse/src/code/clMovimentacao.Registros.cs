@@ -91,6 +91,9 @@ namespace JalviVan.Fit.Classe.code
                         IdOperador = xret.mov_idOperador;
                         TpMov = xret.mov_tpMov;
                         NNf = xret.mov_nNf;
+                        Serie = xret.mov_serie;
+                        Versao = xret.mov_versao;
+                        NroIdentificacao = xret.mov_nroIdentificacao;
                         DhEmi = xret.mov_dhEmi;
                         InfCpl = Converte.CString(xret.mov_infCpl);
                         InfAdFisco = Converte.CString(xret.mov_infAdFisco);
@@ -144,7 +147,7 @@ namespace JalviVan.Fit.Classe.code
         /// <summary>
         /// Sessão (abertura/fechamento) de um caixa.
         /// </summary>
-        public class Movimentacao_Sessao : clPropriedades
+        public partial class Movimentacao_Sessao : clPropriedades
         {
             public Guid? IdSessao { get; set; }
             public int IdCaixa { get; set; }
@@ -183,7 +186,7 @@ namespace JalviVan.Fit.Classe.code
         /// <summary>
         /// Status (histórico de envios) de uma movimentação: tbMovStatus, gravado por sp_tbMovStatus.
         /// </summary>
-        public class Movimentacao_Status : clPropriedades
+        public partial class Movimentacao_Status : clPropriedades
         {
             /// <summary>
             /// Como separar as pastas da cópia dos XMLs finalizados.
@@ -211,20 +214,16 @@ namespace JalviVan.Fit.Classe.code
                 Registro_Executar('I');
             }
 
-            /// <summary>Grava o status da autorização e copia o XML para a pasta de backup.</summary>
+            /// <summary>Finaliza a movimentação emitida (sp_evMovStatus, ação 'F') e copia o XML para a pasta de backup.</summary>
             public void Registro_Finalizar(string xLocalBackup, TpBackupVendas xTipoBackup)
             {
-                Registro_Executar('I');
-                if (RetNumero == 0)
-                    Registro_Backup(xLocalBackup, xTipoBackup);
+                Registro_Evento('F', xLocalBackup, xTipoBackup);
             }
 
-            /// <summary>Grava o status do cancelamento (ação 'D') e copia o XML para a pasta de backup.</summary>
+            /// <summary>Exclui a movimentação (sp_evMovStatus, ação 'D') e copia o XML para a pasta de backup.</summary>
             public void Registro_Deletar(string xLocalBackup, TpBackupVendas xTipoBackup)
             {
-                Registro_Executar('D');
-                if (RetNumero == 0)
-                    Registro_Backup(xLocalBackup, xTipoBackup);
+                Registro_Evento('D', xLocalBackup, xTipoBackup);
             }
 
             private void Registro_Executar(char xAcao)
@@ -336,10 +335,10 @@ namespace JalviVan.Fit.Classe.code
         /// <summary>
         /// Destinatário da movimentação (tbMovDest).
         /// </summary>
-        public class Movimentacao_Dest : clPropriedades
+        public partial class Movimentacao_Dest : clPropriedades
         {
             public Guid? IdMov { get; set; }
-            public int IdCadastro { get; set; }
+            public int? IdCadastro { get; set; }
             public string Doc { get; set; }
             public string XNome { get; set; }
             public string Cep { get; set; }
@@ -372,6 +371,16 @@ namespace JalviVan.Fit.Classe.code
                         XBairro = Converte.CString(xret?.dest_xBairro);
                         XMun = Converte.CString(xret?.dest_xMun);
                         Uf = Converte.CString(xret?.dest_uf);
+                        IdRegime = xret?.dest_idRegime;
+                        IndIEDest = xret == null ? 0 : xret.dest_indIEDest;
+                        Ie = Converte.CString(xret?.dest_ie);
+                        Fone = Converte.CString(xret?.dest_fone);
+                        Email = Converte.CString(xret?.dest_email);
+                        Referencia = Converte.CString(xret?.dest_referencia);
+                        CMun = xret?.dest_cMun;
+                        CPais = xret?.dest_cPais;
+                        XPais = Converte.CString(xret?.dest_xPais);
+                        DtNasc = xret?.dest_dtNasc;
                     }
                 }
                 catch (SqlException exc)
@@ -390,15 +399,16 @@ namespace JalviVan.Fit.Classe.code
         /// <summary>
         /// Itens da movimentação (vwMovProd).
         /// </summary>
-        public class Movimentacao_Prod : clPropriedades
+        public partial class Movimentacao_Prod : clPropriedades
         {
             public Guid? IdMov { get; set; }
 
             /// <summary>
             /// Itens do cupom na ordem de nItem: os que estão nas faturas da movimentação com o
-            /// indImposto informado. Retorna lista vazia quando falha (RetNumero 1).
+            /// indImposto informado (sem ele, os de todas as faturas). Retorna lista vazia quando
+            /// falha (RetNumero 1).
             /// </summary>
-            public List<vwMovProd> Registro_Consulta_ProdutosCupom(int xIndImposto)
+            public List<vwMovProd> Registro_Consulta_ProdutosCupom(int? xIndImposto = null)
             {
                 RetNumero = 0;
                 RetTexto = string.Empty;
@@ -408,7 +418,7 @@ namespace JalviVan.Fit.Classe.code
                     {
                         IQueryable<Guid> itensFatura = from fp in db.tbMovFaturaProds
                                                        join f in db.tbMovFaturas on fp.fat_idFatura equals f.fat_idFatura
-                                                       where f.fat_idMov == this.IdMov && f.fat_indImposto == xIndImposto
+                                                       where f.fat_idMov == this.IdMov && (xIndImposto == null || f.fat_indImposto == xIndImposto)
                                                        select fp.fat_idProd;
                         return db.vwMovProd.Where(tb => tb.prod_idMov == this.IdMov && itensFatura.Contains(tb.prod_idProd))
                                            .OrderBy(tb => tb.prod_nItem).ToList();
@@ -542,7 +552,7 @@ namespace JalviVan.Fit.Classe.code
             /// <summary>
             /// Faturas da movimentação (vwMovFaturas).
             /// </summary>
-            public class Faturas : clPropriedades
+            public partial class Faturas : clPropriedades
             {
                 public DataTable Registro_Consulta(string xWhere = "", string xOrderby = "", int xTopRegistros = 0)
                 {

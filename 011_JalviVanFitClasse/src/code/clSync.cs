@@ -475,6 +475,12 @@ namespace JalviVan.Fit.Classe.code
 
 
             public enum TpServidorURL { WebService = 1, WCF = 2 }
+
+            /// <summary>
+            /// Tipo de atualização pedida ao servidor (o xTpSync de Registro_Receber): 0 é a carga
+            /// inicial; até NCMImposto a atualização traz as tabelas de impostos por NCM.
+            /// </summary>
+            public enum TpAtualizacao { CargaInicial = 0, NCMImposto = 1 }
         }
         public class Envios : clPropriedades
         {
@@ -496,6 +502,8 @@ namespace JalviVan.Fit.Classe.code
                 Sessao,
                 Ticket,
                 Tef,
+                /// <summary>Orçamento aprovado, entregue à integração; o arquivo é o da venda.</summary>
+                OrcamentoAprovado = 21,
                 VendaRevisao = 23
             }
             public enum TpServidorURL
