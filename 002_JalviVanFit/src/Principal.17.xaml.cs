@@ -372,7 +372,7 @@ namespace JalviVan.Fit
 
                             // The out values are not read. Only the boolean result decides the
                             // outcome, and when it is false the flag below is set.
-                            if (!Configuracoes.Registro_AlterarTpMov(IdMov, (int)clMovimentacao.TipoMovimentacao.OrcamentoVenda, false, out lbRetorno, out xtpRetorno, out xDsErro))
+                            if (!Configuracoes.Registro_AlterarTpMov(IdMov, (int)clMovimentacao.Movimentacao_Tipo.Orcamento_PreVenda, false, out lbRetorno, out xtpRetorno, out xDsErro))
                             {
                                 falhou = true;
                             }

@@ -72,7 +72,7 @@ namespace JalviVan.Fit
                     };
 
                     // pesquisarPor: 2 searches using the IdMov set above, which is the voucher Id.
-                    var movFilhoList = movFilho.Registro_LocalizarListDados(tpMovs: null, busca: null, pesquisarPor: 2, dtInicial: null, dtFinal: null);
+                    var movFilhoList = movFilho.Registro_LocalizarListDados(busca: null, pesquisarPor: 2, dtInicial: null, dtFinal: null);
 
                     if (movFilhoList.FirstOrDefault() != null)
                     {

@@ -1,6 +1,7 @@
 using JalviVan.Dispositivos.Display;
 using JalviVan.Fit.Cadastros.Controles;
 using JalviVan.Fit.Classe.code;
+using static JalviVan.Fit.Classe.code.clPosto;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Controls;
 using TorleRix.WPF.Toolkit;

@@ -5,7 +5,6 @@ using JalviVan.Dispositivos;
 using JalviVan.Fit.Classe.code;
 using static JalviVan.Fit.Classe.code.clMovimentacao;
 using static JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Historico_Vendas;
-using static JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Tributacao_Item;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Service;
 using JalviVan.Fit.Style;

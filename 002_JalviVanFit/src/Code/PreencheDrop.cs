@@ -959,8 +959,8 @@ namespace JalviVan.Fit.Code
         }
         public static void TpRedeTEF(ComboBox xDrop)
         {
-            // Items are tpRedeTEF_DLL members, shown by their names.
-            xDrop.ItemsSource = Enum.GetValues(typeof(Pagamento_Dados.tpRedeTEF_DLL));
+            // Items are the TEF networks (ValroLin.Fit.Transacoes.Rede), shown by their names.
+            xDrop.ItemsSource = Enum.GetValues(typeof(ValroLin.Fit.Transacoes.Rede));
         }
         public static void IndStatusMov(ComboBox xDrop)
         {

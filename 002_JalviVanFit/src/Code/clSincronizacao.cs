@@ -25,7 +25,6 @@ using JalviVan.Fit.Code.Integracoes.Scanntech.Helper;
 using JalviVan.Fit.Code.Integracoes.Scanntech.Services;
 using JalviVan.Fit.Code.Notificacoes;
 using ObvaVan.Models;
-using static JalviVan.Fit.Classe.code.clSync.Modelos;
 using static JalviVan.Fit.Classe.code.clMovimentacao;
 using JalviVan.Fit.Classe.code.touchone.promocoes.Models;
 using Microsoft.Azure.Devices.Client;
@@ -415,14 +414,14 @@ namespace JalviVan.Fit.Code {
                     if (xBaixar) {
                         // Returns whether downloaded data is still waiting to be applied; this is
                         // kept across calls and used by IniciarRecebimentoCadastros.
-                        processamentopendente = rec.Registro_Receber(xTpSync, out infoLog);
+                        processamentopendente = rec.Registro_Receber(xTpSync, ref infoLog);
                         RetNumero = rec.RetNumero;
                         RetTexto = rec.RetTexto;
                     }
 
                     if (xProcessar && rec.RetNumero == 0) {
 
-                        rec.Registro_ProcessaAtualizacoes();
+                        rec.Registro_ProcessaAtualizacoes(null);
                         RetNumero = rec.RetNumero;
                         RetTexto = rec.RetTexto;
 
@@ -819,7 +818,7 @@ namespace JalviVan.Fit.Code {
                         CallOnAlterouStatus(TpStatus.Sincronizando, (xMovsPendentes.Count > 0 ? xMovsPendentes.Count.ToString() + " Cupons Restantes" : "Localizando Cupons"));
 
                         // Localiza pendências
-                        List<Guid> xMovs1 = eft.Registro_ConsultaPendencias(Envios.TpSync.Movimentacao);
+                        List<Guid> xMovs1 = eft.Registro_ConsultaPendencias(Envios.TpSync.Venda);
                         if (xMovs1 == null) xMovs1 = new List<Guid>();
                         Log.SalvarLogDia("-Env", "  Envio de MovDados");
                         Log.SalvarLogDia("-Env", "      Movs Anteriormente na Lista : " + xMovs1.Count.ToString());
@@ -831,7 +830,7 @@ namespace JalviVan.Fit.Code {
                         Log.SalvarLogDia("-Env", "      Movs Pendentes (Apos Consulta): " + xListaMovs.Count.ToString());
                         foreach (var item in xListaMovs.Where(x => x != Guid.Empty)) {
                             CallOnAlterouStatus(TpStatus.Sincronizando, xMovsPendentes.Count.ToString() + " Cupons Restantes");
-                            eft.Registro_EnviaArquivo(Envios.TpComunicacao.Cupom, item, Configuracoes.Id_Loja, Configuracoes.Id_Caixa, Configuracoes.Nro_Caixa, Configuracoes.Chave, 1);
+                            eft.Registro_EnviaArquivo(Envios.TpComunicacao.Venda, item, Configuracoes.Id_Loja, Configuracoes.Id_Caixa, Configuracoes.Nro_Caixa, Configuracoes.Chave, 1);
                             if (eft.RetNumero == 0) {
                                 Log.SalvarLogDia("-Env", "          Sucesso ao Enviar a Mov: " + item.ToString());
                                 xMovsPendentes.Remove(item);
@@ -892,7 +891,7 @@ namespace JalviVan.Fit.Code {
 
                         Log.SalvarLogDia("-Env", "  Iniciando Envio Valores da Sessão");
                         CallOnAlterouStatus(TpStatus.Sincronizando, "Enviando as Movimentações de Caixa");
-                        eft.Registro_EnviaArquivo(Envios.TpComunicacao.Caixa, null, Configuracoes.Id_Loja, Configuracoes.Id_Caixa, Configuracoes.Nro_Caixa, Configuracoes.Chave, 0);
+                        eft.Registro_EnviaArquivo(Envios.TpComunicacao.Sessao, null, Configuracoes.Id_Loja, Configuracoes.Id_Caixa, Configuracoes.Nro_Caixa, Configuracoes.Chave, 0);
                         if (eft.RetNumero == 1) {
                             Log.SalvarLogDia("-Env", "      Erro no envio do Valor da Sessao (AGENDADO 30s): " + eft.RetTexto);
                             AgendarEnvioServidor(true, true, true, true, 30);
@@ -907,7 +906,7 @@ namespace JalviVan.Fit.Code {
 
                         Log.SalvarLogDia("-Env", "  Iniciando Envio de TEFs");
                         CallOnAlterouStatus(TpStatus.Sincronizando, "Enviando os TEFs dos Cupons");
-                        List<Guid> xMovsTef = eft.Registro_ConsultaPendencias(Envios.TpSync.TEF);
+                        List<Guid> xMovsTef = eft.Registro_ConsultaPendencias(Envios.TpSync.Tef);
                         if (xMovsTef != null) {
                             Log.SalvarLogDia("-Env", "       TEFs Pendentes para Envio: " + xMovsTef.Count.ToString());
                             int xi = 0;
@@ -937,7 +936,7 @@ namespace JalviVan.Fit.Code {
 
                     Log.SalvarLogDia("-Env", "  Iniciando Envio das Transações S2Pay");
                     CallOnAlterouStatus(TpStatus.Sincronizando, "Enviando Transações S2Pay");
-                    List<Guid> xMovsS2Pay = eft.Registro_ConsultaPendencias(Envios.TpSync.ProcessamentoS2Pay);
+                    List<Guid> xMovsS2Pay = eft.Registro_ConsultaPendencias(Envios.TpSync.Pag);
                     if (xMovsS2Pay != null) {
                         int x = 0;
                         Log.SalvarLogDia("-Env", "      Transações S2Pay Pendentes para Envio: " + xMovsS2Pay.Count.ToString());

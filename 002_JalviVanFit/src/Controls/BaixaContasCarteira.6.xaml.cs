@@ -10,7 +10,6 @@ using System.Windows.Controls;
 using Microsoft.Win32;
 using JalviVan.Fit.Classe.code;
 using static JalviVan.Fit.Classe.code.clMovimentacao;
-using static JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Fatura;
 using static JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Pagamento;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Code.Models;

@@ -9,7 +9,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
-using static JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_FinPagamento;
 using TorleRix.Util;
 using TorleRix;
 using JalviVan.Fit.Classe.code;

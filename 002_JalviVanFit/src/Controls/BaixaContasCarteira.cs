@@ -15,7 +15,6 @@ using static JalviVan.Fit.Classe.code.clMovimentacao;
 using static JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Pagamento;
 using static JalviVan.Fit.Classe.code.clSync;
 using System.Windows.Threading;
-using static JalviVan.Fit.Classe.code.clMovimentacao.Fin_MovCx;
 using TorleRix;
 using static JalviVan.Fit.Classe.code.clCadastro;
 

@@ -270,7 +270,7 @@ namespace JalviVan.Fit.Controls
                     // only for payments without a card transaction, anything else always. A
                     // per-payment-form setting in LstFpagEcf overrides it when present.
                     var abrirGaveta = Configuracoes.AberturaGaveta != 0 && (Configuracoes.AberturaGaveta == 1 ? xFPag.TpMod == 1 : Configuracoes.AberturaGaveta == 2 ? xFPag.TpTransacao == 0 : true);
-                    var dados = Configuracoes.LstFpagEcf.FirstOrDefault(x => x.Item1 == xFPag.Id);
+                    var dados = Configuracoes.LstFpagEcf.FirstOrDefault(x => x.Item1 == xFPag.IdPag);
 
                     abrirGaveta = dados?.Item3 ?? abrirGaveta;
 

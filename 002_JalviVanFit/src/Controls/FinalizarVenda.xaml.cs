@@ -15,6 +15,7 @@ using JalviVan.Fit.Controls.Tef;
 using TorleRix;
 using JalviVan.Opcoes;
 using JalviVan.Fit.Classe.code;
+using static JalviVan.Fit.Classe.code.clMovimentacao;
 using JalviVan.Fit.Classe;
 using TelriZo.TerminalServer.Microterminal;
 

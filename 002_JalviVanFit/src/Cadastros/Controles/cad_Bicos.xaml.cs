@@ -1,3 +1,4 @@
+using static JalviVan.Fit.Classe.code.clPosto;
 using JalviVan.Fit.Code;
 using TorleRix.Util;
 using System;

@@ -3,6 +3,7 @@ using TorleRix.Util;
 using static JalviVan.Fit.Classe.code.clCadastro;
 using static JalviVan.Fit.Classe.code.clConfiguracao;
 using static JalviVan.Fit.Classe.code.clMovimentacao;
+using static JalviVan.Fit.Classe.code.clPosto;
 using JalviVan.Fit.Code;
 using System;
 using System.Collections.Generic;
