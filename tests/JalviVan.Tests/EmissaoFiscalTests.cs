@@ -51,5 +51,15 @@ namespace JalviVan.Tests
                 Assert.Equal("cliente@loja.test", (string)corpo["destContato"]);
             }
         }
+
+        [Fact]
+        public void PastaDoDocumentoRetiradoVemDoTipoDaSituacaoSemAcentos()
+        {
+            // The document archive files each XML under the movement type taken from the first two
+            // digits of its status (2032 gives 20), without accents and without the code prefix.
+            Assert.Equal("NFC-e", clMovimentacao.RetornaDescricaoTipo(20, false, true, "semPrefixo"));
+            Assert.Equal("Orcamento", clMovimentacao.RetornaDescricaoTipo(40, false, true, "semPrefixo"));
+            Assert.Equal("80 - Cupom Fiscal", clMovimentacao.RetornaDescricaoTipo(80));
+        }
     }
 }
