@@ -419,7 +419,7 @@ public partial class Carregando : Window
 
 		if (pdv is clCores.CorWhiteLabel corWhiteLabel)
 		{
-			return new clCores.CorWhiteLabel(corWhiteLabel.HexPrimaria, corWhiteLabel.HexSecundaria, corWhiteLabel.HexTerciaria, useTerciaria: true);
+			return new clCores.CorWhiteLabel(corWhiteLabel.HexPrimaria, corWhiteLabel.HexSecundaria, corWhiteLabel.HexTerciaria, whitelabel: true);
 		}
 
 		return new clCores.CorPadrao(

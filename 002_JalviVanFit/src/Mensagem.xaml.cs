@@ -1,5 +1,6 @@
 using TorleRix.Util;
 using TorleRix.WPF.Toolkit;
+using JalviVan.Ecommerce.Controls.Extender;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Controls;
 using System;
@@ -308,9 +309,9 @@ namespace JalviVan.Fit
                     btn.BorderThickness = new Thickness(0);
                     btn.Foreground = this.FindResource("Terciaria_ImageColor") as Brush;
 
-                    btn.SetBackgroundFocus(this.FindResource("Terciaria_Background") as Brush);
-                    btn.SetBackgroundHover(this.FindResource("Terciaria_BackHover") as Brush);
-                    btn.SetBackgroundDown(this.FindResource("Terciaria_BackDown") as Brush);
+                    ZenlenexControlExtender.SetBackgroundFocus(btn, this.FindResource("Terciaria_Background") as Brush);
+                    ZenlenexControlExtender.SetBackgroundHover(btn, this.FindResource("Terciaria_BackHover") as Brush);
+                    ZenlenexControlExtender.SetBackgroundDown(btn, this.FindResource("Terciaria_BackDown") as Brush);
                     btn.Click += new RoutedEventHandler(btn_Click);
 
                     // Default is compared with the raw entry, prefix included, and is also used as
@@ -341,9 +342,9 @@ namespace JalviVan.Fit
                     txt.Height = 48;
                     txt.Visibility = Visibility.Visible;
                     txt.Margin = new Thickness(0, 5, 0, 0);
-                    txt.SetBackgroundFocus(this.FindResource("Primaria_Control_Focus") as Brush);
-                    txt.SetBackgroundHover(this.FindResource("Primaria_Control_Hover") as Brush);
-                    txt.SetBorderRadius((CornerRadius)this.FindResource("Primaria_Control_CornerRadius"));
+                    ZenlenexControlExtender.SetBackgroundFocus(txt, this.FindResource("Primaria_Control_Focus") as Brush);
+                    ZenlenexControlExtender.SetBackgroundHover(txt, this.FindResource("Primaria_Control_Hover") as Brush);
+                    ZenlenexControlExtender.SetBorderRadius(txt, (CornerRadius)this.FindResource("Primaria_Control_CornerRadius"));
                     txt.Template = this.FindResource("TxtPadrao") as ControlTemplate;
                     txt.VerticalAlignment = VerticalAlignment.Top;
                     if (item != "TextBoxInfo")

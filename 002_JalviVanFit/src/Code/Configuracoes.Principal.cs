@@ -1,0 +1,16 @@
+using System.Windows;
+
+namespace JalviVan.Fit.Code
+{
+    public partial class Configuracoes
+    {
+        /// <summary>
+        /// The sale window of the session; the calling window is closed once it is on screen.
+        /// </summary>
+        static partial void Registro_AbrirPrincipal(Window xJanela)
+        {
+            FrmPrincipal = new Principal();
+            FrmPrincipal.Show(xJanela, true);
+        }
+    }
+}
