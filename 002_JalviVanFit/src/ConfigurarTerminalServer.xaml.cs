@@ -3,7 +3,7 @@ using TorleRix.Util;
 using JalviVan.Fit.Classe.code;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Controls;
-using JalviVan.Fit.wsTerminalServer;
+using JalviVan.Ecommerce.Controls.TerminalServerConnection;
 using System;
 using System.Diagnostics;
 using System.IO;

@@ -514,12 +514,12 @@ public class PedidosTouchone
 
     public static async Task FecharPedido(Guid? pedidoId)
     {
-        await AlterarStatusPedido(pedidoId, (int)TipoStatusPedidoEnum.Fechado);
+        await AlterarStatusPedido(pedidoId, (int)TipoStatusPedidoEnum.Finalizado);
     }
 
     public static async Task ReabrirPedido(Guid? pedidoId)
     {
-        await AlterarStatusPedido(pedidoId, (int)TipoStatusPedidoEnum.Reaberto);
+        await AlterarStatusPedido(pedidoId, (int)TipoStatusPedidoEnum.Confirmado);
     }
 
     private static async Task AlterarStatusPedido(Guid? pedidoId, int status, bool retentar = true)

@@ -176,7 +176,7 @@ namespace JalviVan.Fit.Code
             // cancelled.
             cli.Timeout = new TimeSpan(0, 1, 30);
             if (string.IsNullOrWhiteSpace(tokenAtual))
-                tokenAtual = await clTokenTouchone.GerarToken(retentar: false);
+                tokenAtual = await clTokenTouchone.GerarToken(xGerarTokenNovo: false);
             cli.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", tokenAtual);
             return cli;
         }

@@ -15,7 +15,7 @@ namespace JalviVan.Fit.Code
     /// Results come back through RetNumero and RetTexto: 0 means success, 1 means failure, and
     /// RetTexto holds the message.
     /// </summary>
-    public class clBoletoLicenciamento : clPropriedades
+    public class clBoletoLicenciamento : TorleRix.Util.clPropriedades
     {
         public enum TpConsulta
         {

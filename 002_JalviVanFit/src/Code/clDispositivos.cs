@@ -560,7 +560,7 @@ namespace JalviVan.Fit.Code
         ///   Quando <c>true</c>, envia o texto diretamente ao DVR Intelbras, sem passar pelo
         ///   display físico nem pelo agrupamento por linha.
         /// </summary>
-        public static void EscreverDisplay(string xTexto, int xLinha, TorleRix.Util.Alinhamento.Orientacao xAlinhamento = TorleRix.Util.Alinhamento.Orientacao.Left, int xTela = 0, bool xEnviarSomenteDvr = false)
+        public static void EscreverDisplay(string xTexto, int xLinha = 0, TorleRix.Util.Alinhamento.Orientacao xAlinhamento = TorleRix.Util.Alinhamento.Orientacao.Left, int xTela = 0, bool xEnviarSomenteDvr = false)
         {
             // Envio exclusivo para o DVR: não entra na fila de agrupamento.
             if (xEnviarSomenteDvr)

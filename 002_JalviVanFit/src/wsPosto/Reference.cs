@@ -157,6 +157,21 @@ namespace JalviVan.Fit.wsPosto {
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="Proc_AlterarStatusAutomacao", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class Proc_AlterarStatusAutomacaoRequest {
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public bool xBloqueiaAutomacao;
+        
+        public Proc_AlterarStatusAutomacaoRequest() {
+        }
+        
+        public Proc_AlterarStatusAutomacaoRequest(bool xBloqueiaAutomacao) {
+            this.xBloqueiaAutomacao = xBloqueiaAutomacao;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.MessageContractAttribute(WrapperName="Proc_AlterarStatusAutomacaoResponse", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
     public partial class Proc_AlterarStatusAutomacaoResponse {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
@@ -175,6 +190,21 @@ namespace JalviVan.Fit.wsPosto {
             this.Proc_AlterarStatusAutomacaoResult = Proc_AlterarStatusAutomacaoResult;
             this.xRetTexto = xRetTexto;
             this.xRetNumero = xRetNumero;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="LocalizarOpAbast", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class LocalizarOpAbastRequest {
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public string xBico;
+        
+        public LocalizarOpAbastRequest() {
+        }
+        
+        public LocalizarOpAbastRequest(string xBico) {
+            this.xBico = xBico;
         }
     }
     
@@ -203,6 +233,14 @@ namespace JalviVan.Fit.wsPosto {
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="LocalizarStatus", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class LocalizarStatusRequest {
+        public LocalizarStatusRequest() {
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.MessageContractAttribute(WrapperName="LocalizarStatusResponse", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
     public partial class LocalizarStatusResponse {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
@@ -221,6 +259,21 @@ namespace JalviVan.Fit.wsPosto {
             this.LocalizarStatusResult = LocalizarStatusResult;
             this.xRetTexto = xRetTexto;
             this.xRetNumero = xRetNumero;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="Proc_AlterarTodosPrecos", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class Proc_AlterarTodosPrecosRequest {
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public string xXmlBicos;
+        
+        public Proc_AlterarTodosPrecosRequest() {
+        }
+        
+        public Proc_AlterarTodosPrecosRequest(string xXmlBicos) {
+            this.xXmlBicos = xXmlBicos;
         }
     }
     
@@ -249,6 +302,21 @@ namespace JalviVan.Fit.wsPosto {
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="Proc_RecolherEncerrantes", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class Proc_RecolherEncerrantesRequest {
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public string[] xLst;
+        
+        public Proc_RecolherEncerrantesRequest() {
+        }
+        
+        public Proc_RecolherEncerrantesRequest(string[] xLst) {
+            this.xLst = xLst;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.MessageContractAttribute(WrapperName="Proc_RecolherEncerrantesResponse", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
     public partial class Proc_RecolherEncerrantesResponse {
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
@@ -267,6 +335,14 @@ namespace JalviVan.Fit.wsPosto {
             this.Proc_RecolherEncerrantesResult = Proc_RecolherEncerrantesResult;
             this.xRetTexto = xRetTexto;
             this.xRetNumero = xRetNumero;
+        }
+    }
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="Proc_AbastecimentoPendente", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public partial class Proc_AbastecimentoPendenteRequest {
+        public Proc_AbastecimentoPendenteRequest() {
         }
     }
     

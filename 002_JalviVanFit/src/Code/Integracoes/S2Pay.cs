@@ -180,7 +180,7 @@ namespace JalviVan.Fit.Code.Integracoes
 		/// Reads the terminal first. If the stored credentials differ from the remote ones, the
 		/// user must confirm re-authentication before the terminal is posted again.
 		/// </summary>
-		public (S2PayResponse<TerminalVenda>? data, bool Status) VincularPDV()
+		public (S2PayResponse<TerminalVenda>? data, bool status) VincularPDV()
 		{
 			this.RetNumero = 0;
 			this.RetTexto = "";

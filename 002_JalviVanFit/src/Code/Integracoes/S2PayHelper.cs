@@ -150,7 +150,7 @@ namespace JalviVan.Fit.Code.Integracoes
         /// exception the failure is logged and (false, null) is returned, so callers must not use
         /// the terminal when Operacao is false.
         /// </summary>
-        public static (Boolean Operacao, TerminalVenda RetornoRegistro) Registro_RetornaTerminalConfiguracao(TerminalVenda xTerminal)
+        public static (Boolean Operacao, TerminalVenda RetornoRegistro) Registro_RetornaTerminalConfiguracao(TerminalVenda xTerminal = null)
         {
             try
             {

@@ -1,7 +1,6 @@
 using ObvaVan.Models;
 using ObvaVan.Reciever;
 using JalviVan.Fit.Classe.code;
-using SeltaTix.Shared.Util;
 using System;
 using System.Linq;
 using System.Collections.Generic;

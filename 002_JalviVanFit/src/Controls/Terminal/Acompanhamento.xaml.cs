@@ -9,7 +9,7 @@ namespace JalviVan.Fit.Controls.Terminal
     using System.Windows.Media.Imaging;
     using System.Windows.Media;
     using JalviVan.Fit.Code;
-    using JalviVan.Fit.wsTerminalServer;
+    using wsTerminalServer = JalviVan.Ecommerce.Controls.TerminalServerConnection;
     using TorleRix.Util;
     using System.Windows.Threading;
 

@@ -10,7 +10,7 @@ using System.Linq;
 using System.ServiceModel;
 using TorleRix.WPF.Toolkit;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.wsTerminalServer;
+using JalviVan.Ecommerce.Controls.TerminalServerConnection;
 using System.Windows.Media;
 using System.Windows.Media.TextFormatting;
 using System.Windows.Input.StylusPlugIns;

@@ -2,7 +2,7 @@ using TorleRix.Util;
 using TorleRix.WPF.Toolkit;
 using JalviVan.Fit.Classe.code;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.wsTerminalServer;
+using JalviVan.Ecommerce.Controls.TerminalServerConnection;
 using JalviVan.Dispositivos;
 using System;
 using System.Data;

@@ -1,6 +1,6 @@
 using JalviVan.Fit.Code;
 using static JalviVan.Fit.Classe.code.clCadastro;
-using JalviVan.Fit.wsTerminalServer;
+using JalviVan.Ecommerce.Controls.TerminalServerConnection;
 using TorleRix.Util;
 using System;
 using System.Linq;

@@ -101,7 +101,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModeloMercadoPago
             return ("Mercado Pago", "A transação está pendente para pagamento no APP.\nCertifique-se de que o cliente não realizou o pagamento.\n\nO que deseja fazer?");
         }
 
-        public (string qrCode, string DadosQrCode, DateTime DataExpiracaoQrcode, bool Sucesso, string Msg) CriarPreferencia(Guid? xIdFaturaPag, TpTransacaoPagamento xTpTransacao, decimal xVPag, Delegate xExibir)
+        public (string, string, DateTime, bool, string) CriarPreferencia(Guid? xIdFaturaPag, TpTransacaoPagamento xTpTransacao, decimal xVPag, Delegate xExibir)
         {
             bool TerminouVerificacao = false;
             do
@@ -192,7 +192,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModeloMercadoPago
             }
         }
 
-        public (string qrCode, bool Sucesso, bool ExecutarActionDevolucao, string Msg) EstornarPreferencia(Guid? xIdFaturaPag, TpTransacaoPagamento xTpTransacao, Delegate xOnApresentar)
+        public (string, bool, bool, string) EstornarPreferencia(Guid? xIdFaturaPag, TpTransacaoPagamento xTpTransacao, Delegate xOnApresentar)
         {
             try
             {
@@ -227,7 +227,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModeloMercadoPago
         /// Sucesso = se a vinculação logou corretamente
         /// MsgErro = Descrição do erro
         /// </returns>
-        public (bool Done, bool Sucesso, string TituloMessage, string Message) Registro_IniciarAutenticacao(bool RealizarVinculacao = false, Delegate OnExibirS2Pay = null)
+        public (bool, bool, string, string) Registro_IniciarAutenticacao(bool RealizarVinculacao = false, Delegate OnExibirS2Pay = null)
         {
             var api = Configuracoes.ApiS2PayComunicacao;
             var api_s2pay_response = api.VincularPDV();

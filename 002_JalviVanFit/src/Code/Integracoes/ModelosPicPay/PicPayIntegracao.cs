@@ -66,7 +66,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosPicPay
         /// xVPag and xTpTransacao are not passed on; the gateway request always uses the PicPay
         /// transaction type and the Venda/Iniciado order state.
         /// </summary>
-        public (string qrCode, string DadosQrCode, DateTime DataExpiracaoQrcode, bool Sucesso, string Msg) CriarPreferencia(Guid? xIdFaturaPag, TpTransacaoPagamento xTpTransacao, decimal xVPag, Delegate xExibir)
+        public (string, string, DateTime, bool, string) CriarPreferencia(Guid? xIdFaturaPag, TpTransacaoPagamento xTpTransacao, decimal xVPag, Delegate xExibir)
         {
             var api = Configuracoes.ApiS2PayComunicacao;
             var payment = api.CriarPreferencia(xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Venda, S2PayEnums.IndStatusPedido.Iniciado, TpTransacaoPagamento.PicPay);
@@ -103,7 +103,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosPicPay
             return (xObjPagamento, false, false, retTexto);
         }
 
-        public (string qrCode, bool Sucesso, bool ExecutarActionDevolucao, string Msg) EstornarPreferencia(Guid? xIdFaturaPag, TpTransacaoPagamento xTpTransacao, Delegate xOnApresentar)
+        public (string, bool, bool, string) EstornarPreferencia(Guid? xIdFaturaPag, TpTransacaoPagamento xTpTransacao, Delegate xOnApresentar)
         {
             var api = Configuracoes.ApiS2PayComunicacao;
             var xObjPagamento = api.ConsultarPagamentos(null, xIdFaturaPag, TpTransacaoPedido.Devolvido);
@@ -129,7 +129,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosPicPay
         /// Sucesso = se a vinculação logou corretamente
         /// MsgErro = Descrição do erro
         /// </returns>
-        public (bool Done, bool Sucesso, string TituloMessage, string Message) Registro_IniciarAutenticacao(bool RealizarVinculacao = false, Delegate OnExibirS2Pay = null)
+        public (bool, bool, string, string) Registro_IniciarAutenticacao(bool RealizarVinculacao = false, Delegate OnExibirS2Pay = null)
         {
             // The shared gateway authentication runs first, so the ApiConfigurada and
             // MotivoNaoConfiguracao read below reflect this call.

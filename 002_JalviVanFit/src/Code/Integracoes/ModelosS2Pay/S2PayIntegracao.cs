@@ -131,7 +131,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosS2Pay
             }
         }
 
-        public (string retTexto, string retTexto1, DateTime retDatExp, bool retSucesso, string retMsgErr) CriarPreferencia(Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, decimal xVPag, Delegate xExibir )
+        public (string, string, DateTime, bool, string) CriarPreferencia(Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, decimal xVPag, Delegate xExibir )
         {
             // Linking the PDV comes first; without it no order is created and the connection's
             // text explains why.
@@ -212,7 +212,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosS2Pay
             }   
         }
 
-        public (string retTexto, bool sucesso, bool retStatus, string retMsg2) EstornarPreferencia(Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, Delegate xOnApresentar)
+        public (string, bool, bool, string) EstornarPreferencia(Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, Delegate xOnApresentar)
         {
             S2Pay _S2Pay = Configuracoes.ApiS2PayComunicacao;
             PedidoResponse _RetText = _S2Pay.CriarPreferencia(
@@ -248,7 +248,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosS2Pay
         /// Resets the configured state before checking, so a failed check leaves ApiConfigurada
         /// false.
         /// </summary>
-        public (bool sucesso, bool ExibirMsg, string retTitulo, string retTexto) Registro_IniciarAutenticacao(bool xRealizarVinculacao = false, Delegate xOnExibirS2Pay = null)
+        public (bool, bool, string, string) Registro_IniciarAutenticacao(bool xRealizarVinculacao = false, Delegate xOnExibirS2Pay = null)
         {            
             ApiConfigurada = false;
             S2Pay _S2Pay = Configuracoes.ApiS2PayComunicacao;

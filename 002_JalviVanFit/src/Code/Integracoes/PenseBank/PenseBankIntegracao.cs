@@ -50,11 +50,11 @@ namespace JalviVan.Fit.Code.Integracoes.PenseBank
             return ("PenseBank", $"A transação está pendente para pagamento.\nCertifique-se de que o cliente não realizou o pagamento.\n\nO que deseja fazer?");
         }
 
-        public (string txtCode,
-                string Base64TxtCode,
-                DateTime DataExp,
-                bool Sucesso,
-                string MensagemRetorno)
+        public (string,
+                string,
+                DateTime,
+                bool,
+                string)
             CriarPreferencia(Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, decimal xVPag, Delegate xExibir)
         {
             S2Pay api = Configuracoes.ApiS2PayComunicacao;
@@ -96,7 +96,7 @@ namespace JalviVan.Fit.Code.Integracoes.PenseBank
         /// <summary>
         /// On success, pagamento must be non-null, because ArqRetorno is read from it.
         /// </summary>
-        public (string arqRetorno, bool Sucesso, bool EstornouAPI, string xMsg) EstornarPreferencia(Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, Delegate xOnApresentar)
+        public (string, bool, bool, string) EstornarPreferencia(Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, Delegate xOnApresentar)
         {
             S2Pay api = Configuracoes.ApiS2PayComunicacao;
             var pagamento = api.ConsultarPagamentos(null, xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Estorno);

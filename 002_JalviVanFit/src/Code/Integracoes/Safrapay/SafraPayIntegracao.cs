@@ -72,11 +72,11 @@ namespace JalviVan.Fit.Code.Integracoes.Safrapay
         /// is not passed on. Any nonzero RetNumero means failure; the error text is returned with
         /// empty codes and DateTime.MinValue as expiry.
         /// </summary>
-        public (string txtCode,
-                string Base64TxtCode,
-                DateTime DataExp,
-                bool Sucesso,
-                string MensagemRetorno) 
+        public (string,
+                string,
+                DateTime,
+                bool,
+                string) 
             CriarPreferencia(Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, decimal xVPag, Delegate xExibir)
         {            
             S2Pay api = Configuracoes.ApiS2PayComunicacao;
@@ -114,7 +114,7 @@ namespace JalviVan.Fit.Code.Integracoes.Safrapay
         /// The refund is only looked up as an Estorno query. RetNumero and RetTexto are copied at
         /// once because the shared client overwrites them on its next call.
         /// </summary>
-        public (string arqRetorno, bool Sucesso, bool EstornouAPI, string xMsg) EstornarPreferencia(Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, Delegate xOnApresentar)
+        public (string, bool, bool, string) EstornarPreferencia(Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, Delegate xOnApresentar)
         {
             S2Pay api = Configuracoes.ApiS2PayComunicacao;
             var pagamento = api.ConsultarPagamentos(null, xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Estorno);

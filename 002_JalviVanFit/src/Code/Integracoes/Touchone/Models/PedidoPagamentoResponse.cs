@@ -1,3 +1,4 @@
+using JalviVan.Fit.Classe.code.touchone.promocoes.Models;
 using JalviVan.Fit.Code.Integracoes.Touchone.Enums;
 using System;
 using System.Collections.Generic;

@@ -39,7 +39,7 @@ namespace JalviVan.Fit.Code.Integracoes.ZenlenexPag.MyCredit
             return _RetPagamento;
         }
 
-        public (string QrCode, string DataQrCode, DateTime DatExpiracao, bool Sucesso,string retTexto) CriarPreferencia(Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, decimal xVPag, Delegate xExibir)
+        public (string, string, DateTime, bool, string) CriarPreferencia(Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, decimal xVPag, Delegate xExibir)
         {
             // The PDV must be linked before an order can be created; on failure the error text
             // comes from the connection, not from the response.
@@ -103,7 +103,7 @@ namespace JalviVan.Fit.Code.Integracoes.ZenlenexPag.MyCredit
             return (_Titulo, _Mensagem, _Instrucao, false);
         }
 
-        public (string retTexto, bool sucesso, bool retStatus, string retMsg2) EstornarPreferencia(Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, Delegate xOnApresentar)
+        public (string, bool, bool, string) EstornarPreferencia(Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, Delegate xOnApresentar)
         {
             var _S2Pay = Configuracoes.ApiS2PayComunicacao;
             // Identical to the refund flow in DevolucaoPagamento but with a string result shape.
@@ -126,7 +126,7 @@ namespace JalviVan.Fit.Code.Integracoes.ZenlenexPag.MyCredit
             return;
         }
 
-        public (bool sucesso, bool ExibirMsg, string retTitulo, string retTexto) Registro_IniciarAutenticacao(bool RealizarVinculacao = false, Delegate OnExibirS2Pay = null)
+        public (bool, bool, string, string) Registro_IniciarAutenticacao(bool RealizarVinculacao = false, Delegate OnExibirS2Pay = null)
         {
             return (true, true, "", "Autenticado com Sucesso.");
         }

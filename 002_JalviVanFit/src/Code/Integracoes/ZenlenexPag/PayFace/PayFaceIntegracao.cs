@@ -57,11 +57,11 @@ namespace JalviVan.Fit.Code.Integracoes.ZenlenexPag.PayFace
             return ("Cancelamento de Pedido", "O pedido foi cancelado com sucesso");
         }
 
-        public (string txtCode,
-                string Base64TxtCode,
-                DateTime DataExp,
-                bool Sucesso,
-                string MensagemRetorno)
+        public (string,
+                string,
+                DateTime,
+                bool,
+                string)
             CriarPreferencia(Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, decimal xVPag, Delegate xExibir)
         {
             S2Pay api = Configuracoes.ApiS2PayComunicacao;
@@ -113,7 +113,7 @@ namespace JalviVan.Fit.Code.Integracoes.ZenlenexPag.PayFace
         /// <summary>
         /// On success, pagamento must be non-null, because ArqRetorno is read from it.
         /// </summary>
-        public (string arqRetorno, bool Sucesso, bool EstornouAPI, string xMsg) EstornarPreferencia(Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, Delegate xOnApresentar)
+        public (string, bool, bool, string) EstornarPreferencia(Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, Delegate xOnApresentar)
         {
             S2Pay api = Configuracoes.ApiS2PayComunicacao;
             var pagamento = api.ConsultarPagamentos(null, xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Estorno);
