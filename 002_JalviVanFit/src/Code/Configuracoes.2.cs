@@ -1968,6 +1968,17 @@ namespace JalviVan.Fit.Code
                     return;
                 }
 
+                // The amount is the card payment's own (tbMovFaturaPags).
+                Classe.code.clMovimentacao.Movimentacao_Pagamento xPagamento = new Classe.code.clMovimentacao.Movimentacao_Pagamento
+                {
+                    Id_Master = Id_Master,
+                    Id_LojaMaster = Id_Loja,
+                    StringConexao = StringConexao,
+                    IdFaturaPag = xFatura.IdFaturaPag
+                };
+                if (xValor == null)
+                    xPagamento.Registro_LocalizarID();
+
                 idfaturatefatual = xIdFaturaTef;
                 tef = new Comunicacao(Tef_OnMudaStatus, Tef_OnAddParametros, Tef_OnFinalizar, Tef_OnGravarRetorno, xTipo.Value);
                 DadosCancelamento xDados = new DadosCancelamento
@@ -1983,8 +1994,8 @@ namespace JalviVan.Fit.Code
                     IdFaturaTef = xIdFaturaTef,
                     IdFaturaPag = xFatura.IdFaturaPag,
                     Rede = xRede ?? Converte.CString(xFatura.Rede),
-                    ValorTotal = xValor ?? xFatura.VPago,
-                    DataTransacao = xDataTransacao ?? xFatura.DRetorno,
+                    ValorTotal = xValor ?? xPagamento.VPago,
+                    DataTransacao = xDataTransacao ?? xFatura.DataTransacao,
                     NsuOriginal = xFatura.CodNSU,
                     CodigoAutorizacao = xFatura.CodAut,
                     CodigoControle = xFatura.CodControle,

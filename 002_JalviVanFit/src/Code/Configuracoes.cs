@@ -45,7 +45,7 @@ namespace JalviVan.Fit.Code
                     return false;
 
                 clPDV xPDV = new clPDV() { StringConexao = StringConexao };
-                xPDV.Registro_LocalizarCod(clPDV.TpRegMaster.PDV_Config);
+                xPDV.Registro_LocalizarCod(clPDV.TpRegMaster.ChavePrivada);
                 return Registro_VerificarChavePrivadaWS(ChavePublica, xPDV.RetNumero == 0 ? xPDV.VConfig : string.Empty);
             }
             catch (Exception ex)
@@ -77,7 +77,7 @@ namespace JalviVan.Fit.Code
 
                 String xDoc = Criptografia.Descriptografar(xChavePublica).Split('|')[0].ToUpper();
                 clPDV xPDV = new clPDV() { StringConexao = StringConexao };
-                xPDV.Registro_LocalizarCod(clPDV.TpRegMaster.PDV_Config_Modulos);
+                xPDV.Registro_LocalizarCod(clPDV.TpRegMaster.Modulos);
                 if (xPDV.RetNumero == 0 && xPDV.VConfig.Length > 0)
                     Xml_Modulos = XElement.Parse(Criptografia.Descriptografar(xPDV.VConfig, xDoc));
 
@@ -96,7 +96,7 @@ namespace JalviVan.Fit.Code
         private static Boolean Registro_GerarNovaChave(clPDV xPDV, out String xTexto)
         {
             xTexto = string.Empty;
-            foreach (clPDV.TpRegMaster xRegistro in new[] { clPDV.TpRegMaster.ChavePublica, clPDV.TpRegMaster.PDV_Config, clPDV.TpRegMaster.PDV_Config_Modulos })
+            foreach (clPDV.TpRegMaster xRegistro in new[] { clPDV.TpRegMaster.ChavePublica, clPDV.TpRegMaster.ChavePrivada, clPDV.TpRegMaster.Modulos })
             {
                 xPDV.Registro_SalvarMaster(xRegistro, string.Empty);
                 if (xPDV.RetNumero == 1)

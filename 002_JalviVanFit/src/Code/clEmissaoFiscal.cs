@@ -811,14 +811,14 @@ namespace JalviVan.Fit.Code
 
                     string cxml = "<root><chCanc>" + UltimoCFe + "</chCanc><nSerieSat>" + Configuracoes.StatusSat.CRet_NumeroSerie + "</nSerieSat><msg>Cupom cancelado por inconsistência do equipamento SAT</msg></root>";
                     TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", "        Muda Status Ignorado");
-                    if (!Classe.code.clSat.MudarStatus(xEmEmissao ? Classe.code.clSat.tpStatusSAT.Cancelando : Classe.code.clSat.tpStatusSAT.Ignorado, Configuracoes.StringConexao, Configuracoes.Id_Master, Configuracoes.Id_Loja, word.IdMov, UltimoCFe, cxml, 0, "Cancelamento de Venda realizada por Inconsistência", ref ret))
+                    if (!Classe.code.clSat.MudarStatus(xEmEmissao ? Classe.code.clSat.tpStatusSAT.Cancelando : Classe.code.clSat.tpStatusSAT.Ignorado, Configuracoes.StringConexao, Configuracoes.Id_Master, Configuracoes.Id_Loja, word.IdMov, UltimoCFe, cxml, 0, "Cancelamento de Venda realizada por Inconsistência", out ret))
                     {
                         TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", "            Cupom: " + UltimoCFe + " - Não foi possível gravar o cancelamento no banco de dados. Motivo: " + ret);
                     }
                     TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", "       Fim Muda Status Ignorado - Retorno da Alteração: " + ret);
                     ret = "";
                     TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", "        Muda Status Inconsistência");
-                    if (!Classe.code.clSat.MudarStatus(Classe.code.clSat.tpStatusSAT.Cancelando, Configuracoes.StringConexao, Configuracoes.Id_Master, Configuracoes.Id_Loja, word.IdMov, nsessao.ToString(), cxml, 0, "Inconsistência com Equipamento de Cupom", ref ret))
+                    if (!Classe.code.clSat.MudarStatus(Classe.code.clSat.tpStatusSAT.Cancelando, Configuracoes.StringConexao, Configuracoes.Id_Master, Configuracoes.Id_Loja, word.IdMov, nsessao.ToString(), cxml, 0, "Inconsistência com Equipamento de Cupom", out ret))
                     {
                         TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", "            Cupom: " + UltimoCFe + " - Não foi possível gravar o cancelamento no banco de dados. Motivo: " + ret);
                     }
@@ -843,7 +843,7 @@ namespace JalviVan.Fit.Code
                         return;
                     }
                     TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", "        Muda Status Inconsistência");
-                    if (!Classe.code.clSat.MudarStatus(Classe.code.clSat.tpStatusSAT.Cancelando, Configuracoes.StringConexao, Configuracoes.Id_Master, Configuracoes.Id_Loja, word.IdMov, UltimoCFe, xSat.RetXml, 0, "Inconsistencia do SAT - Chave Identificada", ref devolver))
+                    if (!Classe.code.clSat.MudarStatus(Classe.code.clSat.tpStatusSAT.Cancelando, Configuracoes.StringConexao, Configuracoes.Id_Master, Configuracoes.Id_Loja, word.IdMov, UltimoCFe, xSat.RetXml, 0, "Inconsistencia do SAT - Chave Identificada", out devolver))
                     {
                         TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", "            Cupom: " + UltimoCFe + " - Não foi possível gravar o cancelamento no banco de dados. Motivo: " + devolver);
                     }
@@ -854,7 +854,7 @@ namespace JalviVan.Fit.Code
                     string chCancelamento = x.Element("infCFe")?.Attribute("Id")?.Value ?? "";
                     TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", "        Chave Cancelamento: " + chCancelamento);
                     TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", "        Muda Status Inconsistência");
-                    if (!Classe.code.clSat.MudarStatus(Classe.code.clSat.tpStatusSAT.Cancelando, Configuracoes.StringConexao, Configuracoes.Id_Master, Configuracoes.Id_Loja, word.IdMov, chCancelamento, xSat.RetXml, 0, "Inconsistencia do SAT - Cancelamento", ref devolver))
+                    if (!Classe.code.clSat.MudarStatus(Classe.code.clSat.tpStatusSAT.Cancelando, Configuracoes.StringConexao, Configuracoes.Id_Master, Configuracoes.Id_Loja, word.IdMov, chCancelamento, xSat.RetXml, 0, "Inconsistencia do SAT - Cancelamento", out devolver))
                     {
                         TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", "            Cupom: " + UltimoCFe + " - Não foi possível gravar o cancelamento no banco de dados. Motivo: " + devolver);
                     }
@@ -886,7 +886,7 @@ namespace JalviVan.Fit.Code
                     {
                         TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", "Cupom em comunicação - Iremos iniciar a Rejeição Cancelando para uma nova transmissão.");
                         //Muda o status como rejeitado intencionalmente, para que fique tudo de boa para outro cancelamento
-                        if (!Classe.code.clSat.MudarStatus(Classe.code.clSat.tpStatusSAT.Inconsistencia, Configuracoes.StringConexao, Configuracoes.Id_Master, Configuracoes.Id_Loja, word.IdMov, nsessao.ToString(), null, 0, "Rejeitado por Emissão com Inconsistencia", ref devolver))
+                        if (!Classe.code.clSat.MudarStatus(Classe.code.clSat.tpStatusSAT.Inconsistencia, Configuracoes.StringConexao, Configuracoes.Id_Master, Configuracoes.Id_Loja, word.IdMov, nsessao.ToString(), null, 0, "Rejeitado por Emissão com Inconsistencia", out devolver))
                         {
                             TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", " Cupom: " + UltimoCFe + " - Não foi possível gravar o cancelamento no banco de dados. Motivo: " + devolver);
                         }

@@ -78,18 +78,6 @@ namespace JalviVan.Fit.Classe.code
 
         public partial class Movimentacao_Dados
         {
-            public partial class Impressao
-            {
-                /// <summary>
-                /// O cupom mini sem cabeçalho gerencial; textoTef (os comprovantes TEF da venda), quando
-                /// informado, sai depois do cupom, uma vez, como o rodapé gerencial.
-                /// </summary>
-                public string Registro_ImprimirMini(Guid? xIdMov, string xTpImp, ModeloImpressora xModeloImpressora, int xIndImposto, int xVias, int xQtdColunas, string xNomeImpressora, string textoTef = null)
-                {
-                    return Registro_ImprimirMini(xIdMov, xTpImp, xModeloImpressora, xIndImposto, xVias, xQtdColunas, xNomeImpressora, null, textoTef);
-                }
-            }
-
             public int Serie { get; set; }
             public string Versao { get; set; }
             public string NroIdentificacao { get; set; }

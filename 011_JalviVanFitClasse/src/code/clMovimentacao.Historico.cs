@@ -70,7 +70,7 @@ namespace JalviVan.Fit.Classe.code
                 public string DescProd { get; set; }
                 public string Medida { get; set; }
                 public decimal QProd { get; set; }
-                public decimal QtdItens { get; set; }
+                public int QtdItens { get; set; }
                 public int QtdVendas { get; set; }
                 public int QtdCanc { get; set; }
                 public decimal VOriginal { get; set; }
@@ -145,7 +145,7 @@ namespace JalviVan.Fit.Classe.code
                                 {
                                     IdMov = tb.mov_idMov, TpMov = tb.mov_tpMov, DescTpMov = tb.mov_tpmovDesc, NumCaixa = tb.mov_nCaixa, NNf = tb.mov_nNf, DhEmi = tb.mov_dhEmi,
                                     Doc = tb.mov_docDest, DestRazao = tb.mov_xNome, NItem = tb.mov_nItem, CodProd = tb.mov_codProd, DescProd = tb.mov_descProd, Medida = tb.mov_medida,
-                                    QProd = tb.mov_qtdProd, QtdItens = tb.mov_qtdProd, VOriginal = tb.mov_vOriginal, VDesc = tb.mov_vDesc, VOutros = tb.mov_vOutros, VItem = tb.mov_vItem,
+                                    QProd = tb.mov_qtdProd, QtdItens = (int)tb.mov_qtdProd, VOriginal = tb.mov_vOriginal, VDesc = tb.mov_vDesc, VOutros = tb.mov_vOutros, VItem = tb.mov_vItem,
                                     VTot = tb.mov_vFinal, IndStatus = tb.mov_indStatus, DescIndStatus = tb.mov_xIndStatus, PercLucro = tb.mov_percLucro, VLucro = tb.mov_vLucro
                                 }).ToList();
                         case TpBusca.Produto:
@@ -154,7 +154,7 @@ namespace JalviVan.Fit.Classe.code
                                 .Select(tb => new RetornoRelatorio
                                 {
                                     TpMov = tb.mov_tpMov, DescTpMov = tb.mov_tpmovDesc, CodProd = tb.mov_codProd, DescProd = tb.mov_descProd, Medida = tb.mov_medida,
-                                    QProd = tb.mov_qtdProd, QtdItens = tb.mov_qtdProd, VOriginal = tb.mov_vOriginal, VDesc = tb.mov_vDesc, VOutros = tb.mov_vOutros,
+                                    QProd = tb.mov_qtdProd, QtdItens = (int)tb.mov_qtdProd, VOriginal = tb.mov_vOriginal, VDesc = tb.mov_vDesc, VOutros = tb.mov_vOutros,
                                     VItem = tb.mov_vFinal, VTot = tb.mov_vFinal, IndStatus = Converte.CInt(tb.mov_indStatus), DescIndStatus = tb.mov_xIndStatus,
                                     PercLucro = tb.mov_percLucro.GetValueOrDefault(), VLucro = tb.mov_vLucro.GetValueOrDefault()
                                 }).ToList();

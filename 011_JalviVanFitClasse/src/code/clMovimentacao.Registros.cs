@@ -513,7 +513,10 @@ namespace JalviVan.Fit.Classe.code
                 public DateTime DInsert { get; set; }
             }
 
-            public List<fn_tbMovFaturaPags> Registro_LocalizarListFaturaPags()
+            /// <summary>
+            /// Pagamentos da fatura (IdFatura) ou, com xIdMov, de todas as faturas do movimento.
+            /// </summary>
+            public List<fn_tbMovFaturaPags> Registro_LocalizarListFaturaPags(Guid? xIdMov = null)
             {
                 RetNumero = 0;
                 RetTexto = string.Empty;
@@ -521,7 +524,7 @@ namespace JalviVan.Fit.Classe.code
                 {
                     using (dbPDVDataContext db = new dbPDVDataContext(StringConexao.ToString()))
                     {
-                        return db.fn_tbMovFaturaPags(IdFatura, null, null).ToList().Select(tb => new fn_tbMovFaturaPags
+                        return db.fn_tbMovFaturaPags(xIdMov == null ? IdFatura : (Guid?)null, xIdMov, null).ToList().Select(tb => new fn_tbMovFaturaPags
                         {
                             IdFaturaPag = tb.fat_idFaturaPag,
                             IdFatura = tb.fat_idFatura,

@@ -43,7 +43,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosPicPay
             return true;
         }
 
-        public (List<Inline> Titulo, List<Inline> SubTitulo, List<Inline> Mensagem, bool ExibirCopiarTextQrCode) DisplayName(S2PayEnums.TpTransacaoPagamento xTpTransacao, tpMod xTpMod, S2PayEnums.IndStatusPedido xIndStatusPedido)
+        public (List<Inline>, List<Inline>, List<Inline>, bool) DisplayName(S2PayEnums.TpTransacaoPagamento xTpTransacao, tpMod xTpMod, S2PayEnums.IndStatusPedido xIndStatusPedido)
         {
             List<Inline> xMensagem = new List<Inline>();
             List<Inline> xTit = new List<Inline>();
@@ -57,7 +57,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosPicPay
             return (xTit, xSubTit, xMensagem, false);
         }
 
-        public (string titulo, string msg) RetornaMensagemDeCancelamento(TpTransacaoPagamento xTpTransacao, tpMod xTpMod)
+        public (string, string) RetornaMensagemDeCancelamento(TpTransacaoPagamento xTpTransacao, tpMod xTpMod)
         {
             return ("PicPay", "A transação está pendente para pagamento no APP\nCertifique-se de que o cliente não realizou o pagamento.\n\nO que deseja fazer?");
         }
@@ -90,7 +90,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosPicPay
             return (payment.response.QrCode, payment.response.DadosQrCode, xdtExpirQrCode, true, "Sucesso");
         }
 
-        public (Pagamento objPagamento, bool Sucesso, bool ExecutarActionDevolucao, string Msg) DevolucaoPagamento(Guid? xIdMov, Guid? xIdFaturaPag, TpTransacaoPagamento xTpTransacao, tpMod xTpMod, Delegate xOnApresentar)
+        public (Pagamento, bool, bool, string) DevolucaoPagamento(Guid? xIdMov, Guid? xIdFaturaPag, TpTransacaoPagamento xTpTransacao, tpMod xTpMod, Delegate xOnApresentar)
         {
             var api = Configuracoes.ApiS2PayComunicacao;
             // A refund here only queries the gateway for a payment in the Estorno state; no

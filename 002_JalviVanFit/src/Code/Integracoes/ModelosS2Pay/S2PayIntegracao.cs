@@ -31,7 +31,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosS2Pay
         {
             return true;
         }
-        public (List<Inline> titulo, List<Inline> mensagem, List<Inline> instrucao, bool ExibirBtCancelar) DisplayName(S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod, S2PayEnums.IndStatusPedido xIndStatusPedido)
+        public (List<Inline>, List<Inline>, List<Inline>, bool) DisplayName(S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod, S2PayEnums.IndStatusPedido xIndStatusPedido)
         {
             // Pix shows a QR code, so it gets a fixed instruction and no cancel button regardless
             // of status.
@@ -119,7 +119,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosS2Pay
             }
             return (_Titulo, _Mensagem);
         }
-        public (string retTitulo, string retTexto) RetornaMensagemDeCancelamento(S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod)
+        public (string, string) RetornaMensagemDeCancelamento(S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod)
         {
             switch (xTpTransacao)
             {
@@ -170,7 +170,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosS2Pay
             }
         }
 
-        public (Pagamento pagamento, bool sucesso, bool retStatus, string retTexto) DevolucaoPagamento(Guid? xIdMov, Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod,Delegate xOnApresentar)  
+        public (Pagamento, bool, bool, string) DevolucaoPagamento(Guid? xIdMov, Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod,Delegate xOnApresentar)  
         {
             // A Pix refund is only looked up, not created, so no screen is shown and sucesso
             // mirrors the lookup result.

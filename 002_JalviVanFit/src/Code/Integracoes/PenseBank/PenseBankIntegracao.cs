@@ -29,10 +29,10 @@ namespace JalviVan.Fit.Code.Integracoes.PenseBank
             return true;
         }
 
-        public (List<Inline> txtNegrito,
-                List<Inline> txtBody,
-                List<Inline> txtPendente,
-                bool Obrigatorio)
+        public (List<Inline>,
+                List<Inline>,
+                List<Inline>,
+                bool)
             DisplayName(S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod, S2PayEnums.IndStatusPedido xIndStatusPedido)
         {
             var txtPendente = new List<Inline>();
@@ -45,7 +45,7 @@ namespace JalviVan.Fit.Code.Integracoes.PenseBank
             return (txtNegrito, txtBody, txtPendente, false);
         }
 
-        public (string Title, String Msg) RetornaMensagemDeCancelamento(S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod)
+        public (string, String) RetornaMensagemDeCancelamento(S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod)
         {
             return ("PenseBank", $"A transação está pendente para pagamento.\nCertifique-se de que o cliente não realizou o pagamento.\n\nO que deseja fazer?");
         }
@@ -78,7 +78,7 @@ namespace JalviVan.Fit.Code.Integracoes.PenseBank
         /// The refund is only looked up as an Estorno query. The payment object is returned even on
         /// failure, so callers must check Sucesso before using it.
         /// </summary>
-        public (Pagamento retPag, bool Sucesso, bool Estornando, string Mensagem) DevolucaoPagamento(Guid? xIdMov, Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod, Delegate xOnApresentar)
+        public (Pagamento, bool, bool, string) DevolucaoPagamento(Guid? xIdMov, Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod, Delegate xOnApresentar)
         {
             S2Pay api = Configuracoes.ApiS2PayComunicacao;
             var pagamento = api.ConsultarPagamentos(null, xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Estorno);

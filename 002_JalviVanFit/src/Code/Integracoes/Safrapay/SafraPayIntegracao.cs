@@ -37,10 +37,10 @@ namespace JalviVan.Fit.Code.Integracoes.Safrapay
         /// type, mode and status arguments do not change the result, and Obrigatorio is always
         /// false.
         /// </summary>
-        public (List<Inline> txtNegrito,
-                List<Inline> txtBody,
-                List<Inline> txtPendente,
-                bool Obrigatorio)
+        public (List<Inline>,
+                List<Inline>,
+                List<Inline>,
+                bool)
             DisplayName(S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod, S2PayEnums.IndStatusPedido xIndStatusPedido)
         {
             var txtPendente = new List<Inline>();
@@ -60,7 +60,7 @@ namespace JalviVan.Fit.Code.Integracoes.Safrapay
         /// Returns only the prompt to show. Nothing is cancelled here, unlike the PayFace
         /// connector.
         /// </summary>
-        public (string Title,String Msg) RetornaMensagemDeCancelamento(S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod)
+        public (string, String) RetornaMensagemDeCancelamento(S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod)
         {
             return ("SafraPay", $"A transação está pendente para pagamento.\nCertifique-se de que o cliente não realizou o pagamento.\n\nO que deseja fazer?");
         }
@@ -102,7 +102,7 @@ namespace JalviVan.Fit.Code.Integracoes.Safrapay
         /// Always throws. The message tells the operator to use the manual refund option, so
         /// callers must catch this rather than expect a result tuple.
         /// </summary>
-        public (Pagamento retPag, bool Sucesso, bool Estornando, string Mensagem) DevolucaoPagamento(Guid? xIdMov, Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod, Delegate xOnApresentar)
+        public (Pagamento, bool, bool, string) DevolucaoPagamento(Guid? xIdMov, Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod, Delegate xOnApresentar)
         {
             throw new Exception("\n \nNão é possível estornar o Pix Safrapay por meio da aplicação.\n" +
                       "Utilize a opção de Estorno Manual(IGNORAR) ao lado do botão Estornar Transação.\n \n" +

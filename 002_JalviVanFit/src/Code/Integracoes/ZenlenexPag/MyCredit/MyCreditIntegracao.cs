@@ -65,7 +65,7 @@ namespace JalviVan.Fit.Code.Integracoes.ZenlenexPag.MyCredit
             return (_RetText.response.QrCode, _RetText.response.DadosQrCode, DateTime.Now.AddMinutes(10), true, "Pedido Criado com Exito");
         }
 
-        public (Pagamento? pagamento, bool sucesso, bool retStatus, string retTexto) DevolucaoPagamento(Guid? xIdMov, Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod, Delegate xOnApresentar)
+        public (Pagamento?, bool, bool, string) DevolucaoPagamento(Guid? xIdMov, Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod, Delegate xOnApresentar)
         {
             var _S2Pay = Configuracoes.ApiS2PayComunicacao;
             // A refund is created as a new order of type Estorno in the Pendente state for the
@@ -91,7 +91,7 @@ namespace JalviVan.Fit.Code.Integracoes.ZenlenexPag.MyCredit
         /// The same title and instruction are returned for every status, with an empty message and
         /// no cancel button.
         /// </summary>
-        public (List<Inline> titulo, List<Inline> mensagem, List<Inline> instrucao, bool ExibirBtCancelar) DisplayName(S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod, S2PayEnums.IndStatusPedido xIndStatusPedido)
+        public (List<Inline>, List<Inline>, List<Inline>, bool) DisplayName(S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod, S2PayEnums.IndStatusPedido xIndStatusPedido)
         {
             List<Inline> _Instrucao = new List<Inline>();
             List<Inline> _Titulo = new List<Inline>();
@@ -136,7 +136,7 @@ namespace JalviVan.Fit.Code.Integracoes.ZenlenexPag.MyCredit
             return true;
         }
 
-        public (string retTitulo, string retTexto) RetornaMensagemDeCancelamento(S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod)
+        public (string, string) RetornaMensagemDeCancelamento(S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod)
         {
             return ("Cancelamento de Transação", "Deseja relamente Cancelar a transação?");
         }

@@ -29,10 +29,10 @@ namespace JalviVan.Fit.Code.Integracoes.ZenlenexPag.PayFace
             return true;
         }
 
-        public (List<Inline> txtNegrito,
-                List<Inline> txtBody,
-                List<Inline> txtPendente,
-                bool Obrigatorio)
+        public (List<Inline>,
+                List<Inline>,
+                List<Inline>,
+                bool)
             DisplayName(S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod, S2PayEnums.IndStatusPedido xIndStatusPedido)
         {
             var txtPendente = new List<Inline>();
@@ -50,7 +50,7 @@ namespace JalviVan.Fit.Code.Integracoes.ZenlenexPag.PayFace
         /// Calling this cancels the current PayFace order as a side effect. The result of the
         /// cancellation is not checked, and the success message is returned regardless.
         /// </summary>
-        public (string Title, String Msg) RetornaMensagemDeCancelamento(S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod)
+        public (string, String) RetornaMensagemDeCancelamento(S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod)
         {
             var api = Configuracoes.ApiS2PayComunicacao;
             var cancelou = api.CancelarPedidoAtual(S2PayEnums.TpTransacaoPagamento.PayFace);
@@ -95,7 +95,7 @@ namespace JalviVan.Fit.Code.Integracoes.ZenlenexPag.PayFace
         /// The payment is returned whether or not the lookup succeeded, so callers must check
         /// Sucesso before using it.
         /// </summary>
-        public (Pagamento retPag, bool Sucesso, bool Estornando, string Mensagem) DevolucaoPagamento(Guid? xIdMov, Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod, Delegate xOnApresentar)
+        public (Pagamento, bool, bool, string) DevolucaoPagamento(Guid? xIdMov, Guid? xIdFaturaPag, S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod, Delegate xOnApresentar)
         {
             S2Pay api = Configuracoes.ApiS2PayComunicacao;
             var pagamento = api.ConsultarPagamentos(null, xIdFaturaPag, S2PayEnums.TpTransacaoPedido.Estorno);
