@@ -205,7 +205,7 @@ namespace JalviVan.Fit
                     System.Xml.Linq.XElement xXML = null;
                     // xXML receives the deleted records. It is saved as a backup only if it has
                     // child elements.
-                    xPDV.Registro_ForcarLimpezaBancoDados(xDInt.Value, ref xXML);
+                    xPDV.Registro_ForcarLimpezaBancoDados(xDInt.Value, out xXML);
                     
                     BloquearTela("Salvando Backup");
                     // A failed backup save is only logged. The deletion is still marked as done.
@@ -241,7 +241,7 @@ namespace JalviVan.Fit
                 {
                     AlterarBotao(BtnDeletarVendas, false);
                     DesbloquearTela();
-                    MostrarMensagem("Vendas Antigas", $"Não foi possível fazer a deleção dos registros antigos. Detalhe: {ex.Message}", JalviVan.Fit.Code.Mensagem.TpMensagem.Alerta);
+                    MostrarMensagem("Vendas Antigas", $"Não foi possível fazer a deleção dos registros antigos. Detalhe: {ex.Message}", JalviVan.Fit.Mensagem.TpMensagem.Alerta);
                 }
             }).Start();
         }
@@ -264,7 +264,7 @@ namespace JalviVan.Fit
                 {
                     AlterarBotao(BtnManutencaoDados, false);
                     DesbloquearTela();
-                    MostrarMensagem("Manutenção de Dados", $"Não foi possível fazer a manutenção dos dados. Detalhe: {ex.Message}", JalviVan.Fit.Code.Mensagem.TpMensagem.Alerta);
+                    MostrarMensagem("Manutenção de Dados", $"Não foi possível fazer a manutenção dos dados. Detalhe: {ex.Message}", JalviVan.Fit.Mensagem.TpMensagem.Alerta);
                 }
             }).Start();
         }
@@ -291,7 +291,7 @@ namespace JalviVan.Fit
                 {
                     DesbloquearTela();
                     AlterarBotao(BtnShrink, false);
-                    MostrarMensagem("Compactar Base", $"Não foi possível fazer a compactação da Base. Detalhe: {ex.Message}", JalviVan.Fit.Code.Mensagem.TpMensagem.Alerta);
+                    MostrarMensagem("Compactar Base", $"Não foi possível fazer a compactação da Base. Detalhe: {ex.Message}", JalviVan.Fit.Mensagem.TpMensagem.Alerta);
                 }
             }).Start();
         }
@@ -328,7 +328,7 @@ EXECUTE [dbo].[IndexOptimize]
                 {
                     DesbloquearTela();
                     AlterarBotao(BtnIndex, false);
-                    MostrarMensagem("Reorganizar Índices", $"Não foi possível fazer a reorganização dos índices. Detalhe: {ex.Message}", JalviVan.Fit.Code.Mensagem.TpMensagem.Alerta);
+                    MostrarMensagem("Reorganizar Índices", $"Não foi possível fazer a reorganização dos índices. Detalhe: {ex.Message}", JalviVan.Fit.Mensagem.TpMensagem.Alerta);
                 }
             }).Start();
         }
@@ -387,7 +387,7 @@ EXECUTE [dbo].[IndexOptimize]
                 {
                     DesbloquearTela();
                     AlterarBotao(BtnReenviarInformacoes, false);
-                    MostrarMensagem("Reenvio de Registros", $"Não foi possível fazer a liberação dos registros para reenvio. Detalhe: {ex.Message}", JalviVan.Fit.Code.Mensagem.TpMensagem.Alerta);
+                    MostrarMensagem("Reenvio de Registros", $"Não foi possível fazer a liberação dos registros para reenvio. Detalhe: {ex.Message}", JalviVan.Fit.Mensagem.TpMensagem.Alerta);
                 }
             }).Start();
         }
@@ -511,7 +511,7 @@ EXECUTE [dbo].[IndexOptimize]
             xPDV.Registro_SalvarMaster(clPDV.TpRegMaster.CONFIG_Manutencao_Automatica, DateTime.Now.ToString("dd/MM/yyyy") + " 00:00:00");
             if (((Propriedades)xPDV).RetNumero == 1)
             {
-                MostrarMensagem("Manutenção Técnica", $"Erro ao agendar a próxima manutenção. Detalhe: {((Propriedades)xPDV).RetTexto}", JalviVan.Fit.Code.Mensagem.TpMensagem.Alerta);
+                MostrarMensagem("Manutenção Técnica", $"Erro ao agendar a próxima manutenção. Detalhe: {((Propriedades)xPDV).RetTexto}", JalviVan.Fit.Mensagem.TpMensagem.Alerta);
             }
             return (((Propriedades)xPDV).RetNumero == 0);
         }
@@ -600,7 +600,7 @@ EXECUTE [dbo].[IndexOptimize]
                     var tamanhoBackupEBdEmGb = Convert.ToDouble(tamanhoBd) * 4.5 / 1024;
                     if ( tamanhoBackupEBdEmGb > hdEmGb)
                     {
-                        MostrarMensagem("Espaço insuficiente no HD", $"Espaço insuficiente no HD para realizar a operação. São necessários {tamanhoBackupEBdEmGb:F0}GB, mas apenas {hdEmGb:F0}GB estão disponíveis na unidade {caminhoBd.ToUpper()}.", JalviVan.Fit.Code.Mensagem.TpMensagem.Alerta);
+                        MostrarMensagem("Espaço insuficiente no HD", $"Espaço insuficiente no HD para realizar a operação. São necessários {tamanhoBackupEBdEmGb:F0}GB, mas apenas {hdEmGb:F0}GB estão disponíveis na unidade {caminhoBd.ToUpper()}.", JalviVan.Fit.Mensagem.TpMensagem.Alerta);
                         return;
                     }
                 }
@@ -784,7 +784,7 @@ EXECUTE [dbo].[IndexOptimize]
             {
                 if (ManutencaoDadosStatus.Value)
                 {
-                    MostrarMensagem("Manutenção de Dados", $"A Manutenção já foi Realizada", JalviVan.Fit.Code.Mensagem.TpMensagem.Alerta);
+                    MostrarMensagem("Manutenção de Dados", $"A Manutenção já foi Realizada", JalviVan.Fit.Mensagem.TpMensagem.Alerta);
                     return;
                 }
             }

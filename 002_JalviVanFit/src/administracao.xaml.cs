@@ -204,7 +204,7 @@ namespace JalviVan.Fit
         /// <param name="xWindow">Janela chamadora, que será fechada ou ocultada.</param>
         /// <param name="xClose">Indica se a janela chamadora será fechada ou apenas ocultada.</param>
 
-        public void Show(TpTelaInicial xTpTela, Window xWindow, bool? xClose)
+        public void Show(TpTelaInicial xTpTela, Window xWindow = null, bool? xClose = null)
         {
             try
             {
@@ -1278,7 +1278,7 @@ namespace JalviVan.Fit
                 return;
 
             // Waits for the receive to finish, then hides the loading screen it left up.
-            clSincronizacao.ReceberDadosServidor(clSincronizacao.TpSync.Data, true, AguardarFinalizar: true);
+            clSincronizacao.ReceberDadosServidor(clSincronizacao.TpSync.Data, true, true);
             Configuracoes.OcultarCarregando();
         }
 

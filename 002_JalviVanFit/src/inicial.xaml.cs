@@ -14,6 +14,7 @@ using TelriZo.TerminalServer.Service;
 using ValroLin.Fit.Modelos;
 using Microsoft.Win32;
 using Zenlenex_AccessControl.Code;
+using LorvaRix.v006;
 
 namespace JalviVan.Fit
 {
@@ -604,7 +605,7 @@ namespace JalviVan.Fit
             bool xForcar = false;
             do
             {
-                clSincronizacao.ReceberDadosServidor(xForcar ? clSincronizacao.TpSync.Forcar : clSincronizacao.TpSync.Manter, true, true);
+                clSincronizacao.ReceberDadosServidor(xForcar ? clSincronizacao.TpSync.CargaInicial : clSincronizacao.TpSync.Data, true, true);
 
                 //Caso erro na conexão pergunta se que ignorar, forçar ou finalizar
                 if (clSincronizacao.RetNumero == 1)
