@@ -190,7 +190,7 @@ namespace JalviVan.Fit.Cadastros.Controles
 
             // ValidaDocumento accepts either CPF or CNPJ, as the message states; the CNPJ lookup
             // itself only runs for 14 characters.
-            if (!txtCNPJ.Text.ValidaDocumento())
+            if (!Funcoes.ValidaDocumento(txtCNPJ.Text))
             {
                 txtCNPJ.Focus();
                 Configuracoes.MostrarMensagem(TituloTela, "Informe um CPF/CNPJ válido.", Mensagem.TpMensagem.Alerta);

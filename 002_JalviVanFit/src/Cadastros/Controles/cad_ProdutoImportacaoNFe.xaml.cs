@@ -154,7 +154,7 @@ namespace JalviVan.Fit.Cadastros.Controles
                         // the pending list.
                         if (xeOriginal.Element("indStatusImportacao")?.Value == "1")
                         {
-                            if (Configuracoes.MostrarMensagem("Importação NF-e", "ATENÇÂO: A nota selecionada já foi importada no sistema.\n\nDeseja importar a nota novamente?", Janelas.Mensagem.TpMensagem.Pergunta) != "Sim")
+                            if (Configuracoes.MostrarMensagem("Importação NF-e", "ATENÇÂO: A nota selecionada já foi importada no sistema.\n\nDeseja importar a nota novamente?", Mensagem.TpMensagem.Pergunta) != "Sim")
                             {
                                 Registro_MoverNFe(tpMovimentacao.Importada, NomeXmlAtual);
                                 Show();
@@ -184,7 +184,7 @@ namespace JalviVan.Fit.Cadastros.Controles
             }
             catch (Exception ex)
             {
-                Configuracoes.MostrarMensagem("Importação NF-e", ex.Message, Janelas.Mensagem.TpMensagem.Erro);
+                Configuracoes.MostrarMensagem("Importação NF-e", ex.Message, Mensagem.TpMensagem.Erro);
                 LimparCabecalhoNota(false);
             }
         }
@@ -229,11 +229,11 @@ namespace JalviVan.Fit.Cadastros.Controles
         {
             if (DtProd == null)
             {
-                Configuracoes.MostrarMensagem("Confirmação de Importação", "Nenhuma nota selecionada", Janelas.Mensagem.TpMensagem.Alerta);
+                Configuracoes.MostrarMensagem("Confirmação de Importação", "Nenhuma nota selecionada", Mensagem.TpMensagem.Alerta);
             }
             else if (DtProd.Select("pro_indRevisado = '0'").Length > 0)
             {
-                Configuracoes.MostrarMensagem("Confirmação de Importação", "Existem produtos que não foram revisados. Revise todos os produtos para finalizar a importação.", Janelas.Mensagem.TpMensagem.Alerta);
+                Configuracoes.MostrarMensagem("Confirmação de Importação", "Existem produtos que não foram revisados. Revise todos os produtos para finalizar a importação.", Mensagem.TpMensagem.Alerta);
             }
             else
             {
@@ -257,13 +257,13 @@ namespace JalviVan.Fit.Cadastros.Controles
 
                 MimpNFeBll.Registro_ConfirmarImportacao(XeProd);
 
-                Configuracoes.MostrarMensagem("Confirmação de Importação", MimpNFeBll.RetTexto, Janelas.Mensagem.TpMensagem.Alerta);
+                Configuracoes.MostrarMensagem("Confirmação de Importação", MimpNFeBll.RetTexto, Mensagem.TpMensagem.Alerta);
                 // Only on success is the file archived and store data resynchronised, before the
                 // screen closes. The message is shown in every case.
                 if (MimpNFeBll.RetNumero == 0)
                 {
                     Registro_MoverNFe(tpMovimentacao.Importada, NomeXmlAtual);
-                    clSincronizacao.ReceberDadosServidor(clSincronizacao.TpSync.PorRevisao, Print: true, Force: true);
+                    clSincronizacao.ReceberDadosServidor(clSincronizacao.TpSync.PorRevisao, true, true);
                     OnFechou?.Invoke();
                 }
             }
@@ -356,7 +356,7 @@ namespace JalviVan.Fit.Cadastros.Controles
             catch(Exception ex)
             {
                 // The message names the imported folder even when the move was a deletion.
-                Configuracoes.MostrarMensagem("Mover Arquivo", "Não foi possível mover a nota para a pasta de Notas Importadas. Motivo: " + ex.Message, Janelas.Mensagem.TpMensagem.Alerta);
+                Configuracoes.MostrarMensagem("Mover Arquivo", "Não foi possível mover a nota para a pasta de Notas Importadas. Motivo: " + ex.Message, Mensagem.TpMensagem.Alerta);
             }
         }
 

@@ -232,7 +232,7 @@ namespace JalviVan.Fit.Cadastros.Controles
                 // stay as they were.
                 if (objModificador.RetNumero == 1)
                 {
-                    Configuracoes.MostrarMensagem("Salvar Modificador", "Houve um erro ao salvar o Modificador \nErro: " + objModificador.RetTexto, JalviVan.Fit.Controles.Mensagem.TpMensagem.Erro);
+                    Configuracoes.MostrarMensagem("Salvar Modificador", "Houve um erro ao salvar o Modificador \nErro: " + objModificador.RetTexto, Mensagem.TpMensagem.Erro);
                     return;
                 }
                 // After a successful save, the stored id replaces the one held here. This turns a
@@ -247,7 +247,7 @@ namespace JalviVan.Fit.Cadastros.Controles
             }
             catch (Exception ex)
             {
-                Configuracoes.MostrarMensagem("Salvar Modificador", "Houve um erro ao salvar o Modificador \nErro: " + ex.Message, JalviVan.Fit.Controles.Mensagem.TpMensagem.Erro);
+                Configuracoes.MostrarMensagem("Salvar Modificador", "Houve um erro ao salvar o Modificador \nErro: " + ex.Message, Mensagem.TpMensagem.Erro);
                 return;
             }
         }

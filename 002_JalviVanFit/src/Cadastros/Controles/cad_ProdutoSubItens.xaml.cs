@@ -145,11 +145,11 @@ namespace JalviVan.Fit.Cadastros.Controles
                 // correct them and try again.
                 if (Registro.RetNumero == 1)
                 {
-                    JalviVan.Fit.Code.Configuracoes.MostrarMensagem("Salvar Subitem", Registro.RetTexto, JalviVan.Fit.Code.Mensagem.TpMensagem.Erro);
+                    JalviVan.Fit.Code.Configuracoes.MostrarMensagem("Salvar Subitem", Registro.RetTexto, Mensagem.TpMensagem.Erro);
                     return;
                 }
 
-                JalviVan.Fit.Code.Configuracoes.MostrarMensagem("Salvar Subitem", Registro.RetTexto, JalviVan.Fit.Code.Mensagem.TpMensagem.Sucesso);
+                JalviVan.Fit.Code.Configuracoes.MostrarMensagem("Salvar Subitem", Registro.RetTexto, Mensagem.TpMensagem.Sucesso);
 
                 // Writing back the returned id makes the next save update this record instead of
                 // inserting another; the fraction shows the stored value, such as 1 when it was
@@ -162,7 +162,7 @@ namespace JalviVan.Fit.Cadastros.Controles
             }
             catch (Exception exc)
             {
-                JalviVan.Fit.Code.Configuracoes.MostrarMensagem("Salvar Subitem", "Houve um erro ao salvar o subitem do Produto </br>Erro: " + exc.Message, JalviVan.Fit.Code.Mensagem.TpMensagem.Erro);
+                JalviVan.Fit.Code.Configuracoes.MostrarMensagem("Salvar Subitem", "Houve um erro ao salvar o subitem do Produto </br>Erro: " + exc.Message, Mensagem.TpMensagem.Erro);
             }
         }
 
@@ -221,11 +221,11 @@ namespace JalviVan.Fit.Cadastros.Controles
 
                 if (Registro.RetNumero == 1)
                 {
-                    JalviVan.Fit.Code.Configuracoes.MostrarMensagem("Deletar Subitem", Registro.RetTexto, JalviVan.Fit.Code.Mensagem.TpMensagem.Erro);
+                    JalviVan.Fit.Code.Configuracoes.MostrarMensagem("Deletar Subitem", Registro.RetTexto, Mensagem.TpMensagem.Erro);
                 }
                 else
                 {
-                    JalviVan.Fit.Code.Configuracoes.MostrarMensagem("Deletar Subitem", Registro.RetTexto, JalviVan.Fit.Code.Mensagem.TpMensagem.Sucesso);
+                    JalviVan.Fit.Code.Configuracoes.MostrarMensagem("Deletar Subitem", Registro.RetTexto, Mensagem.TpMensagem.Sucesso);
                     // The fields are cleared only after a successful delete.
                     Registro_LimparTela();
                 }
@@ -233,7 +233,7 @@ namespace JalviVan.Fit.Cadastros.Controles
             }
             catch (Exception exc)
             {
-                JalviVan.Fit.Code.Configuracoes.MostrarMensagem("Deletar Subitem", "Houve um erro ao deletar o Subitem </br>Erro: " + exc.Message, JalviVan.Fit.Code.Mensagem.TpMensagem.Erro);
+                JalviVan.Fit.Code.Configuracoes.MostrarMensagem("Deletar Subitem", "Houve um erro ao deletar o Subitem </br>Erro: " + exc.Message, Mensagem.TpMensagem.Erro);
             }
         }
 
@@ -301,7 +301,7 @@ namespace JalviVan.Fit.Cadastros.Controles
             }
             catch (Exception exc)
             {
-                JalviVan.Fit.Code.Configuracoes.MostrarMensagem("Pesquisar Subitens", "Houve um erro ao pesquisar os Subitens do Produto. Erro: " + exc.Message, JalviVan.Fit.Code.Mensagem.TpMensagem.Erro);
+                JalviVan.Fit.Code.Configuracoes.MostrarMensagem("Pesquisar Subitens", "Houve um erro ao pesquisar os Subitens do Produto. Erro: " + exc.Message, Mensagem.TpMensagem.Erro);
                 throw new Exception();
             }
         }

@@ -3,6 +3,8 @@ using JalviVan.Fit.Classe.code.Integracoes.Vasilhames;
 using JalviVan.Fit.Classe.code.Integracoes.Vasilhames.VasilhameModels;
 using JalviVan.Fit.Code;
 using SeltaTix.Shared.Util;
+using Funcoes = TorleRix.Util.Funcoes;
+using Log = TorleRix.Util.Log;
 using System;
 using System.Collections.Generic;
 using System.IO;
