@@ -453,6 +453,10 @@ namespace JalviVan.Fit.Code
             }
             catch { }
         }
+        public static void ModBCIcms(ComboBox xDrop)
+        {
+            ModBCIcms(new ComboBox[] { xDrop });
+        }
         //13.03.2019 - #Tarefa 1699
         public static void ModBCIcms(ComboBox[] xDrops)
         {
@@ -471,6 +475,10 @@ namespace JalviVan.Fit.Code
 
             }
             catch { }
+        }
+        public static void ModBCIcmsSt(ComboBox xDrop)
+        {
+            ModBCIcmsSt(new ComboBox[] { xDrop });
         }
         //13.03.2019 - #Tarefa 1699
         public static void ModBCIcmsSt(ComboBox[] xDrops)
@@ -491,6 +499,10 @@ namespace JalviVan.Fit.Code
             }
             catch { }
         }
+        public static void MotDesoneracaoIcms(ComboBox xDrop)
+        {
+            MotDesoneracaoIcms(new ComboBox[] { xDrop });
+        }
         //13.03.2019 - #Tarefa 1699
         public static void MotDesoneracaoIcms(ComboBox[] xDrops)
         {
@@ -509,6 +521,10 @@ namespace JalviVan.Fit.Code
 
             }
             catch { }
+        }
+        public static void IndDesoneracaoIcmsTotalNFe(ComboBox xDrop)
+        {
+            IndDesoneracaoIcmsTotalNFe(new ComboBox[] { xDrop });
         }
         //13.03.2019 - #Tarefa 1699
         public static void IndDesoneracaoIcmsTotalNFe(ComboBox[] xDrops)
@@ -543,6 +559,10 @@ namespace JalviVan.Fit.Code
             }
             catch { }
         }
+        public static void Cst_Cofins(ComboBox xDrop)
+        {
+            Cst_Cofins(new ComboBox[] { xDrop });
+        }
         public static void Cst_Cofins(ComboBox[] xDrops)
         {
             try
@@ -560,6 +580,10 @@ namespace JalviVan.Fit.Code
             }
             catch { }
         }
+        public static void Cst_Pis(ComboBox xDrop)
+        {
+            Cst_Pis(new ComboBox[] { xDrop });
+        }
         public static void Cst_Pis(ComboBox[] xDrops)
         {
             try
@@ -576,6 +600,10 @@ namespace JalviVan.Fit.Code
 
             }
             catch { }
+        }
+        public static void NCM(ComboBox xDrop)
+        {
+            NCM(new ComboBox[] { xDrop });
         }
         public static void NCM(ComboBox[] xDrops)
         {
