@@ -210,7 +210,7 @@ namespace JalviVan.Fit.Cadastros
                 // Id is unwrapped with .Value, so a product without an Id throws here and lands in
                 // the catch below.
                 var (_, sucesso, mensagem) = _serviceVasilhame.Vasilhame.Registro_DeleteVasilhame(produto.Id.Value);
-                Configuracoes.MostrarMensagem("Produto Vasilhame", sucesso ? "Produto Vasilhame deletado com sucesso." : "Não foi possível deletar o Produto Vasilhame \n Motivo: " + mensagem, sucesso ? Mensagem.TpMensagem.Informacao : Mensagem.TpMensagem.Erro);
+                Configuracoes.MostrarMensagem("Produto Vasilhame", sucesso ? "Produto Vasilhame deletado com sucesso." : "Não foi possível deletar o Produto Vasilhame \n Motivo: " + mensagem, sucesso ? Mensagem.TpMensagem.Sucesso : Mensagem.TpMensagem.Erro);
                 RecarregarTela();
                 // RecarregarTela binds the full list, so the current filter is reapplied
                 // afterwards to keep the user's view.

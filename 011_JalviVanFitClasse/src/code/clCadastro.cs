@@ -1114,6 +1114,7 @@ namespace JalviVan.Fit.Classe.code
                 Tela_Produtos = 1001,
                 Tela_Parceiros = 1002,
                 Tela_Produtos_Impostos = 1003,
+                Tela_Usuarios = 1004,
                 Tela_FormaPagamento = 1005,
                 Tela_NCM = 1006,
                 CadLojaConfigs = 1007,

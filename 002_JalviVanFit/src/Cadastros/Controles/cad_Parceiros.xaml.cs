@@ -47,7 +47,7 @@ namespace JalviVan.Fit.Cadastros.Controles
             cadPermissoes.Id_Master = Configuracoes.Id_Master;
             // The Users tab shows only when the permission check returns 1. Any other result
             // collapses it.
-            TabUsuarios.Visibility = (Converte.CInt(cadPermissoes.Registro_Permissao((int)ePermissao.Visualizar_Parceiros_Usuarios)) == 1) ? Visibility.Visible : Visibility.Collapsed;
+            TabUsuarios.Visibility = (Converte.CInt(cadPermissoes.Registro_Permissao((int)Cadastro_LoginPermissoes.Telas.Tela_Usuarios)) == 1) ? Visibility.Visible : Visibility.Collapsed;
         }
 
         private void Registro_Limpar(bool xAfetaTimer)
