@@ -11,5 +11,9 @@ namespace JalviVan.Fit.Classe.code.Integracoes.MercadoPago
         public string Refresh_token { get; set; }
         public string User_id { get; set; }
         public string ValidadeToken { get; set; }
+        /// <summary>
+        /// Address where the seller authorizes the terminal; blank once it is authorized.
+        /// </summary>
+        public string Url_Autorizacao { get; set; }
     }
 }
