@@ -112,6 +112,24 @@ namespace JalviVan.Fit.Classe.code
                 Procedimentos.Localizar(this, db => db.tbPagPlanos.FirstOrDefault(tb => tb.pag_idPlano == xIdPlano), xret => ParcMax = xret.pag_parcMax);
             }
 
+            /// <summary>
+            /// Grava a forma de pagamento (sp_tbPagDados, ação 'S'); IdPag 0 inclui uma nova e recebe o
+            /// id gravado. Os campos que esta classe não guarda seguem os da forma gravada.
+            /// </summary>
+            public void Registro_Salvar()
+            {
+                int? xId = Procedimentos.Executar(this, (dbPDVDataContext db, ref string ret, ref int? retId) =>
+                {
+                    tbPagDados xAtual = db.tbPagDados.FirstOrDefault(tb => tb.pag_idPag == this.IdPag) ?? new tbPagDados();
+                    return db.sp_tbPagDados('S', IdPag > 0 ? IdPag : (int?)null, DescPag, xAtual.pag_ordem, TpMod, TpTransacao, xAtual.pag_prodVdesc, xAtual.pag_prodPdesc,
+                                            xAtual.pag_prodVacresc, xAtual.pag_prodPacresc, xAtual.pag_parcTpJuros, xAtual.pag_parcPjuros, xAtual.pag_parcPrimPerc, ParcMax,
+                                            xAtual.pag_parcVmin, xAtual.pag_parcTpVenc, xAtual.pag_parcDia, xAtual.pag_docAdministradora, RedeCredenciadora, xAtual.pag_cnpjPag,
+                                            xAtual.pag_ufPag, Id_Master, Id_LojaMaster, ref ret, ref retId);
+                });
+                if (RetNumero == 0)
+                    IdPag = Converte.CInt(xId);
+            }
+
             /// <summary>Exclui a forma de pagamento IdPag (sp_tbPagDados, ação 'D').</summary>
             public void Registro_Deletar()
             {
