@@ -227,6 +227,16 @@ namespace JalviVan.Fit.Classe.code
                 Registro_AlterarDados(IdTransp, InfCpl, InfAdFisco, NroIdentificacao);
             }
 
+            /// <summary>
+            /// Passa a movimentação IdMov para o tipo xTpMov (sp_evMovAtTpMov); com xNNf &gt; 0 ela recebe
+            /// esse número, com 0 fica com o que tem.
+            /// </summary>
+            public void Registro_AlterarTpMov(int xTpMov, int xNNf)
+            {
+                Procedimentos.Executar(this, (dbPDVDataContext db, ref string ret, ref Guid? retId) =>
+                    db.sp_evMovAtTpMov(IdMov, xTpMov, xNNf > 0 ? xNNf : (int?)null, null, Id_Master, Id_LojaMaster, ref ret, ref retId));
+            }
+
             /// <summary>Grava só NroIdentificacao na movimentação IdMov.</summary>
             public void Registro_Salvar_NroIdentificacao()
             {
