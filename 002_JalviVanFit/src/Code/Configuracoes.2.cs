@@ -1649,48 +1649,54 @@ namespace JalviVan.Fit.Code
         }
 
         /// <summary>
-        /// Undoes the origin of a cancelled sale (xIdMov) or of a cancelled item (xIdProd): the
-        /// imported orders go back to open, and the online orders are reopened.
+        /// Online (Touchone) orders imported into each movement in this run, kept at the import by
+        /// PedidosTouchone: the database keeps no link from a sale to the orders it came from.
         /// </summary>
-        public static void Registro_EstornarOrigemVenda(Guid? xIdMov, Guid? xIdProd, int xIndStatus)
+        private static readonly Dictionary<Guid, List<Guid?>> PedidosOnlineMov = new Dictionary<Guid, List<Guid?>>();
+
+        /// <summary>
+        /// Keeps the online order xPedido as an origin of the movement xIdMov.
+        /// </summary>
+        public static void Registro_GuardarOrigemVenda(Guid? xIdMov, Guid? xPedido)
         {
-            Classe.code.clMovimentacao.Movimentacao_Importacoes xImportacoes = new Classe.code.clMovimentacao.Movimentacao_Importacoes
-            {
-                Id_Master = Id_Master,
-                Id_LojaMaster = Id_Loja,
-                StringConexao = StringConexao,
-                IdSessao = Id_Sessao,
-                IdMov = xIdMov
-            };
-            List<Guid?> xPedidosOnline = xImportacoes.Registro_EstornarOrigem(xIdProd, xIndStatus);
-            if (xImportacoes.RetNumero == 1)
-            {
-                MostrarMensagem("Estorno da Origem", "Não foi possível estornar a origem da venda. Detalhe: " + xImportacoes.RetTexto, Mensagem.TpMensagem.Alerta);
+            if (xIdMov == null || xPedido == null)
                 return;
+            lock (PedidosOnlineMov)
+            {
+                if (!PedidosOnlineMov.TryGetValue(xIdMov.Value, out List<Guid?> xPedidos))
+                    PedidosOnlineMov[xIdMov.Value] = xPedidos = new List<Guid?>();
+                xPedidos.Add(xPedido);
             }
-            Registro_AtualizarPedidosOnline(xPedidosOnline, false);
         }
 
         /// <summary>
-        /// After a finished sale its imported orders are closed at their origin.
+        /// Undoes the origin of a cancelled sale (xIdMov): its online orders are reopened. An online
+        /// order is reopened whole, so a cancelled item (xIdProd, without xIdMov) leaves it as it is,
+        /// whatever the status (xIndStatus) the sale or item had.
+        /// </summary>
+        public static void Registro_EstornarOrigemVenda(Guid? xIdMov, Guid? xIdProd, int xIndStatus)
+        {
+            List<Guid?> xPedidos = null;
+            lock (PedidosOnlineMov)
+            {
+                if (xIdMov != null && PedidosOnlineMov.TryGetValue(xIdMov.Value, out xPedidos))
+                    PedidosOnlineMov.Remove(xIdMov.Value);
+            }
+            Registro_AtualizarPedidosOnline(xPedidos, false);
+        }
+
+        /// <summary>
+        /// After a finished sale its online orders are closed at their origin.
         /// </summary>
         public static void Registro_ConfirmarFinalizacaoOrigemVenda(Guid? xIdMov)
         {
-            Classe.code.clMovimentacao.Movimentacao_Importacoes xImportacoes = new Classe.code.clMovimentacao.Movimentacao_Importacoes
+            List<Guid?> xPedidos = null;
+            lock (PedidosOnlineMov)
             {
-                Id_Master = Id_Master,
-                Id_LojaMaster = Id_Loja,
-                StringConexao = StringConexao,
-                IdSessao = Id_Sessao,
-                IdMov = xIdMov
-            };
-            List<Guid?> xPedidosOnline = xImportacoes.Registro_ConfirmarOrigem();
-            if (xImportacoes.RetNumero == 1)
-            {
-                Log.SalvarLogDia("-OrigemVenda", "Erro ao confirmar a origem da venda " + Converte.CString(xIdMov) + ": " + xImportacoes.RetTexto);
-                return;
+                if (xIdMov != null && PedidosOnlineMov.TryGetValue(xIdMov.Value, out xPedidos))
+                    xPedidos = xPedidos.ToList();
             }
-            Registro_AtualizarPedidosOnline(xPedidosOnline, true);
+            Registro_AtualizarPedidosOnline(xPedidos, true);
         }
 
         private static void Registro_AtualizarPedidosOnline(List<Guid?> xPedidos, bool xFechar)
@@ -2133,5 +2139,14 @@ namespace JalviVan.Fit.Code
         }
 
         #endregion
+    }
+
+    /// <summary>
+    /// Configuracoes' amount and quantity texts called on the value (xValor.RetornaValor()).
+    /// </summary>
+    public static class ConfiguracoesExtensoes
+    {
+        public static string RetornaValor(this decimal xValor) => Configuracoes.RetornaValor(xValor);
+        public static string RetornaQuantidade(this decimal xQuantidade) => Configuracoes.RetornaQuantidade(xQuantidade);
     }
 }

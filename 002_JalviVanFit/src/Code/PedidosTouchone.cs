@@ -792,6 +792,7 @@ public class PedidosTouchone
             {
                 //Realiza a confirmação da importação do pedido na Touchone
                 PedidosTouchone.ImportarPedido(pedidoId: Converte.ToGuid(xmlPedido.Element("id").Value)).GetAwaiter().GetResult();
+                Configuracoes.Registro_GuardarOrigemVenda(BLL.IdMov, Converte.ToGuid(xmlPedido.Element("id").Value));
             }
             catch (Exception ex)
             {
