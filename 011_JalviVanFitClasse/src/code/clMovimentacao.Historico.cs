@@ -222,6 +222,15 @@ namespace JalviVan.Fit.Classe.code
             }
 
             /// <summary>
+            /// O resumo de vendas de cada loja no período (dbo.fn_retCentralVendaPrincipal): vendas
+            /// emitidas e canceladas, itens e valores, no caixa NumCaixa; lista vazia quando falha.
+            /// </summary>
+            public List<fn_retCentralVendaPrincipalResult> Registro_CentralVendas()
+            {
+                return Procedimentos.Consultar(this, db => db.fn_retCentralVendaPrincipal(FiltroCaixa, DInicial, DFinal).ToList(), new List<fn_retCentralVendaPrincipalResult>());
+            }
+
+            /// <summary>
             /// Os números que faltam na sequência dos documentos do período (sp_evMovRetornarPuloNumeracao),
             /// no caixa NumCaixa; lista vazia quando a consulta falha.
             /// </summary>
