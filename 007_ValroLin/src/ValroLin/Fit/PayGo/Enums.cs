@@ -74,7 +74,8 @@ namespace ValroLin.Fit.PayGo
         {
             PWOPER_REPRINT = 1,
             PWOPER_SALE = 2,
-            PWOPER_SALEVOID = 3
+            PWOPER_SALEVOID = 3,
+            PWOPER_INSTALL = 4
         }
 
         /// <summary>
