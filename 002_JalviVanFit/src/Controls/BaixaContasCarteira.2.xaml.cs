@@ -411,8 +411,8 @@ namespace JalviVan.Fit.Controls
             var xRetMovSessoes = RetornarPagamentosFaturaIdTef(xIdFaturaTEF);
             foreach (var item in xRetMovSessoes)
             {
-                xCancelamento.xTotalPago = item.VLanc;
-                xCancelamento.IdFin = item.XmlAdic.Element("IdFinPag").Value.ToGuid();
+                xCancelamento.VPago = item.VLanc;
+                xCancelamento.IdFinPag = item.XmlAdic.Element("IdFinPag").Value.ToGuid();
                 SalvarEstornoTEF(item.IdValor, xIdFaturaTEF, item.XmlAdic.Element("Faturas"));
             }
         }

@@ -37,7 +37,7 @@ namespace JalviVan.Fit.Controls
 
             // Each later check passes on the previously confirmed master. If any permission is
             // refused, the whole settlement is aborted before any terminal call.
-            var xIdMaster = ValidaPermissao(600506, "Confirme seu Login para Realizar o pagamento");
+            var xIdMaster = ValidaPermissao(600506, "Confirme seu Login para Realizar o pagamento", false);
             if (!xIdMaster.HasValue)
                 return;
             xIdMaster = ValidaPermissao(540132, "Confirme seu Login para Inserir um Movimento", false, xIdMaster);

@@ -75,12 +75,12 @@ namespace JalviVan.Fit.Controls
             catch (Exception ex)
             {
                 // If the transaction cannot be started, the overlay is hidden and xRetornoTEF is
-                // filled with code 1 and the exception text. The DRetorno copy carries the same
-                // code and text, so readers of either field see the failure.
+                // filled with code 1 and the exception text. The xRetTef copy carries the same
+                // code and text, and releases the thread waiting for it.
                 ToggleTelaTEF(false, "Iniciando Comunicação");
-                xRetornoTEF.RetCodigo = 1;
-                xRetornoTEF.RetTexto = ex.Message;
-                xRetornoTEF.DRetorno = new Fatura_Tefs
+                xRetornoTEF.xRetNumero = 1;
+                xRetornoTEF.xRetTexto = ex.Message;
+                xRetornoTEF.xRetTef = new Fatura_Tefs
                 {
                     RetTexto = ex.Message,
                     RetNumero = 1
@@ -156,7 +156,7 @@ namespace JalviVan.Fit.Controls
         {
             // Resetting the tuple clears the pending cancellation. Item2 becomes 0, and the
             // estorno screen reads that value when it is opened.
-            xCancelamento = (null, 0, null, DateTime.Now, null, null, 0, (null, null, null));
+            xCancelamento = default;
 
             ConfirmacaoEstornoCarteira.Visibility = Visibility.Collapsed;
             Tag = BrdConsultarFidelidade;

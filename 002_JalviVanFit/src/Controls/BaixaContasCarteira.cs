@@ -41,8 +41,8 @@ namespace JalviVan.Fit.Controls
         Configuracoes.CancelamentoTEF estorno = null;
 
         decimal ValorLimite, SaldoDisponivel, SaldoDevedor;
-        (Guid? IdFinOri, int IdFormaPag, string Referencia, DateTime DMov, string Auto, string xArqBack, decimal VPago, (string Nsu, int? CodAutorizador, int? QtdParcelas) TefParaEstorno) xCancelamento;
-        (int Picpay, string Mensagem, Fatura_Tefs tefResultado) xRetornoTEF;
+        (Guid? IdFinPag, int IdPag, string DescPag, DateTime DPag, string NumDoc, string Historico, decimal VPago, string Usuario, int? IdLogin, int? IdLogin2) xCancelamento;
+        (int xRetNumero, string xRetTexto, Fatura_Tefs xRetTef) xRetornoTEF;
         #endregion
 
         #region [ Registro ]

@@ -376,7 +376,7 @@ namespace JalviVan.Fit.Controls
             Grid.SetColumn(tb, 0);
 
             TextBlock titempedido = new TextBlock();
-            titempedido.Text = Pedidos.Estrutura.Tipos.ModeloDocumentoFiscal.RetornaDescricaoTipo(xTpMov, false, false, "semPrefixo");
+            titempedido.Text = RetornaDescricaoTipo(xTpMov, false, false, "semPrefixo");
             titempedido.Foreground = (Brush)FindResource("Terciaria_DestaqueForeColor");
             titempedido.TextAlignment = TextAlignment.Center;
             titempedido.FontStyle = FontStyles.Italic;

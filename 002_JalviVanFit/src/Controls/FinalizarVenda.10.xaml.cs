@@ -50,7 +50,11 @@ namespace JalviVan.Fit.Controls
 			/// Numbered 17, not 12; a new member must not reuse 12 to 16 without checking what
 			/// reads these numbers.
 			/// </summary>
-			Safrapay_Pix = 17
+			Safrapay_Pix = 17,
+			/// <summary>
+			/// Undoing of a card transaction when its payment is removed.
+			/// </summary>
+			Desfazimento = 18
 		}
 	}
 }

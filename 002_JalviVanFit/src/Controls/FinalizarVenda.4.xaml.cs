@@ -698,13 +698,14 @@ namespace JalviVan.Fit.Controls
         
         /// <summary>
         /// Removes a payment after a permission check. Terminal transactions are queued for
-        /// reversal before the row is deleted, and POS entries are only deleted.
+        /// reversal before the row is deleted, and POS entries are only deleted. The payment id is
+        /// the first (hidden) TextBlock of the row, as RetornaGridReg_Pagamento builds it.
         /// </summary>
         private void Registro_CancelarPagamentoSelecionado(Button btCancelarPagamento)
         {
             if (btCancelarPagamento.Tag != null)
             {
-                Guid? IdFaturaPagSelecionada = Funcoes.CGuid((btCancelarPagamento).Tag.ToString());
+                Guid? IdFaturaPagSelecionada = Funcoes.CGuid(((TextBlock)((Grid)btCancelarPagamento.Content).Children[0]).Text);
                 bool vRetorno = true;
                 bool vAutorizou = false;
                 int nUsu = Configuracoes.ValidarPermissao(540130);

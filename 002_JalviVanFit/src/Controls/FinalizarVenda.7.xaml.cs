@@ -15,7 +15,6 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 using System.Windows.Media.Imaging;
 using Touchone.Shared.ImpressaoSetor;
-using SeltaTix.Shared.Util;
 
 namespace JalviVan.Fit.Controls
 {
@@ -24,26 +23,6 @@ namespace JalviVan.Fit.Controls
     /// </summary>
     public partial class FinalizarVenda : UserControl
     {
-        #region Atributos/Propriedades
-
-        private decimal valorrestante = 0;
-        public int IdPagamento { get; }
-        public int IdPlano { get; }
-        public int QtdPessoas { get; set; }
-        public decimal ValorDigitado { get; set; }
-        public decimal ValorVendaTotal { get; set; }
-        public decimal ValorRecebido { get; set; }
-        public decimal ValorTrocoDinheiro { get; set; }
-        public decimal ValorTrocoVale { get; set; }
-        public decimal ValorGorjeta { get; set; }
-        public decimal ValorRestante { get; set; }
-        public decimal ValorReceber { get; }
-        DataTable TbBandeiras = null;
-        int IdBandeira = 0;
-        string DescBandeira = "";
-
-        #endregion
-
         #region  Eventos/Funções
 
         public void ManipulaTeclaForm(KeyEventArgs xEvTecla)
@@ -369,14 +348,14 @@ namespace JalviVan.Fit.Controls
                     this.Tag = GridPagRealizados;
 
                     Configuracoes.Grid_PDV.RetiraFocusRegistro((Button)GridScrollFPags.Tag);
-                    Configuracoes.Grid_PDV.AdicionaFocusRegistro(ScrollPagamentosRealizados, GridScrollPagamentosRealizados, (Button)GridScrollPagamentosRealizados.Tag, true);
+                    Configuracoes.Grid_PDV.AdicionaFocusRegistro(ScrollPagamentosRealizados, GridScrollPagamentosRealizados, (Button)GridScrollPagamentosRealizados.Tag, true, this);
                 }
                 else if (this.Tag == GridPagRealizados)
                 {
                     this.Tag = GridInserirPag;
 
                     Configuracoes.Grid_PDV.RetiraFocusRegistro((Button)GridScrollPagamentosRealizados.Tag);
-                    Configuracoes.Grid_PDV.AdicionaFocusRegistro(null, GridScrollFPags, (Button)GridScrollFPags.Tag, false);
+                    Configuracoes.Grid_PDV.AdicionaFocusRegistro(null, GridScrollFPags, (Button)GridScrollFPags.Tag, false, this);
                 }
                 xEvTecla.Handled = true;
             }

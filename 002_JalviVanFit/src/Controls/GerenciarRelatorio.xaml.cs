@@ -5,6 +5,7 @@ using System.Windows.Input;
 using TorleRix.Util;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.wsTerminalServer;
+using JalviVan.Ecommerce.Controls.TerminalServerConnection;
 using System.ServiceModel;
 using System.IO;
 using System.Diagnostics;

@@ -339,7 +339,7 @@ namespace JalviVan.Fit.Controls
             // Split never returns an empty array, so the emptiness test on OpcionaisGlobais is
             // what hides the extras for an empty setting. Empty pieces, as from "a||b", still
             // become blank buttons.
-            if (!Configuracoes.OpcionaisGlobais.IsNullOrEmpty() && vLista.Any())
+            if (!string.IsNullOrEmpty(Configuracoes.OpcionaisGlobais) && vLista.Any())
             {
                 GrdAdicionais.Visibility = Visibility.Visible;
                 foreach (var vTexto in vLista)

@@ -469,7 +469,7 @@ namespace JalviVan.Fit.Controls
       // internal label view is shown instead.
       if (System.Windows.Window.GetWindow((DependencyObject) this).GetType() != typeof (Administracao))
       {
-        new Administracao().Show(Administracao.TpTelaInicial.Etiquetas);
+        new Administracao().Show(Administracao.TpTelaInicial.Etiquetas, null, null);
       }
       else
       {

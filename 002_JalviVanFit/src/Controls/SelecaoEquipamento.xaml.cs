@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using TorleRix;
+using Util = TorleRix.Util;
 using JalviVan.Fit.Code;
 using static JalviVan.Fit.Code.clDispositivos;
 using System;

@@ -353,7 +353,7 @@ namespace JalviVan.Fit.Controls
                 Tag = xItem,
                 Focusable = false,
                 IsChecked = xItem.QuantidadeSelecionada > 0m,
-                Style = (Style) FindResource("CheckBoxZenlenex"),
+                Style = (System.Windows.Style) FindResource("CheckBoxZenlenex"),
                 HorizontalAlignment = HorizontalAlignment.Center,
                 VerticalAlignment = VerticalAlignment.Center
             };

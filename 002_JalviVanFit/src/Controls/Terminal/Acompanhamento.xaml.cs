@@ -10,6 +10,7 @@ namespace JalviVan.Fit.Controls.Terminal
     using System.Windows.Media;
     using JalviVan.Fit.Code;
     using JalviVan.Fit.wsTerminalServer;
+    using JalviVan.Ecommerce.Controls.TerminalServerConnection;
     using TorleRix.Util;
     using System.Windows.Threading;
 
@@ -179,7 +180,7 @@ namespace JalviVan.Fit.Controls.Terminal
                 // MaxReceivedMessageSize. Both are int.MaxValue (2147483647).
                 xBinding.MaxBufferSize = int.MaxValue;
                 EndpointAddress xEndPoint = new EndpointAddress(Configuracoes.WsTerminalServer);
-                wsTerminalServer.TerminalClient xWsTerminalServer = new wsTerminalServer.TerminalClient(xBinding, xEndPoint);
+                TerminalClient xWsTerminalServer = new TerminalClient(xBinding, xEndPoint);
 
                 //Declarando Parametros de Retorno do Servico
                 string xRetorno_Msg = string.Empty;
@@ -463,7 +464,7 @@ namespace JalviVan.Fit.Controls.Terminal
                 xBinding.MaxReceivedMessageSize = 2147483647;
                 xBinding.MaxBufferSize = int.MaxValue;
                 EndpointAddress xEndPoint = new EndpointAddress(Configuracoes.WsTerminalServer);
-                wsTerminalServer.TerminalClient xWsTerminalServer = new wsTerminalServer.TerminalClient(xBinding, xEndPoint);
+                TerminalClient xWsTerminalServer = new TerminalClient(xBinding, xEndPoint);
 
                 //Definindo os Dados de Retorno da Execucao do WebService
                 int xRetAcomp = xWsTerminalServer.PedidoItensOpcoesSalvar(Configuracoes.Login_Master, IdPedidoItem, xDescAcomp, out xRetorno_Msg, out xRetorno_Exec);
@@ -525,7 +526,7 @@ namespace JalviVan.Fit.Controls.Terminal
                 xBinding.MaxReceivedMessageSize = 2147483647;
                 xBinding.MaxBufferSize = int.MaxValue;
                 EndpointAddress xEndPoint = new EndpointAddress(Configuracoes.WsTerminalServer);
-                wsTerminalServer.TerminalClient xWsTerminalServer = new wsTerminalServer.TerminalClient(xBinding, xEndPoint);
+                TerminalClient xWsTerminalServer = new TerminalClient(xBinding, xEndPoint);
 
                 //Definindo os Dados de Retorno da Execucao do WebService
                 bool xRetDelAcomp = xWsTerminalServer.PedidoItensOpcoesCancelar(Configuracoes.Login_Master, xIdOpcao, out xRetorno_Msg, out xRetorno_Exec);

@@ -11,6 +11,7 @@ using System.ServiceModel;
 using TorleRix.WPF.Toolkit;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.wsTerminalServer;
+using JalviVan.Ecommerce.Controls.TerminalServerConnection;
 using System.Windows.Media;
 using System.Windows.Media.TextFormatting;
 using System.Windows.Input.StylusPlugIns;

@@ -3,6 +3,7 @@ using TorleRix.WPF.Toolkit;
 using JalviVan.Fit.Classe.code;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.wsTerminalServer;
+using JalviVan.Ecommerce.Controls.TerminalServerConnection;
 using JalviVan.Dispositivos;
 using System;
 using System.Data;

@@ -1,6 +1,7 @@
 using JalviVan.Fit.Code;
 using static JalviVan.Fit.Classe.code.clCadastro;
 using JalviVan.Fit.wsTerminalServer;
+using JalviVan.Ecommerce.Controls.TerminalServerConnection;
 using TorleRix.Util;
 using System;
 using System.Linq;

@@ -1,4 +1,5 @@
 using TorleRix.Util;
+using JalviVan.Fit.Code;
 using static JalviVan.Fit.Code.Configuracoes;
 using System;
 using System.Windows;
