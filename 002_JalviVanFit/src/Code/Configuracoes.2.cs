@@ -482,16 +482,16 @@ namespace JalviVan.Fit.Code
 
         /// <summary>
         /// Shows or updates the loading notice. xJanela (a window) places a new notice at its top
-        /// centre; xForcar drops the queued show/hide requests; xOnCancelar shows the cancel
+        /// centre; xAjusteProgress drops the queued show/hide requests; xOnCancelar shows the cancel
         /// button.
         /// </summary>
-        public static void MostrarCarregando(string titulo, string mensagem, object xJanela = null, bool xForcar = false, Carregando.OnCancelar xOnCancelar = null)
+        public static void MostrarCarregando(string titulo, string mensagem, object xJanela = null, bool xAjusteProgress = false, Carregando.OnCancelar xOnCancelar = null)
         {
             lock (lockCarregando)
             {
                 if (frmCarregando != null)
                 {
-                    frmCarregando.Alterar(titulo, mensagem, xForcar, xOnCancelar);
+                    frmCarregando.Alterar(titulo, mensagem, xAjusteProgress, xOnCancelar);
                     return;
                 }
 
@@ -511,7 +511,7 @@ namespace JalviVan.Fit.Code
                     bool xAberto = false;
                     try
                     {
-                        Carregando xForm = new Carregando(titulo, mensagem, xForcar, xOnCancelar);
+                        Carregando xForm = new Carregando(titulo, mensagem, xAjusteProgress, xOnCancelar);
                         if (xArea.HasValue)
                         {
                             xForm.WindowStartupLocation = WindowStartupLocation.Manual;

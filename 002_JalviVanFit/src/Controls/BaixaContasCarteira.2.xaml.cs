@@ -13,7 +13,7 @@ using static JalviVan.Fit.Code.Configuracoes;
 using static JalviVan.Fit.Classe.code.clMovimentacao;
 using static JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Sessao_Valor;
 using static JalviVan.Fit.Classe.code.clPagamento;
-using Mensagem = JalviVan.Fit.Code.Configuracoes.Mensagem;
+using Mensagem = JalviVan.Fit.Mensagem;
 using TorleRix.WPF.Toolkit;
 
 namespace JalviVan.Fit.Controls

@@ -1,5 +1,4 @@
 using JalviVan.Fit.Code;
-using JalviVan.Fit.wsTerminalServer;
 using JalviVan.Ecommerce.Controls.TerminalServerConnection;
 using TorleRix.Util;
 using System;

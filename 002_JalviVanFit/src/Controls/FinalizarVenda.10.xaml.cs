@@ -5,7 +5,7 @@ using JalviVan.Fit.Classe.code.Integracoes.Mamba;
 using JalviVan.Fit.Classe.code.Integracoes.S2Pay;
 using JalviVan.Fit.Code;
 using JalviVan.Fit.Style;
-using JalviVan.Fit.wsTerminalServer;
+using JalviVan.Ecommerce.Controls.TerminalServerConnection;
 using System;
 using System.Windows;
 using System.Windows.Controls;

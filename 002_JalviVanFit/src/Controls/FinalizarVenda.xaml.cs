@@ -524,7 +524,7 @@ namespace JalviVan.Fit.Controls
                 {
                     // Only fiscal-coupon printers block the flow. For other types a failed
                     // validation falls through to the break.
-                    if (!xImpressora.Registro_ValidarImpressora(atualizar: true))
+                    if (!xImpressora.Registro_ValidarImpressora(true))
                     {
                         if (xImpressora.TpMovPadrao == (int)Movimentacao.TpMovimentacao.CupomFiscal)
                         {

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using TorleRix.Util;
 using JalviVan.Fit.Code;
-using JalviVan.Fit.wsTerminalServer;
 using JalviVan.Ecommerce.Controls.TerminalServerConnection;
 using System.ServiceModel;
 using System.IO;

@@ -552,7 +552,7 @@ public partial class ListarValoresSessao : UserControl, IKeyDown
 		}
 		finally
 		{
-			clDispositivos.Registro_AlterarTransacaoImpressoras(xTransacao: false);
+			clDispositivos.Registro_AlterarTransacaoImpressoras(false);
 			Registro_LocalizarUltimosValores();
 		}
 	}

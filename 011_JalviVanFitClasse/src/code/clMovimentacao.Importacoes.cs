@@ -54,10 +54,10 @@ namespace JalviVan.Fit.Classe.code
             }
 
             /// <summary>Importa o abastecimento xXml enviado pelo servidor do posto (is_Arq62); devolve a movimentação.</summary>
-            public Guid? Registro_ImportacaoPosto(XElement xXml)
+            public Guid? Registro_ImportacaoPosto(string xXml)
             {
                 return Registro_Importar((dbPDVDataContext db, ref XElement retXml, ref string ret, ref Guid? retId) =>
-                    db.is_Arq62(IdSessao, IdMov, IdDest, DocDest, IdTransp, IdVendedor, TabPreco, xXml, Id_Master, Id_LojaMaster, ref retXml, ref ret, ref retId));
+                    db.is_Arq62(IdSessao, IdMov, IdDest, DocDest, IdTransp, IdVendedor, TabPreco, XElement.Parse(xXml), Id_Master, Id_LojaMaster, ref retXml, ref ret, ref retId));
             }
 
             /// <summary>Importa o pedido xXml da Touchone (is_Arq65); devolve a movimentação.</summary>

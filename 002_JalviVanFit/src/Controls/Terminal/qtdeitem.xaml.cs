@@ -5,7 +5,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using static JalviVan.Fit.Code.Configuracoes.Mensagem;
+using static JalviVan.Fit.Mensagem;
 
 namespace JalviVan.Fit.Controls.Terminal
 {
@@ -56,7 +56,7 @@ namespace JalviVan.Fit.Controls.Terminal
             }
             catch (Exception ex)
             {
-                Configuracoes.MostrarMensagem("Seleção de Quantidade", "Não é possível inicializar a sua solicitação. Motivo: " + ex.Message + ".", TpMensagem.Erro);
+                Configuracoes.MostrarMensagem("Seleção de Quantidade", "Não é possível inicializar a sua solicitação. Motivo: " + ex.Message + ".", Mensagem.TpMensagem.Erro);
                 Log.SalvarLogDia("QtdeItem", "Erro ao inicializar o controle de seleção de qtde item. Motivo: " + ex.Message);
             }
         }
@@ -72,7 +72,7 @@ namespace JalviVan.Fit.Controls.Terminal
             }
             catch (Exception ex)
             {
-                Configuracoes.MostrarMensagem("Seleção de Quantidade", "Não é possível finalizar a sua solicitação. Motivo: " + ex.Message + ".", TpMensagem.Erro);
+                Configuracoes.MostrarMensagem("Seleção de Quantidade", "Não é possível finalizar a sua solicitação. Motivo: " + ex.Message + ".", Mensagem.TpMensagem.Erro);
                 Log.SalvarLogDia("QtdeItem", "Erro ao finalizar o control de seleção de qtde item. Motivo: " + ex.Message);
             }
         }
@@ -175,7 +175,7 @@ namespace JalviVan.Fit.Controls.Terminal
             {
                 // Validation failures are thrown as exceptions and end here, so Confirmar is not
                 // raised for a refused amount and the dialog stays open.
-                Configuracoes.MostrarMensagem("Cancelar item", "Não é possível cancelar o item. Motivo: " + ex.Message, TpMensagem.Erro);
+                Configuracoes.MostrarMensagem("Cancelar item", "Não é possível cancelar o item. Motivo: " + ex.Message, Mensagem.TpMensagem.Erro);
             }
         }
 
