@@ -138,10 +138,9 @@ public class Alinhamento : Propriedades
             case Orientacao.Esquerda:
             case Orientacao.Left:
             case Orientacao.Justificado:
-                return AlinhaEsquerda(xTexto, xComplemento, xTamanho);
             case Orientacao.Marquee:
             case Orientacao.OrientarTexto:
-                return xTexto.Length > xTamanho ? xTexto.Substring(0, xTamanho) : xTexto;
+                return AlinhaEsquerda(xTexto, xComplemento, xTamanho);
             default:
                 return string.Empty;
         }
@@ -240,9 +239,9 @@ public class Alinhamento : Propriedades
         Justificado,
         /// <summary>Esquerda, nome usado pelos displays.</summary>
         Left,
-        /// <summary>Texto corrido do display: vai como está, sem completar a linha.</summary>
+        /// <summary>Texto corrido do display, à esquerda.</summary>
         Marquee,
-        /// <summary>Texto como está, sem completar a linha.</summary>
+        /// <summary>Texto à esquerda.</summary>
         OrientarTexto,
     }
 }

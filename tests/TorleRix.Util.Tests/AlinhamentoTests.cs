@@ -24,7 +24,7 @@ public class AlinhamentoTests
         Assert.Equal("  OI  ", Alinhamento.Alinha(Alinhamento.Orientacao.Centralizado, "OI", 6));
         Assert.Equal("OI    ", Alinhamento.Alinha(Alinhamento.Orientacao.Left, "OI", 6));
         Assert.Equal("OI    ", Alinhamento.Alinha(Alinhamento.Orientacao.Justificado, "OI", 6));
-        Assert.Equal("OI", Alinhamento.Alinha(Alinhamento.Orientacao.Marquee, "OI", 6));
+        Assert.Equal("OI    ", Alinhamento.Alinha(Alinhamento.Orientacao.Marquee, "OI", 6));
         Assert.Equal("ABC", Alinhamento.Alinha(Alinhamento.Orientacao.Direita, "ABC", -1));
     }
 
