@@ -62,6 +62,14 @@ namespace TelriZo.Terminal.Tests
         }
 
         [Fact]
+        public void EntradaMaiorQueODisplayMostraOFim()
+        {
+            operacao.Pedido = 7;
+            mt.Teclar("10*78912345678951");
+            Assert.True(mt.EsperarTela(null, "0*78912345678951"));
+        }
+
+        [Fact]
         public void PesoDaBalancaVaiAoServidorComOCodigo()
         {
             operacao.Pedido = 7;

@@ -44,13 +44,16 @@ public class TcpTerminal : AbsMicroTerminal
             IrLinha(xLinha);
         }
 
+        string anterior = Converte.ParseString(xlinhas[xlinhaatual - 1]);
         xlinhas[xlinhaatual - 1] = xTexto;
         PosicionarTerminal(xlinhaatual);
         string text = Converte.ParseString(xlinhas[xlinhaatual - 1]);
         string value = Alinhamento.AlinhaEsquerda(text + " ", " ", base.Colunas);
-        if (text.Length > base.Colunas)
+        // As on the Gertec terminal, a text that goes on from a full line (typing) shows its end;
+        // a longer message shows its start.
+        if (text.Length > base.Colunas && anterior.Length >= base.Colunas)
         {
-            value = Alinhamento.AlinhaDireita(text, " ", base.Colunas) + " ";
+            value = Alinhamento.AlinhaDireita(text.Substring(text.Length - base.Colunas), " ", base.Colunas) + " ";
         }
 
         xstream.Write(Encoding.ASCII.GetBytes(ZenlenexXml.RetiraAcentos(value).ToCharArray()), 0, base.Colunas);
