@@ -85,7 +85,10 @@ namespace ACBrFramework
             porta.Flush();
         }
 
-        /// <summary>Takes the first line received, waiting up to the timeout; null when none arrives.</summary>
+        /// <summary>
+        /// Takes the first line received, waiting up to the timeout; null when none arrives. A line ends
+        /// once at CR, LF or CRLF: line ends left before it are skipped.
+        /// </summary>
         internal string LerLinha(int timeOut)
         {
             var fim = DateTime.Now.AddMilliseconds(timeOut);
@@ -93,11 +96,11 @@ namespace ACBrFramework
             {
                 lock (recebido)
                 {
-                    var texto = recebido.ToString();
+                    var texto = recebido.ToString().TrimStart('\r', '\n');
                     var fimLinha = texto.IndexOfAny(new[] { '\r', '\n' });
                     if (fimLinha >= 0)
                     {
-                        recebido.Remove(0, fimLinha + 1);
+                        recebido.Remove(0, recebido.Length - texto.Length + fimLinha + 1);
                         return texto.Substring(0, fimLinha);
                     }
                 }

@@ -145,10 +145,12 @@ namespace JalviVan.Dispositivos.Tests
                 var bal = new clLerPeso { ModeloBalanca = clLerPeso.TpModeloBal.Toledo, Porta = pty.Porta };
                 bal.Ativar();
                 Assert.True(bal.RetNumero == 0, bal.RetTexto);
-                new Thread(() => { Thread.Sleep(300); pty.Enviar("01.250\r\n"); }).Start();
-                var peso = bal.PegarPeso();
+                // What the scale sends before the reading waits for it; each weighing reads its own line.
+                pty.Enviar("01.250\r\n");
+                Assert.Equal(1.25m, bal.PegarPeso());
+                pty.Enviar("02.500\r\n");
+                Assert.Equal(2.5m, bal.PegarPeso());
                 bal.Desativar();
-                Assert.Equal(1.25m, peso);
             }
         }
     }
