@@ -9,9 +9,8 @@ namespace ACBrFramework.LCB
         public string UltimoCodigo { get; private set; } = "";
         public event EventHandler<EventArgs> OnLeCodigo;
 
-        public override void Ativar()
+        public ACBrLCB()
         {
-            base.Ativar();
             Device.Recebido += lido =>
             {
                 UltimoCodigo = lido;

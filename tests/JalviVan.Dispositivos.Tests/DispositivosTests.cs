@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using JalviVan.Dispositivos;
@@ -110,21 +112,29 @@ namespace JalviVan.Dispositivos.Tests
         }
 
         [Fact]
-        public void LeitorDeCodigo_EntregaOCodigoLidoAoFimDaLinha()
+        public void LeitorDeCodigo_EntregaCadaCodigoUmaVezAoFimDaLinha()
         {
             using (var pty = new Pty())
             {
                 var leitor = new clLerCod { ModeloLeitor = clLerCod.TpModeloLeitor.Serial, Porta = pty.Porta };
-                string lido = null;
-                var sinal = new ManualResetEventSlim();
-                leitor.onEfetuouLeitura += c => { lido = c; sinal.Set(); };
+                var lidos = new List<string>();
+                var sinal = new SemaphoreSlim(0);
+                leitor.onEfetuouLeitura += c => { lidos.Add(c); sinal.Release(); };
+                // Activated again, as the POS does when it refreshes the device status.
+                leitor.Ativar();
+                leitor.Desativar();
                 leitor.Ativar();
                 Assert.True(leitor.RetNumero == 0, leitor.RetTexto);
 
+                // Codes are read in order on one thread: once the second is in, every copy of the
+                // first would be too.
                 pty.Enviar("7891234567895\r\n");
                 Assert.True(sinal.Wait(5000));
+                pty.Enviar("7891234567896\r\n");
+                Assert.True(sinal.Wait(5000));
                 leitor.Desativar();
-                Assert.Equal("7891234567895", lido);
+                Assert.Equal("7891234567895", lidos[0]);
+                Assert.Equal(1, lidos.Count(c => c == "7891234567895"));
             }
         }
 

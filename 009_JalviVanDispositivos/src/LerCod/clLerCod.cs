@@ -110,9 +110,9 @@ namespace JalviVan.Dispositivos.LerCod
 
 
                 xLeitor.Ativar();
-                // The handler is subscribed only after a successful Ativar. Each successful call
-                // adds one more subscription, so repeated activations deliver each read
-                // repeatedly.
+                // The handler is subscribed only after a successful Ativar, once however often
+                // Ativar is called.
+                xLeitor.OnLeCodigo -= new EventHandler<EventArgs>(this.xLC_OnLeCodigo);
                 xLeitor.OnLeCodigo += new EventHandler<EventArgs>(this.xLC_OnLeCodigo);
             }
             catch (ACBr.ACBrException exAcbr)
