@@ -32,7 +32,7 @@ namespace ACBrFramework.ECF
 
         public EstadoECF Estado => Ativo ? EstadoECF.estDesconhecido : EstadoECF.estNaoInicializada;
         public bool AguardandoResposta => false;
-        public bool PoucoPapel => false;
+        public bool PoucoPapel => Comando<bool>();
         public DateTime DataHora => Comando<DateTime>();
         public string NumCupom => Comando<string>();
         public string NumUltItem => Comando<string>();
