@@ -29,7 +29,7 @@ public class Impressao
     /// <summary>Etiquetas (Argox e outras de linguagem própria).</summary>
     public static Etiqueta Argox { get; } = new Etiqueta();
 
-    /// <summary>Imprime; um erro não é lançado, fica no log do dia ("-Impressao").</summary>
+    /// <summary>Imprime; um erro fica no log do dia ("-Impressao") e é lançado para quem chamou.</summary>
     public static void ImprimirPorta(string xTpImpressora, string xTexto, string xPorta, int xVias)
     {
         try
@@ -39,6 +39,7 @@ public class Impressao
         catch (Exception ex)
         {
             Log.SalvarLogDia("-Impressao", "Erro ao imprimir em " + xPorta + ": " + ex.Message);
+            throw;
         }
     }
 

@@ -88,6 +88,16 @@ namespace JalviVan.Dispositivos.Tests
             Assert.Equal("Não Implementado", imp.RetTexto);
         }
 
+        [Fact]
+        public void ComprovanteEmPastaInexistente_InformaOErro()
+        {
+            var imp = Impressora();
+            imp.Porta = Path.Combine(arquivo, "impressora.txt");
+            imp.Ativar(clPropriedadesImpressor.TpImpressor.NAOFISCAL);
+            imp.Sangria(clImpressorNaoFiscal.TpVersaoLayout.Pequeno, 1, 25.5m, "DINHEIRO", "3", "ANA", "CX02", "", "troco", 1);
+            Assert.Equal(1, imp.RetNumero);
+        }
+
         public void Dispose() { if (File.Exists(arquivo)) File.Delete(arquivo); }
     }
 

@@ -87,6 +87,17 @@ namespace LorvaRix.Tests
         }
 
         [Fact]
+        public void ReceiptToAFolderThatDoesNotExistReportsTheError()
+        {
+            int ret;
+            string msg;
+            Estrutura.SatReceiptPrinter.ImprimeCupomSAT("GENERICO", Estrutura.SatReceiptPrinter.ModeloImpressora.Mini, 48, Venda, Path.Combine(pasta, "nao-existe", "cupom.txt"), 2, 2, out ret, out msg);
+
+            Assert.Equal(1, ret);
+            Assert.StartsWith("Erro ao Imprimir", msg);
+        }
+
+        [Fact]
         public void ReceiptOfAnXmlWithoutIssuerReportsItAndPrintsNothing()
         {
             string arquivo = Path.Combine(pasta, "erro.txt");

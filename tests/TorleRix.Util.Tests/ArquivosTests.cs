@@ -94,7 +94,7 @@ public class ArquivosTests
 
             string xPastaInexistente = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "imp.prn");
             Assert.ThrowsAny<Exception>(() => Impressao.ImprimirPortaErro("GENERICO", "X", xPastaInexistente, 1));
-            Impressao.ImprimirPorta("GENERICO", "X", xPastaInexistente, 1);
+            Assert.ThrowsAny<Exception>(() => Impressao.ImprimirPorta("GENERICO", "X", xPastaInexistente, 1));
         }
         finally
         {
