@@ -113,8 +113,9 @@ namespace JalviVan.Dispositivos.Tests
                 dis.Ativar();
                 Assert.True(dis.RetNumero == 0, dis.RetTexto);
                 dis.LimparTela();
-                dis.EscreverLinha("TOTAL 10,00", 1);
-                // The display loop starts before any line exists and waits 10 s after that first empty pass.
+                // As the keypad form writes what is typed: a short text is filled to the display's width.
+                dis.EscreverLinha("TOTAL 10,00", 1, TorleRix.Util.Alinhamento.Orientacao.Marquee);
+                // The display loop paints in the background; the wait only bounds a failure.
                 var recebido = pty.Aguardar("TOTAL 10,00", 15000);
                 dis.Desativar();
                 Assert.Contains("TOTAL 10,00", recebido);

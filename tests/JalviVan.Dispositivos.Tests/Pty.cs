@@ -28,7 +28,7 @@ namespace JalviVan.Dispositivos.Tests
 
         public Pty()
         {
-            master = posix_openpt(2 | 0x100); // O_RDWR | O_NOCTTY
+            master = posix_openpt(2 | 0x100 | 0x800); // O_RDWR | O_NOCTTY | O_NONBLOCK
             if (master < 0 || grantpt(master) != 0 || unlockpt(master) != 0)
                 throw new InvalidOperationException("pty");
             Porta = Marshal.PtrToStringAnsi(ptsname(master));
@@ -39,7 +39,8 @@ namespace JalviVan.Dispositivos.Tests
                 var buf = new byte[256];
                 while (!fechado)
                 {
-                    // Reads fail while no one holds the slave side open.
+                    // Reads return at once (nothing to read, or no one holds the slave side open), so
+                    // the thread sees Dispose and ends before the descriptor is closed.
                     var n = (int)read(master, buf, (IntPtr)buf.Length);
                     if (n <= 0) { Thread.Sleep(50); continue; }
                     lock (recebido) recebido.Append(Encoding.GetEncoding("ISO-8859-1").GetString(buf, 0, n));
@@ -66,9 +67,14 @@ namespace JalviVan.Dispositivos.Tests
             lock (recebido) return recebido.ToString();
         }
 
+        /// <summary>
+        /// The reader ends first: left reading a closed descriptor, it would read whatever file opens
+        /// next under the same number, such as another test's port.
+        /// </summary>
         public void Dispose()
         {
             fechado = true;
+            leitor.Join();
             close(master);
         }
     }

@@ -85,6 +85,7 @@ namespace JalviVan.Dispositivos.Display
             {
                 if (this.telaatual != value)
                 {
+                    lock (Linhas)
                     foreach (var item in Linhas)
                     {
                         item.Refresh = 0;
@@ -102,6 +103,7 @@ namespace JalviVan.Dispositivos.Display
         /// </summary>
         private Linha getLinha(int xTela, int xLinha)
         {
+            lock (Linhas)
             try
             {
                 var linha = Linhas.Where(li => li.Nro == xLinha && li.Tela == xTela).FirstOrDefault();
@@ -123,6 +125,7 @@ namespace JalviVan.Dispositivos.Display
         /// </summary>
         private Posicao getCursor(int xTela)
         {
+            lock (Cursores)
             try
             {
                 var posicao = Cursores.Where(li => li.Tela == xTela).FirstOrDefault();
@@ -267,7 +270,9 @@ namespace JalviVan.Dispositivos.Display
                     var line = getLinha(xTela, xLinha);
 
                     // Only a real change resets Refresh; rewriting the same text does not force a
-                    // repaint.
+                    // repaint. The background loop takes the same lock to paint a line and count
+                    // it painted, so a text stored meanwhile is not counted as painted.
+                    lock (Linhas)
                     if (line.Texto != xTexto)
                     {
                         line.Texto = xTexto;
@@ -377,6 +382,7 @@ namespace JalviVan.Dispositivos.Display
             {
                 return string.Empty;
             }
+            lock (Linhas)
             return string.Empty + this.RetornaLinha(l1) + this.RetornaLinha(l2);
 
         }
