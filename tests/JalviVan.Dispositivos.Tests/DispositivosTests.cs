@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using JalviVan.Dispositivos;
@@ -86,6 +88,16 @@ namespace JalviVan.Dispositivos.Tests
             Assert.Equal("Não Implementado", imp.RetTexto);
         }
 
+        [Fact]
+        public void ComprovanteEmPastaInexistente_InformaOErro()
+        {
+            var imp = Impressora();
+            imp.Porta = Path.Combine(arquivo, "impressora.txt");
+            imp.Ativar(clPropriedadesImpressor.TpImpressor.NAOFISCAL);
+            imp.Sangria(clImpressorNaoFiscal.TpVersaoLayout.Pequeno, 1, 25.5m, "DINHEIRO", "3", "ANA", "CX02", "", "troco", 1);
+            Assert.Equal(1, imp.RetNumero);
+        }
+
         public void Dispose() { if (File.Exists(arquivo)) File.Delete(arquivo); }
     }
 
@@ -101,8 +113,9 @@ namespace JalviVan.Dispositivos.Tests
                 dis.Ativar();
                 Assert.True(dis.RetNumero == 0, dis.RetTexto);
                 dis.LimparTela();
-                dis.EscreverLinha("TOTAL 10,00", 1);
-                // The display loop starts before any line exists and waits 10 s after that first empty pass.
+                // As the keypad form writes what is typed: a short text is filled to the display's width.
+                dis.EscreverLinha("TOTAL 10,00", 1, TorleRix.Util.Alinhamento.Orientacao.Marquee);
+                // The display loop paints in the background; the wait only bounds a failure.
                 var recebido = pty.Aguardar("TOTAL 10,00", 15000);
                 dis.Desativar();
                 Assert.Contains("TOTAL 10,00", recebido);
@@ -110,21 +123,29 @@ namespace JalviVan.Dispositivos.Tests
         }
 
         [Fact]
-        public void LeitorDeCodigo_EntregaOCodigoLidoAoFimDaLinha()
+        public void LeitorDeCodigo_EntregaCadaCodigoUmaVezAoFimDaLinha()
         {
             using (var pty = new Pty())
             {
                 var leitor = new clLerCod { ModeloLeitor = clLerCod.TpModeloLeitor.Serial, Porta = pty.Porta };
-                string lido = null;
-                var sinal = new ManualResetEventSlim();
-                leitor.onEfetuouLeitura += c => { lido = c; sinal.Set(); };
+                var lidos = new List<string>();
+                var sinal = new SemaphoreSlim(0);
+                leitor.onEfetuouLeitura += c => { lidos.Add(c); sinal.Release(); };
+                // Activated again, as the POS does when it refreshes the device status.
+                leitor.Ativar();
+                leitor.Desativar();
                 leitor.Ativar();
                 Assert.True(leitor.RetNumero == 0, leitor.RetTexto);
 
+                // Codes are read in order on one thread: once the second is in, every copy of the
+                // first would be too.
                 pty.Enviar("7891234567895\r\n");
                 Assert.True(sinal.Wait(5000));
+                pty.Enviar("7891234567896\r\n");
+                Assert.True(sinal.Wait(5000));
                 leitor.Desativar();
-                Assert.Equal("7891234567895", lido);
+                Assert.Equal("7891234567895", lidos[0]);
+                Assert.Equal(1, lidos.Count(c => c == "7891234567895"));
             }
         }
 
@@ -145,10 +166,12 @@ namespace JalviVan.Dispositivos.Tests
                 var bal = new clLerPeso { ModeloBalanca = clLerPeso.TpModeloBal.Toledo, Porta = pty.Porta };
                 bal.Ativar();
                 Assert.True(bal.RetNumero == 0, bal.RetTexto);
-                new Thread(() => { Thread.Sleep(300); pty.Enviar("01.250\r\n"); }).Start();
-                var peso = bal.PegarPeso();
+                // What the scale sends before the reading waits for it; each weighing reads its own line.
+                pty.Enviar("01.250\r\n");
+                Assert.Equal(1.25m, bal.PegarPeso());
+                pty.Enviar("02.500\r\n");
+                Assert.Equal(2.5m, bal.PegarPeso());
                 bal.Desativar();
-                Assert.Equal(1.25m, peso);
             }
         }
     }
