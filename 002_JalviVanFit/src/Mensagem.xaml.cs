@@ -422,6 +422,20 @@ namespace JalviVan.Fit
             ShowForm.Start();
         }
 
+        /// <summary>
+        /// The message callbacks the e-commerce module (020) is given: its TpMensagem holds the same
+        /// values in the same order as Mensagem.TpMensagem.
+        /// </summary>
+        public static string MostrarMensagem(string xTitulo, string xMensagem, global::TpMensagem xTipo)
+        {
+            return Configuracoes.MostrarMensagem(xTitulo, xMensagem, (TpMensagem)xTipo);
+        }
+
+        public static string MostrarMensagemBoxOptions(string xTitulo, string xMensagem, global::TpMensagem xTipo, string xPadrao, string[] xBotoes)
+        {
+            return Configuracoes.MostrarMensagem(xTitulo, xMensagem, (TpMensagem)xTipo, xBotoes, xPadrao);
+        }
+
         #endregion
 
         #region "Eventos"

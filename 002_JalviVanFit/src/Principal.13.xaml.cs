@@ -107,7 +107,7 @@ namespace JalviVan.Fit {
             catch (Exception exc) {
                 AuxTrocarFoco = true;
                 AuxTrocarItemPosicao = true;
-                Configuracoes.MostrarMensagem("Subtrair item", "Não foi possível realizar a subtração do item. Detalhe: " + exc.Message, TpMensagem.Erro);
+                Configuracoes.MostrarMensagem("Subtrair item", "Não foi possível realizar a subtração do item. Detalhe: " + exc.Message, Mensagem.TpMensagem.Erro);
             }
         }
 
@@ -124,7 +124,7 @@ namespace JalviVan.Fit {
             catch (Exception exc) {
                 AuxTrocarFoco = true;
                 AuxTrocarItemPosicao = true;
-                Configuracoes.MostrarMensagem("Adicionar item", "Não foi possível adicionar o item. Detalhe: " + exc.Message, TpMensagem.Erro);
+                Configuracoes.MostrarMensagem("Adicionar item", "Não foi possível adicionar o item. Detalhe: " + exc.Message, Mensagem.TpMensagem.Erro);
             }
         }
 
@@ -220,7 +220,7 @@ namespace JalviVan.Fit {
         /// shows the panel even when every value is zero, which is used when a typing dialog opens.
         /// Any exception leaves the three value texts as "-".
         /// </summary>
-        private void Registro_CalcularSubTotal(bool xForcarVisualizacao) {
+        private void Registro_CalcularSubTotal(bool xForcarVisualizacao = false) {
             try {
                 TxtUCom.Text = "-";
                 LblQCom.Visibility = Visibility.Collapsed;
@@ -321,11 +321,11 @@ namespace JalviVan.Fit {
                                 // only when a fiscal printer is connected. On a refusal the method
                                 // still falls through to reset the screen below.
                                 if (xValor > 100) {
-                                    Configuracoes.MostrarMensagem("Desconto", "O percentual de desconto informado excede o permitido", TpMensagem.Alerta);
+                                    Configuracoes.MostrarMensagem("Desconto", "O percentual de desconto informado excede o permitido", Mensagem.TpMensagem.Alerta);
                                     return;
                                 }
                                 else if (xValor == 100 && clDispositivos.ImpressoraECF != null) {
-                                    Configuracoes.MostrarMensagem("Desconto", "O Valor de Desconto informado deve ser menor que 100%", TpMensagem.Alerta);
+                                    Configuracoes.MostrarMensagem("Desconto", "O Valor de Desconto informado deve ser menor que 100%", Mensagem.TpMensagem.Alerta);
                                     return;
                                 }
                                 vdesc = 0;

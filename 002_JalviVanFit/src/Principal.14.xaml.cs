@@ -744,7 +744,7 @@ namespace JalviVan.Fit
             }
         }
 
-        private void MostrarBuscarClientes(XElement xDadosProc)
+        private void MostrarBuscarClientes(XElement xDadosProc = null)
         {
             InstanciarBuscaClientes();
 

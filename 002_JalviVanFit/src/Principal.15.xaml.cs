@@ -219,7 +219,7 @@ namespace JalviVan.Fit
                 }
 
                 //verificar se é necessário alterar identificação da venda
-                if (Configuracoes.TipoIdentificacaoVenda != Configuracoes.TpTipoIdentificacaoVenda.NaoPerguntar && string.IsNullOrEmpty(IdentificacaoVenda) && xpermiteAbrirIdentificacaoVenda)
+                if (Configuracoes.TipoIdentificacaoVenda != Configuracoes.TpIdentificacaoVenda.Nenhum && string.IsNullOrEmpty(IdentificacaoVenda) && xpermiteAbrirIdentificacaoVenda)
                 {
                     MostrarIdentificacaoVenda(xImpressora, xVerificaTransacaoPendente, xTpMov);
                     return;
@@ -759,7 +759,7 @@ namespace JalviVan.Fit
             OcultarTodosModais();
 
             //focaa no teclado virtual
-            MostrarTecladoVirtual((byte)FrmTecladoVirtual.eModoTeclado.BuscaPedidoV4, false);
+            MostrarTecladoVirtual(2, false);
 
             //exibe o fundo da tela inicial
             BrdMdlBackground.Visibility = Visibility.Visible;

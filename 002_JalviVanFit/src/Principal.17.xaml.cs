@@ -263,10 +263,10 @@ namespace JalviVan.Fit
                         Configuracoes.Registro_AbrirGaveta(false);
                         break;
                     case "BAIXA-CONTAS-RECEBER":
-                        MostrarBaixaContasCarteira(TpCarteira: 0);
+                        MostrarBaixaContasCarteira(null, 0);
                         break;
                     case "BAIXA-CONTAS-PAGAR":
-                        MostrarBaixaContasCarteira(TpCarteira: 1);
+                        MostrarBaixaContasCarteira(null, 1);
                         break;
                     case "RECARGA-CELULAR":
                         MostrarRecargaCelular();
@@ -314,17 +314,17 @@ namespace JalviVan.Fit
                         // it, and IdMov now belongs to the next sale.
                         IdMovAnterior = IdMov;
                         IdMov = null;
-                        TpMov = (int)Mov.TpMovMov.venda;
+                        TpMov = (int)clMovimentacao.Movimentacao_Tipo.Orcamento_PreVenda;
                         Registro_LimparGrid_Produtos();
                         Registro_Limpar_Totais();
                         Registro_Limpar_Produto(true);
                         Registro_Validar_StatusPDV();
                         Registro_CorrigirTagControleTelaInicial();
-                        clSincronizacao.AgendarEnvioServidor(true, true, true, true);
+                        clSincronizacao.AgendarEnvioServidor(true, true, true, true, 0);
                         MonstrarMensagemFinalizacaoAutoAtendimento();
                         MostrarDadosPadrao();
                         MostrarDadosUltimaVenda();
-                        if (Status == Status_PDV.Liberado && Configuracoes.TpVisualizacaoPrincipal == Configuracoes.TpVisualizacaoTelaPrincipal.Comandas)
+                        if (Status == Status_PDV.Aguardando && Configuracoes.TpVisualizacaoPrincipal == Configuracoes.TpVisualizacaoTelaPrincipal.Comandas)
                             MostrarBuscarComandas(true);
 
                         Movimentacao_Pagamento.Fatura_Tefs fatura = new Movimentacao_Pagamento.Fatura_Tefs
@@ -408,13 +408,15 @@ namespace JalviVan.Fit
 
                         if (idECFInconsistente != null)
                         {
-                            clEmissaoFiscal.Registro_CancelarCupom(idECFInconsistente, clDispositivos.RetornaImpressoraTpMov(TpMov), false, Configuracoes.Id_Master, "Cancelado pelo JalviVan - Problemas de Emissão (Não Permite Reabertura)", xAparecerMensagemErroOperador: true);
+                            var retCancelamento = clEmissaoFiscal.Registro_CancelarCupom(idECFInconsistente, clDispositivos.RetornaImpressoraTpMov(TpMov), false, Configuracoes.Id_Master, "Cancelado pelo JalviVan - Problemas de Emissão (Não Permite Reabertura)");
+                            if (retCancelamento.RetNumero == 1)
+                                Configuracoes.MostrarMensagem("Cancelamento de Cupom", retCancelamento.RetTexto, Mensagem.TpMensagem.Erro);
                             return;
                         }
 
                         MostrarDadosPadrao();
 
-                        if (Status == Status_PDV.Liberado && Configuracoes.TpVisualizacaoPrincipal == Configuracoes.TpVisualizacaoTelaPrincipal.Comandas)
+                        if (Status == Status_PDV.Aguardando && Configuracoes.TpVisualizacaoPrincipal == Configuracoes.TpVisualizacaoTelaPrincipal.Comandas)
                             MostrarBuscarComandas(true);
                     }
 
@@ -455,7 +457,7 @@ namespace JalviVan.Fit
                 }
                 else
                 {
-                    CartaoFidelidade_OnConfirmou(xPag, Converte.ToAlphaNumericString(this.DocumentoFidelidade), "", 0);
+                    CartaoFidelidade_OnConfirmou(xPag, Converte.ToAlphaNumericString(this.DocumentoFidelidade), "", 0, string.Empty);
                 }
             }
             else
@@ -560,7 +562,7 @@ namespace JalviVan.Fit
                         FinalizarVenda1_OnSolicitaDadosFidadelidade(pag);
                         break;
                     case "microterminal":
-                        MostrarBuscarComandas();
+                        MostrarBuscarComandas(false);
                         BuscarComandas1.SetXMLTelas(xXml);
                         BuscarComandas1.MicroTerminal1.Registro_AlterarClientePedido(Converte.ToInt(xXml.Element("microterminal").Element("pedido").Element("idPedido").Value), xDocumento, xNome, xLocalizou);
                         break;
@@ -568,8 +570,8 @@ namespace JalviVan.Fit
                         // The chosen customer is added to the XML so that the account settlement
                         // screen gets it back together with the entry type.
                         xXml.Element("baixaContasCarteira").Add(new XElement("dadosCadastro", new XAttribute("id", xIdCadastro), new XAttribute("doc", xDocumento), new XAttribute("razao", xNome)));
-                        MostrarBaixaContasCarteira(xXml: xXml,
-                                                   TpCarteira: Converte.ToInt(xXml.Element("baixaContasCarteira").Attribute("tpLancamento").Value));
+                        MostrarBaixaContasCarteira(xDadosProc: xXml,
+                                                   xTpLancamento: Converte.ToInt(xXml.Element("baixaContasCarteira").Attribute("tpLancamento").Value));
                         break;
                 }
             }
@@ -622,7 +624,7 @@ namespace JalviVan.Fit
                 case "microterminal":
                     Registro_Limpar_Produto(true);
                     MostrarDadosPadrao();
-                    MostrarBuscarComandas();
+                    MostrarBuscarComandas(false);
                     BuscarComandas1.SetXMLTelas(xXml);
                     break;
                 default:

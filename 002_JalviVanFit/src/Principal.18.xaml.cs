@@ -581,16 +581,20 @@ namespace JalviVan.Fit
         {
             // With no sale open, the back button goes to the session screen, while any other
             // caller returns to the order-slip list when the main view is set to order slips.
-            if (Status == Status_PDV.Parado && xClicouVoltar)
+            if (Status == Status_PDV.Aguardando && xClicouVoltar)
             {
                 Configuracoes.MostrarCarregando("Voltando à Sessão", "Aguarde enquanto processamos sua Solicitação", null, false, null);
 
-                Sessao xfrm = new Sessao();
-                xfrm.Show(this, true);
+                // Back to the session screen (the admin hub), which closes this window: the sale
+                // window is no longer the open one and its e-commerce session stops.
+                FecharSessaoEcommerce();
+                Configuracoes.FrmPrincipal = null;
+                Administracao xfrm = new Administracao();
+                xfrm.Show(Administracao.TpTelaInicial.Geral, this, true);
 
                 Configuracoes.OcultarCarregando();
             }
-            else if (Status == Status_PDV.Parado && !xClicouVoltar && Configuracoes.TpVisualizacaoPrincipal == Configuracoes.TpVisualizacaoTelaPrincipal.Comandas)
+            else if (Status == Status_PDV.Aguardando && !xClicouVoltar && Configuracoes.TpVisualizacaoPrincipal == Configuracoes.TpVisualizacaoTelaPrincipal.Comandas)
             {
                 MostrarBuscarComandas(true);
             }

@@ -7,7 +7,6 @@ using JalviVan.Fit.Controls;
 using JalviVan.Fit.Controls.Inicial;
 using JalviVan.Fit.Controls.Tef;
 using JalviVan.Fit.Service;
-using TelriZo.TerminalServer.Classe.code;
 using TelriZo.TerminalServer.Service;
 using System;
 using System.Collections.Generic;

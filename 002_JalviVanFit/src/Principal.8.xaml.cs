@@ -210,7 +210,7 @@ namespace JalviVan.Fit
                             TxtQCom.Tag = Converte.ToNumericString(qtd.ToString("F4"));
                             qcom = TxtQCom.Tag.ToString();
                             QtdViaLeituraBalanca = true;
-                            Registro_InserirProduto(Converte.ToInt(prods.Element("prod").Attribute("idProduto").Value));
+                            Registro_InserirProduto(Converte.ToInt(prods.Element("prod").Attribute("idProduto").Value), "", "");
                         }
                         else
                         {

@@ -207,7 +207,7 @@ namespace JalviVan.Fit
             BuscarVendas.BuscarEmTodasSessoes = false;
 
             // Mostrando modal de busca de venda
-            BuscarVendas.Show(Converte.ToBoolean(xConsultarVendasEspera) ? BuscarVendas.TipoTelaPesquisaEnum.VendasEspera : BuscarVendas.TipoTelaPesquisaEnum.Vendas);
+            BuscarVendas.Show(Converte.ToBoolean(xConsultarVendasEspera) ? BuscarVendas.TipoTelaPesquisaEnum.Espera : BuscarVendas.TipoTelaPesquisaEnum.Normal);
 
             // Only the first 20 sales are loaded when the screen opens.
             BuscarVendas.Registro_LocalizarVendas(20);
@@ -407,7 +407,7 @@ namespace JalviVan.Fit
                         // characters and it belongs to the current customer. Its number and flag
                         // are cleared afterwards even if the lookup fails, so it is never offered
                         // again.
-                        if (ValePendente != null && !ValePendente.NroVale.IsNullOrEmpty() && ValePendente.NroVale.Length == 20 && Id_Cadastro == ValePendente.IdCadastro)
+                        if (ValePendente != null && !string.IsNullOrEmpty(ValePendente.NroVale) && ValePendente.NroVale.Length == 20 && Id_Cadastro == ValePendente.IdCadastro)
                         {
                             Configuracoes.MostrarCarregando("Vale-Troca", "Buscando informações do vale-troca pendente para impressão");
                             ZenlenexVale sv = new ZenlenexVale(Configuracoes.UrlAPIVale);
@@ -435,12 +435,12 @@ namespace JalviVan.Fit
                             Configuracoes.MostrarMensagem("Cancelamento de Venda", ret.RetTexto, Mensagem.TpMensagem.Sucesso);
                         }
 
-                        clSincronizacao.AgendarEnvioServidor(false, true);
+                        clSincronizacao.AgendarEnvioServidor(false, true, false, false, 0);
                         clSincronizacao.AgendarRecebimento();
 
                         // After a cancel that leaves the PDV finished in order-pad view, the
                         // order-pad search reopens.
-                        if (Status == Status_PDV.PDV_Finalizado && Configuracoes.TpVisualizacaoPrincipal == Configuracoes.TpVisualizacaoTelaPrincipal.Comandas)
+                        if (Status == Status_PDV.Aguardando && Configuracoes.TpVisualizacaoPrincipal == Configuracoes.TpVisualizacaoTelaPrincipal.Comandas)
                             MostrarBuscarComandas(true);
 
                         var VendaObj = new Classe.code.clMovimentacao.Movimentacao_Pagamento.Fatura_Tefs();

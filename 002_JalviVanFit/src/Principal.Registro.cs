@@ -14,22 +14,22 @@ namespace JalviVan.Fit
     {
         /// <summary>
         /// Adds one sold item as a button row on GridScrollProdutos and updates QtdItens, VlTotal
-        /// and QtdTotItens. When xApenasCancelado is true, no new item row is built and xBtnRef is
-        /// used as the item. When xIndStatus is 1, a separate cancelled row is also appended and
+        /// and QtdTotItens. When Autoriza_Cupom is true, no new item row is built and btnProdCanc is
+        /// used as the item. When Cancelado is 1, a separate cancelled row is also appended and
         /// the item's amounts are subtracted again.
         /// </summary>
-        private void Registro_AdicionarItemGrid(Guid? xIdProd, int xNItem, int xIdProduto, string xCProd, string xProd, decimal xVUnCom, decimal xQCom, decimal xVProd, decimal xVDif, string xUCom, int xIndStatus, string xVendedor, Guid? xIndPromocao, string xInfAdProd, bool xApenasCancelado = false, Button xBtnRef = null)
+        private void Registro_AdicionarItemGrid(Guid? id_Prod, int nItem, int idProduto, string cProd, string xProd, decimal vUnCom, decimal qCom, decimal vTotal, decimal vOutro, string uCom, int Cancelado, string Vendedor, Guid? indPromocao, string infAdProd, bool Autoriza_Cupom = false, Button btnProdCanc = null)
         {
-            xInfAdProd = Registro_FormatarInfAdProdGrid(xInfAdProd);
+            infAdProd = Registro_FormatarInfAdProdGrid(infAdProd);
             // When the unit price is zero or negative it is taken from the line total, and a zero
             // quantity is treated as 1 to avoid dividing by zero. Example: a line total of 10.00
             // with quantity 4 gives 2.50, rounded to Configuracoes.Casas_Valor places.
-            decimal vUnitario = xVUnCom > 0m
-                ? xVUnCom
-                : Converte.CDecimal(xVProd / (xQCom == 0m ? 1m : xQCom), Configuracoes.Casas_Valor);
+            decimal vUnitario = vUnCom > 0m
+                ? vUnCom
+                : Converte.CDecimal(vTotal / (qCom == 0m ? 1m : qCom), Configuracoes.Casas_Valor);
 
             Button btnItem;
-            if (!xApenasCancelado)
+            if (!Autoriza_Cupom)
             {
                 GridScrollProdutos.RowDefinitions.Add(new RowDefinition());
 
@@ -58,19 +58,19 @@ namespace JalviVan.Fit
 
                 // The seller label is shown only when the seller differs from the previous item.
                 // On the very first item it is also hidden for the master login.
-                if (ultimoVendedor == xVendedor || (GridScrollProdutos.Children.Count == 0 && xVendedor == Configuracoes.Login_Master))
+                if (ultimoVendedor == Vendedor || (GridScrollProdutos.Children.Count == 0 && Vendedor == Configuracoes.Login_Master))
                     exibirVendedor = false;
 
                 Button btnExistente = null;
-                // An item with the same xIdProd that is already on screen gets its button replaced
+                // An item with the same id_Prod that is already on screen gets its button replaced
                 // rather than duplicated.
-                if (Registro_VerificarButtonExiste(xIdProd))
-                    btnExistente = Registro_RetornarButtonExistente(xIdProd);
+                if (Registro_VerificarButtonExiste(id_Prod))
+                    btnExistente = Registro_RetornarButtonExistente(id_Prod);
 
                 if (Configuracoes.TpAdicaoProduto == 0)
-                    btnItem = RetornaGridReg_ItemProd(xIdProd, xNItem, xIdProduto, xCProd, xProd, xInfAdProd, xQCom, vUnitario, xVProd, xVDif, xUCom, xVendedor, exibirVendedor, xIndPromocao);
+                    btnItem = RetornaGridReg_ItemProd(id_Prod, nItem, idProduto, cProd, xProd, infAdProd, qCom, vUnitario, vTotal, vOutro, uCom, Vendedor, exibirVendedor, indPromocao);
                 else
-                    btnItem = RetornaGridReg_ItemProdLayoutFood(xIdProd, xNItem, xIdProduto, xCProd, xProd, xInfAdProd, xQCom, vUnitario, xVProd, xVDif, xUCom, xVendedor, exibirVendedor, xIndPromocao);
+                    btnItem = RetornaGridReg_ItemProdLayoutFood(id_Prod, nItem, idProduto, cProd, xProd, infAdProd, qCom, vUnitario, vTotal, vOutro, uCom, Vendedor, exibirVendedor, indPromocao);
 
                 // Clears the focus style on the previously focused item before
                 // GridScrollProdutos.Tag is moved to the new button.
@@ -88,7 +88,7 @@ namespace JalviVan.Fit
                     // With AuxTrocarItemPosicao set, the replaced item moves to the end of the
                     // list, into the row added above.
                     Registro_RemoverButtonGridProdutos(btnExistente);
-                    AuxExibicaoItem.Remove(xIdProd);
+                    AuxExibicaoItem.Remove(id_Prod);
                     GridScrollProdutos.Children.Add(btnItem);
                     Grid.SetRow(btnItem, GridScrollProdutos.RowDefinitions.Count - 1);
                     Grid.SetColumn(btnItem, 0);
@@ -104,7 +104,7 @@ namespace JalviVan.Fit
                     Grid.SetRow(btnItem, linha);
                     // The old entry is removed before the Add below, which would otherwise fail on
                     // a duplicate key.
-                    AuxExibicaoItem.Remove(xIdProd);
+                    AuxExibicaoItem.Remove(id_Prod);
                 }
 
                 GridScrollProdutos.Tag = btnItem;
@@ -114,23 +114,23 @@ namespace JalviVan.Fit
                 // The totals are added even when an existing button was replaced. Any earlier
                 // amount for that item is not subtracted here.
                 QtdItens += 1;
-                VlTotal += xVProd;
-                QtdTotItens += xQCom;
-                AuxExibicaoItem.Add(xIdProd, btnItem);
+                VlTotal += vTotal;
+                QtdTotItens += qCom;
+                AuxExibicaoItem.Add(id_Prod, btnItem);
             }
             else
             {
-                btnItem = xBtnRef;
+                btnItem = btnProdCanc;
             }
 
             // A status of 1 marks the item as cancelled. A cancelled row is appended below it and
             // takes the focus.
-            if (xIndStatus == 1)
+            if (Cancelado == 1)
             {
                 GridScrollProdutos.RowDefinitions.Add(new RowDefinition());
                 Registro_FormatarControle(GridScrollProdutos.Tag as Button, tpEstiloBtn.Normal);
 
-                Button btnCancelado = RetornaGridReg_ItemProdCanc(xIdProd, xNItem, xCProd, xProd, xQCom, vUnitario, xVProd, xUCom);
+                Button btnCancelado = RetornaGridReg_ItemProdCanc(id_Prod, nItem, cProd, xProd, qCom, vUnitario, vTotal, uCom);
                 GridScrollProdutos.Children.Add(btnCancelado);
                 GridScrollProdutos.Tag = btnCancelado;
                 Grid.SetRow(btnCancelado, GridScrollProdutos.RowDefinitions.Count - 1);
@@ -159,8 +159,8 @@ namespace JalviVan.Fit
                     // Reverses the amounts added for this item, so a cancelled item adds nothing
                     // to the totals.
                     QtdItens -= 1;
-                    VlTotal -= xVProd;
-                    QtdTotItens -= xQCom;
+                    VlTotal -= vTotal;
+                    QtdTotItens -= qCom;
                 }
             }
 
