@@ -41,6 +41,7 @@ namespace JalviVan.Fit.Tests
                 Assert.Equal("QTDE;TECLA:F5", atalhos.RetornaFuncaoAtalho("RightCtrl").Funcao);
                 Assert.Null(atalhos.RetornaFuncaoAtalho("F3"));
                 Assert.Equal("Enter", atalhos.RetornaFuncaoTexto("recebimento").Atalho);
+                Assert.Equal("QTDE;TECLA:F5", atalhos.RetornaFuncaoNumero(3).Funcao);
             }
             finally
             {

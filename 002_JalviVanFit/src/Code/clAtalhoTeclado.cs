@@ -79,9 +79,8 @@ namespace JalviVan.Fit.Code
             if (!inicializado)
                 throw new Exception("Módulo de Atalhos não foi Inicializado");
 
-            // The condition does not look at the shortcut, so this returns the first shortcut when
-            // xFuncao is 1 and null for any other value.
-            AtalhoTeclado xAtalho = atalhos.Where(x => 1 == xFuncao).FirstOrDefault();
+            // The first shortcut whose function number (NroFuncao) is xFuncao, or null.
+            AtalhoTeclado xAtalho = atalhos.Where(x => x.NroFuncao == xFuncao).FirstOrDefault();
             if (xAtalho == null)
             {
                 return null;
