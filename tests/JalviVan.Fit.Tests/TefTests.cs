@@ -8,8 +8,6 @@ using ValroLin.Fit.Modelos;
 using Xunit;
 using static JalviVan.Fit.Classe.code.clMovimentacao;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace JalviVan.Fit.Tests
 {
     /// <summary>
