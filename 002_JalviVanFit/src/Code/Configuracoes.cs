@@ -335,7 +335,9 @@ namespace JalviVan.Fit.Code
                 xLojaConfig.Registro_LocalizarConfigs();
                 clCaixa.Caixa_Config xCaixaConfig = new clCaixa.Caixa_Config() { StringConexao = StringConexao, Id_Master = 999, Id_LojaMaster = Id_Loja, IdCaixa = Id_Caixa };
 
-                // Valor da configuração; null quando ela não existe
+                // Valor da configuração; null quando ela não existe. Códigos que o sistema já usa: loja 99, 101, 102, 120,
+                // 326, 900-908, 910, 919, 920, 1501, 1502 e caixa 94-96; os demais foram escolhidos em faixas livres
+                // ao lado deles e devem seguir os da base da loja.
                 Func<int, string> L = xCod => xLojaConfig.Registro_RetornaConfig(xCod);
                 Func<int, string> C = xCod =>
                 {
