@@ -13,7 +13,7 @@ using static JalviVan.Fit.Code.Configuracoes;
 using static JalviVan.Fit.Classe.code.clMovimentacao;
 using static JalviVan.Fit.Classe.code.clMovimentacao.Movimentacao_Sessao_Valor;
 using static JalviVan.Fit.Classe.code.clPagamento;
-using Mensagem = JalviVan.Fit.Code.Configuracoes.Mensagem;
+using Mensagem = JalviVan.Fit.Mensagem;
 using TorleRix.WPF.Toolkit;
 
 namespace JalviVan.Fit.Controls
@@ -411,8 +411,8 @@ namespace JalviVan.Fit.Controls
             var xRetMovSessoes = RetornarPagamentosFaturaIdTef(xIdFaturaTEF);
             foreach (var item in xRetMovSessoes)
             {
-                xCancelamento.xTotalPago = item.VLanc;
-                xCancelamento.IdFin = item.XmlAdic.Element("IdFinPag").Value.ToGuid();
+                xCancelamento.VPago = item.VLanc;
+                xCancelamento.IdFinPag = item.XmlAdic.Element("IdFinPag").Value.ToGuid();
                 SalvarEstornoTEF(item.IdValor, xIdFaturaTEF, item.XmlAdic.Element("Faturas"));
             }
         }
