@@ -17,8 +17,8 @@ namespace JalviVan.Fit.Classe.code
         internal delegate int Procedimento(dbPDVDataContext db, ref string ret, ref Guid? retId);
 
         /// <summary>
-        /// Executa o procedimento com a conexão de xRegistro. Uma mensagem em ret é falha: RetNumero 1
-        /// com a mensagem em RetTexto. Devolve o retId.
+        /// Executa o procedimento com a conexão de xRegistro. A mensagem de ret vai para RetTexto;
+        /// sem id gravado (retId nulo) é falha, RetNumero 1. Devolve o retId.
         /// </summary>
         internal static Guid? Executar(clPropriedades xRegistro, Procedimento xProcedimento)
         {
@@ -27,11 +27,9 @@ namespace JalviVan.Fit.Classe.code
                 string ret = string.Empty;
                 Guid? retId = null;
                 xProcedimento(db, ref ret, ref retId);
-                if (!string.IsNullOrEmpty(ret))
-                {
+                xRegistro.RetTexto = ret;
+                if (retId == null)
                     xRegistro.RetNumero = 1;
-                    xRegistro.RetTexto = ret;
-                }
                 return retId;
             }, null);
         }
