@@ -167,7 +167,7 @@ namespace EvlaTia
                                      + Linhas(Alinhamento.Orientacao.Centralizado, FormatarChave(chave), xQtdColunas, " ");
                 string consultaQr = qrCode.Length == 0 ? string.Empty
                                   : Alinhamento.AlinhaCentro("Consulta via leitor de QR Code", " ", xQtdColunas) + Environment.NewLine
-                                  + "<centro><barcode tipo=\"qrcode\">" + qrCode + "</barcode></centro>" + Environment.NewLine;
+                                  + "<centro><qrcode>" + qrCode + "</qrcode></centro>" + Environment.NewLine;
                 if (xPosicaoConsultaQRCode < xPosicaoConsultaChave)
                     sb.Append(consultaQr).Append(consultaChave);
                 else

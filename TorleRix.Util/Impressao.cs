@@ -116,7 +116,7 @@ public class Impressao
             int xLegenda = AtributoNumerico(xMarca.Value, "legenda", 0);
             // CODE128 com o conjunto B: GS k 73, tamanho, "{B" e o código.
             return GS + "h" + (char)xAltura + GS + "w" + (char)(xLargura >= 2 && xLargura <= 6 ? xLargura : 2) + GS + "H" + (char)(xLegenda > 0 ? 2 : 0)
-                + GS + "k" + (char)73 + (char)(xCodigo.Length + 2) + "{B" + xCodigo + "\n";
+                + GS + "k" + (char)73 + CaractereDoByte(xCodigo.Length + 2) + "{B" + xCodigo + "\n";
         }
         if (xMarca.Groups["qr"].Success)
         {
@@ -127,7 +127,7 @@ public class Impressao
             return GS + xQr + (char)4 + (char)0 + (char)49 + (char)65 + (char)50 + (char)0
                 + GS + xQr + (char)3 + (char)0 + (char)49 + (char)67 + (char)5
                 + GS + xQr + (char)3 + (char)0 + (char)49 + (char)69 + (char)48
-                + GS + xQr + (char)(xTamanho % 256) + (char)(xTamanho / 256) + (char)49 + (char)80 + (char)48 + xDados
+                + GS + xQr + CaractereDoByte(xTamanho % 256) + CaractereDoByte(xTamanho / 256) + (char)49 + (char)80 + (char)48 + xDados
                 + GS + xQr + (char)3 + (char)0 + (char)49 + (char)81 + (char)48 + "\n";
         }
         bool xFecha = xMarca.Value.StartsWith("</");
@@ -155,6 +155,12 @@ public class Impressao
             default:
                 return string.Empty;
         }
+    }
+
+    /// <summary>O caractere que a porta (Codificacao) grava como o byte xValor.</summary>
+    private static char CaractereDoByte(int xValor)
+    {
+        return Codificacao().GetChars(new[] { (byte)xValor })[0];
     }
 
     private static int AtributoNumerico(string xMarca, string xNome, int xPadrao)
