@@ -148,12 +148,12 @@ namespace JalviVan.Fit.Classe.code
 
             /// <summary>
             /// NFC-e pendentes de emissão (dbo.fn_tbMovDadosNFCeContingencia): por documento ou nome,
-            /// número, situação da emissão (-1 rejeitadas, 0 pendentes, 1 em contingência, null todas),
+            /// número (xNNf; sem ele, NNf quando &gt; 0), situação da emissão (-1 rejeitadas, 0 pendentes, 1 em contingência, null todas),
             /// período e formas de pagamento (xmlIdPag). Null quando a consulta falha.
             /// </summary>
             public List<PesquisaDadosContingencia> Registro_LocalizarListPendenciasNFCe(string xDoc, string xNome, int? xNNf, int? xIndStatusEmi, DateTime? xDInicial, DateTime? xDFinal, XElement xIdPag)
             {
-                return Procedimentos.Consultar(this, db => db.fn_tbMovDadosNFCeContingencia(null, xIndStatusEmi, xNNf, xDInicial, xDFinal, string.IsNullOrEmpty(xDoc) ? 0 : 1, xDoc, xNome, xIdPag)
+                return Procedimentos.Consultar(this, db => db.fn_tbMovDadosNFCeContingencia(null, xIndStatusEmi, xNNf ?? (NNf > 0 ? NNf : (int?)null), xDInicial, xDFinal, string.IsNullOrEmpty(xDoc) ? 0 : 1, xDoc, xNome, xIdPag)
                     .OrderBy(tb => tb.mov_dhEmi).ToList()
                     .Select(tb => new PesquisaDadosContingencia
                     {
