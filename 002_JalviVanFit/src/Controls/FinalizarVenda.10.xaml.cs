@@ -52,9 +52,10 @@ namespace JalviVan.Fit.Controls
 			/// </summary>
 			Safrapay_Pix = 17,
 			/// <summary>
-			/// Undoing of a card transaction when its payment is removed.
+			/// Undoing of a card transaction when its payment is removed: the transaction stays a
+			/// TEF one (S2PayEnums.TpTransacaoPagamento.TEF), the undoing is in its reply.
 			/// </summary>
-			Desfazimento = 18
+			Desfazimento = TEF
 		}
 	}
 }
