@@ -36,8 +36,10 @@ namespace JalviVan.Fit.Cadastros.Controles
             set
             {
                 _grid = value;
-                // The grid must already have a ColumnHeaderStyle, and this must be assigned before
+                // A grid without a ColumnHeaderStyle gets one, and this must be assigned before
                 // that style is in use. A style in use is sealed and rejects new setters.
+                if (_grid.ColumnHeaderStyle == null)
+                    _grid.ColumnHeaderStyle = new System.Windows.Style(typeof(DataGridColumnHeader));
                 _grid.ColumnHeaderStyle.Setters.Add(new EventSetter(DataGridColumnHeader.ClickEvent, new RoutedEventHandler(DataGridColumnHeader_Click)));
             }
         }
@@ -166,7 +168,7 @@ namespace JalviVan.Fit.Cadastros.Controles
                 int indice = (paginaAtual - 1) * JalviVan.Fit.Code.Configuracoes.RegistrosPagina;
                 System.Data.DataRow[] rows = DataSource.Select("IdPaginacao > " + indice.ToString() + " AND IdPaginacao <= " + (indice + JalviVan.Fit.Code.Configuracoes.RegistrosPagina).ToString());
 
-                Grid.DataContext = rows;
+                Grid.ItemsSource = rows.CopyToDataTable().DefaultView;
                 TxtPagina.Text = paginaAtual.ToString() + "/" + UltimaPagina.ToString();
 
                 BtnPrimeiro.IsEnabled = true;
