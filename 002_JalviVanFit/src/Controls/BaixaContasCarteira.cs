@@ -27,7 +27,7 @@ namespace JalviVan.Fit.Controls
         public event EstornoOperacoesFinanceiras.EmTransacao OnEmTransacao;
 
         #region [ Propriedade ]
-        List<BaixaFatura> FaturasSelecionadas;
+        List<BaixaFatura> FaturasSelecionadas = new List<BaixaFatura>();
         List<BaixaFatura> FaturasParaBaixar;
         List<BaixaPagamento> PagamentosParaRealizar;
         int TpLancamento;
@@ -35,7 +35,7 @@ namespace JalviVan.Fit.Controls
         string DocCliente, XNomeCliente, CartaoCliente;
 
         XElement XmlConsulta;
-        bool xCarregandoTela;
+        bool xCarregandoTela = true;
         clTef tef;
         Configuracoes.CancelamentoTEF estorno = null;
 
