@@ -339,7 +339,7 @@ namespace JalviVan.Fit.Classe.code
                         CProdANP = tb.pro_cProdANP;
                         DescANP = tb.pro_descANP;
                         PBio = tb.pro_combPBio;
-                        IndImport = tb.pro_combIndImport;
+                        IndImport = Converte.CInt(tb.pro_combIndImport);
                         CUFOrig = tb.pro_combCUFOrig;
                         POrig = tb.pro_combPOrig;
                         AdRem = tb.pro_combAdRem;
