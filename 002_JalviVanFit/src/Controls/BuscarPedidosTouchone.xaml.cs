@@ -67,9 +67,9 @@ namespace JalviVan.Fit.Controls
         #region Metodos
         public BuscarPedidosTouchone()
         {
-            InitializeComponent();
-
             Cor_PDV.InicializarCores(this, null);
+
+            InitializeComponent();
 
             //Trata Fomatação eventos nos botões da tela
             this.ImgVoltar.Loaded += Cor_PDV.ImageTerciaria_Loaded;
