@@ -83,7 +83,7 @@ namespace JalviVan.Fit.Controls
                 xProduto.DescProduto = xFiltro;
                 Produtos = xProduto.Registro_LocalizarPesqProd(IdTabPreco) ?? new List<Produto_Dados.ProdutoPesq>();
             }
-            Produtos = Produtos.Where(x => x.IndStatus == 1).ToList();
+            Produtos = Produtos.Where(x => x.IndStatus == 0).ToList();
         }
 
         public void Registro_PreencherProdutos()

@@ -61,7 +61,7 @@ namespace JalviVan.Fit.Controls.Inicial
                 Id_Master = Configuracoes.Id_Master,
                 Id_LojaMaster = Configuracoes.Id_Loja
             };
-            Produtos = (xProduto.Registro_LocalizarPesqProd(IdTabPreco) ?? new List<Produto_Dados.ProdutoPesq>()).Where(x => x.IndStatus == 1).ToList();
+            Produtos = (xProduto.Registro_LocalizarPesqProd(IdTabPreco) ?? new List<Produto_Dados.ProdutoPesq>()).Where(x => x.IndStatus == 0).ToList();
 
             LstCategorias.ItemsSource = Produtos.OrderBy(x => x.OrdemCat ?? int.MaxValue).Select(x => x.DescCategoria ?? string.Empty).Distinct().ToList();
             if (LstCategorias.Items.Count > 0)
