@@ -441,10 +441,10 @@ namespace JalviVan.Fit
             {
                 codprod = "";
 
-                // A quantity is set only when it is positive. It is formatted with four decimals
-                // and then passed through ToNumericString.
+                // A quantity is set only when it is positive. It is formatted with Casas_Qtde
+                // decimals and then passed through ToNumericString.
                 if (xQtde > 0)
-                    qcom = Converte.ToNumericString(xQtde.ToString("F4"));
+                    qcom = Converte.ToNumericString(xQtde.ToString("F" + Configuracoes.Casas_Qtde.ToString()));
 
                 if (Id_Prod_Ultimo != null) {
                     Id_Prod_Ultimo = null;

@@ -316,7 +316,7 @@ namespace JalviVan.Fit
                 // A quantity of zero or less leaves qcom as it is, so the quantity already typed,
                 // or the default, is used.
                 if (xQtde > 0)
-                    qcom = Converte.ToNumericString(xQtde.ToString("F4"));
+                    qcom = Converte.ToNumericString(xQtde.ToString("F" + Configuracoes.Casas_Qtde.ToString()));
 
                 if(Id_Prod_Ultimo != null)
                 {

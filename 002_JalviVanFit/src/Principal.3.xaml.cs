@@ -530,20 +530,20 @@ namespace JalviVan.Fit
         }
 
         /// <summary>
-        /// qcom holds typed digits with the last four as decimals, e.g. "12500" becomes 1,2500.
-        /// Shorter strings go to CDecimal unchanged.
+        /// qcom holds typed digits with the last Casas_Qtde as decimals, e.g. "12500" with three
+        /// places becomes 12,500. Strings no longer than Casas_Qtde go to CDecimal unchanged.
         /// </summary>
         decimal Qtde
         {
             get
             {
                 decimal xQtde = TorleRix.Util.Converte.CDecimal(qcom, 4);
-                if (qcom.Length > 4)
+                if (qcom.Length > JalviVan.Fit.Code.Configuracoes.Casas_Qtde)
                 {
                     if (JalviVan.Fit.Code.Configuracoes.Casas_Qtde > 0)
-                        xQtde = TorleRix.Util.Converte.CDecimal(qcom.Substring(0, qcom.Length - 4) + "," + qcom.Substring(qcom.Length - 4), 4);
+                        xQtde = TorleRix.Util.Converte.CDecimal(qcom.Substring(0, qcom.Length - JalviVan.Fit.Code.Configuracoes.Casas_Qtde) + "," + qcom.Substring(qcom.Length - JalviVan.Fit.Code.Configuracoes.Casas_Qtde), 4);
                     else
-                        xQtde = TorleRix.Util.Converte.CDecimal(qcom.Substring(0, qcom.Length - 4), 4);
+                        xQtde = TorleRix.Util.Converte.CDecimal(qcom, 4);
                 }
                 return xQtde;
             }

@@ -204,10 +204,10 @@ namespace JalviVan.Fit
                                 return;
                             }
                             TxtQCom.Text = Configuracoes.RetornaQuantidade(qtd);
-                            // The tag keeps the weight at 4 decimals for the insert, while the
-                            // text box shows the formatted quantity. QtdViaLeituraBalanca marks
-                            // that the quantity came from the scale.
-                            TxtQCom.Tag = Converte.ToNumericString(qtd.ToString("F4"));
+                            // The tag keeps the weight at Casas_Qtde decimals for the insert, as
+                            // the text box shows it. QtdViaLeituraBalanca marks that the quantity
+                            // came from the scale.
+                            TxtQCom.Tag = Converte.ToNumericString(qtd.ToString("F" + Configuracoes.Casas_Qtde.ToString()));
                             qcom = TxtQCom.Tag.ToString();
                             QtdViaLeituraBalanca = true;
                             Registro_InserirProduto(Converte.ToInt(prods.Element("prod").Attribute("idProduto").Value), "", "");
