@@ -1083,15 +1083,15 @@ namespace JalviVan.Fit.Code
 
         /// <summary>
         /// Whether the customer can go on the receipt. The store's own CNPJ and a document that is
-        /// no valid CPF/CNPJ are refused with a message; the default customer goes on it without a
-        /// document (xDocumentoCupom empty).
+        /// no valid CPF/CNPJ are refused with a message; the default customer's own document goes on
+        /// it as none (xDocumentoCupom empty), a typed document also with the default customer.
         /// </summary>
         public static bool Registro_TentarUsarClienteCupom(int xIdCliente, string xDocumento, out string xDocumentoCupom)
         {
             xDocumentoCupom = Converte.CString(xDocumento);
             string xDoc = Converte.ToAlphaNumericString(xDocumentoCupom);
 
-            if ((xIdCliente > 0 && xIdCliente == Id_Cliente_Padrao) || (xDoc.Length > 0 && xDoc == Converte.ToAlphaNumericString(Converte.CString(Doc_Cliente_Padrao))))
+            if (xDoc.Length > 0 && xDoc == Converte.ToAlphaNumericString(Converte.CString(Doc_Cliente_Padrao)))
             {
                 xDocumentoCupom = string.Empty;
                 return true;
