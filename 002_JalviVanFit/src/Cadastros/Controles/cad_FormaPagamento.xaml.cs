@@ -1,4 +1,5 @@
 using JalviVan.Fit.Code;
+using TorleRix.Util;
 using System.Data;
 using System.Windows;
 using System.Windows.Controls;
@@ -9,7 +10,8 @@ namespace JalviVan.Fit.Cadastros.Controles
 {
     /// <summary>
     /// Editor of a payment method, opened over the FormaPagamento list and, to create a missing
-    /// one, over a reception error (cad_Recepcoes).
+    /// one, over a reception error (cad_Recepcoes). The transaction type (TpTransacao) and the
+    /// mode (TpMod) it saves are what the sale's payment reads to route the payment.
     /// </summary>
     public partial class cad_FormaPagamento : UserControl, IKeyDown
     {
@@ -34,6 +36,7 @@ namespace JalviVan.Fit.Cadastros.Controles
         public cad_FormaPagamento()
         {
             InitializeComponent();
+            PreencheDrop.TpTransacao(cmbTpTransacao);
         }
 
         private Pagamento_Dados NovaForma()
@@ -74,6 +77,8 @@ namespace JalviVan.Fit.Cadastros.Controles
         {
             txtIdPag.Text = string.Empty;
             txtDescPag.Text = string.Empty;
+            cmbTpTransacao.SelectedValue = (int)Pagamento_Dados.tpTransacao.PagamentoDinheiro;
+            cmbTpMod.SelectedIndex = -1;
             if (IdForma == 0)
                 return;
 
@@ -87,6 +92,16 @@ namespace JalviVan.Fit.Cadastros.Controles
 
             txtIdPag.Text = xForma.IdPag.ToString();
             txtDescPag.Text = xForma.DescPag;
+            cmbTpTransacao.SelectedValue = xForma.TpTransacao;
+            cmbTpMod.SelectedValue = xForma.TpMod;
+        }
+
+        /// <summary>
+        /// The modes offered follow the transaction type (PreencheDrop.TpModelo).
+        /// </summary>
+        private void cmbTpTransacao_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            PreencheDrop.TpModelo(cmbTpMod, (Pagamento_Dados.tpTransacao)Converte.CInt(cmbTpTransacao.SelectedValue));
         }
 
         /// <summary>
@@ -100,12 +115,20 @@ namespace JalviVan.Fit.Cadastros.Controles
                 Configuracoes.MostrarMensagem(TituloTela, "Informe a Descrição da Forma de Pagamento.", Mensagem.TpMensagem.Alerta);
                 return false;
             }
+            if (cmbTpMod.SelectedValue == null)
+            {
+                cmbTpMod.Focus();
+                Configuracoes.MostrarMensagem(TituloTela, "Informe a Modalidade da Forma de Pagamento.", Mensagem.TpMensagem.Alerta);
+                return false;
+            }
 
             // An existing method is read first, so saving keeps what this editor does not show.
             Pagamento_Dados xForma = NovaForma();
             if (IdForma > 0)
                 xForma.Registro_LocalizarID();
             xForma.DescPag = txtDescPag.Text;
+            xForma.TpTransacao = Converte.CInt(cmbTpTransacao.SelectedValue);
+            xForma.TpMod = Converte.CInt(cmbTpMod.SelectedValue);
             xForma.Registro_Salvar();
 
             if (xForma.RetNumero == 1)
