@@ -12,7 +12,8 @@ namespace JalviVan.Fit.Cadastros.Controles
 {
     /// <summary>
     /// The stock of a product in each store, opened from the Produtos list. The balances come from
-    /// Produto_Dados.Registro_RetornarEstoqueProduto; both modes show them.
+    /// Produto_Dados.Registro_RetornarEstoqueProduto; both modes show them. The inventory mode also
+    /// records the counted quantity of the product as its stock (Registro_GravarInventario).
     /// </summary>
     public partial class cad_ProdutoEstoque : UserControl, IKeyDown
     {
@@ -20,6 +21,8 @@ namespace JalviVan.Fit.Cadastros.Controles
         public event Fechar OnFechou;
 
         private string TituloTela = "Estoque";
+
+        private Produto_Dados.ProdutoPesq ProdutoAtual;
 
         public cad_ProdutoEstoque()
         {
@@ -32,6 +35,9 @@ namespace JalviVan.Fit.Cadastros.Controles
         public void Show(bool xInventario)
         {
             LblTitulo.Text = xInventario ? "Inventário de Estoque" : "Gerenciar Estoque";
+            PnlInventario.Visibility = xInventario ? Visibility.Visible : Visibility.Collapsed;
+            txtQtdeContada.Text = string.Empty;
+            ProdutoAtual = null;
             CtrPesquisaProduto.Registro_Limpar();
             GrdEstoque.ItemsSource = null;
             CtrPesquisaProduto.txtCodigo.Focus();
@@ -39,6 +45,7 @@ namespace JalviVan.Fit.Cadastros.Controles
 
         private void Registro_PesquisarEstoque(Produto_Dados.ProdutoPesq xProd)
         {
+            ProdutoAtual = xProd;
             Produto_Dados xDados = new Produto_Dados
             {
                 StringConexao = Configuracoes.StringConexao,
@@ -60,6 +67,45 @@ namespace JalviVan.Fit.Cadastros.Controles
                 Codigo = Converte.ParseString(x.Attribute("pro_codProduto")?.Value),
                 Saldo = Configuracoes.RetornaQuantidade(Converte.CDecimalAtributo(x.Attribute("qSaldo"), 5))
             }).ToList();
+        }
+
+        /// <summary>
+        /// The counted quantity becomes the product's stock in this store, valued at its purchase
+        /// price, as the product register's stock change records it (Registro_AlterarEstoque).
+        /// </summary>
+        private void Registro_GravarInventario()
+        {
+            if (ProdutoAtual == null)
+            {
+                CtrPesquisaProduto.txtCodigo.Focus();
+                Configuracoes.MostrarMensagem(TituloTela, "Informe o Produto.", Mensagem.TpMensagem.Alerta);
+                return;
+            }
+            if (string.IsNullOrWhiteSpace(txtQtdeContada.Text))
+            {
+                txtQtdeContada.Focus();
+                Configuracoes.MostrarMensagem(TituloTela, "Informe a Quantidade do Produto", Mensagem.TpMensagem.Alerta);
+                return;
+            }
+
+            Produto_Dados xDados = new Produto_Dados
+            {
+                StringConexao = Configuracoes.StringConexao,
+                Id_Master = Configuracoes.Id_Master,
+                Id_LojaMaster = Configuracoes.Id_Loja,
+                IdProduto = ProdutoAtual.IdProduto,
+                CodProduto = ProdutoAtual.CodProduto,
+                QSaldo = Converte.CDecimal(txtQtdeContada.Text, Configuracoes.Casas_Qtde)
+            };
+            xDados.Registro_AlterarEstoque(xDados.QSaldo * ProdutoAtual.VCompra);
+            if (xDados.RetNumero == 1)
+            {
+                Configuracoes.MostrarMensagem(TituloTela, "A quantidade em estoque não pôde ser alterada. Detalhe: " + xDados.RetTexto, Mensagem.TpMensagem.Alerta);
+                return;
+            }
+
+            txtQtdeContada.Text = string.Empty;
+            Registro_PesquisarEstoque(ProdutoAtual);
         }
 
         private void CtrPesquisaProduto_OnConfirmar(Produto_Dados.ProdutoPesq xProd, bool xEncontrouViaCodigo)
@@ -108,6 +154,11 @@ namespace JalviVan.Fit.Cadastros.Controles
         private void BtnSair_Click(object sender, RoutedEventArgs e)
         {
             OnFechou?.Invoke();
+        }
+
+        private void BtnGravarInventario_Click(object sender, RoutedEventArgs e)
+        {
+            Registro_GravarInventario();
         }
     }
 }
