@@ -1915,8 +1915,9 @@ namespace JalviVan.Fit.Code
         /// <summary>
         /// Reverses card payments. The file-based methods reverse at once; the library methods
         /// (PayGo DLL, SiTef, Safrapay, PagSeguro, PayTef, Aditum) run on their own thread and
-        /// report through the events. Wallet payments (S2Pay) are handed to the screen through
-        /// OnApresentarS2Pay.
+        /// report through the events. Wallet and PIX payments are refunded through their
+        /// integration, the screen following the refund through OnApresentarS2Pay. A reversal
+        /// ends on the payment's own TEF row: reversed, with the reversal's receipt.
         /// </summary>
         public class CancelamentoTEF
         {
@@ -1929,9 +1930,6 @@ namespace JalviVan.Fit.Code
             public event GravarRetorno OnGravarRetorno;
             public event StatusTEFAlterado OnStatusTEFAlterado;
             public event ApresentarS2Pay OnApresentarS2Pay;
-
-            // TpTransacao of the wallet payments reversed by the S2Pay screen (S2Pay_PIX, S2Pay).
-            private static readonly int[] TransacoesS2Pay = new int[] { 3, 5 };
 
             private Comunicacao tef;
             private Guid? idfaturatefatual;
@@ -1961,9 +1959,10 @@ namespace JalviVan.Fit.Code
                     return;
                 }
 
-                if (TransacoesS2Pay.Contains(xFatura.TpTransacao))
+                var xTpS2Pay = Converte.ToEnum<Classe.code.Integracoes.S2Pay.S2PayEnums.TpTransacaoPagamento>(xFatura.TpTransacao);
+                if (Integracoes.S2PayHelper.ValidaIntegracaoTEF(xTpS2Pay))
                 {
-                    OnApresentarS2Pay?.Invoke(xFatura.IdFaturaPag, xFatura.TpTransacao);
+                    Registro_EstornarS2Pay(xIdFaturaTef, xFatura.IdFaturaPag, xTpS2Pay);
                     return;
                 }
 
@@ -2029,6 +2028,34 @@ namespace JalviVan.Fit.Code
                     xFatura.Registro_Salvar();
                     if (xFatura.RetNumero == 1)
                         Log.SalvarLogDia("-EstornoTEF", "Erro ao alterar o TEF " + xItem.Item1.ToString() + ": " + xFatura.RetTexto);
+                }
+            }
+
+            /// <summary>
+            /// Asks the integration for the refund (DevolucaoPagamento). The integrations that
+            /// only look the refund up show no screen: the screen is then shown here, to follow it.
+            /// </summary>
+            private void Registro_EstornarS2Pay(Guid? xIdFaturaTef, Guid? xIdFaturaPag, Classe.code.Integracoes.S2Pay.S2PayEnums.TpTransacaoPagamento xTpTransacao)
+            {
+                bool xApresentou = false;
+                ApresentarS2Pay xApresentar = (xId, xTp, xQrCode, xData) => { xApresentou = true; OnApresentarS2Pay?.Invoke(xId, xTp, xQrCode, xData); };
+                try
+                {
+                    var xPagamento = new Classe.code.clMovimentacao.Movimentacao_Pagamento { Id_Master = Id_Master, Id_LojaMaster = Id_Loja, StringConexao = StringConexao, IdFaturaPag = xIdFaturaPag };
+                    xPagamento.Registro_LocalizarID();
+                    var xFPag = new Classe.code.clPagamento.Pagamento_Dados { Id_Master = Id_Master, Id_LojaMaster = Id_Loja, StringConexao = StringConexao, IdPag = xPagamento.IdPag };
+                    xFPag.Registro_LocalizarID();
+
+                    var xRetorno = Integracoes.S2PayHelper.RetornaImplementacaoInterface(xTpTransacao).DevolucaoPagamento(null, xIdFaturaPag, xTpTransacao,
+                        Converte.ToEnum<Classe.code.clPagamento.Pagamento_Dados.tpMod>(xFPag.TpMod), xApresentar);
+                    if (!xRetorno.bSairMetodoCancelar)
+                        OnFinalizouTransacao?.Invoke(1, xRetorno.mErro, xIdFaturaTef);
+                    else if (!xApresentou)
+                        xApresentar(xIdFaturaPag, (int)xTpTransacao, null, null);
+                }
+                catch (Exception ex)
+                {
+                    OnFinalizouTransacao?.Invoke(1, ex.Message, xIdFaturaTef);
                 }
             }
 
