@@ -2087,7 +2087,8 @@ namespace JalviVan.Fit.Code
                 bool xRetorno = Transacoes.Registro_CancelaVenda((int)MetodoComunicacaoTef, xIdFaturaTef, out ResultadoComunicacao xResultado, out int xRetNumero, out string xRetTexto);
                 if (xRetorno)
                 {
-                    var xEstorno = NovaFatura(xResultado.IdTef);
+                    var xEstorno = NovaFatura(xIdFaturaTef);
+                    xEstorno.Registro_LocalizarID();
                     xEstorno.TpComando = (int)xResultado.TpComunicacao;
                     xEstorno.IdTef = xResultado._001_Identificacao;
                     xEstorno.CodNSU = xResultado._012_NSU;
@@ -2161,6 +2162,20 @@ namespace JalviVan.Fit.Code
 
             private void Tef_OnFinalizar(int xRetorno, string xMensagem, DadosRetornoTransacao xDados, List<ValroLin.Fit.PayGo.CustomObjects.PW_Parameter> xParametros)
             {
+                if (xRetorno == 0 && xDados != null)
+                {
+                    var xFatura = NovaFatura(idfaturatefatual);
+                    xFatura.Registro_LocalizarID();
+                    xFatura.ViaCliente = xDados.ReciboCliente;
+                    xFatura.ViaEstabelecimento = xDados.ReciboEstabelecimento;
+                    xFatura.IndStatus = (int)StatusTransacao.Estornada;
+                    xFatura.Registro_Salvar();
+                    if (xFatura.RetNumero == 1)
+                    {
+                        xRetorno = 1;
+                        xMensagem = "Não foi possível gravar o TEF. Detalhe: " + xFatura.RetTexto;
+                    }
+                }
                 OnFinalizouTransacao?.Invoke(xRetorno, xMensagem, xDados?.IdFaturaTef ?? idfaturatefatual);
             }
         }
