@@ -27,10 +27,10 @@ namespace JalviVan.Fit.Controls
 
         private void Registro_Faturar_TEF(int xIdPag, string xDescrPag, int xQParc, string xNumDoc, string xHistorico, DateTime xDataPag, decimal xVTotal, decimal xMulta, decimal xJuros, decimal xValorFaturas, int xIdResponsavel, int xIdOperador, XElement xXmlFinanceiro, int xTpMod, string xRedeCredenciadora, string xDocCliente)
         {
-            // Only PayGoDll, SafrapayTef, Sitef and PagSeguro go through the library path. Every
-            // other method uses the file exchange, which runs on a new thread so the UI thread is
-            // not held while it waits for the terminal.
-            if (Configuracoes.MetodoComunicacaoTef != TpMetodoTef.PayGoDll && Configuracoes.MetodoComunicacaoTef != TpMetodoTef.SafrapayTef && Configuracoes.MetodoComunicacaoTef != TpMetodoTef.Sitef && Configuracoes.MetodoComunicacaoTef != TpMetodoTef.PagSeguro)
+            // The file-exchange methods (clTef.ComunicacaoArquivo) run on a new thread so the UI
+            // thread is not held while it waits for the terminal. Every other method goes through
+            // the library path.
+            if (tef.ComunicacaoArquivo)
             {
                 new Thread(() =>
                 {
