@@ -91,6 +91,9 @@ namespace JalviVan.Fit.Controls
 
         #region Criar Vale Zenlenex
 
+        // The voucher the change of an invoice became, cancelled if the payments are undone.
+        private (Guid? IdFatura, Guid? IdVale) valetrocogerado;
+
         private (int status, string msg) CtrlAdicionarVale_OnValeGerado(Vale xVale, int xUsuarioPermissao, string xLoginPermissao)
         {
             try
@@ -98,6 +101,7 @@ namespace JalviVan.Fit.Controls
                 // Any exception raised while the change is recalculated becomes status 1 with its
                 // message, so the caller receives a result instead of an exception.
                 Registro_AlterarTroco(true);
+                valetrocogerado = (IdFatura, xVale.Id);
                 return (0, "Vale Criado com Sucesso!");
             }
             catch (Exception ex)

@@ -170,7 +170,8 @@ namespace JalviVan.Fit.Controls
         }
 
         /// <summary>
-        /// Change turned into a voucher goes back to cash before the invoices are undone.
+        /// Change turned into a voucher goes back to cash before the invoices are undone, and the
+        /// voucher made of it is cancelled.
         /// </summary>
         private void Registro_CancelarValeTrocoGerado()
         {
@@ -179,6 +180,9 @@ namespace JalviVan.Fit.Controls
 
             try
             {
+                if (valetrocogerado.IdFatura == IdFatura && valetrocogerado.IdVale.HasValue)
+                    Code.Integracoes.ZenlenexValeAPI.Registro_CancelarVale(valetrocogerado.IdVale.Value, "Pagamentos da venda desfeitos", Configuracoes.Login_Master);
+                valetrocogerado = default;
                 Registro_AlterarTroco(false);
             }
             catch (Exception ex)
