@@ -1915,8 +1915,9 @@ namespace JalviVan.Fit.Code
         /// <summary>
         /// Reverses card payments. The file-based methods reverse at once; the library methods
         /// (PayGo DLL, SiTef, Safrapay, PagSeguro, PayTef, Aditum) run on their own thread and
-        /// report through the events. Wallet payments (S2Pay) are handed to the screen through
-        /// OnApresentarS2Pay.
+        /// report through the events. Wallet and PIX payments are refunded through their
+        /// integration, the screen following the refund through OnApresentarS2Pay. A reversal
+        /// ends on the payment's own TEF row: reversed, with the reversal's receipt.
         /// </summary>
         public class CancelamentoTEF
         {
@@ -1929,9 +1930,6 @@ namespace JalviVan.Fit.Code
             public event GravarRetorno OnGravarRetorno;
             public event StatusTEFAlterado OnStatusTEFAlterado;
             public event ApresentarS2Pay OnApresentarS2Pay;
-
-            // TpTransacao of the wallet payments reversed by the S2Pay screen (S2Pay_PIX, S2Pay).
-            private static readonly int[] TransacoesS2Pay = new int[] { 3, 5 };
 
             private Comunicacao tef;
             private Guid? idfaturatefatual;
@@ -1961,9 +1959,10 @@ namespace JalviVan.Fit.Code
                     return;
                 }
 
-                if (TransacoesS2Pay.Contains(xFatura.TpTransacao))
+                var xTpS2Pay = Converte.ToEnum<Classe.code.Integracoes.S2Pay.S2PayEnums.TpTransacaoPagamento>(xFatura.TpTransacao);
+                if (Integracoes.S2PayHelper.ValidaIntegracaoTEF(xTpS2Pay))
                 {
-                    OnApresentarS2Pay?.Invoke(xFatura.IdFaturaPag, xFatura.TpTransacao);
+                    Registro_EstornarS2Pay(xIdFaturaTef, xFatura.IdFaturaPag, xTpS2Pay);
                     return;
                 }
 
@@ -2032,6 +2031,34 @@ namespace JalviVan.Fit.Code
                 }
             }
 
+            /// <summary>
+            /// Asks the integration for the refund (DevolucaoPagamento). The integrations that
+            /// only look the refund up show no screen: the screen is then shown here, to follow it.
+            /// </summary>
+            private void Registro_EstornarS2Pay(Guid? xIdFaturaTef, Guid? xIdFaturaPag, Classe.code.Integracoes.S2Pay.S2PayEnums.TpTransacaoPagamento xTpTransacao)
+            {
+                bool xApresentou = false;
+                ApresentarS2Pay xApresentar = (xId, xTp, xQrCode, xData) => { xApresentou = true; OnApresentarS2Pay?.Invoke(xId, xTp, xQrCode, xData); };
+                try
+                {
+                    var xPagamento = new Classe.code.clMovimentacao.Movimentacao_Pagamento { Id_Master = Id_Master, Id_LojaMaster = Id_Loja, StringConexao = StringConexao, IdFaturaPag = xIdFaturaPag };
+                    xPagamento.Registro_LocalizarID();
+                    var xFPag = new Classe.code.clPagamento.Pagamento_Dados { Id_Master = Id_Master, Id_LojaMaster = Id_Loja, StringConexao = StringConexao, IdPag = xPagamento.IdPag };
+                    xFPag.Registro_LocalizarID();
+
+                    var xRetorno = Integracoes.S2PayHelper.RetornaImplementacaoInterface(xTpTransacao).DevolucaoPagamento(null, xIdFaturaPag, xTpTransacao,
+                        Converte.ToEnum<Classe.code.clPagamento.Pagamento_Dados.tpMod>(xFPag.TpMod), xApresentar);
+                    if (!xRetorno.bSairMetodoCancelar)
+                        OnFinalizouTransacao?.Invoke(1, xRetorno.mErro, xIdFaturaTef);
+                    else if (!xApresentou)
+                        xApresentar(xIdFaturaPag, (int)xTpTransacao, null, null);
+                }
+                catch (Exception ex)
+                {
+                    OnFinalizouTransacao?.Invoke(1, ex.Message, xIdFaturaTef);
+                }
+            }
+
             public void CancelarTransacaoAtual()
             {
                 tef?.CancelarTransacaoAtual();
@@ -2060,7 +2087,8 @@ namespace JalviVan.Fit.Code
                 bool xRetorno = Transacoes.Registro_CancelaVenda((int)MetodoComunicacaoTef, xIdFaturaTef, out ResultadoComunicacao xResultado, out int xRetNumero, out string xRetTexto);
                 if (xRetorno)
                 {
-                    var xEstorno = NovaFatura(xResultado.IdTef);
+                    var xEstorno = NovaFatura(xIdFaturaTef);
+                    xEstorno.Registro_LocalizarID();
                     xEstorno.TpComando = (int)xResultado.TpComunicacao;
                     xEstorno.IdTef = xResultado._001_Identificacao;
                     xEstorno.CodNSU = xResultado._012_NSU;
@@ -2134,6 +2162,20 @@ namespace JalviVan.Fit.Code
 
             private void Tef_OnFinalizar(int xRetorno, string xMensagem, DadosRetornoTransacao xDados, List<ValroLin.Fit.PayGo.CustomObjects.PW_Parameter> xParametros)
             {
+                if (xRetorno == 0 && xDados != null)
+                {
+                    var xFatura = NovaFatura(idfaturatefatual);
+                    xFatura.Registro_LocalizarID();
+                    xFatura.ViaCliente = xDados.ReciboCliente;
+                    xFatura.ViaEstabelecimento = xDados.ReciboEstabelecimento;
+                    xFatura.IndStatus = (int)StatusTransacao.Estornada;
+                    xFatura.Registro_Salvar();
+                    if (xFatura.RetNumero == 1)
+                    {
+                        xRetorno = 1;
+                        xMensagem = "Não foi possível gravar o TEF. Detalhe: " + xFatura.RetTexto;
+                    }
+                }
                 OnFinalizouTransacao?.Invoke(xRetorno, xMensagem, xDados?.IdFaturaTef ?? idfaturatefatual);
             }
         }
