@@ -22,9 +22,13 @@ namespace JalviVan.Fit.Classe.code.Integracoes.ValeZenlenex
         public int RetNumero { get; private set; }
         public string RetTexto { get; private set; } = string.Empty;
 
+        /// <summary>
+        /// Without a valid base URL (a store without vouchers) the client is made, and has no
+        /// vouchers pending.
+        /// </summary>
         public ZenlenexVale(string xUrl)
         {
-            _uriService = new Uri(xUrl);
+            Uri.TryCreate(xUrl, UriKind.Absolute, out _uriService);
         }
 
         public Vale InserirVale(Vale xVale)
@@ -43,6 +47,7 @@ namespace JalviVan.Fit.Classe.code.Integracoes.ValeZenlenex
         /// </summary>
         public List<Vale> LocalizarValePendenteReferecia(Guid xReferencia)
         {
+            if (_uriService == null) return new List<Vale>();
             return Retorno(Cliente().Get<ValeListResponse, ValeListResponse>(Urls.Pendentes(xReferencia)))?.response ?? new List<Vale>();
         }
 
