@@ -58,7 +58,7 @@ namespace JalviVan.Fit
                 return;
             }
 
-            Configuracoes.Id_Master = oLogin.IdCadastro;
+            Configuracoes.Id_Master = oLogin.IdLogin;
             Configuracoes.Login_Master = oLogin.Login;
             Configuracoes.Usuario_Master = oLogin.XNome;
 

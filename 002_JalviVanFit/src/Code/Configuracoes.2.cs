@@ -747,13 +747,47 @@ namespace JalviVan.Fit.Code
         }
 
         /// <summary>
-        /// Opens the sale window from xJanela (the admin hub), which it closes.
+        /// Continues the till's open session, or opens one with an opening entry (TpLanc.Abertura),
+        /// and opens the sale window from xJanela (the admin hub), which it closes.
         /// </summary>
         public static void Registro_IniciarSessao(Window xJanela)
         {
             MostrarCarregando("Iniciando Sessão", "Aguarde enquanto preparamos a tela de vendas", xJanela);
             try
             {
+                Classe.code.clMovimentacao.Movimentacao_Sessao xSessao = new Classe.code.clMovimentacao.Movimentacao_Sessao
+                {
+                    Id_Master = Id_Master,
+                    Id_LojaMaster = Id_Loja,
+                    StringConexao = StringConexao,
+                    IdCaixa = Id_Caixa
+                };
+                xSessao.Registro_LocalizarAberta(Id_Master);
+                if (xSessao.RetNumero == 1)
+                {
+                    Classe.code.clMovimentacao.Movimentacao_Sessao_Valor xAbertura = new Classe.code.clMovimentacao.Movimentacao_Sessao_Valor
+                    {
+                        Id_Master = Id_Master,
+                        Id_LojaMaster = Id_Loja,
+                        StringConexao = StringConexao,
+                        IdCaixa = Id_Caixa,
+                        IdOperador = Id_Master,
+                        TpLancamento = (int)TpLanc.Abertura
+                    };
+                    xAbertura.Registro_Salvar();
+                    if (xAbertura.RetNumero == 1)
+                    {
+                        MostrarMensagem("Iniciar Sessão", "Não foi possível abrir a Sessão. Detalhe: " + xAbertura.RetTexto, Mensagem.TpMensagem.Erro);
+                        return;
+                    }
+                    xSessao.Registro_LocalizarAberta(Id_Master);
+                }
+                if (xSessao.RetNumero == 1)
+                {
+                    MostrarMensagem("Iniciar Sessão", "Não foi possível localizar a Sessão. Detalhe: " + xSessao.RetTexto, Mensagem.TpMensagem.Erro);
+                    return;
+                }
+                Id_Sessao = xSessao.IdSessao;
                 Registro_AbrirPrincipal(xJanela);
             }
             catch (Exception ex)
@@ -1718,8 +1752,9 @@ namespace JalviVan.Fit.Code
         }
 
         /// <summary>
-        /// Starts the NFC-e contingency again with the given state, environment, wait and mode,
-        /// after the SEFAZ did not answer while contingency was not allowed.
+        /// Starts the NFC-e contingency with the given state, environment, wait and mode: once the
+        /// store settings are loaded, and again after the SEFAZ did not answer while contingency
+        /// was not allowed.
         /// </summary>
         public static void Registro_IniciarEmissaoContingencia(int xCUf, int xTpAmb, int xTempoTentativaConexao, int xAtivacaoContingencia)
         {

@@ -5,10 +5,15 @@ namespace JalviVan.Fit.Code
     public partial class Configuracoes
     {
         /// <summary>
-        /// The database maintenance screen of the closing; it ends the PDV itself.
+        /// The database maintenance screen of the closing, unless the maintenance was done today
+        /// (UltimaLimpeza, saved by the screen); it ends the PDV itself.
         /// </summary>
         static partial void Registro_MostrarManutencaoFechamento(bool xDesligar, ref bool xAbriu)
         {
+            Classe.code.clPDV xPDV = new Classe.code.clPDV() { StringConexao = StringConexao };
+            xPDV.Registro_LocalizarCod(Classe.code.clPDV.TpRegMaster.UltimaLimpeza);
+            if (xPDV.RetNumero == 0 && TorleRix.Util.Converte.CDate(xPDV.VConfig, false).Date >= DateTime.Today)
+                return;
             ConfigManutencaoBD xTela = new ConfigManutencaoBD(ConfigManutencaoBD.TpManutencao.Fechamento, xDesligar, StringConexao);
             xTela.Show();
             xAbriu = true;

@@ -135,6 +135,9 @@ namespace JalviVan.Fit.Code
             WsTerminalServer = xValor(clPDV.TpRegMaster.WsTerminalServer);
             WsPosto = xValor(clPDV.TpRegMaster.WsPosto);
             TokenWsCadastro = xValor(clPDV.TpRegMaster.TokenWsRecebimento);
+            clSync.Recebimentos.TokenWs = TokenWsCadastro;
+            clSync.Envios.TokenWs = xValor(clPDV.TpRegMaster.TokenWsEnvio);
+            clSync.Retaguarda.TokenWs = xValor(clPDV.TpRegMaster.TokenWsRetaguarda);
             SalaoTerminal = xValor(clPDV.TpRegMaster.SalaoTerminal);
         }
 
@@ -336,7 +339,7 @@ namespace JalviVan.Fit.Code
                 clCaixa.Caixa_Config xCaixaConfig = new clCaixa.Caixa_Config() { StringConexao = StringConexao, Id_Master = 999, Id_LojaMaster = Id_Loja, IdCaixa = Id_Caixa };
 
                 // Valor da configuração; null quando ela não existe. Códigos que o sistema já usa: loja 99, 101, 102, 120,
-                // 326, 900-908, 910, 919, 920, 1501, 1502 e caixa 94-96; os demais foram escolhidos em faixas livres
+                // 326, 900-908, 910, 919, 920, 1501, 1502 e caixa 94-96; os demais (impressoras: caixa 50-59 e 70-79) foram escolhidos em faixas livres
                 // ao lado deles e devem seguir os da base da loja.
                 Func<int, string> L = xCod => xLojaConfig.Registro_RetornaConfig(xCod);
                 Func<int, string> C = xCod =>
@@ -468,6 +471,15 @@ namespace JalviVan.Fit.Code
                 TipoParidadeLeitorSerial = Converte.CString(C(45));
                 DataBitsLeitorSerial = Converte.CInt(C(46));
                 StopBitLeitorSerial = Converte.CString(C(47));
+                // Impressoras: a primária (50-59) e a secundária, de contingência (70-79), cada uma com tpMov, modelo da
+                // impressora, modelo de impressão, tipo de impressão, porta, baud, colunas, stop bits, data bits e paridade;
+                // o que a secundária não tiver segue a primária.
+                Func<Func<int, string>, int, clDispositivos.Impressora> Imp = (V, xCod) => new clDispositivos.Impressora(
+                    I(V(xCod), 40), V(xCod + 1) ?? "N_GENERICA", V(xCod + 2) ?? "Mini", V(xCod + 3) ?? "Automático", Converte.CString(V(xCod + 4)),
+                    Converte.CInt(V(xCod + 5)), I(V(xCod + 6), 48), Converte.CString(V(xCod + 7)), Converte.CInt(V(xCod + 8)), Converte.CString(V(xCod + 9)));
+                clDispositivos.Impressoras.Clear();
+                clDispositivos.Impressoras.Add(Imp(C, 50));
+                clDispositivos.Impressoras.Add(Imp(xCod => C(xCod) ?? C(xCod - 20), 70));
 
                 AtivacaoContingencia = Converte.CInt(C(61));
                 TempoTentativaConexao = Converte.CInt(C(62));
@@ -572,6 +584,8 @@ namespace JalviVan.Fit.Code
 
                 #endregion
 
+                clDispositivos.Registro_InicializaEquipamentos();
+                Registro_IniciarEmissaoContingencia(Loja_CUF, TpAmbNFCe, TempoTentativaConexao, AtivacaoContingencia);
                 Registro_CarregarIntegracoes();
 
                 HeightTela = (int)System.Windows.SystemParameters.PrimaryScreenHeight;
@@ -801,7 +815,7 @@ namespace JalviVan.Fit.Code
                         MostrarMensagem("Permissão de Acesso", xCadLogin.RetTexto, Mensagem.TpMensagem.Alerta);
                         return 0;
                     }
-                    xIdUsuario = xCadLogin.IdCadastro;
+                    xIdUsuario = xCadLogin.IdLogin;
                 }
 
                 clCadastro.Cadastro_LoginPermissoes xPermissao = new clCadastro.Cadastro_LoginPermissoes() { StringConexao = StringConexao, Id_Master = xIdUsuario, Id_LojaMaster = Id_Loja };

@@ -48,6 +48,7 @@ namespace JalviVan.Fit.Classe.code
 
             public Guid? IdValor { get; set; }
             public Guid? IdSessao { get; set; }
+            public int IdCaixa { get; set; }
             public int IdPag { get; set; }
             public int IdOperador { get; set; }
             public int IdResponsavel { get; set; }
@@ -60,7 +61,7 @@ namespace JalviVan.Fit.Classe.code
             public void Registro_Salvar()
             {
                 Guid? xId = Procedimentos.Executar(this, (dbPDVDataContext db, ref string ret, ref Guid? retId) =>
-                    db.sp_tbMovSessoesValores('S', IdValor, IdSessao, null, IdPag, IdOperador, IdResponsavel > 0 ? IdResponsavel : (int?)null, TpLancamento, VLanc,
+                    db.sp_tbMovSessoesValores('S', IdValor, IdSessao, IdCaixa > 0 ? IdCaixa : (int?)null, IdPag, IdOperador, IdResponsavel > 0 ? IdResponsavel : (int?)null, TpLancamento, VLanc,
                                               Observacao, XmlAdic, Id_Master, Id_LojaMaster, ref ret, ref retId));
                 if (RetNumero == 0 && xId.HasValue)
                     IdValor = xId;
