@@ -115,12 +115,6 @@ namespace JalviVan.Fit.Cadastros.Controles
                 Configuracoes.MostrarMensagem(TituloTela, "Informe a Descrição da Forma de Pagamento.", Mensagem.TpMensagem.Alerta);
                 return false;
             }
-            if (cmbTpMod.SelectedValue == null)
-            {
-                cmbTpMod.Focus();
-                Configuracoes.MostrarMensagem(TituloTela, "Informe a Modalidade da Forma de Pagamento.", Mensagem.TpMensagem.Alerta);
-                return false;
-            }
 
             // An existing method is read first, so saving keeps what this editor does not show.
             Pagamento_Dados xForma = NovaForma();
