@@ -537,14 +537,10 @@ namespace JalviVan.Fit
         {
             get
             {
+                int xCasas = JalviVan.Fit.Code.Configuracoes.Casas_Qtde;
                 decimal xQtde = TorleRix.Util.Converte.CDecimal(qcom, 4);
-                if (qcom.Length > JalviVan.Fit.Code.Configuracoes.Casas_Qtde)
-                {
-                    if (JalviVan.Fit.Code.Configuracoes.Casas_Qtde > 0)
-                        xQtde = TorleRix.Util.Converte.CDecimal(qcom.Substring(0, qcom.Length - JalviVan.Fit.Code.Configuracoes.Casas_Qtde) + "," + qcom.Substring(qcom.Length - JalviVan.Fit.Code.Configuracoes.Casas_Qtde), 4);
-                    else
-                        xQtde = TorleRix.Util.Converte.CDecimal(qcom, 4);
-                }
+                if (xCasas > 0 && qcom.Length > xCasas)
+                    xQtde = TorleRix.Util.Converte.CDecimal(qcom.Substring(0, qcom.Length - xCasas) + "," + qcom.Substring(qcom.Length - xCasas), 4);
                 return xQtde;
             }
         }
