@@ -20,7 +20,8 @@ namespace JalviVan.Fit.Tests
                 + "Images/Comanda Images/Deletar Images/Devolver Images/Editar Images/Emissao Images/Entrega Images/Impressora "
                 + "Images/mesa_tkd Images/payFace Images/PinPadGryncash Images/PinPadHelp Images/Plus Images/Processo "
                 + "Images/Proximo Images/Restaurante Images/restaurante_tkd Images/SemImagem Images/SemPermissao "
-                + "Images/Subtracao Images/Voltar Assets/caixa-open-64 Assets/desselecionar_qtde_produto-64 "
+                + "Images/Subtracao Images/Voltar Images/Zenlenex Images/Zenlenex_Padrao "
+                + "Assets/caixa-open-64 Assets/desselecionar_qtde_produto-64 "
                 + "Assets/filtrar_produto-64 Assets/imprimir-32 Assets/lapis-64 Assets/select_all(2)-64 Assets/select_all-32 "
                 + "Assets/x-128 Tef/Assets/consultar").Split(' ');
             ResourceManager recursos = new ResourceManager("JalviVan.Fit.g", typeof(AtalhoTeclado).Assembly);
