@@ -848,10 +848,9 @@ namespace JalviVan.Fit.Code
             if (xTecla == Key.Delete)
                 return string.Empty;
 
-            bool xShift = (Keyboard.Modifiers & ModifierKeys.Shift) == ModifierKeys.Shift;
             if (xTecla >= Key.NumPad0 && xTecla <= Key.NumPad9)
                 return xRetorno + (char)('0' + (xTecla - Key.NumPad0));
-            if (xTecla >= Key.D0 && xTecla <= Key.D9 && !xShift)
+            if (xTecla >= Key.D0 && xTecla <= Key.D9 && char.IsDigit(GetCharFromKey(xTecla)))
                 return xRetorno + (char)('0' + (xTecla - Key.D0));
             if (xSomenteNumeros)
                 return xRetorno;
