@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -109,6 +110,8 @@ namespace JalviVan.Fit.Controls
                 case "-": EnviarTecla(Key.OemMinus); break;
                 case ",": EnviarTecla(Key.OemComma); break;
                 case ".": EnviarTecla(Key.OemPeriod); break;
+                case "@": EnviarTecla(Key.D2, true); break;
+                case "Ç": EnviarTecla(Key.Oem1); break;
                 default:
                     if (xTecla.Length == 1 && char.IsDigit(xTecla[0]))
                         EnviarTecla(Key.D0 + (xTecla[0] - '0'));
@@ -121,15 +124,22 @@ namespace JalviVan.Fit.Controls
         }
 
         private const uint KEYEVENTF_KEYUP = 0x0002;
+        private const byte VK_SHIFT = 0x10;
 
         [DllImport("user32.dll")]
         private static extern void keybd_event(byte bVk, byte bScan, uint dwFlags, UIntPtr dwExtraInfo);
 
-        private static void EnviarTecla(Key xTecla)
+        private static void EnviarTecla(Key xTecla, bool xShift = false)
         {
             byte xVirtualKey = (byte)KeyInterop.VirtualKeyFromKey(xTecla);
+            if (xShift)
+                keybd_event(VK_SHIFT, 0, 0, UIntPtr.Zero);
             keybd_event(xVirtualKey, 0, 0, UIntPtr.Zero);
             keybd_event(xVirtualKey, 0, KEYEVENTF_KEYUP, UIntPtr.Zero);
+            // Shift is let go a moment later, as a hand does: the sale window reads the key's
+            // character once no key has come for 20 ms.
+            if (xShift)
+                Task.Delay(100).ContinueWith(t => keybd_event(VK_SHIFT, 0, KEYEVENTF_KEYUP, UIntPtr.Zero));
         }
 
         /// <summary>
