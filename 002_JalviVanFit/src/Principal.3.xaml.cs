@@ -531,14 +531,14 @@ namespace JalviVan.Fit
 
         /// <summary>
         /// qcom holds typed digits with the last Casas_Qtde as decimals, e.g. "12500" with three
-        /// places becomes 12,500. Strings no longer than Casas_Qtde go to CDecimal unchanged.
+        /// places becomes 12,500 and "3" becomes 0,003, as typing shows them.
         /// </summary>
         decimal Qtde
         {
             get
             {
                 int xCasas = JalviVan.Fit.Code.Configuracoes.Casas_Qtde;
-                decimal xQtde = TorleRix.Util.Converte.CDecimal(qcom, 4);
+                decimal xQtde = TorleRix.Util.Converte.CDecimal(xCasas > 0 ? "0," + qcom.PadLeft(xCasas, '0') : qcom, 4);
                 if (xCasas > 0 && qcom.Length > xCasas)
                     xQtde = TorleRix.Util.Converte.CDecimal(qcom.Substring(0, qcom.Length - xCasas) + "," + qcom.Substring(qcom.Length - xCasas), 4);
                 return xQtde;
@@ -553,7 +553,7 @@ namespace JalviVan.Fit
         {
             get
             {
-                decimal decVunCom = TorleRix.Util.Converte.CDecimal(vuncom, JalviVan.Fit.Code.Configuracoes.Casas_Valor);
+                decimal decVunCom = TorleRix.Util.Converte.CDecimal("0," + vuncom.PadLeft(JalviVan.Fit.Code.Configuracoes.Casas_Valor, '0'), JalviVan.Fit.Code.Configuracoes.Casas_Valor);
                 if (vuncom.Length > JalviVan.Fit.Code.Configuracoes.Casas_Valor)
                 {
                     if (JalviVan.Fit.Code.Configuracoes.Casas_Valor > 0)
