@@ -771,6 +771,7 @@ namespace JalviVan.Fit.Code
                         Id_LojaMaster = Id_Loja,
                         StringConexao = StringConexao,
                         IdCaixa = Id_Caixa,
+                        IdPag = Id_Pagamento,
                         IdOperador = Id_Master,
                         TpLancamento = (int)TpLanc.Abertura
                     };
