@@ -61,6 +61,7 @@ namespace JalviVan.Fit
             Configuracoes.Id_Master = oLogin.IdLogin;
             Configuracoes.Login_Master = oLogin.Login;
             Configuracoes.Usuario_Master = oLogin.XNome;
+            Configuracoes.Registro_IniciarEmissaoContingencia(Configuracoes.Loja_CUF, Configuracoes.TpAmbNFCe, Configuracoes.TempoTentativaConexao, Configuracoes.AtivacaoContingencia);
 
             // Sem tela administrativa (e sem o argumento forcaradm) a sessão de vendas é aberta direto.
             if (Configuracoes.TpTelaAdmPDV == Configuracoes.TpTelaAdm.SemTelaAdm && !Configuracoes.ForcarAdm)

@@ -1753,12 +1753,13 @@ namespace JalviVan.Fit.Code
         }
 
         /// <summary>
-        /// Starts the NFC-e contingency with the given state, environment, wait and mode: once the
-        /// store settings are loaded, and again after the SEFAZ did not answer while contingency
-        /// was not allowed.
+        /// Starts the NFC-e contingency with the given state, environment, wait and mode, stopping the
+        /// one it replaces: once the user has logged in (and when the store settings load again after
+        /// it), and again after the SEFAZ did not answer while contingency was not allowed.
         /// </summary>
         public static void Registro_IniciarEmissaoContingencia(int xCUf, int xTpAmb, int xTempoTentativaConexao, int xAtivacaoContingencia)
         {
+            NfeContingencia?.Registro_FinalizarThread();
             NfeContingencia = new clNFe.Contingencia(StringConexao, Id_Loja, Id_Caixa, Id_Master, xCUf, xTpAmb, xTempoTentativaConexao,
                                                      xAtivacaoContingencia, AutorizacaoSemDigVal, LocalBackupVendas, TipoBackupVendas,
                                                      ForcarNFCeSP, CodCobranca, Loja_Doc, SistemaId, Touchone_TokenKeyMaster, UrlAPIFiscal,

@@ -285,6 +285,7 @@ namespace JalviVan.Fit.Code
             Id_Loja = 0;
             Id_Caixa = 0;
             Nro_Caixa = 0;
+            NfeContingencia?.Registro_FinalizarThread();
             NfeContingencia = null;
             StatusSat = new StatusOperacionalSat();
             LstFpagEcf = new List<Tuple<int, string, bool?>>();
@@ -585,7 +586,7 @@ namespace JalviVan.Fit.Code
                 #endregion
 
                 clDispositivos.Registro_InicializaEquipamentos();
-                Registro_IniciarEmissaoContingencia(Loja_CUF, TpAmbNFCe, TempoTentativaConexao, AtivacaoContingencia);
+                if (Id_Master > 0) Registro_IniciarEmissaoContingencia(Loja_CUF, TpAmbNFCe, TempoTentativaConexao, AtivacaoContingencia);
                 Registro_CarregarIntegracoes();
 
                 HeightTela = (int)System.Windows.SystemParameters.PrimaryScreenHeight;
