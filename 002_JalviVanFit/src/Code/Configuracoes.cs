@@ -340,7 +340,7 @@ namespace JalviVan.Fit.Code
                 clCaixa.Caixa_Config xCaixaConfig = new clCaixa.Caixa_Config() { StringConexao = StringConexao, Id_Master = 999, Id_LojaMaster = Id_Loja, IdCaixa = Id_Caixa };
 
                 // Valor da configuração; null quando ela não existe. Códigos que o sistema já usa: loja 99, 101, 102, 120,
-                // 326, 900-908, 910, 919, 920, 1501, 1502 e caixa 94-96; os demais (impressoras: caixa 50-59 e 70-79) foram escolhidos em faixas livres
+                // 326, 900-908, 910, 919, 920, 1501, 1502 e caixa 50, 60, 94-96; os demais (impressoras: caixa 51-59 e 61-69) foram escolhidos em faixas livres
                 // ao lado deles e devem seguir os da base da loja.
                 Func<int, string> L = xCod => xLojaConfig.Registro_RetornaConfig(xCod);
                 Func<int, string> C = xCod =>
@@ -472,19 +472,19 @@ namespace JalviVan.Fit.Code
                 TipoParidadeLeitorSerial = Converte.CString(C(45));
                 DataBitsLeitorSerial = Converte.CInt(C(46));
                 StopBitLeitorSerial = Converte.CString(C(47));
-                // Impressoras: a primária (50-59) e a secundária, de contingência (70-79), cada uma com tpMov, modelo da
+                // Impressoras: a primária (50-59) e a secundária, de contingência (60-69), cada uma com tpMov ("NFCe Sincrono" é a NFC-e, 20), modelo da
                 // impressora, modelo de impressão, tipo de impressão, porta, baud, colunas, stop bits, data bits e paridade;
                 // o que a secundária não tiver segue a primária.
                 Func<Func<int, string>, int, clDispositivos.Impressora> Imp = (V, xCod) => new clDispositivos.Impressora(
-                    I(V(xCod), 40), V(xCod + 1) ?? "N_GENERICA", V(xCod + 2) ?? "Mini", V(xCod + 3) ?? "Automático", Converte.CString(V(xCod + 4)),
+                    V(xCod) == "NFCe Sincrono" ? 20 : I(V(xCod), 40), V(xCod + 1) ?? "N_GENERICA", V(xCod + 2) ?? "Mini", V(xCod + 3) ?? "Automático", Converte.CString(V(xCod + 4)),
                     Converte.CInt(V(xCod + 5)), I(V(xCod + 6), 48), Converte.CString(V(xCod + 7)), Converte.CInt(V(xCod + 8)), Converte.CString(V(xCod + 9)));
                 clDispositivos.Impressoras.Clear();
                 clDispositivos.Impressoras.Add(Imp(C, 50));
-                clDispositivos.Impressoras.Add(Imp(xCod => C(xCod) ?? C(xCod - 20), 70));
+                clDispositivos.Impressoras.Add(Imp(xCod => C(xCod) ?? C(xCod - 10), 60));
 
-                AtivacaoContingencia = Converte.CInt(C(61));
-                TempoTentativaConexao = Converte.CInt(C(62));
-                NFCeDiasBloqueioContingencia = Converte.CInt(C(63));
+                AtivacaoContingencia = Converte.CInt(C(71));
+                TempoTentativaConexao = Converte.CInt(C(72));
+                NFCeDiasBloqueioContingencia = Converte.CInt(C(73));
 
                 MetodoComunicacaoTef = Converte.CEnum<TpMetodoTef>(C(80));
                 SiTEF_IdLoja = Converte.CString(C(81));
