@@ -98,7 +98,7 @@ namespace JalviVan.Fit.Controls.Inicial
         {
             while (Configuracoes.FrmPrincipal != null)
             {
-                if (this.Visibility == Visibility.Visible)
+                if (this.Dispatcher.Invoke(() => this.Visibility) == Visibility.Visible)
                 {
                     AtualizarTela(false);
                 }
@@ -1392,10 +1392,10 @@ namespace JalviVan.Fit.Controls.Inicial
 
             // Scroll positions are taken before the rebuild and restored in the last queued
             // action, after both panels have been refilled.
-            Double xVScrollE = ScrollEsquerda.VerticalOffset;
-            Double xHScrollE = ScrollEsquerda.HorizontalOffset;
-            Double xVScrollD = ScrollRegDetalhe.VerticalOffset;
-            Double xHScrollD = ScrollRegDetalhe.HorizontalOffset;
+            Double xVScrollE = this.Dispatcher.Invoke(() => ScrollEsquerda.VerticalOffset);
+            Double xHScrollE = this.Dispatcher.Invoke(() => ScrollEsquerda.HorizontalOffset);
+            Double xVScrollD = this.Dispatcher.Invoke(() => ScrollRegDetalhe.VerticalOffset);
+            Double xHScrollD = this.Dispatcher.Invoke(() => ScrollRegDetalhe.HorizontalOffset);
 
             Registro_PesquisarCanais();
 
