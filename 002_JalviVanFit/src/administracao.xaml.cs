@@ -1168,6 +1168,7 @@ namespace JalviVan.Fit
                         {
                             EstornoTef = new Controls.EstornoOperacoesFinanceiras();
                             EstornoTef.OnFechou += BuscaModal_OnFechou;
+                            EstornoTef.OnEmTransacao += EstornoTef_OnEmTransacao;
 
                             GridControles.Children.Add(EstornoTef);
                             Grid.SetRow(EstornoTef, 1);
@@ -1175,6 +1176,7 @@ namespace JalviVan.Fit
                         }
 
                         EstornoTef.Visibility = Visibility.Visible;
+                        EstornoTef.BtCancelarTelaPai = BtnVoltarTela;
                         EstornoTef.Show();
                         lblTitulo.Text = "Estorno de Operações Financeiras";
                         Tag = EstornoTef;

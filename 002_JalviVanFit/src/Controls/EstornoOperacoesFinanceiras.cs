@@ -102,6 +102,11 @@ namespace JalviVan.Fit.Controls
         {
             this.Tag = null;
             CtrlS2Pay.Visibility = Visibility.Collapsed;
+            GridEstornos.Visibility = Visibility.Visible;
+            GridTransacao.Visibility = Visibility.Collapsed;
+            OnEmTransacao?.Invoke(false);
+            BtCancelarTransacaoAtual.Visibility = Visibility.Visible;
+            BtCancelarTelaPai.Visibility = Visibility.Visible;
             // PrimeiroAcesso is true only when no single sale is filtered. The sale view closes
             // when its list comes back empty, but the date view stays open.
             Registro_Pesquisar(_IdMov, _IdMov.HasValue ? false : true);
@@ -590,10 +595,10 @@ namespace JalviVan.Fit.Controls
             GridTransacao.Visibility = Visibility.Visible;
             lblStatus.Text = "Iniciando Comunicação";
             // Tells the parent that a transaction is in progress, passing true to block it.
-            // Xcanc_FinalizouTransacao sends false when it ends.
+            // Xcanc_FinalizouTransacao, or CtrlS2Pay_OnFechar after a refund screen, sends false.
             OnEmTransacao?.Invoke(true);
             // For terminal methods outside this list, the current transaction cannot be cancelled,
-            // so both cancel buttons are hidden until Xcanc_FinalizouTransacao shows them again.
+            // so both cancel buttons are hidden until the end of the transaction shows them again.
             if (Configuracoes.MetodoComunicacaoTef != Configuracoes.TpMetodoTef.PayGoDll &&
                 Configuracoes.MetodoComunicacaoTef != Configuracoes.TpMetodoTef.SafrapayTef &&
                 Configuracoes.MetodoComunicacaoTef != Configuracoes.TpMetodoTef.Sitef &&
