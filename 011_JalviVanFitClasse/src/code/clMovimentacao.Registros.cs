@@ -237,13 +237,10 @@ namespace JalviVan.Fit.Classe.code
                         string ret = string.Empty;
                         Guid? retId = null;
                         XElement xml = string.IsNullOrWhiteSpace(ArqXml) ? null : XElement.Parse(ArqXml);
-                        db.sp_tbMovStatus(xAcao, IdMov, TpStatus, xml, NRef, RetNumeroTb, RetTextoTb, IdUsuario, Id_LojaMaster, ref ret, ref retId);
-                        if (!string.IsNullOrEmpty(ret))
-                        {
+                        db.sp_tbMovStatus(xAcao, IdMov, TpStatus, xml, NRef, RetNumeroTb, RetTextoTb, IdUsuario > 0 ? IdUsuario : Id_Master, Id_LojaMaster, ref ret, ref retId);
+                        RetTexto = ret;
+                        if (retId == null)
                             RetNumero = 1;
-                            RetTexto = ret;
-                            return;
-                        }
                     }
                 }
                 catch (SqlException exc)
@@ -641,8 +638,9 @@ namespace JalviVan.Fit.Classe.code
                         XElement retXml = null;
                         string ret = string.Empty;
                         int? retId = null;
-                        db.if_ArqNFe(IdMov, NfIni, NfFim, TpProcesso, (int)xIndContingencia, xJustificativa, IdUsuario, Id_LojaMaster, IdCaixa, ref retXml, ref xXmlParametrosConfiguracao, ref ret, ref retId);
-                        if (!string.IsNullOrEmpty(ret) || retXml == null)
+                        db.if_ArqNFe(IdMov, NfIni, NfFim, TpProcesso, (int)xIndContingencia, xJustificativa, IdUsuario > 0 ? IdUsuario : Id_Master, Id_LojaMaster, IdCaixa, ref retXml, ref xXmlParametrosConfiguracao, ref ret, ref retId);
+                        RetTexto = ret;
+                        if (retXml == null)
                         {
                             RetNumero = 1;
                             RetTexto = string.IsNullOrEmpty(ret) ? "O XML da nota não foi gerado" : ret;
@@ -669,14 +667,14 @@ namespace JalviVan.Fit.Classe.code
             {
                 int tpStatus = (int)(xRetNumeroEnvio == 0 ? clNFe.tpStatusNFCe.InutilizadaNFe : clNFe.tpStatusNFCe.ErroNFe);
                 Registro_Executar((dbPDVDataContext db, ref string ret, ref Guid? retId) =>
-                    db.is_NFeInutilizarFaixa(tpStatus, ParseXml(xXmlEnvio), ParseXml(xXmlSefaz), xRetTextoEnvio, xRetNumeroEnvio, IdUsuario, IdCaixa, Id_LojaMaster, ref ret, ref retId));
+                    db.is_NFeInutilizarFaixa(tpStatus, ParseXml(xXmlEnvio), ParseXml(xXmlSefaz), xRetTextoEnvio, xRetNumeroEnvio, IdUsuario > 0 ? IdUsuario : Id_Master, IdCaixa, Id_LojaMaster, ref ret, ref retId));
             }
 
             /// <summary>Registra o cancelamento de uma nota que não existe na base (is_NFeCancelarNFInexistente).</summary>
             public void Registro_CancelarNaoExistente(int xRetNumeroEnvio, string xRetTextoEnvio, int xMod, int xNnf, int xSerie, string xXmlEnvio, string xXmlSefaz)
             {
                 Registro_Executar((dbPDVDataContext db, ref string ret, ref Guid? retId) =>
-                    db.is_NFeCancelarNFInexistente(ParseXml(xXmlEnvio), ParseXml(xXmlSefaz), xMod, xNnf, xSerie, xRetTextoEnvio, xRetNumeroEnvio, IdUsuario, IdCaixa, Id_LojaMaster, ref ret, ref retId));
+                    db.is_NFeCancelarNFInexistente(ParseXml(xXmlEnvio), ParseXml(xXmlSefaz), xMod, xNnf, xSerie, xRetTextoEnvio, xRetNumeroEnvio, IdUsuario > 0 ? IdUsuario : Id_Master, IdCaixa, Id_LojaMaster, ref ret, ref retId));
             }
 
             private delegate int Procedimento(dbPDVDataContext db, ref string ret, ref Guid? retId);
@@ -692,11 +690,9 @@ namespace JalviVan.Fit.Classe.code
                         string ret = string.Empty;
                         Guid? retId = null;
                         xProcedimento(db, ref ret, ref retId);
-                        if (!string.IsNullOrEmpty(ret))
-                        {
+                        RetTexto = ret;
+                        if (retId == null)
                             RetNumero = 1;
-                            RetTexto = ret;
-                        }
                     }
                 }
                 catch (SqlException exc)
