@@ -1513,7 +1513,7 @@ namespace JalviVan.Fit.Code
         {
             Guid? xIdMov = Registro_RetornaUltimaVenda("Impressão de Venda");
             if (xIdMov != null)
-                clEmissaoFiscal.Registro_ImprimirCupom(xIdMov, clDispositivos.ImpressoraTermica ?? clDispositivos.ImpressoraECF, false);
+                clEmissaoFiscal.Registro_ImprimirCupom(xIdMov, null, false);
         }
 
         public static void Registro_EnviarEmailUltimaVenda()
