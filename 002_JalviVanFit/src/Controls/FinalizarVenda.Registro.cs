@@ -17,7 +17,8 @@ namespace JalviVan.Fit.Controls
         /// <summary>
         /// Opens the payment of the current sale on the printer chosen (and the movement type, when
         /// given): validates the printer and the type, loads the sale's invoices and shows the
-        /// first one. A pending exchange voucher the operator accepted is paid first.
+        /// first one. A pending exchange voucher the operator accepted is paid first; false when
+        /// that finished the sale.
         /// </summary>
         public bool Registro_ValidarAbertura(clDispositivos.Impressora xImpressora, int? xTpMov, bool xValidarValePendente)
         {
@@ -39,7 +40,7 @@ namespace JalviVan.Fit.Controls
             if (xValidarValePendente && ValePendente != null && ValePendente.InserirValeTroca && !string.IsNullOrEmpty(ValePendente.NroVale))
                 Registro_InserirValePendente();
 
-            return true;
+            return IdMov != null;
         }
 
         /// <summary>
