@@ -39,6 +39,7 @@ namespace TorsaNo.Classe
         }
 
         Thread thEnviarComandos;
+        volatile bool pararVerificacao;
         public class AtuPrecos
         {
             public AtuPrecos(String xNBico, Decimal xVUnCom)
@@ -254,8 +255,10 @@ namespace TorsaNo.Classe
         {
             try
             {
-                // The thread loops without end, and nothing here stops it.
+                // The thread runs in the background until FecharConexao stops it.
+                pararVerificacao = false;
                 this.thEnviarComandos = new Thread(new ThreadStart(VerificarAbastecimentos));
+                this.thEnviarComandos.IsBackground = true;
                 this.thEnviarComandos.Start();
 
             }
@@ -269,6 +272,7 @@ namespace TorsaNo.Classe
         public void FecharConexao()
         {
             Log.SalvarLogDiaCSV("Log_Comunicacao", "FINAL;;FECHAR CONEXAO");
+            pararVerificacao = true;
 
             RetNumero = 0;
             RetTexto = string.Empty;
@@ -324,7 +328,7 @@ namespace TorsaNo.Classe
                 int contretnulo = 0;
                 TipoRetornoTratado oRetFinal;
 
-                while (true)
+                while (!pararVerificacao)
                 {
                     try
                     {
@@ -477,6 +481,8 @@ namespace TorsaNo.Classe
 
                 //verifica endereço
                 string xRetorno = concentrador.ConsultaAbastecimento();
+                this.RetNumero = concentrador.RetNumero;
+                this.RetTexto = concentrador.RetTexto;
 
                 if (this.RetNumero == 1)
                     return TipoRetornoTratado.NaoIdentificado;
@@ -498,6 +504,8 @@ namespace TorsaNo.Classe
             try
             {
                 string xRetorno = concentrador.ConsultaEncerrante(xBico);
+                this.RetNumero = concentrador.RetNumero;
+                this.RetTexto = concentrador.RetTexto;
 
                 if (this.RetNumero == 1)
                     return TipoRetornoTratado.NaoIdentificado;
