@@ -55,8 +55,10 @@ namespace TorsaNo.Classe.code
         {
             // Parentheses and NUL padding are stripped anywhere in the reply, not just at the
             // ends. The last two remaining characters are the checksum, and the rest is what gets
-            // summed. A reply shorter than two characters after stripping makes Substring throw.
+            // summed. A reply shorter than two characters after stripping is rejected.
             xArq = xArq.Replace("(", "").Replace(")", "").Replace("\0", "");
+            if (xArq.Length < 2)
+                return false;
             string xCheckSum = retCheckSum(xArq.Substring(0, xArq.Length - 2));
 
             // The comparison ignores case because retCheckSum always returns upper-case hex.
