@@ -35,10 +35,9 @@ namespace TorsaNo.Classe.code
             xValido = false;
             try
             {
-                // The string is built from the whole 1000-char buffer, not just the first RxLen
-                // chars. It is created before the terminator is written, so it does not stop at
-                // that terminator.
-                string retorno = new string(RxBuf);
+                // The string is built from the first RxLen chars of the buffer only. It is created
+                // before the terminator is written.
+                string retorno = new string(RxBuf, 0, RxLen);
                 // A reply counts as complete only when it is framed by '(' and ')'.
                 if (RxLen > 0 && RxBuf[0] == '(' && RxBuf[RxLen - 1] == ')')
                 {
@@ -205,7 +204,7 @@ namespace TorsaNo.Classe.code
                     {
                         // The reply must echo the command letter and the nozzle right after '('.
                         // The match therefore only succeeds when xBico is exactly two characters.
-                        if (RetTextoEnvio.Substring(1,3) == "U" + xBico)
+                        if (RetTextoEnvio.Length > 3 && RetTextoEnvio.Substring(1,3) == "U" + xBico)
                             return true;
                         else 
                             return false;
@@ -261,7 +260,7 @@ namespace TorsaNo.Classe.code
                     if (RetStatusEnvio)
                     {
                         Thread.Sleep(tempocomando);
-                        if (RetTextoEnvio.Substring(1, 3) == "P" + xBico)
+                        if (RetTextoEnvio.Length > 3 && RetTextoEnvio.Substring(1, 3) == "P" + xBico)
                         {
                             return true;
                         }
@@ -327,7 +326,7 @@ namespace TorsaNo.Classe.code
                         Thread.Sleep(tempocomando);
                         // Success requires the echo "M" plus the nozzle. Any other reply returns
                         // false at once instead of polling again.
-                        if (RetTextoEnvio.Substring(1, 3) == "M" + xBico)
+                        if (RetTextoEnvio.Length > 3 && RetTextoEnvio.Substring(1, 3) == "M" + xBico)
                         {
                             RetTexto = "Comando Enviado com Sucesso";
                             return true;
