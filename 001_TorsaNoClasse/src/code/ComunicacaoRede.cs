@@ -100,7 +100,7 @@ namespace TorsaNo.Classe.code
               Log.SalvarLogDiaCSV(nomeLog, "INICIAL;" + ";INICIANDO THREAD DE RETORNO");
             // Only one reader thread runs per instance. Reconnects reuse it because it reads
             // tcpConnection and stream on every pass.
-            if (thRetornoTCP == null)
+            if (thRetornoTCP == null || !thRetornoTCP.IsAlive)
             {
               thRetornoTCP = new Thread(() => { Registro_MonitoraRetornoPortaTCP(); });
               thRetornoTCP.Start();
@@ -151,13 +151,15 @@ namespace TorsaNo.Classe.code
       {
         // This throws when no connection was opened, because tcpConnection is null. The outer
         // catch records the message in RetTexto.
-        tcpConnection.GetStream().Close();
+        try
+        { tcpConnection.GetStream().Close(); }
+        catch (InvalidOperationException) { }
         tcpConnection.Close();
         tcpConnection = null;
 
         // *** Terminando a Thread ***
         try
-        { thRetornoTCP.Abort(); }
+        { thRetornoTCP.Abort(); thRetornoTCP = null; }
         catch { }
       }
 
@@ -201,14 +203,13 @@ namespace TorsaNo.Classe.code
           {
             // *** Captura o Buffer da Porta TCP ***
             Byte[] retBuffer = new byte[1024];
-            stream.Read(retBuffer, RxLen, xTamanho);
+            xTamanho = stream.Read(retBuffer, 0, Math.Min(xTamanho, RxBuf.Length - RxLen));
 
             if (!String.IsNullOrEmpty(nomeLog))
               Log.SalvarLogDia("Porta_TCP", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - RECEBEU COMANDO: BYTES PARA LER - " + xTamanho.ToString());
             if (!String.IsNullOrEmpty(nomeLog))
               Log.SalvarLogDia("Porta_TCP", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - BUFFER ANTES: " + new String(RxBuf) + " - " + RxBuf.Length.ToString() + "/" + RxLen.ToString());
-            RxLen += xTamanho;
-            RxBuf = Encoding.UTF8.GetString(retBuffer).ToCharArray();
+            RxLen += Encoding.UTF8.GetChars(retBuffer, 0, xTamanho, RxBuf, RxLen);
             if (!String.IsNullOrEmpty(nomeLog))
               Log.SalvarLogDia("Porta_TCP", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - BUFFER DEPOIS: " + new String(RxBuf) + " - " + RxBuf.Length.ToString() + "/" + RxLen.ToString());
 
@@ -216,9 +217,8 @@ namespace TorsaNo.Classe.code
             bool xIntegro = false;
             String xRetLinha;
             // RetString decides whether the received characters form a whole reply. Partial data
-            // is only logged as invalid and is not kept for the next read.
-            xRetLinha = RetString(RxBuf, xTamanho, out xIntegro);
-            RxLen += xTamanho;
+            // is logged as invalid and kept, so the next read completes it.
+            xRetLinha = RetString(RxBuf, RxLen, out xIntegro);
 
 
             // *** Retorno Integro ***
@@ -263,6 +263,19 @@ namespace TorsaNo.Classe.code
 
     #region Enviar_Comando
 
+    private readonly object travaPorta = new object();
+
+    private Boolean ReservarPorta()
+    {
+      lock (travaPorta)
+      {
+        if (!PortaLivre)
+          return false;
+        PortaLivre = false;
+        return true;
+      }
+    }
+
     public override Boolean EnviarComando(String xComando, Boolean xAguardaRetorno = true)
     {
       // *** Espera do Delay do Comando Anterior ***
@@ -275,7 +288,7 @@ namespace TorsaNo.Classe.code
         // PortaLivre is cleared for the whole send and restored in the finally block, so
         // concurrent callers wait here; after 101 polls of 50 ms (about 5 seconds, plus
         // tempocomando) the send is abandoned without touching the socket.
-        while (!PortaLivre)
+        while (!ReservarPorta())
         {
           if (!String.IsNullOrEmpty(nomeLog))
             Log.SalvarLogDiaCSV(nomeLog, "ENV" + ";" + xComando
