@@ -181,10 +181,6 @@ namespace TorsaNo.Classe.code
                             if (HabilitarLog)
                                 Log.SalvarLog("ThreadPDV", DateTime.Now.ToString() + " - " + Thread.CurrentThread.Name + " - Sincrono");
                         }
-                        // Reached straight after Start in the asynchronous case, so the field and
-                        // flag are cleared while the thread may still be sending.
-                        thsincronizaenvios = null;
-                        trabalhando_envio = false;
                     }
                     else if (HabilitarLog)
                         Log.SalvarLog("ThreadPDV", DateTime.Now.ToString() + " - " + Thread.CurrentThread.Name + " - ESTAVA TRABALHANDO");
@@ -411,7 +407,7 @@ namespace TorsaNo.Classe.code
                     arqXml.Element("tbPostoReceberLog").Add(new XAttribute("senhaConsumo", xIdConsumo));
 
                     // Capturando o Objeto Webservice
-                    var id = Registro_EnvWS(xDominio, -1, -1, -1, SenhaConsumo, SenhaConsumo, xTpSync, xTpArqXml, arqXml);
+                    var id = Registro_EnvWS(xDominio, -1, -1, -1, xChave, xIdConsumo, xTpSync, xTpArqXml, arqXml);
 
                     if (RetNumero == 1) return;
                     else if (id == null)
