@@ -203,9 +203,10 @@ namespace JalviVan.Fit.Cadastros
                     sbInsereLoja.AppendLine(Alinhamento.AlinhaEsquerda(@"Situação Atual: " + xStatus, @" ", xColunas));
                     sbInsereLoja.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", xColunas));
 
-                    // Blocks opened after the first have only a 12-wide Valor Total column and no
-                    // Lucro column, so their layout differs from the first block.
-                    xMensagemPrincipal = Alinhamento.AlinhaDireita(@"Valor Total", " ", 12);
+                    // Blocks opened after the first use the same Lucro and Total columns as the
+                    // first block, so their layout matches it.
+                    xMensagemPrincipal = Alinhamento.AlinhaDireita("Lucro", " ", 11);
+                    xMensagemPrincipal += Alinhamento.AlinhaDireita("Total", " ", 11);
 
                     sbInsereLoja.AppendLine(
                         Alinhamento.AlinhaEsquerda("Código", " ", 7) +
@@ -215,7 +216,8 @@ namespace JalviVan.Fit.Cadastros
 
                     sbInsereLoja.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", xColunas));
 
-                    xMensagemPrincipal = Alinhamento.AlinhaDireita(xValorTotal, " ", 12);
+                    xMensagemPrincipal = Alinhamento.AlinhaDireita(Converte.CDecimal(xRow["Valor Lucro"], 2).ToString("F2"), " ", 11);
+                    xMensagemPrincipal += Alinhamento.AlinhaDireita(xValorTotal, " ", 11);
 
                     sbInsereLoja.AppendLine(
                         Alinhamento.AlinhaEsquerda(xCodigo, " ", 7) +
