@@ -174,7 +174,7 @@ namespace JalviVan.Fit.Cadastros
                 MainG.Children.Add(tbData);
 
                 TextBlock textblock5 = new TextBlock();
-                textblock5.Inlines.Add(new Run((!String.IsNullOrEmpty(RetornoRel.Doc == Configuracoes.Doc_Cliente_Padrao ? "Doc: " : RetornoRel.Doc)) ? "Doc: " + Funcoes.FormataDocumento(RetornoRel.Doc) : "Sem Documento"));
+                textblock5.Inlines.Add(new Run((!String.IsNullOrEmpty(RetornoRel.Doc == Configuracoes.Doc_Cliente_Padrao ? "" : RetornoRel.Doc)) ? "Doc: " + Funcoes.FormataDocumento(RetornoRel.Doc) : "Sem Documento"));
                 textblock5.FontSize = 15;
                 textblock5.Foreground = FonteColorS;
                 textblock5.Margin = new Thickness(30, 0, 10, -3);
