@@ -211,6 +211,21 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
             EditartbMovFaturaPagProds(tbMovFaturaPagProds);
         }
 
+        private static object ChaveOriginal(DataGridView xGrid)
+        {
+            DataRowView xLinha = xGrid.CurrentRow.DataBoundItem as DataRowView;
+            if (xLinha != null && xLinha.Row.HasVersion(DataRowVersion.Original))
+                return xLinha.Row[0, DataRowVersion.Original];
+            return xGrid.CurrentRow.Cells[0].Value;
+        }
+
+        private static void ConfirmarLinha(DataGridView xGrid)
+        {
+            DataRowView xLinha = xGrid.CurrentRow.DataBoundItem as DataRowView;
+            if (xLinha != null)
+                xLinha.Row.AcceptChanges();
+        }
+
         private void EditartbMovFaturaParcs(DataGridView xDt)
         {
 
@@ -226,9 +241,8 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
             try
             {
 
-                // The key in the WHERE comes from the same cell that SET writes. Editing the key
-                // cell therefore updates the row that already has the new key value, not the row
-                // that was loaded.
+                // The key in the WHERE is the value the row was last saved with, so editing the
+                // key cell still updates the row that was loaded.
                 string xAlter = @"UPDATE [dbo].[tbMovFaturaParcs]
                                                 SET[fat_idFaturaParc] =    @fat_idFaturaParc
                                                 ,[fat_idFaturaPag] =     @fat_idFaturaPag
@@ -242,7 +256,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                                                 ,[sys_idInsert] =        @sys_idInsert
                                                 ,[sys_dInsert] =         @sys_dInsert
                                                 ,[sys_dUpdate] =         @sys_dUpdate
-                                                WHERE fat_idFaturaParc = @fat_idFaturaParc";
+                                                WHERE fat_idFaturaParc = @fat_idFaturaParcOriginal";
 
                 // The update runs on its own SqlConnection built from the same connection string.
                 // The using block closes it even when ExecuteNonQuery throws, and the exception
@@ -258,6 +272,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                     // in PopularTbMovFaturaParcs. Adding, removing or reordering columns in the
                     // table or the grid shifts every parameter onto the wrong column.
                     xCom.Parameters.AddWithValue("@fat_idFaturaParc", xDt.CurrentRow.Cells[0].Value);
+                    xCom.Parameters.AddWithValue("@fat_idFaturaParcOriginal", ChaveOriginal(xDt));
                     xCom.Parameters.AddWithValue("@fat_idFaturaPag", xDt.CurrentRow.Cells[1].Value);
                     xCom.Parameters.AddWithValue("@fat_dVenc", xDt.CurrentRow.Cells[2].Value);
                     xCom.Parameters.AddWithValue("@fat_vParc", xDt.CurrentRow.Cells[3].Value);
@@ -274,6 +289,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                     // The affected-row count is not read, so the success message below also shows
                     // when no row matched the key.
                     xCom.ExecuteNonQuery();
+                    ConfirmarLinha(xDt);
                 }
 
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
@@ -330,7 +346,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                                                   ,[sys_idEnvio] =            @sys_idEnvio
                                                   ,[sys_dUpdate] =            @sys_dUpdate
                                                   ,[sys_idEnvioPag] =         @sys_idEnvioPag
-                                                   WHERE fat_idFaturaTef = @fat_idFaturaTef ";
+                                                   WHERE fat_idFaturaTef = @fat_idFaturaTefOriginal ";
 
                 using (SqlConnection xConS = new SqlConnection(xCon.StringConexao))
                 {
@@ -341,6 +357,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                     // Indexes 0 to 22 must match the column order of select * on tbMovFaturaTefs.
                     // A column change in the table or the grid misaligns every parameter below.
                     xCom.Parameters.AddWithValue("@fat_idFaturaTef", xDt.CurrentRow.Cells[0].Value);
+                    xCom.Parameters.AddWithValue("@fat_idFaturaTefOriginal", ChaveOriginal(xDt));
                     xCom.Parameters.AddWithValue("@fat_idFaturaPag", xDt.CurrentRow.Cells[1].Value);
                     xCom.Parameters.AddWithValue("@fat_tpTransacao", xDt.CurrentRow.Cells[2].Value);
                     xCom.Parameters.AddWithValue("@fat_tpComando", xDt.CurrentRow.Cells[3].Value);
@@ -364,6 +381,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                     xCom.Parameters.AddWithValue("@sys_dUpdate", xDt.CurrentRow.Cells[21].Value);              
                     xCom.Parameters.AddWithValue("@sys_idEnvioPag", xDt.CurrentRow.Cells[22].Value);          
                     xCom.ExecuteNonQuery();
+                    ConfirmarLinha(xDt);
                 }
 
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
@@ -401,7 +419,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                                                       ,[fat_vDesc] =                @fat_vDesc
                                                       ,[fat_vAcresc] =              @fat_vAcresc
                                                       ,[sys_dUpdate] =              @sys_dUpdate
-                                                   WHERE fat_idFaturaPagProd = @fat_idFaturaPagProd ";
+                                                   WHERE fat_idFaturaPagProd = @fat_idFaturaPagProdOriginal ";
 
                 using (SqlConnection xConS = new SqlConnection(xCon.StringConexao))
                 {
@@ -412,12 +430,14 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                     // Indexes 0 to 5 must match the column order of select * on
                     // tbMovFaturaPagProds, as in the other two edit methods.
                     xCom.Parameters.AddWithValue("@fat_idFaturaPagProd", xDt.CurrentRow.Cells[0].Value);
+                    xCom.Parameters.AddWithValue("@fat_idFaturaPagProdOriginal", ChaveOriginal(xDt));
                     xCom.Parameters.AddWithValue("@fat_idFaturaPag", xDt.CurrentRow.Cells[1].Value);
                     xCom.Parameters.AddWithValue("@fat_idProd", xDt.CurrentRow.Cells[2].Value);
                     xCom.Parameters.AddWithValue("@fat_vDesc", xDt.CurrentRow.Cells[3].Value);
                     xCom.Parameters.AddWithValue("@fat_vAcresc", xDt.CurrentRow.Cells[4].Value);
                     xCom.Parameters.AddWithValue("@sys_dUpdate", xDt.CurrentRow.Cells[5].Value);
                     xCom.ExecuteNonQuery();
+                    ConfirmarLinha(xDt);
                 }
 
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
