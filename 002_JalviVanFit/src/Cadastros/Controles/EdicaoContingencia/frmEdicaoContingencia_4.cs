@@ -364,7 +364,8 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
 
                 // The UPDATE runs on its own SqlConnection, built from xConecta's connection
                 // string. xConecta supplies that string and is closed in finally.
-                SqlConnection conn = new SqlConnection(xConecta.StringConexao);
+                using (SqlConnection conn = new SqlConnection(xConecta.StringConexao))
+                {
                 conn.Open();
 
                 SqlCommand cmd = new SqlCommand(xSql, conn);
@@ -394,6 +395,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                 // The affected-row count is not checked. The success message appears whenever no
                 // exception is thrown, even if no row matched the WHERE.
                 cmd.ExecuteNonQuery();
+                }
 
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
             }
@@ -436,7 +438,8 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                               "                          " +
                               "WHERE                  prod_idInf = @prod_idInf ";
 
-                SqlConnection conn = new SqlConnection(xConecta.StringConexao);
+                using (SqlConnection conn = new SqlConnection(xConecta.StringConexao))
+                {
                 conn.Open();
 
                 SqlCommand cmd = new SqlCommand(xSql, conn);
@@ -447,6 +450,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                 cmd.Parameters.AddWithValue("@prod_vCampo", xDt.CurrentRow.Cells[3].Value);        
 
                 cmd.ExecuteNonQuery();
+                }
 
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
             }
@@ -525,7 +529,8 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                                "                                 " +
                                "WHERE prod_idImposto = @prod_idImposto ";
 
-                SqlConnection conn = new SqlConnection(xConecta.StringConexao);
+                using (SqlConnection conn = new SqlConnection(xConecta.StringConexao))
+                {
                 conn.Open();
 
                 SqlCommand cmd = new SqlCommand(xSql, conn);
@@ -578,6 +583,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                 
 
                 cmd.ExecuteNonQuery();
+                }
 
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
             }
@@ -624,7 +630,8 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                               "                                  " +
                               "WHERE prod_idProdEstoque = @prod_idProdEstoque ";
 
-                SqlConnection conn = new SqlConnection(xConecta.StringConexao);
+                using (SqlConnection conn = new SqlConnection(xConecta.StringConexao))
+                {
                 conn.Open();
 
                 SqlCommand cmd = new SqlCommand(xSql, conn);
@@ -645,6 +652,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                 
 
                 cmd.ExecuteNonQuery();
+                }
 
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
             }
@@ -687,7 +695,8 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                               "                           " +
                               "WHERE prod_idMovPromocao = @prod_idMovPromocao ";
 
-                SqlConnection conn = new SqlConnection(xConecta.StringConexao);
+                using (SqlConnection conn = new SqlConnection(xConecta.StringConexao))
+                {
                 conn.Open();
 
                 SqlCommand cmd = new SqlCommand(xSql, conn);
@@ -703,6 +712,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
 
 
                 cmd.ExecuteNonQuery();
+                }
 
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
             }
