@@ -601,7 +601,7 @@ namespace JalviVan.Fit.Cadastros.Controles
 
                 // The name carries a timestamp to the second, so two sends within the same second
                 // write to the same file.
-                string xFilePath = Path.Combine(xPath, "ArqFiscal" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".gz");
+                string xFilePath = Path.Combine(xPath, "ArqFiscal" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".zip");
 
                 File.WriteAllBytes(xFilePath, xArqZip);
 
@@ -612,7 +612,7 @@ namespace JalviVan.Fit.Cadastros.Controles
                                                                            "Documentos Fiscais - " + xLoja.XNome,
                                                                            xHTML,
                                                                            new string[] { xFilePath },
-                                                                           new string[] { "ArquivosFiscais.gz" },
+                                                                           new string[] { "ArquivosFiscais.zip" },
                                                                            xJson.SMTP,
                                                                            xJson.Email,
                                                                            xJson.Senha,
