@@ -282,7 +282,11 @@ namespace JalviVan.Fit.Cadastros.Controles
                     foreach (DataRow xRow in dtPesquisa.Rows)
                     {
                         xRow["qtde"] = xQtd.CInt();
-                        dt.ImportRow(xRow);
+                        DataRow _row = dt.Select("pro_idProduto = " + xRow["pro_idProduto"]?.ToString())?.FirstOrDefault();
+                        if (_row != null)
+                            _row["qtde"] = xQtd.CInt();
+                        else
+                            dt.ImportRow(xRow);
                     }
                     GrdSelecao.DataContext = dt;
                     GrdSelecao.Visibility = System.Windows.Visibility.Visible;
