@@ -377,7 +377,7 @@ namespace JalviVan.Fit.Cadastros.Controles
                                     {
                                         case "txtCNPJ":
                                             // Compares against xAuxFocus, which the CNPJ GotFocus
-                                            // handler fills from txtCep, not from txtCNPJ.
+                                            // handler fills from txtCNPJ.
                                             if (xAuxFocus != txtCNPJ.Text)
                                             {
                                                 Registro_BuscarCnpj();
@@ -427,9 +427,8 @@ namespace JalviVan.Fit.Cadastros.Controles
 
         private void txtCNPJ_GotFocus(object sender, RoutedEventArgs e)
         {
-            // Stores the CEP text, not the CNPJ, so the Enter check for CNPJ compares against the
-            // CEP value.
-            xAuxFocus = txtCep.Text;
+            // Stores the CNPJ text, so the Enter check for CNPJ compares against the CNPJ value.
+            xAuxFocus = txtCNPJ.Text;
         }
 
         private void txtCep_GotFocus(object sender, RoutedEventArgs e)
