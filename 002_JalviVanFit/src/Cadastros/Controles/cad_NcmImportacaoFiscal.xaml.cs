@@ -175,7 +175,7 @@ namespace JalviVan.Fit.Cadastros.Controles
                 BtnSair_Click(null, null);
                 e.Handled = true;
             }
-            else if (e.Key == Key.Return)
+            else if (e.Key == Key.Return && BtnConfirmar.IsEnabled)
             {
                 BtnConfirmar_Click(null, null);
                 e.Handled = true;
