@@ -67,9 +67,10 @@ namespace JalviVan.Fit.Cadastros.Controles {
 
         
         /// <summary>
-        /// Builds a fresh record from the document and UF and saves it. OnInseriu and OnFechou are
-        /// raised in the finally block, so the screen always closes, even after an error; in that
-        /// case the id passed is whatever xParc.IdCadastro holds, 0 if the save did not set it.
+        /// Builds a fresh record from the document and UF and saves it. OnFechou is raised in the
+        /// finally block, so the screen always closes, even after an error; in that case the id
+        /// passed is whatever xParc.IdCadastro holds, 0 if the save did not set it. OnInseriu is
+        /// raised there only when that id is above zero.
         /// </summary>
         private void Registro_Salvar()
         {
@@ -146,7 +147,8 @@ namespace JalviVan.Fit.Cadastros.Controles {
             }
             finally
             {
-                this.OnInseriu?.Invoke(xParc.IdCadastro);
+                if (xParc.IdCadastro > 0)
+                    this.OnInseriu?.Invoke(xParc.IdCadastro);
                 // Example: a save that sets IdCadastro to 57 sends (57, true, RetTexto); a failed
                 // lookup sends (0, false, "").
                 this.OnFechou?.Invoke(xParc.IdCadastro, xParc.IdCadastro > 0 ? true : false, mensagem);
