@@ -177,7 +177,8 @@ namespace JalviVan.Fit.Cadastros.Controles
                 }
                 catch
                 {
-                    LimparCabecalhoNota(false);
+                    DtProd = null;
+                    throw;
                 }
                 GrdSelecao.DataContext = DtProd;
                 LimparCabecalhoNota(true);
@@ -436,6 +437,7 @@ namespace JalviVan.Fit.Cadastros.Controles
         private void EditarProduto_OnFechar()
         {
             LstArquivos.IsTabStop = true;
+            Tag = null;
             EditarProduto.Visibility = Visibility.Collapsed;
         }
 
