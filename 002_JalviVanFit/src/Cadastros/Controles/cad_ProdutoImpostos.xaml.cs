@@ -934,9 +934,16 @@ namespace JalviVan.Fit.Cadastros.Controles
         private void BtnSalvarSimples_Click(object sender, RoutedEventArgs e)
         {
 
+            if (!Registro_VerificarCamposObrigatorios())
+                return;
+
             Mouse.OverrideCursor = Cursors.Wait;
             Registro_Salvar(true);
             Mouse.OverrideCursor = null;
+
+            if (xProdImp.RetNumero == 1)
+                return;
+
             OnInseriu?.Invoke(xProdImp.IdImposto);
             OnFechou?.Invoke();
         }
@@ -1240,6 +1247,9 @@ namespace JalviVan.Fit.Cadastros.Controles
         private void cmbRegime_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             if (xCarregandoTela)
+                return;
+
+            if (Converte.CInt(txtIdImposto.Text) == 0)
                 return;
 
             int xRegimeId = Converte.ToInt(cmbRegime.SelectedValue);
