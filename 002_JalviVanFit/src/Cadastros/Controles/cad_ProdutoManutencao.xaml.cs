@@ -314,11 +314,11 @@ namespace JalviVan.Fit.Cadastros.Controles
         /// <summary>
         /// Registro que realiza o tratamento dos valores
         /// </summary>
-        private string Registro_RetValor(ComboBox xCmbCampos, ComboBox xCmbValorPersonalizado, string xValor, bool xPesqGenerica = false)
+        private string Registro_RetValor(ComboBox xCmbCampos, ComboBox xCmbValorPersonalizado, string xValor, bool xPesqGenerica = false, int xIndice = -1)
         {
             string xRetorno = String.Empty;
 
-            string[] xValidacao = Converte.CString(((DataView)xCmbCampos.ItemsSource).Table.Rows[xCmbCampos.SelectedIndex]["Validacao"]).Split('|');
+            string[] xValidacao = Converte.CString(((DataView)xCmbCampos.ItemsSource).Table.Rows[xIndice < 0 ? xCmbCampos.SelectedIndex : xIndice]["Validacao"]).Split('|');
 
             /// VALIDAÇÃO DE NUMÉRICO
             if (xValidacao[0] == "int")
@@ -449,7 +449,7 @@ namespace JalviVan.Fit.Cadastros.Controles
                         case "tbProdutoCodigos.pro_idCodigo":
                         case "tbProdutoCodigos.pro_codProduto":
 
-                            if (!xComando.Contains("tbProdutoCodigos"))
+                            if (!xComando.Contains("tbProdutoCodigos") && !xInner.Contains("tbProdutoCodigos"))
                             {
                                 xInner += " INNER JOIN tbProdutoCodigos ON tbProdutoCodigos.pro_idProduto = tbProdutoDados.pro_idProduto ";
                             }
@@ -457,7 +457,7 @@ namespace JalviVan.Fit.Cadastros.Controles
 
                         case "tbProdutoPrecos.pro_vPreco":
 
-                            if (!xComando.Contains("tbProdutoPrecos"))
+                            if (!xComando.Contains("tbProdutoPrecos") && !xInner.Contains("tbProdutoPrecos"))
                             {
                                 xInner += " INNER JOIN tbProdutoPrecos ON tbProdutoPrecos.pro_idProduto = tbProdutoDados.pro_idProduto ";
                             }
@@ -469,26 +469,23 @@ namespace JalviVan.Fit.Cadastros.Controles
 
                     xWhere += " " + xRow["CondicaoValor"] + " " + xRow["CampoValor"] + " ";
 
-                    if (!xSelect)
-                    {
-                        cmbCamposFiltros.SelectedIndex = Converte.CInt(xRow["RowIndex"]);
-                    }
+                    int xIndice = Converte.CInt(xRow["RowIndex"]);
 
                     switch (Converte.CInt(xRow["OperacaoValor"]))
                     {
-                        case 0: xWhere += " = " + Registro_RetValor(cmbCamposFiltros, null, xRow["Valor"].ToString()) + " ";
+                        case 0: xWhere += " = " + Registro_RetValor(cmbCamposFiltros, null, xRow["Valor"].ToString(), false, xIndice) + " ";
                             break;
-                        case 1: xWhere += " >= " + Registro_RetValor(cmbCamposFiltros, null, xRow["Valor"].ToString()) + " ";
+                        case 1: xWhere += " >= " + Registro_RetValor(cmbCamposFiltros, null, xRow["Valor"].ToString(), false, xIndice) + " ";
                             break;
-                        case 2: xWhere += " <= " + Registro_RetValor(cmbCamposFiltros, null, xRow["Valor"].ToString()) + " ";
+                        case 2: xWhere += " <= " + Registro_RetValor(cmbCamposFiltros, null, xRow["Valor"].ToString(), false, xIndice) + " ";
                             break;
-                        case 3: xWhere += " > " + Registro_RetValor(cmbCamposFiltros, null, xRow["Valor"].ToString()) + " ";
+                        case 3: xWhere += " > " + Registro_RetValor(cmbCamposFiltros, null, xRow["Valor"].ToString(), false, xIndice) + " ";
                             break;
-                        case 4: xWhere += " < " + Registro_RetValor(cmbCamposFiltros, null, xRow["Valor"].ToString()) + " ";
+                        case 4: xWhere += " < " + Registro_RetValor(cmbCamposFiltros, null, xRow["Valor"].ToString(), false, xIndice) + " ";
                             break;
-                        case 5: xWhere += " <> " + Registro_RetValor(cmbCamposFiltros, null, xRow["Valor"].ToString()) + " ";
+                        case 5: xWhere += " <> " + Registro_RetValor(cmbCamposFiltros, null, xRow["Valor"].ToString(), false, xIndice) + " ";
                             break;
-                        case 6: xWhere += " LIKE " + Registro_RetValor(cmbCamposFiltros, null, xRow["Valor"].ToString(), true) + " ";
+                        case 6: xWhere += " LIKE " + Registro_RetValor(cmbCamposFiltros, null, xRow["Valor"].ToString(), true, xIndice) + " ";
                             break;
                     }                    
                 }
