@@ -846,7 +846,7 @@ namespace JalviVan.Fit.Cadastros.Controles
         private void CtrRegra_OnPesquisaGenerica(string IdProduto, string FiltroProduto)
         {
             CtrPesquisaGenerica.Visibility = Visibility.Visible;
-            CtrPesquisaGenerica.ShowProduto(string.Empty, FiltroProduto);
+            CtrPesquisaGenerica.ShowProduto(IdProduto, FiltroProduto);
         }
         #endregion
     }
