@@ -422,9 +422,6 @@ namespace JalviVan.Fit.Cadastros.Controles
             catch
             {
                 //caso ocorra exceção ao buscar pela api, assume como se nao tivesse encontrado, pra manter o fluxo anterior
-                txtCodProduto.Text = string.Empty;
-                txtCodProduto.Focus();
-
                 return false;
             }
 
