@@ -111,7 +111,7 @@ namespace JalviVan.Fit.Cadastros.Controles
                 {
                     xIdItem = TorleRix.Util.Converte.ToInt(txtIdProduto.Text);
                 }
-                int xOrdem = 0;
+                int xOrdem = TorleRix.Util.Converte.ToInt(txtOrdem.Text);
                 // A fraction of zero, including blank text that converts to zero, is saved as 1;
                 // any other value is converted with 4 decimal places, matching how
                 // Registro_Localizar loads it.
@@ -296,7 +296,7 @@ namespace JalviVan.Fit.Cadastros.Controles
                     // refilling replaces its items and would drop the selection made above; the
                     // modifier is selected again afterwards.
                     Registro_PreencherDrop(true, FocusDrop);
-                    cmbModificador.SelectedItem = TorleRix.Util.Converte.ToInt(item["pro_idModificador"]);
+                    cmbModificador.SelectedValue = TorleRix.Util.Converte.ToInt(item["pro_idModificador"]);
                 }
             }
             catch (Exception exc)
