@@ -98,9 +98,9 @@ namespace JalviVan.Fit.Cadastros.Controles
 			// Invalid dates keep the popup open so they can be corrected.
 			if (Code.Configuracoes.ValidarDataInicialFinal(TxtDataInicial, TxtDataFinal, false) == false) return;
 
-			// Times are appended so the range runs from the start of the first day to the last
+			// Times are set so the range runs from the start of the first day to the last
 			// second of the final day.
-			OnConfirmarImpressao?.Invoke(Converte.CDate(TxtDataInicial.Text + " 00:00:00"), Converte.CDate(TxtDataFinal.Text + " 23:59:59"));
+			OnConfirmarImpressao?.Invoke(Converte.CDate(TxtDataInicial.Text).Date, Converte.CDate(TxtDataFinal.Text).Date.AddDays(1).AddSeconds(-1));
 
 			// The popup closes after the print request.
 			OnFechou?.Invoke();
