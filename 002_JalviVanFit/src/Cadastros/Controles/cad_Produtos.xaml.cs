@@ -427,12 +427,18 @@ namespace JalviVan.Fit.Cadastros.Controles
             Registro_Limpar(false);
             // Id zero means a new, blank record. Nothing is looked up and the form stays cleared.
             if (IdProduto == 0)
+            {
+                xCarregandoTela = false;
                 return;
+            }
 
             xProd.IdProduto = IdProduto;
             xProd.Registro_LocalizarID();
             if (xProd.RetNumero == 1)
+            {
+                xCarregandoTela = false;
                 Configuracoes.MostrarMensagem(TituloTela, "O registro não pôde ser pesquisado. Detalhe: " + xProd.RetTexto, Mensagem.TpMensagem.Alerta);
+            }
             else
             {
                 Registro_CarregarCombosRecorrentes();
@@ -468,7 +474,7 @@ namespace JalviVan.Fit.Cadastros.Controles
                 txtCODIF.Text = xProd.CODIF;
                 txtInfAdic.Text = xProd.InfAdic;
                 txtPBio.Text = xProd.PBio?.ToString("F" + txtPBio.CasasDecimais);
-                cmbIndImport.SelectedIndex = xProd.IndImport.Value;
+                cmbIndImport.SelectedIndex = xProd.IndImport ?? -1;
                 // CUFOrig is stored as a string but the combo values are integers, so it is
                 // converted here and converted back with ToString in
                 // Registro_PreenchePropriedades.
