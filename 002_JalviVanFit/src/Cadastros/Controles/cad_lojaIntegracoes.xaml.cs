@@ -299,7 +299,7 @@ namespace JalviVan.Fit.Cadastros.Controles
                 if (control?.Tag == null)
                     continue;
 
-                // A failure on one field is swallowed, and the loop goes on with the next field.
+                // A failure on one field is reported, and the loop goes on with the next field.
                 try
                 {
                     xIntsTag = (control.Tag as int[]);
@@ -333,8 +333,10 @@ namespace JalviVan.Fit.Cadastros.Controles
                         Configuracoes.MostrarMensagem("Salvar Configurações", "Não foi possível salvar a configuração da loja código " + xIntsTag[1] + ". Detalhe: " + xLjCfg.RetTexto, Mensagem.TpMensagem.Alerta);
                     }
                 }
-                catch
-                { }
+                catch (Exception xEx)
+                {
+                    Configuracoes.MostrarMensagem("Salvar Configurações", "Não foi possível salvar uma configuração da loja. Detalhe: " + xEx.Message, Mensagem.TpMensagem.Erro);
+                }
             }
 
             LblEdicaoTela.Text = "O Registro foi atualizado com Sucesso";
