@@ -238,7 +238,7 @@ namespace JalviVan.Fit.Cadastros.Controles
         {
             xProd.IdImpostos = Converte.CInt(cmbImpostos.SelectedValue);
             xProd.IdNcm = Converte.CInt(cmbNcm.SelectedValue);
-            xProd.CodNcm = Converte.CStringNumeros(Converte.CString(cmbNcm.Text, 8));
+            xProd.CodNcm = Converte.CString(Converte.CStringNumeros(cmbNcm.Text), 8);
             xProd.DescCategoria = cmbCategoria.Text;
             xProd.DescSubCategoria = cmbSubcategoria.Text;
             xProd.DescMarca = cmbMarca.Text;
@@ -246,7 +246,7 @@ namespace JalviVan.Fit.Cadastros.Controles
             xProd.VCompra = Converte.CDecimal(txtVlCompra.Text, txtVlCompra.CasasDecimais);
             xProd.VVenda = Converte.CDecimal(txtVlVenda.Text, txtVlVenda.CasasDecimais);
 
-            // CodNcm keeps only digits of the first 8 characters of the NCM text, so fewer than 8
+            // CodNcm keeps the first 8 digits of the NCM text, so fewer than 8
             // digits means an incomplete code, for example "1234.56" gives "123456".
             if (xProd.CodNcm.Length < 8)
             {
