@@ -364,6 +364,7 @@ namespace JalviVan.Fit.Cadastros
         private void EditartbMovDados(DataGridView xDt)
         {
             Conexao conexao = new Conexao();
+            System.Data.SqlClient.SqlConnection conn = null;
 
             conexao.StringConexao = Configuracoes.StringConexao;
             conexao.AbreConexao(0);
@@ -412,7 +413,7 @@ namespace JalviVan.Fit.Cadastros
                                     "where mov_idMov = '" + xIdMov.ToString() + "'";
 
 
-                System.Data.SqlClient.SqlConnection conn = new System.Data.SqlClient.SqlConnection(conexao.StringConexao);
+                conn = new System.Data.SqlClient.SqlConnection(conexao.StringConexao);
                 conn.Open();
 
                 System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand(sqlEditar, conn);
@@ -472,6 +473,7 @@ namespace JalviVan.Fit.Cadastros
             }
             finally
             {
+                if (conn != null) conn.Dispose();
                 conexao.FecharConexao();
             }
         }
@@ -481,6 +483,7 @@ namespace JalviVan.Fit.Cadastros
         private void EditartbMovDest(DataGridView xDt)
         {
             Conexao conexao = new Conexao();
+            System.Data.SqlClient.SqlConnection conn = null;
 
             conexao.StringConexao = Configuracoes.StringConexao;
             conexao.AbreConexao(0);
@@ -514,7 +517,7 @@ namespace JalviVan.Fit.Cadastros
                                     "WHERE dest_idDest = @dest_idDest";
 
 
-                System.Data.SqlClient.SqlConnection conn = new System.Data.SqlClient.SqlConnection(conexao.StringConexao);
+                conn = new System.Data.SqlClient.SqlConnection(conexao.StringConexao);
                 conn.Open();
 
                 System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand(sqlEditar, conn);
@@ -556,6 +559,7 @@ namespace JalviVan.Fit.Cadastros
             }
             finally
             {
+                if (conn != null) conn.Dispose();
                 conexao.FecharConexao();
             }
         }
@@ -565,6 +569,7 @@ namespace JalviVan.Fit.Cadastros
         private void EditartbMovProd(DataGridView xDt)
         {
             Conexao conexao = new Conexao();
+            System.Data.SqlClient.SqlConnection conn = null;
 
             conexao.StringConexao = Configuracoes.StringConexao;
             conexao.AbreConexao(0);
@@ -615,7 +620,7 @@ namespace JalviVan.Fit.Cadastros
                                     "WHERE              prod_idProd = @prod_idProd";
 
 
-                System.Data.SqlClient.SqlConnection conn = new System.Data.SqlClient.SqlConnection(conexao.StringConexao);
+                conn = new System.Data.SqlClient.SqlConnection(conexao.StringConexao);
                 conn.Open();
 
                 System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand(sqlEditar, conn);
@@ -673,6 +678,7 @@ namespace JalviVan.Fit.Cadastros
             }
             finally
             {
+                if (conn != null) conn.Dispose();
                 conexao.FecharConexao();
             }
         }
@@ -682,6 +688,7 @@ namespace JalviVan.Fit.Cadastros
         private void EditartbMovFaturas(DataGridView xDt)
         {
             Conexao conexao = new Conexao();
+            System.Data.SqlClient.SqlConnection conn = null;
 
             conexao.StringConexao = Configuracoes.StringConexao;
             conexao.AbreConexao(0);
@@ -696,7 +703,7 @@ namespace JalviVan.Fit.Cadastros
                                      "WHERE fat_idFatura = @fat_idFatura";
 
 
-                System.Data.SqlClient.SqlConnection conn = new System.Data.SqlClient.SqlConnection(conexao.StringConexao);
+                conn = new System.Data.SqlClient.SqlConnection(conexao.StringConexao);
                 conn.Open();
 
                 // Indexes start at 1 because cell 0 is the button column. Cells 1 to 4 must follow
@@ -717,6 +724,7 @@ namespace JalviVan.Fit.Cadastros
             }
             finally
             {
+                if (conn != null) conn.Dispose();
                 conexao.FecharConexao();
             }
         }
