@@ -107,7 +107,10 @@ namespace JalviVan.Fit.Cadastros
                 if (xModificadorDados.RetNumero == 1)
                     JalviVan.Fit.Code.Configuracoes.MostrarMensagem("Deletar Modificador", "Houve um erro ao Deletar o Modificador. Motivo: " + xModificadorDados.RetTexto, Mensagem.TpMensagem.Erro);
                 else
+                {
                     JalviVan.Fit.Code.Configuracoes.MostrarMensagem("Deletar Modificador", "Registrp deletado com Sucesso.", Mensagem.TpMensagem.Sucesso);
+                    Registro_LocalizarGrid();
+                }
 
             }
             catch (Exception erro)
