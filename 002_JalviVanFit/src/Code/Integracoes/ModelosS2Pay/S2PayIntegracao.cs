@@ -117,7 +117,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosS2Pay
                     _Titulo.Inlines.Add(new Run("S2Pay"));
                     break;
             }
-            return (_Titulo, _Mensagem);
+            return (_Mensagem, _Titulo);
         }
         public (string, string) RetornaMensagemDeCancelamento(S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod)
         {
@@ -230,7 +230,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosS2Pay
                 return ("", false, true, _RetText.retTexto);
             }
             else
-                return ("", false, false, _RetText.retTexto);
+                return ("", false, false, _RetText?.retTexto ?? _S2Pay.RetTexto);
 
         }
 
