@@ -270,6 +270,9 @@ namespace JalviVan.Fit.Code.Integracoes
 					return (null, 0, false);
 				}
 
+				if (this.RetNumero != 0)
+					return (null, 0, false);
+
 				S2PayResponse<TerminalVenda>? response = JsonConvert.DeserializeObject<S2PayResponse<TerminalVenda>>(result);
 				var terminal = ConsultarTerminal(response);
 				return terminal;
