@@ -176,7 +176,7 @@ namespace JalviVan.Fit.Code.Integracoes
                     Id_Master = Configuracoes.Id_Master,
                     Id_LojaMaster = Configuracoes.Id_Loja
                 };
-                xLoja_Dados.Registro_LocalizarID();
+                xLoja1_Configuracao.Registro_LocalizarID();
 
 
                 // A null terminal is replaced by a new one, so the caller always receives a filled
