@@ -88,8 +88,8 @@ namespace JalviVan.Fit.Code.Integracoes.Scanntech.Helper
                     DescPromocao = promo.Descripcion,
                     DInicio = Converte.ToDate(promo.VigenciaDesde),
                     DFinal = Converte.ToDate(promo.VigenciaHasta),
-                    HInicio = (Converte.ToInt(Converte.ToDate(promo.VigenciaDesde).Hour + "" + Converte.ToDate(promo.VigenciaDesde).Minute)),
-                    HFinal = (Converte.ToInt(Converte.ToDate(promo.VigenciaHasta).Hour + "" + Converte.ToDate(promo.VigenciaHasta).Minute)),
+                    HInicio = (Converte.ToInt(Converte.ToDate(promo.VigenciaDesde).Hour + "" + Converte.ToDate(promo.VigenciaDesde).Minute.ToString("00"))),
+                    HFinal = (Converte.ToInt(Converte.ToDate(promo.VigenciaHasta).Hour + "" + Converte.ToDate(promo.VigenciaHasta).Minute.ToString("00"))),
                     VMinimo = 0,
                     DiasSemana = 127,
                     Limite = promo.LimitePromocionesPorTicket
@@ -245,8 +245,8 @@ namespace JalviVan.Fit.Code.Integracoes.Scanntech.Helper
                     new XAttribute("pro_descPromocao", promo.Descripcion),
                     new XAttribute("pro_dInicio", Converte.ToDate(promo.VigenciaDesde)),
                     new XAttribute("pro_dFinal", Converte.ToDate(promo.VigenciaHasta)),
-                    new XAttribute("pro_hInicio", Converte.ToDate(promo.VigenciaDesde).Hour + "" + Converte.ToDate(promo.VigenciaDesde).Minute),
-                    new XAttribute("pro_hFinal", Converte.ToDate(promo.VigenciaHasta).Hour + "" + Converte.ToDate(promo.VigenciaHasta).Minute),
+                    new XAttribute("pro_hInicio", Converte.ToDate(promo.VigenciaDesde).Hour + "" + Converte.ToDate(promo.VigenciaDesde).Minute.ToString("00")),
+                    new XAttribute("pro_hFinal", Converte.ToDate(promo.VigenciaHasta).Hour + "" + Converte.ToDate(promo.VigenciaHasta).Minute.ToString("00")),
                     new XAttribute("pro_vMinimo", 0),
                     new XAttribute("pro_diasSemana", 127),
                     new XAttribute("pro_indStatus", 0)
