@@ -82,6 +82,7 @@ namespace JalviVan.Fit.Code.Integracoes.Scanntech.Services
                     Configuracoes.Scanntech.RotacionarUrl();
                     return false;
                 case 503:
+                    AdicionarErro($"StatusCode: {(int)response.StatusCode}. Motivo: Serviço indisponível");
                     Configuracoes.Scanntech.RotacionarUrl();
                     return false;
                 default:
