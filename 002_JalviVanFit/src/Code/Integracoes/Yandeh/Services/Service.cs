@@ -56,19 +56,26 @@ namespace JalviVan.Fit.Code.Integracoes.Yandeh.Services
         }
 
         /// <summary>
-        /// Expects an error body with a message field. A null deserialized result makes
-        /// result.Message throw.
+        /// Expects an error body with a message field. An empty, non-JSON or null body falls
+        /// back to the reason phrase.
         /// </summary>
         private async Task TratarErro(HttpResponseMessage response)
         {
-            var result = await this.DeserializarObjetoResponse<ResponseResult>(response);
+            ResponseResult result = null;
+            try
+            {
+                result = await this.DeserializarObjetoResponse<ResponseResult>(response);
+            }
+            catch (JsonException)
+            {
+            }
 
-            Errors.Add($"StatusCode: {(int)response.StatusCode}. Motivo: {result.Message}");
+            Errors.Add($"StatusCode: {(int)response.StatusCode}. Motivo: {result?.Message ?? response.ReasonPhrase}");
         }
 
         /// <summary>
-        /// Returns false only for 401, 400, 405 and 500. Other failing statuses record the error
-        /// yet still return true, so callers go on to deserialize the body.
+        /// Returns false for 401, 400, 405 and 500. Other failing statuses record the error
+        /// and also return false.
         /// </summary>
         protected async Task<bool> TratarErrosResponse(HttpResponseMessage response)
         {
@@ -90,6 +97,7 @@ namespace JalviVan.Fit.Code.Integracoes.Yandeh.Services
                     catch (Exception e)
                     {
                         Errors.Add(e.Message);
+                        return false;
                     }
                     return true;
             }
