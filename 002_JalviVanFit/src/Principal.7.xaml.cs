@@ -79,7 +79,14 @@ namespace JalviVan.Fit
                         // Only sales whose IndStatus is 2 confirm the voucher.
                         if (movFilhoList.FirstOrDefault().IndStatus == 2)
                         {
-                            ZenlenexValeAPI.Registro_ConfirmarVale(item, Configuracoes.Login_Master, movFilhoList.FirstOrDefault().IdMov, true);
+                            // A refused confirmation leaves the voucher pending for the next
+                            // opening; it must not stop the sale screen from opening.
+                            try
+                            {
+                                ZenlenexValeAPI.Registro_ConfirmarVale(item, Configuracoes.Login_Master, movFilhoList.FirstOrDefault().IdMov, true);
+                            }
+                            catch
+                            { }
                         }
                     }
                 }

@@ -23,6 +23,8 @@ namespace JalviVan.Fit.Code.Integracoes
             ZenlenexVale svale = new ZenlenexVale(Configuracoes.UrlAPIVale);
             svale.ConfirmarVale(xRet.Id, xUsuario);
 
+            if (svale.RetNumero != 0) throw new Exception(svale.RetTexto);
+
             if (xIdMov != null && xRet.Tipo != Vale.TpVale.ValeVasilhame)
             {
                 // Uses the thermal printer when one is set and falls back to the fiscal printer
@@ -113,8 +115,10 @@ namespace JalviVan.Fit.Code.Integracoes
                 };
             }
 
-            // The return code is not checked here, unlike in the other calls.
+            // A nonzero return code is raised as an exception, as in the other calls.
             Vale ret = svale.InserirVale(vale);
+
+            if (svale.RetNumero != 0) throw new Exception(svale.RetTexto);
 
             return ret;          
         }
