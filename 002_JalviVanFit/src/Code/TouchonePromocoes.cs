@@ -54,7 +54,7 @@ namespace JalviVan.Fit.Code
                         // are sent.
                         if (ret.StatusCode == System.Net.HttpStatusCode.Unauthorized & retentar)
                         {
-                            await clTokenTouchone.GerarToken(retentar);
+                            tokenAtual = await clTokenTouchone.GerarToken(retentar);
                             bool retCancel = await CancelarProcessamento(MovimentacaoId, retentar: false);
                             return retCancel;
                         }
@@ -99,7 +99,7 @@ namespace JalviVan.Fit.Code
 
                     if (ret.StatusCode == System.Net.HttpStatusCode.Unauthorized & retentar)
                     {
-                        await clTokenTouchone.GerarToken(retentar);
+                        tokenAtual = await clTokenTouchone.GerarToken(retentar);
                         return await ProcessarPromocao(xRequest, retentar: false);
 
                     }
@@ -140,7 +140,7 @@ namespace JalviVan.Fit.Code
 
                         if (ret.StatusCode == System.Net.HttpStatusCode.Unauthorized & retentar)
                         {
-                            await clTokenTouchone.GerarToken(retentar);
+                            tokenAtual = await clTokenTouchone.GerarToken(retentar);
                             await FinalizarProcessamento(xRequest, retentar: false);
                             return;
                         }
