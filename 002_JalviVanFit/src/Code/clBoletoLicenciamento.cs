@@ -181,7 +181,7 @@ namespace JalviVan.Fit.Code
 
                 // The typeable boleto line takes priority over the Pix code; if both are null
                 // SetText throws and the error is returned.
-                System.Windows.Clipboard.SetText(xFatura.LinhaDigitavelBoleto ?? xFatura.PixCopiaECola);
+                System.Windows.Clipboard.SetText(xFatura.LinhaDigitavelBoleto.CString().Length > 0 ? xFatura.LinhaDigitavelBoleto : xFatura.PixCopiaECola);
             }
             catch (Exception ex)
             {
