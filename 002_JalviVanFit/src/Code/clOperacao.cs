@@ -49,6 +49,7 @@ namespace JalviVan.Fit.Code
             /// Construtor
             /// </summary>
             public Produto_Subitem() {
+                ProdutoDiferenca = new List<ModificadorProdutoVDiferenca>();
                 ProdutoSubItem = new List<ProdutoSubItem>();
                 Modificadores = new List<ModificadorDados>();
                 MovProdutoSubItem = new List<MovProdutoSubItem>();
@@ -650,8 +651,7 @@ namespace JalviVan.Fit.Code
             /// </summary>
             /// <param name="objeto">The objeto.</param>
             public void AddProdutoDiferenca(ModificadorProdutoVDiferenca objeto) {
-                // ProdutoDiferenca is not created in the constructor. It must be assigned before
-                // use.
+                // ProdutoDiferenca is created in the constructor.
                 ProdutoDiferenca.Add(objeto);
                 ProdutoDiferenca = ProdutoDiferenca.Distinct().ToList();
             }
@@ -983,8 +983,11 @@ namespace JalviVan.Fit.Code
 
 
                         //Verifica se altera modificador, soma a quant selecionada pro modificador
-                        if (objMovProdSubItem.IdModificador != xIdModificadorAux)
+                        if (objMovProdSubItem.IdModificador != xIdModificadorAux) {
                             xSum = Registro_SumQuantidadeSelecionada(lst, objMovProdSubItem.IdModificador, objMovProdSubItem.IdProdutoPai);
+                            xQuantFracionada = 1;
+                            xTotal = 0;
+                        }
 
                         xIdModificadorAux = objMovProdSubItem.IdModificador.ToInt();
                         // xQuantFracionada starts at 1 and drops by each item's share of the
@@ -993,8 +996,7 @@ namespace JalviVan.Fit.Code
                         xQuantFracionada = xQuantFracionada - 
                             (objMovProdSubItem.QCom.ToDecimal(4) / xSum.ToDecimal(Configuracoes.Casas_Qtde)).ToDecimal(3);
                         //Verificar último item
-                        if (xQuantFracionada > 0 && xQuantFracionada <= 0.001M)
-                            xUltimoItem = true;
+                        xUltimoItem = xQuantFracionada > 0 && xQuantFracionada <= 0.001M;
 
                         decimal xSubTotal = 0;
 
@@ -1072,7 +1074,8 @@ namespace JalviVan.Fit.Code
                                 if (xTotalRateia > xValorProdSumEliminado) {
                                     //Fazer a diferenca do ultimo valor, para nao passar o total
                                     objMovProdSubItem.VProd = objMovProdSubItem.VProd -
-                                        (xTotalRateia - Retorna_MovProdutoSubItem_SumRateiaVProd(objMovProdSubItem.IdProdutoPai.ToInt(), i));
+                                        (xTotalRateia - xValorProdSumEliminado);
+                                    xTotalRateia = xValorProdSumEliminado;
                                 }
                                 break;
                             //Soma o valor
