@@ -190,11 +190,11 @@ namespace JalviVan.Fit.Code {
 
                     trabalhando_enviorevisao = false;
                 });
-                thsincronizarrevisao.Start();
-
                 // Set here as well as inside the thread so the wait loop below can't see false
                 // before the thread has started.
                 trabalhando_enviorevisao = true;
+                thsincronizarrevisao.Start();
+
                 // Polls every 100 ms; cancelling only stops the wait, and the thread keeps running
                 // in the background.
                 while (trabalhando_enviorevisao && !xCancelou) {
@@ -648,9 +648,13 @@ namespace JalviVan.Fit.Code {
                     CyveLix.Master.Code.WsMaster.Consultas wrs = new CyveLix.Master.Code.WsMaster.Consultas();
                     XElement xResposta = wrs.Registro_Validar_NCM_NovasAliquotas(loja.Uf, xDtReferencia);
 
-                    // An error or empty reply from the master service ends quietly, without a
-                    // status change, and the busy flag stays set.
-                    if (wrs.RetNumero == 1 || xResposta == null) return;
+                    // An error or empty reply from the master service ends the run, reporting an
+                    // error status and clearing the busy flag.
+                    if (wrs.RetNumero == 1 || xResposta == null) {
+                        trabalhando_ibpt = false;
+                        CallOnAlterouStatus(TpStatus.Erro, "Erro ao Sincronizar - " + DateTime.Now.ToString("HH:mm"));
+                        return;
+                    }
 
                     bool xNovasAtualizacoes = Converte.ToBoolean(Converte.ToInt(xResposta.Element("novasAtualizacoes").Value));
 
