@@ -71,6 +71,10 @@ namespace JalviVan.Fit.Code
                 }
                 catch (Exception erro)
                 {
+                    var host = ServicoSync;
+                    ServicoSync = null;
+                    if (host != null)
+                        host.Abort();
                     TorleRix.Util.Log.SalvarLog("SyncService", "Erro ao iniciar o servico de Recepções. " + erro.Message);
                 }
             });
