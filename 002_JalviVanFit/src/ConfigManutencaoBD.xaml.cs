@@ -189,8 +189,8 @@ namespace JalviVan.Fit
         private void ThreadExcluirVendas(int? xDInt)
         {
             // With no server the deletion is skipped, and the screen locked by ExcluirVendas is
-            // not unlocked here.
-            if (Configuracoes.TpServidorPDV == Configuracoes.TpServidor.SemServidor) return;
+            // unlocked here.
+            if (Configuracoes.TpServidorPDV == Configuracoes.TpServidor.SemServidor) { DesbloquearTela(); return; }
             new Thread(() =>
             {
                 try
@@ -208,7 +208,7 @@ namespace JalviVan.Fit
                     xPDV.Registro_ForcarLimpezaBancoDados(xDInt.Value, out xXML);
                     
                     BloquearTela("Salvando Backup");
-                    // A failed backup save is only logged. The deletion is still marked as done.
+                    // A failed backup save is logged and shown to the user. The deletion is still marked as done.
                     try
                     {
                         if (xXML != null)
@@ -232,6 +232,7 @@ namespace JalviVan.Fit
                     catch (Exception e)
                     {
                         Log.SalvarLog($"LimparVendas - {DateTime.Now:yyyy-MM-dd HH:mm}", $"Não foi possível criar o arquivo de Carga Inicial. {e.Message}");
+                        MostrarMensagem("Vendas Antigas", $"As vendas antigas foram excluídas, mas não foi possível salvar o arquivo de backup. Detalhe: {e.Message}", JalviVan.Fit.Mensagem.TpMensagem.Alerta);
                     }
 
                     AlterarBotao(BtnDeletarVendas, true);
