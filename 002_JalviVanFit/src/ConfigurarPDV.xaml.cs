@@ -144,6 +144,7 @@ namespace JalviVan.Fit
             }
             catch (Exception ex)
             {
+                OcultarCarregando();
                 MostrarMensagem("Localizar Terminal Server", "Houve um erro para localizar os servidores em sua rede local. Detalhe: " + ex.Message, Mensagem.TpMensagem.Alerta);
                 return;
             }
@@ -178,6 +179,7 @@ namespace JalviVan.Fit
             }
             catch (Exception ex)
             {
+                OcultarCarregando();
                 MostrarMensagem("Localizar Sync", "Houve um erro para localizar os servidores em sua rede local. Detalhe: " + ex.Message, Mensagem.TpMensagem.Alerta);
                 return;
             }
@@ -209,6 +211,7 @@ namespace JalviVan.Fit
             }
             catch (Exception ex)
             {
+                OcultarCarregando();
                 MostrarMensagem("Localizar Sync", "Houve um erro para localizar os servidores em sua rede local. Detalhe: " + ex.Message, Mensagem.TpMensagem.Alerta);
                 return;
             }
@@ -239,6 +242,7 @@ namespace JalviVan.Fit
             }
             catch (Exception ex)
             {
+                OcultarCarregando();
                 MostrarMensagem("Localizar Sync", "Houve um erro para localizar os servidores em sua rede local. Detalhe: " + ex.Message, Mensagem.TpMensagem.Alerta);
                 return;
             }
@@ -270,6 +274,7 @@ namespace JalviVan.Fit
             }
             catch (Exception ex)
             {
+                OcultarCarregando();
                 MostrarMensagem("Localizar Servidor", "Houve um erro para localizar os servidores em sua rede local. Detalhe: " + ex.Message, Mensagem.TpMensagem.Alerta);
                 return;
             }
