@@ -51,6 +51,7 @@ namespace JalviVan.Fit
             // outside this window.
             xTmrStatusServico.Interval = new TimeSpan(0, 0, 0, 1, 500);
             xTmrStatusServico.Start();
+            Closed += (s, a) => xTmrStatusServico.Stop();
         }
 
         private void Registro_PreencheStatusLocal()
