@@ -63,6 +63,8 @@ namespace JalviVan.Fit
 
                 // The status timer is only created for the local-server view. The client view does
                 // not poll.
+                if (xTmrStatusServico != null)
+                    xTmrStatusServico.Stop();
                 xTmrStatusServico = new DispatcherTimer();
                 xTmrStatusServico.Tick += XTmrStatusServico_Tick;
                 xTmrStatusServico.Interval = new TimeSpan(0, 0, 0, 0, 500);
@@ -463,6 +465,8 @@ namespace JalviVan.Fit
             Configuracoes.Cor_PDV.InicializarCores((Control)this);
             Configuracoes.Cor_PDV.ImageTerciaria_Loaded(ImgCancelar, null);
 
+            Closed += (s, e) => { if (xTmrStatusServico != null) xTmrStatusServico.Stop(); };
+
             Registro_Preencher();
 
         }
@@ -703,7 +707,7 @@ namespace JalviVan.Fit
                 Configuracoes.SalaoTerminal = Converte.CString(xSalao);
 
                 // Refills the whole window to show the new salon. In the local-server case this
-                // also creates and starts another status timer.
+                // also replaces the status timer.
                 Registro_Preencher();
             }
             catch (Exception ex)
