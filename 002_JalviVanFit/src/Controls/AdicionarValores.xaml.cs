@@ -1139,10 +1139,8 @@ namespace JalviVan.Fit.Controls
                             {
                                 Log.SalvarLogDia("-MovimentacoesValores", $" Registro_Inserir_Valor | {imp.Impressor.RetTexto} ({TpLancamento}).");
                                 Configuracoes.MostrarMensagem("Inserir Movimentação", imp.Impressor.RetTexto, Mensagem.TpMensagem.Alerta);
-                                // A print failure returns after the record is saved. The fields
-                                // keep their values, sync is not scheduled and OnValorInserido is
-                                // not raised.
-                                return;
+                                // A print failure does not undo the saved record. The fields are
+                                // cleared, sync is scheduled and OnValorInserido is raised.
                             }
                             else
                             {
@@ -1186,6 +1184,7 @@ namespace JalviVan.Fit.Controls
             finally
             {
                 clDispositivos.Registro_AlterarTransacaoImpressoras(false);
+                Configuracoes.OcultarCarregando();
                 Log.SalvarLogDia("-MovimentacoesValores", $" Registro_Inserir_Valor | Fim da Operação de Inserção. ({TpLancamento}).");
 
             }
