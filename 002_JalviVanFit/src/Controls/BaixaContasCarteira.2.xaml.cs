@@ -152,7 +152,7 @@ namespace JalviVan.Fit.Controls
                                                                     xHistorico,
                                                                     BaixaContasCarteira.TpTransacao.Estorno,
                                                                     null,
-                                                                    xRetMovSessao.xFaturas,
+                                                                    item.XmlAdic.Element("Faturas"),
                                                                     null,
                                                                     out xNroSessao,
                                                                     out xErro);
@@ -195,7 +195,7 @@ namespace JalviVan.Fit.Controls
             var xRetMovSessoes = RetornarMovSessoesValores();
             // The latest record by DInsert wins, so a later reversal or re-payment of the same
             // invoice takes precedence over older entries.
-            fn_tbMovSessoesValores xRetPrincipal = xRetMovSessoes.Where(x => x.XmlAdic.Element("IdFinPag").Value!=null && x.XmlAdic.Element("IdFinPag").Value.ToGuid()==xFin)
+            fn_tbMovSessoesValores xRetPrincipal = xRetMovSessoes.Where(x => x.XmlAdic.Element("IdFinPag")!=null && x.XmlAdic.Element("IdFinPag").Value.ToGuid()==xFin)
                                                           .OrderByDescending(s => s.DInsert)
                                                           .FirstOrDefault();
             if (xRetPrincipal == null)
