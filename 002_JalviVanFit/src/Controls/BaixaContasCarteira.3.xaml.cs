@@ -49,6 +49,7 @@ namespace JalviVan.Fit.Controls
                 if (fat.RetNumero == 1)
                 {
                     Configuracoes.MostrarMensagem("Estorno de Operação", "Registro não foi localizado para realizar o estorno.", Mensagem.TpMensagem.Alerta);
+                    Configuracoes.OcultarCarregando();
                     return;
                 }
                 else
