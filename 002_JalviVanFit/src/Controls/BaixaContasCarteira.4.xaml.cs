@@ -305,7 +305,7 @@ namespace JalviVan.Fit.Controls
                         }
                     }
                 }
-                catch { }
+                catch { throw; }
             }
             catch (Exception ex)
             {
