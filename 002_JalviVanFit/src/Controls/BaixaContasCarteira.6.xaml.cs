@@ -82,8 +82,8 @@ namespace JalviVan.Fit.Controls
                                 + " - " + Configuracoes.Moeda + " " + pag.Valor.ToString("F2") + " - " + pag.DescFPag);
                             (int xTpPag, int xQParc, string xRede) = Registro_RetornaPagamentoInfs(pag.IdFPag, pag.Valor);
                             // A payment type of 0 means the installment data could not be
-                            // resolved. If the operator declines to retry, the payment is left as
-                            // it was, with no terminal transaction.
+                            // resolved. If the operator declines to retry, the payment is zeroed,
+                            // as a failed or cancelled card payment is.
                             if (xTpPag == 0)
                             {
                                 var tentaNovamente = false;
@@ -100,6 +100,10 @@ namespace JalviVan.Fit.Controls
                                 });
                                 if (tentaNovamente)
                                     continue;
+                                pag.VTotal = 0;
+                                pag.Valor = 0;
+                                pag.VDescAcresc = 0;
+                                pag.VJuros = 0;
                             }
                             else
                             {
