@@ -68,6 +68,12 @@ namespace JalviVan.Fit.Controls
                 // An empty field means the default consumer with no document.
                 if (TxtFiltro.Text.Length == 0) // Consumidor
                 {
+                    if (!PermConsumidor)
+                    {
+                        Configuracoes.MostrarMensagem("Seleção de Cliente", "Informe o CPF ou CNPJ do cliente para esta operação", Mensagem.TpMensagem.Alerta);
+                        return;
+                    }
+
                     // DadosProc is taken and cleared before raising the event so the pending data
                     // is handed over once and not reused by a later selection.
                     var xDadosProc = DadosProc;
