@@ -138,8 +138,9 @@ namespace JalviVan.Fit.Controls
                 // non-empty invalid CPF or CNPJ stops the search.
                 if (Converte.CBool(RdDocumento.IsChecked) && !string.IsNullOrWhiteSpace(TxtFiltro.Text) && !Funcoes.ValidaDocumento(xdoc))
                 {
+                    Configuracoes.OcultarCarregando();
                     Configuracoes.MostrarMensagem("Validação de Documento", "O CPF ou CNPJ Digitados não são Válidos", Mensagem.TpMensagem.Alerta);
-                    // Returns without hiding the loading overlay opened above.
+                    // Returns after hiding the loading overlay opened above.
                     return;
                 }
 
