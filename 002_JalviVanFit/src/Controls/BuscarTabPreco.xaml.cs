@@ -482,8 +482,8 @@ namespace JalviVan.Fit.Controls
                     //Busca o Texto do Botao Selecionado
                     if (gridSelecionado.Name != "BrdSemCad")
                     {
-                        var txtLogin = (TextBlock)((Grid)gridSelecionado.Content).Children[1];
-                        var txtNome = (TextBlock)((Grid)gridSelecionado.Content).Children[2];
+                        var txtLogin = (TextBlock)((Grid)gridSelecionado.Content).Children[0];
+                        var txtNome = (TextBlock)((Grid)gridSelecionado.Content).Children[1];
                         // The "< " and " >" markers are shown only when the list has more than one
                         // child.
                         string prefix = ""; if (this.GridScrollCadastros.Children.Count > 1) prefix = "< ";
