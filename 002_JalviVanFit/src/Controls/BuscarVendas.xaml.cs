@@ -174,8 +174,9 @@ namespace JalviVan.Fit.Controls
                 // alone is refused here, which keeps the query from scanning all sessions by name.
                 if (BuscarEmTodasSessoes && string.IsNullOrEmpty(Filtro_Documento) && Filtro_NroCupom <= 0)
                 {
+                    Configuracoes.OcultarCarregando();
                     Configuracoes.MostrarMensagem("Busca de Cupons", "Para buscar de todas as sessões é necessário informar Número do Cupom ou Documento do destinatário.", Mensagem.TpMensagem.Alerta);
-                    // The loading screen shown just above is not hidden on this path.
+                    // The loading screen shown just above is hidden before the message on this path.
                     return;
                 }
 
@@ -219,8 +220,10 @@ namespace JalviVan.Fit.Controls
             }
             catch
             {
-                // Any failure only hides the loading screen and leaves the previous rows in place.
+                // Any failure hides the loading screen, clears the previous rows and tells the user.
                 Configuracoes.OcultarCarregando();
+                Registro_LimparGrid_Vendas(true);
+                Configuracoes.MostrarMensagem("Busca de Cupons", "Não foi possível realizar a busca de vendas.", Mensagem.TpMensagem.Alerta);
             }
         }
         public void Registro_PreencherCupom()
