@@ -49,6 +49,7 @@ namespace JalviVan.Fit.Controls
             try
             {
                 BtnCancelar.Visibility = Visibility.Hidden;
+                RequisicaoCancelada = false;
                 _contador = 0;
                 txtTempo.Text = "Tempo decorrido: 0:00";
                 _timer = new DispatcherTimer
@@ -168,6 +169,9 @@ namespace JalviVan.Fit.Controls
 
                 var xTouchonePromocoes = new TouchonePromocoes();
                 var xRet = await xTouchonePromocoes.ProcessarPromocao(xTouchoneRequest, true);
+
+                // If the user cancelled while the request was running, nothing is written.
+                if (RequisicaoCancelada) return;
 
 
                 // When no product got a discount, nothing is written and existing payments are
