@@ -146,9 +146,9 @@ namespace JalviVan.Fit.Controls
                 string xCartao = this.txtNumCartao.Text;
                 if (Configuracoes.TpAutenticacaoFidelidade == 2) //usa apenas o documento do cliente
                 {
-                    // This passes the document as stored. The direct path in Registro_Inicial
-                    // passes only its alphanumeric characters.
-                    xCartao = Configuracoes.FrmPrincipal.DocumentoFidelidade;
+                    // This passes only the alphanumeric characters of the document, as the direct
+                    // path in Registro_Inicial does.
+                    xCartao = TorleRix.Util.Converte.ToAlphaNumericString(Configuracoes.FrmPrincipal.DocumentoFidelidade);
                 }
 
                 // NumCartao is set before OnConfirmou is raised, so handlers already see the value
