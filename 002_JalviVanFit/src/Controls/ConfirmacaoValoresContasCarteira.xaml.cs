@@ -183,6 +183,15 @@ namespace JalviVan.Fit.Controls
                         if (xRegistro["pag_idPag"].ToInt() == Configuracoes.Id_Pagamento) { xBtnAtual = (Button)GridScrollFPag.Children[GridScrollFPag.Children.Count - 1]; xRowAtual = xRow; }
                     }
                 }
+                if (GridScrollFPag.Children.Count == 0)
+                {
+                    // The selected method is not available, so the full list is shown again.
+                    IdPagamentoSelecionado = 0;
+                    DescPagamentoSelecionado = "";
+                    Configuracoes.OcultarCarregando();
+                    Registro_Preencher_FormaPags();
+                    return;
+                }
                 if (xBtnAtual == null) { xBtnAtual = (Button)GridScrollFPag.Children[0]; }
                 if (GridScrollFPag.Children.Count > 0)
                 {
@@ -395,6 +404,7 @@ namespace JalviVan.Fit.Controls
             {
                 // When the received amount equals the total, nothing is paid beyond it and there
                 // is no difference to show.
+                ValorDescAcresc = 0;
                 txtVlDescTroco.Text = Configuracoes.RetornaValor(0, 2);
                 TxtVlSuprimento.Text = Configuracoes.RetornaValor(ValorTotal, 2);
             }
