@@ -29,7 +29,7 @@ namespace JalviVan.Fit.Controls {
             xReplace = xReplace.Replace("[", "-").Replace("]", "-");
 
             if (String.IsNullOrEmpty(xDescricao)) lblTitulo.Text = "Editar Produto Genérico";
-            else lblTitulo.Text = System.Text.RegularExpressions.Regex.Replace(xDescricao, xReplace, "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            else lblTitulo.Text = System.Text.RegularExpressions.Regex.Replace(xDescricao, System.Text.RegularExpressions.Regex.Escape(xReplace), "", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
             // The value field is shown only when the product has no price, which is the case where
             // the operator must type one.
@@ -87,7 +87,7 @@ namespace JalviVan.Fit.Controls {
             } else {
                 String xDescricao = TorleRix.Util.Converte.CString(txtDescricao.Text);
                 if (!String.IsNullOrEmpty(Replace)) {
-                    xDescricao = System.Text.RegularExpressions.Regex.Replace(DescricaoOriginal, Replace, TorleRix.Util.Converte.CString(txtDescricao.Text), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                    xDescricao = System.Text.RegularExpressions.Regex.Replace(DescricaoOriginal, System.Text.RegularExpressions.Regex.Escape(Replace), TorleRix.Util.Converte.CString(txtDescricao.Text), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 }
 
                 // Set before the event is raised so that handlers can already read Confirmado.
