@@ -159,8 +159,8 @@ namespace JalviVan.Fit.Controls
             switch (e.Key)
             {
                 case Key.Escape: {Registro_BotaoVoltar(); break;}
-                case Key.Delete: {Button BtvIr = (Button)((Grid)((Button)GridScroll.Tag).Content).Children[8]; BtnEstornar_Click(BtvIr, null); break; }
-                case Key.I: {Button BtvIr = (Button)((Grid)((Button)GridScroll.Tag).Content).Children[9]; BtnIgnorar_Click(BtvIr, null); break; }
+                case Key.Delete: {if (GridScroll.Tag == null) break; Button BtvIr = (Button)((Grid)((Button)GridScroll.Tag).Content).Children[8]; BtnEstornar_Click(BtvIr, null); break; }
+                case Key.I: {if (GridScroll.Tag == null) break; Button BtvIr = (Button)((Grid)((Button)GridScroll.Tag).Content).Children[9]; BtnIgnorar_Click(BtvIr, null); break; }
                 case Key.Up:
                 case Key.Down: { if(GridScroll.RowDefinitions.Count>0)Code.Configuracoes.Grid_PDV.ManipulaRegistrosGrid(Scroll, GridScroll, e.Key, this); break; }
                 case Key.F9: {BtnAdministrativo_Click(null, null); break; }
