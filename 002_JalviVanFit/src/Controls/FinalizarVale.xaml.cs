@@ -122,8 +122,7 @@ namespace JalviVan.Fit.Controls
                 clDispositivos.Impressora Impressora = clDispositivos.ImpressoraTermica;
 
                 // Falls back to the ECF printer when there is no thermal printer; if both are
-                // null, reading ColunasEquipamento below throws and the error is shown as a
-                // message.
+                // null, the customer copy is left empty.
                 if (Impressora == null && clDispositivos.ImpressoraECF != null)
                     Impressora = clDispositivos.ImpressoraECF;
 
@@ -177,7 +176,7 @@ namespace JalviVan.Fit.Controls
                 Dados._022_dComp = ValeStatus.DtStatus.ToString("ddMMyyyy");
                 Dados._023_hComp = ValeStatus.DtStatus.ToString("HHmmss");
                 Dados._027_codControle = Converte.ParseString(ValeStatus.Id);
-                Dados._713_viaCliente = ZenlenexVale.RetornaImpressaoStatus(RetornoVale, ValeStatus, Impressora.ColunasEquipamento);
+                Dados._713_viaCliente = Impressora != null ? ZenlenexVale.RetornaImpressaoStatus(RetornoVale, ValeStatus, Impressora.ColunasEquipamento) : String.Empty;
                 Dados._715_viaEstab = String.Empty;
                 Dados._732_1_financiamento = "Zenlenex Vale";
                 Dados._740_numCartao = RetornoVale.NroVale;
