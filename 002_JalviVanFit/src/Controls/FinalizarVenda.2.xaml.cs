@@ -99,6 +99,7 @@ namespace JalviVan.Fit.Controls
                 if (TbOpcoes == null)
                 {
                     Registro_LimparGrid_OpcoesPag(true);
+                    Configuracoes.OcultarCarregando();
                     return;
                 }
 
@@ -501,6 +502,7 @@ namespace JalviVan.Fit.Controls
                 if (_listaPags == null || _movPagamento.RetNumero == 1 || _listaPags.Count == 0)
                 {
                     Registro_LimparGrid_Pagamentos(true);
+                    Configuracoes.OcultarCarregando();
                     return;
                 }
 
