@@ -193,7 +193,7 @@ namespace JalviVan.Fit.Controls
                             // The check covers the cumulative discount (this payment plus earlier
                             // ones), not just this payment's. The authorising login is recorded on
                             // the payment.
-                            if (!(valorDesconto < (xPag.VDesc + this.ValorDescTotal) || valorPermissao == -99999))
+                            if (!(valorDesconto < (xPag.VDesc + this.ValorDescTotal)) || valorPermissao == -99999)
                             {
                                 xPag.Id_Master = idMaster;
                                 break;
@@ -388,6 +388,10 @@ namespace JalviVan.Fit.Controls
             }
             catch (Exception ex)
             {
+                Log.SalvarLog("LogPagamento", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - Erro ao salvar pagamento: " + ex.ToString() + Environment.NewLine);
+
+                Configuracoes.MostrarMensagem("Pagamento", "Não foi possível salvar o pagamento. Detalhe: " + ex.Message, Mensagem.TpMensagem.Alerta);
+
                 return null;
             }
             finally
@@ -504,7 +508,7 @@ namespace JalviVan.Fit.Controls
 
                     // The terminal's open transactions are cancelled by coupon number. Date and
                     // time arrive as yyyyMMdd and HHmmss and are combined for parsing.
-                    for (int i = 0; i < retornoTransacao.QuantidadeTransacoesPendentes; i++)
+                    for (int i = 0; i < (retornoTransacao?.QuantidadeTransacoesPendentes ?? 0); i++)
                     {
                         this.tef.CancelarTransacaoPendente(retornoTransacao.CupomTransacoesAbertas[i], DateTime.ParseExact(retornoTransacao.DataTransacoesAbertas[i] + " " + retornoTransacao.HoraTransacoesAbertas[i], "yyyyMMdd HHmmss", System.Globalization.CultureInfo.InvariantCulture), retornoParametros);
                     }
@@ -512,7 +516,7 @@ namespace JalviVan.Fit.Controls
 
                 Dispatcher.BeginInvoke(new Action(() =>
                 {
-                    if (retornoTransacao.ExibirMensagem)
+                    if (retornoTransacao?.ExibirMensagem == true)
                         Configuracoes.MostrarMensagem("TEF", xRetTexto, Mensagem.TpMensagem.Alerta);
 
                     ToggleTelaTEF(false);
@@ -597,7 +601,12 @@ namespace JalviVan.Fit.Controls
                     }
                     catch (Exception ex)
                     {
-                        ex.ToString();
+                        Log.SalvarLog("LogPagamento", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - Erro ao registrar transação TEF: " + ex.ToString() + Environment.NewLine);
+
+                        Dispatcher.BeginInvoke(new Action(() =>
+                        {
+                            Configuracoes.MostrarMensagem("TEF", "Não foi possível registrar a transação TEF. Detalhe: " + ex.Message, Mensagem.TpMensagem.Alerta);
+                        }));
                     }
                     finally
                     {
