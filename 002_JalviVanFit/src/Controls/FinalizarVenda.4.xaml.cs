@@ -748,6 +748,8 @@ namespace JalviVan.Fit.Controls
                             else
                                 vAutorizou = true;
                         }
+                        else
+                            vAutorizou = true;
                     }
                     else
                         vAutorizou = true;
