@@ -295,9 +295,9 @@ namespace JalviVan.Fit.Controls
                 int i = 0;
                 if (IdFatura != null)
                 {
-                    // Position just past the current invoice row. This assumes IdFatura is present
+                    // Position of the current invoice row. This assumes IdFatura is present
                     // in TbMovFaturas, because Select(...)[0] throws when no row matches.
-                    i = TbMovFaturas.Rows.IndexOf(TbMovFaturas.Select(" idFatura = '" + IdFatura.ToString() + "'")[0]) + 1;
+                    i = TbMovFaturas.Rows.IndexOf(TbMovFaturas.Select(" idFatura = '" + IdFatura.ToString() + "'")[0]);
                 }
 
                 // The closing steps run only when the last invoice is reached and focus is on the
@@ -351,16 +351,15 @@ namespace JalviVan.Fit.Controls
                         TxtMensagem.Text = "Aguardando Usuário";
                         TxtMensagem.Tag = TxtMensagem.Text;
 
-                        while (thFinalizarVenda != null)
-                        {
-
-                        }
+                        // A countdown already running is replaced by a new one.
+                        thFinalizarVenda = null;
 
                         if (thFinalizarVenda == null)
                         {
                             //Iniciar thread para Finalizar Venda, caso o usuário não clique no botão Finalizar antes do tempo definido.
                             int xCountDown = Configuracoes.TempoResumoPags * 100;
-                            thFinalizarVenda = new Thread(() =>
+                            Thread xEste = null;
+                            xEste = new Thread(() =>
                             {
                                 try
                                 {
@@ -370,7 +369,7 @@ namespace JalviVan.Fit.Controls
                                         // Setting thFinalizarVenda to null from outside ends the
                                         // countdown at the next tick, so the sale is not closed
                                         // automatically.
-                                        if (thFinalizarVenda == null)
+                                        if (thFinalizarVenda != xEste)
                                         {
                                             return;
                                         }
@@ -390,21 +389,28 @@ namespace JalviVan.Fit.Controls
 
                                     // Checked again after the loop so a countdown that was
                                     // cancelled on its last tick does not close the sale.
-                                    if (thFinalizarVenda != null)
+                                    if (thFinalizarVenda == xEste)
                                     {
                                         // The click handler touches controls, so it must run on
                                         // the UI thread, not on this worker thread.
                                         this.Dispatcher.BeginInvoke(new Action(() =>
                                         {
-                                            BtnFinalizar_Click(null, null);
+                                            if (thFinalizarVenda == xEste)
+                                                BtnFinalizar_Click(null, null);
                                         }));
                                     }
                                 }
                                 catch { }
-                                // Cleared on every exit path, including exceptions, so a later
-                                // call to MostrarOpcaoSelecionada can start a new countdown.
-                                thFinalizarVenda = null;
+                                // Cleared on every exit path, including exceptions, unless a newer
+                                // countdown has taken its place, so a later call to
+                                // MostrarOpcaoSelecionada can start a new countdown.
+                                this.Dispatcher.BeginInvoke(new Action(() =>
+                                {
+                                    if (thFinalizarVenda == xEste)
+                                        thFinalizarVenda = null;
+                                }));
                             });
+                            thFinalizarVenda = xEste;
                             thFinalizarVenda.Start();
                         }
                     }
