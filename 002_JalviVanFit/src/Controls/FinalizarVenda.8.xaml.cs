@@ -285,6 +285,7 @@ namespace JalviVan.Fit.Controls
 
         private void btCancelarPagamento_Click(object sender, RoutedEventArgs e)
         {
+            Registro_CancelarPagamentoSelecionado((Button)((Grid)((Button)sender).Parent).Parent);
         }
 
         #region [ Registro - Parcelamento ]
@@ -522,10 +523,10 @@ namespace JalviVan.Fit.Controls
             btCancelarPagamento.HorizontalContentAlignment = HorizontalAlignment.Stretch;
             btCancelarPagamento.VerticalContentAlignment = VerticalAlignment.Stretch;
             btCancelarPagamento.Cursor = Cursors.Hand;
-            // The cancel button is set as the row's content below only through its grid position.
-            // It is never added to vGridH.Children, so the row only displays it if it is added
-            // elsewhere.
+            // The cancel button is placed in the row below through its grid position.
+            // It is added to vGridH.Children so the row displays it.
             btCancelarPagamento.Content = txtCancelarPagamento;
+            vGridH.Children.Add(btCancelarPagamento);
             if (indStatus == 0)
             {
                 btCancelarPagamento.Click += btCancelarPagamento_Click;
