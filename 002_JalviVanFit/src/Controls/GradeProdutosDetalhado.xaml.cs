@@ -283,6 +283,9 @@ namespace JalviVan.Fit.Controls
 
             TxtQuantidade.Text = Configuracoes.RetornaQuantidade(1);
 
+            GrdQuantidades.Visibility = Visibility.Visible;
+            GrdValores.Visibility = Visibility.Visible;
+
             Registro_LocalizarImagem(vProduto.CodProduto);
             Registro_CalcularValorTotal();
 
