@@ -283,6 +283,8 @@ namespace JalviVan.Fit.Controls
 
     private void Registro_SelecionarEtiqueta(System.Windows.Controls.Button xSelecao)
     {
+      if (xSelecao == null)
+        return;
       if (this.GridScrollEtiqueta.Tag != null)
         JalviVan.Fit.Code.Configuracoes.Grid_PDV.RetiraFocusRegistro((System.Windows.Controls.Button) this.GridScrollEtiqueta.Tag);
       JalviVan.Fit.Code.Configuracoes.Grid_PDV.AdicionaFocusRegistro(this.ScrollEtiqueta, this.GridScrollEtiqueta, xSelecao, true, (Control) this);
