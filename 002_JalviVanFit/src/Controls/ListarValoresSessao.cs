@@ -219,6 +219,7 @@ public partial class ListarValoresSessao : UserControl, IKeyDown
 			if (movimentacao_Sessao_Valor.RetNumero == 1 || list == null || list.Count == 0)
 			{
 				Registro_LimparGrid_Valores(xSemRegistro: true);
+				Configuracoes.OcultarCarregando();
 				return;
 			}
 			List<Guid?> xEstornados = Retorna_IdEstornados(list);
@@ -233,8 +234,7 @@ public partial class ListarValoresSessao : UserControl, IKeyDown
 				Grid.SetRow(gridReg_Valores, GridScrollValores.RowDefinitions.Count - 1);
 				Grid.SetColumn(gridReg_Valores, 0);
 			}
-			// The loading overlay is hidden only here and in the catch; the early return above
-			// leaves it to the caller.
+			// The loading overlay is hidden here, in the early return above and in the catch.
 			Configuracoes.OcultarCarregando();
 		}
 		catch
