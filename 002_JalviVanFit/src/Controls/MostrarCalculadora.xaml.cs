@@ -30,9 +30,11 @@ namespace JalviVan.Fit.Controls
         /// </summary>
         public void Show()
         {
-            // Show adds these handlers again on every call, and the two-argument constructor also
-            // adds them, so a single close or result can reach OnFechar or OnRetorno more than
+            // Show removes these handlers before adding them, so even after the two-argument
+            // constructor or earlier calls a single close or result reaches OnFechar or OnRetorno
             // once.
+            Calculadora1.OnFechar -= Registro_OnFechar;
+            Calculadora1.OnRetorno -= Registro_OnRetorno;
             Calculadora1.OnFechar += Registro_OnFechar;
             Calculadora1.OnRetorno += Registro_OnRetorno;                          
 
