@@ -674,7 +674,7 @@ namespace JalviVan.Fit.Controls
                     StringConexao = Configuracoes.StringConexao,
                 };
 
-                Guid? xGuid = xRetaguarda.Registro_SalvarMovStatus(IdMovPreVendaOnline, (int)TpStatus.Finalizado, IdMov.ToString(), null);
+                Guid? xGuid = xRetaguarda.Registro_SalvarMovStatus(IdMovPreVendaOnline, (int)TpStatus.Finalizado, (xIdMov ?? IdMov).ToString(), null);
                 // Reaching this point means the items are already in the local sale. CancelarMov
                 // is true so the OnFinalizar handler can undo the sale, since the server still
                 // lacks the Finalizado status.
