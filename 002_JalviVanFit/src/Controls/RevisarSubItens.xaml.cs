@@ -50,14 +50,14 @@ namespace JalviVan.Fit.Controls {
                 // Registro_Iniciar replaces Operacao and ProdutoPai with fresh instances and
                 // zeroes the recursion counter, so it must run before any ProdutoPai field is set.
                 Registro_Iniciar();
+                Operacao = xOperacao ?? Operacao;
+                ProdutoPai = xProdutoPai ?? ProdutoPai;
                 ProdutoPai.IdTabelaPreco = idTabelaPreco;
                 ProdutoPai.IdVendedor = xIdVendedor;
                 TpAplicaValor = xTpValores;
 
                 SetPropriedadesDados(xXmlMovProd);
 
-                Operacao = xOperacao;
-                ProdutoPai = xProdutoPai;
 
                 try {
                     // The scroll reset is best effort; an empty GridScrollSubItens has no visual
