@@ -85,11 +85,15 @@ namespace JalviVan.Fit.Controls
             if (Configuracoes.PermiteEmissaoNFe)
             {
                 xQtdeEquipamentos++;
-                // NF-e is numbered by how many options were counted, not by a position in
-                // Impressoras. With three devices before it, it becomes "F4".
-                TxtAtalhoNFe.Text = "F" + xQtdeEquipamentos;
+                // NF-e is numbered by how many options were counted, or after the highest shortcut
+                // of the devices above if that is larger. With three devices before it, it becomes "F4".
+                int xNumNFe = xQtdeEquipamentos;
+                foreach (Control xBtn in new Control[] { BtnOrcamento, BtnSat, BtnNFCe, BtnECF })
+                    if (xBtn.Visibility == Visibility.Visible)
+                        xNumNFe = Math.Max(xNumNFe, xBtn.TabIndex + 2);
+                TxtAtalhoNFe.Text = "F" + xNumNFe;
                 BtnNFE.Tag = TxtAtalhoNFe.Text;
-                BtnNFE.TabIndex = xQtdeEquipamentos;
+                BtnNFE.TabIndex = xNumNFe;
                 BtnNFE.Visibility = Visibility.Visible;
             }
 
