@@ -229,6 +229,7 @@ namespace JalviVan.Fit.Controls.Terminal
                 {
                     //Limpando as Definicoes do Grid
                     GridScrollAcompanhamentos.Children.Clear();
+                    GridScrollAcompanhamentos.RowDefinitions.Clear();
 
                     //Identificando que não existe nenhum acompanhamento cadastrado
                     if (xTbPedidos.Rows.Count == 0)
