@@ -210,6 +210,7 @@ namespace JalviVan.Fit.Controls.Terminal
         {
             // The order being replaced is recorded before Tag is overwritten. This is the value
             // that "Ultimo\nPedido" reloads.
+            int xPedidoAnterior = IdPedido;
             if (IdPedido > 0) { IdUltimoPedido = IdPedido; }
             this.txtPedido.Tag = xIdPedido;
             this.txtPedido.Text = xIdPedido.ToString();
@@ -315,7 +316,7 @@ namespace JalviVan.Fit.Controls.Terminal
 
                 // Listeners are notified only when a different order is loaded.
                 // Registro_LocalizarPedido passes false so it can reload without raising events.
-                if (xIdPedido != IdUltimoPedido && xPermiteEventos)
+                if (xIdPedido != xPedidoAnterior && xPermiteEventos)
                 {
                     Registro_PreencherFuncoes();
                     AtualizarPedido?.Invoke(xIdPedido);
