@@ -756,7 +756,8 @@ namespace JalviVan.Fit.Controls.Terminal
         /// <summary>
         /// Moves the focus highlight to the area named by Tag. When the list is selected but has no
         /// selected row, the first real row takes focus. The placeholder row cannot take focus, so
-        /// the method calls itself again. The focus index is always passed on to the child panel.
+        /// without the on-screen keyboard the add panel takes it and the method calls itself again.
+        /// The focus index is always passed on to the child panel.
         /// </summary>
         private void Registro_CorrigirFoco(Int32 xFoco)
         {
@@ -767,9 +768,10 @@ namespace JalviVan.Fit.Controls.Terminal
             else if (Tag == GridScrollPagamentos)
             {
                 if (GridScrollPagamentos.Tag is Button) Configuracoes.Grid_PDV.AdicionaFocusRegistro(ScrollPagamentos, GridScrollPagamentos, GridScrollPagamentos.Tag as Button, true, this);
-                else if (((Control)GridScrollPagamentos.Children[0]).Name != "BrdSemCom") Configuracoes.Grid_PDV.AdicionaFocusRegistro(ScrollPagamentos, GridScrollPagamentos, GridScrollPagamentos.Children[0] as Button, true, this);
-                else
+                else if (GridScrollPagamentos.Children.Count > 0 && ((Control)GridScrollPagamentos.Children[0]).Name != "BrdSemCom") Configuracoes.Grid_PDV.AdicionaFocusRegistro(ScrollPagamentos, GridScrollPagamentos, GridScrollPagamentos.Children[0] as Button, true, this);
+                else if (!Configuracoes.TecladoVirtual)
                 {
+                    Tag = AdicionarPrePagamento1;
                     Registro_CorrigirFoco(-1);
                 }
             }
