@@ -326,8 +326,8 @@ namespace JalviVan.Fit
 
             // Decimal equality ignores scale, so 0 and 0.00 compare equal. The surcharge or
             // discount label therefore stays hidden for any zero difference. The string is parsed
-            // with the current culture.
-            if (xVDif != Convert.ToDecimal("0.00"))
+            // with the invariant culture.
+            if (xVDif != Convert.ToDecimal("0.00", System.Globalization.CultureInfo.InvariantCulture))
                 LbTxtVIncreaseDec.Visibility = System.Windows.Visibility.Visible;
 
             DockItem.Children.Add(LbTxtVIncreaseDec);
