@@ -33,16 +33,17 @@ namespace JalviVan.Fit
 
         private void MostrarEstornoTefs(Guid? IdMov = null)
         {
-            // ControleAuxiliar is shared with the NFCe contingency screen. OnFechar is hooked only
-            // when the control is first created, so whichever screen creates it decides which
-            // close handler runs for both.
+            // ControleAuxiliar is shared with the NFCe contingency screen, so each screen hooks
+            // its own close handler every time it opens the control.
             if (ControleAuxiliar == null)
             {
                 ControleAuxiliar = new ControleAuxiliar();
                 ControleAuxiliar.Opacity = 1;
-                ControleAuxiliar.OnFechar += EstornoOperacoesTef_OnFechar;
                 GrdModaisCheios.Children.Add(ControleAuxiliar);
             }
+            ControleAuxiliar.OnFechar -= ControleContingencia_OnFechar;
+            ControleAuxiliar.OnFechar -= EstornoOperacoesTef_OnFechar;
+            ControleAuxiliar.OnFechar += EstornoOperacoesTef_OnFechar;
             OcultarTodosModais();
             BrdMdlBackground.Visibility = Visibility.Visible;
             // IdMov is set on every call, including null, so an earlier sale id does not carry
@@ -55,15 +56,16 @@ namespace JalviVan.Fit
 
         private void MostarEmissaoContingenciaNFCe()
         {
-            // The close handler is hooked only on first creation. If the TEF reversal screen
-            // created the control first, this handler is never attached.
+            // The close handler is hooked every time this screen opens, replacing the TEF one.
             if (ControleAuxiliar == null)
             {
                 ControleAuxiliar = new ControleAuxiliar();
                 ControleAuxiliar.Opacity = 1;
-                ControleAuxiliar.OnFechar += ControleContingencia_OnFechar;
                 GrdModaisCheios.Children.Add(ControleAuxiliar);
             }
+            ControleAuxiliar.OnFechar -= EstornoOperacoesTef_OnFechar;
+            ControleAuxiliar.OnFechar -= ControleContingencia_OnFechar;
+            ControleAuxiliar.OnFechar += ControleContingencia_OnFechar;
             OcultarTodosModais();
             BrdMdlBackground.Visibility = Visibility.Visible;
             ControleAuxiliar.Show(ControleAuxiliar.TpControle.NFCe);
