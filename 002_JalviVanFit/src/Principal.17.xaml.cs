@@ -425,14 +425,14 @@ namespace JalviVan.Fit
                     clSincronizacao.AgendarRecebimento();
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                Configuracoes.MostrarMensagem("Erro", "Erro ao concluir a finalização da venda.\n" + ex.Message, Mensagem.TpMensagem.Alerta);
             }
             finally
             {
                 // The product photo is always reset and the loading overlay always hidden, even
-                // after the early returns and the swallowed exceptions above.
+                // after the early returns and the caught exceptions above.
                 Registro_CarregarFotoProduto(null, true);
                 Configuracoes.OcultarCarregando();
             }
