@@ -360,7 +360,7 @@ namespace JalviVan.Fit
                         {
                             var qtdValida = true;
                             // The login prompt repeats until the check returns a truthy retorno. A
-                            // null retorno throws, and the catch below swallows it, so no product
+                            // null retorno throws, and the catch below shows it, so no product
                             // is inserted.
                             while (qtdValida)
                             {
@@ -385,9 +385,9 @@ namespace JalviVan.Fit
             }
             catch (Exception ex)
             {
-                // Errors are discarded without being shown. The finally block still re-checks the
+                // Errors are shown to the operator. The finally block still re-checks the
                 // PDV status.
-                ex.ToString();
+                Configuracoes.MostrarMensagem("Inserir Produto", ex.Message, Mensagem.TpMensagem.Erro);
             }
             finally
             {
@@ -444,8 +444,7 @@ namespace JalviVan.Fit
                 retorno = Converte.CDecimalAtributo(xP.Attribute("vFinal"), 2);
             }
             // With no sub-items in the XML, the children are loaded by idProd and the function
-            // recurses. If the loaded element also has no sub-items, this repeats without end
-            // until the catch above stops it.
+            // recurses. If the loaded element also has no sub-items, they add nothing.
             if (!xP.Elements("subitem").Any())
             {
                 return retorno +
@@ -471,6 +470,8 @@ namespace JalviVan.Fit
                 IdProd = xIdProd
             };
             XElement xP = movProd.Registro_LocalizarProdutosFilho(new XElement("produtos"));
+            if (!xP.Elements("subitem").Any())
+                return 0;
             return Registro_RetornaValorItem(xP);
         }
 
