@@ -540,8 +540,8 @@ namespace JalviVan.Fit
                 if (importacoesObj.RetNumero == 1 && importacoesObj.RetXml == null)
                     throw new Exception(importacoesObj.RetTexto);
 
-                // The cancel is retried only while it throws UnauthorizedAccessException. Any
-                // other error, including RetNumero 1, leaves the loop and reaches the outer catch
+                // Any error from the cancel, including UnauthorizedAccessException and RetNumero
+                // 1, leaves the loop and reaches the outer catch
                 // after the items were already imported.
                 while (true)
                 {
@@ -557,7 +557,7 @@ namespace JalviVan.Fit
 
                         break;
                     }
-                    catch (UnauthorizedAccessException ex) { }
+                    catch (UnauthorizedAccessException ex) { throw; }
                 }
 
                 // The imported items are sent to the grid only once the cancel has succeeded.
