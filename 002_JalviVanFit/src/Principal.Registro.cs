@@ -309,7 +309,7 @@ namespace JalviVan.Fit
                 if (xCliente != null)
                     xCliente.Doc = docCliente;
 
-                bool ehMicroterminal = xXml?.Descendants().FirstOrDefault().Name?.ToString() == "microterminal";
+                bool ehMicroterminal = xXml?.Descendants().FirstOrDefault()?.Name?.ToString() == "microterminal";
                 bool ehProduto = xXml?.Descendants().FirstOrDefault()?.Name?.ToString() == "prod";
 
                 MostrarDadosPadrao();
