@@ -131,7 +131,8 @@ namespace JalviVan.Fit.Style
             /// </summary>
             private void Calendario_SelectedDatesChanged(object sender, SelectionChangedEventArgs e)
             {
-                TxtTarget.Text = Converte.CDate(ClCalendario.SelectedDate, false).ToString("dd/MM/yyyy");
+                if (ClCalendario.SelectedDate.HasValue)
+                    TxtTarget.Text = Converte.CDate(ClCalendario.SelectedDate, false).ToString("dd/MM/yyyy");
                 ClCalendario.Tag = false;
                 Registro_VisibleCalendario();
             }
