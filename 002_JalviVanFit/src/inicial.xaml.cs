@@ -495,7 +495,11 @@ namespace JalviVan.Fit
                     }
                     catch (Exception ex)
                     {
-
+                        Log.SalvarLog("VerificarInicio.log", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " - Erro na inicialização. Detalhe: " + ex.Message);
+                        this.Dispatcher.Invoke(() =>
+                        {
+                            Configuracoes.FecharProjeto();
+                        });
                     }
                 });
                 trdVerificar.Start();
