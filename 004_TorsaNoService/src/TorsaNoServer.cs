@@ -133,14 +133,12 @@ namespace TorsaNo.Service
 
         private void ServiceHost_UnknownMessageReceived(object sender, UnknownMessageReceivedEventArgs e)
         {
-            TorleRix.Util.Log.SalvarLogDia("PostoServer", "O Serviço Web foi Desativado");
-            Environment.FailFast("O Serviço Web foi Desativado. Verifique o Log TerminalServer para mais Detalhes.");
+            TorleRix.Util.Log.SalvarLogDia("PostoServer", "Mensagem desconhecida recebida pelo Serviço Web");
         }
 
         private void ServiceHost_Closed(object sender, EventArgs e)
         {
             TorleRix.Util.Log.SalvarLogDia("PostoServer", "O Serviço Web foi Desativado");
-            Environment.FailFast("O Serviço Web foi Desativado. Verifique o Log TerminalServer para mais Detalhes.");
         }
 
         private void ServiceHost_Faulted(object sender, EventArgs e)
