@@ -34,7 +34,7 @@ namespace SeltaTix.Models.Model.Sincronizacao
 			else if (TotalProdutosProcessados == TotalProdutos)
 				Porcentagem = 100;
 			else
-				Porcentagem = (TotalProdutos - TotalProdutosProcessados) / fator * 100;
+				Porcentagem = (decimal)TotalProdutosProcessados / TotalProdutos * 100;
 		}
 	}
 }
