@@ -63,6 +63,7 @@ namespace TelriZo.TerminalServer.Service
             }
             catch
             {
+                throw;
             }
         }
 
