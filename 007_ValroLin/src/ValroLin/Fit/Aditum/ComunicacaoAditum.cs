@@ -424,12 +424,14 @@ namespace ValroLin.Fit.Aditum
                         Log.SalvarLogDia("AditumTef", string.Format("  AguardarPagamento ({0}) - {1}", _urlAuthorization, httpResponse.StatusCode));
                         Log.SalvarLogDia("AditumTef", "      " + sRetorno);
 
-                        // On a non-success HTTP status while polling, the thread exits without
-                        // raising OnFinalizar, so the caller gets no final result for this sale
-                        // from this path.
+                        // On a non-success HTTP status while polling, the thread exits after
+                        // raising OnFinalizar with code 1, so the caller gets a final result for
+                        // this sale from this path.
                         if (!httpResponse.IsSuccessStatusCode)
                         {
                             EmTransacao = false;
+                            var func1 = OnFinalizar;
+                            func1?.Invoke(1, "O Servidor não está Respondendo. Reative-o e tente novamente e se necessário avalie o Log.", retTransacao);
                             return;
                         }
 
@@ -522,6 +524,7 @@ namespace ValroLin.Fit.Aditum
                                 }
                                 catch (Exception)
                                 {
+                                    throw;
                                 }
                             }
 
