@@ -50,9 +50,9 @@ namespace ValroLin.Fit
         {
             get
             {
-                // This getter returns ParametroTransacao, not the pin pad text written by the
+                // This getter returns the pin pad text written by the
                 // setter.
-                return tef?.ParametroTransacao;
+                return tef?.TextoPadraoPinPad;
             }
             set
             {
