@@ -63,7 +63,7 @@ namespace ValroLin.Fit.Dados
 
                 db.SubmitChanges();
             }
-            catch { }
+            catch (Exception ex) { Log.SalvarLogDia("TefDados", "Salvar: " + ex.Message); }
         }
 
         public static tbTefDado RetornarUltimaTransacaoEmAberto()
