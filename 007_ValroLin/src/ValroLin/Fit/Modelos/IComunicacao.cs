@@ -96,7 +96,7 @@ namespace ValroLin.Fit.Modelos
         /// <summary>
         /// Starts from the mandatory parameters and appends to them. Each ushort id is paired with
         /// the E_PWINFO name on the same line, so change them together. The amount is
-        /// ValorTotal.ToString() with commas and dots stripped, so 12.50 becomes "1250" in any
+        /// ValorTotal.ToString("F2") with commas and dots stripped, so 12.50 becomes "1250" in any
         /// culture.
         /// </summary>
         internal List<PW_Parameter> getListaParametros()
@@ -105,7 +105,7 @@ namespace ValroLin.Fit.Modelos
 
             listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_CURRENCY.ToString(), (ushort)38, "986"));
             listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_CURREXP.ToString(), (ushort)39, "2"));
-            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_TOTAMNT.ToString(), (ushort)37, ValorTotal.ToString().Replace(",", "").Replace(".", "")));
+            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_TOTAMNT.ToString(), (ushort)37, ValorTotal.ToString("F2").Replace(",", "").Replace(".", "")));
             listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_FINTYPE.ToString(), (ushort)59, ((int)Financiamento).ToString()));
 
             // A vista always sends "1", whatever NumeroParcelas holds.
@@ -145,10 +145,10 @@ namespace ValroLin.Fit.Modelos
 
             listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_CURRENCY.ToString(), (ushort)38, "986"));
             listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_CURREXP.ToString(), (ushort)39, "2"));
-            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_TOTAMNT.ToString(), (ushort)37, ValorTotal.ToString().Replace(",", "").Replace(".", "")));
+            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_TOTAMNT.ToString(), (ushort)37, ValorTotal.ToString("F2").Replace(",", "").Replace(".", "")));
             listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_TRNORIGDATE.ToString(), (ushort)87, DataTransacao.ToString("ddMMyy")));
             listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_TRNORIGNSU.ToString(), (ushort)88, this.NsuOriginal));
-            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_TRNORIGAMNT.ToString(), (ushort)96, this.ValorTotal.ToString().Replace(",", "").Replace(".", "")));
+            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_TRNORIGAMNT.ToString(), (ushort)96, this.ValorTotal.ToString("F2").Replace(",", "").Replace(".", "")));
             listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_TRNORIGAUTH.ToString(), (ushort)98, this.CodigoAutorizacao));
             listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_TRNORIGTIME.ToString(), (ushort)115, DataTransacao.ToString("HHmmss")));
 
