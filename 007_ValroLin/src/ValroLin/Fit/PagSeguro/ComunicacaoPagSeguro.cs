@@ -645,11 +645,11 @@ namespace ValroLin.Fit.PagSeguro
                 linha = "Nro Terminal: ";
                 sb.AppendLine(linha + Alinhamento.AlinhaDireita(xResult.terminalSerialNumber, " ", LarguraBobina - linha.Length));
                 sb.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", LarguraBobina));
-                // Amount and installments come from _dadosVenda even on a refund. Any exception,
-                // including a null here, yields an empty receipt.
-                sb.AppendLine($"VALOR: R$ {_dadosVenda.ValorTotal}");
-                if (_dadosVenda.NumeroParcelas > 1)
-                    sb.AppendLine($"Nro. Parcelas: {_dadosVenda.NumeroParcelas}");
+                // Amount and installments come from the current transaction model, for a sale or
+                // a refund. Any exception yields an empty receipt.
+                sb.AppendLine($"VALOR: R$ {PagSeguro.Amount}");
+                if (PagSeguro.Installment > 1)
+                    sb.AppendLine($"Nro. Parcelas: {PagSeguro.Installment}");
                 sb.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", LarguraBobina));
                 linha = "";
                 // Any other status leaves the result line empty.
