@@ -438,7 +438,7 @@ namespace ValroLin.Fit.PayGo
 
             // Saved to the invoice only when a sale or void set IdFaturaTef. The reprint path
             // makes a new result object without one, so nothing is saved.
-            if (RetornoTransacao != null && RetornoTransacao.IdFaturaTef != null)
+            if (retorno == 0 && statusTransacao.ToString().StartsWith("PWCNF_CNF") && RetornoTransacao != null && RetornoTransacao.IdFaturaTef != null)
             {
                 // The request number (PWINFO_REQNUM) is the record's key; if it is absent, null is
                 // passed.
@@ -804,6 +804,8 @@ namespace ValroLin.Fit.PayGo
 
         public override void ReimprimirUltimoCupom(DadosVenda dadosVenda)
         {
+            RetornoTransacao = new DadosRetornoTransacao();
+
             var dados = CustomObjects.getParametrosObrigatorios();
 
             IniciarTransacao(Enums.E_PWOPER.PWOPER_REPRINT, dados, false);
