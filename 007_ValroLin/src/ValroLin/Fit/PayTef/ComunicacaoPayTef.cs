@@ -144,6 +144,8 @@ namespace ValroLin.Fit.PayTef
                 return;
             new Thread(() =>
             {
+                try
+                {
                 // A service status of 1 is shown as a refusal and the running transaction is left
                 // untouched; any other status only changes the message, and no abort request is
                 // ever sent to the service.
@@ -158,6 +160,12 @@ namespace ValroLin.Fit.PayTef
                 }
                 AtualizaStatusTela("Abortando Transação...");
                 return;
+                }
+                catch (Exception ex)
+                {
+                    Log.SalvarLogDia(_NomeTef, $"CancelarTransacaoAtual ({_urlStatus}) Detalhe:{RetornaException(ex)}");
+                    AtualizaStatusTela("Transação em Andamento");
+                }
             }).Start();
         }
 
@@ -693,9 +701,9 @@ namespace ValroLin.Fit.PayTef
                             if (OnFinalizar != null) OnFinalizar(1, mensagem, retTransacao, null);
                             return;
                         }
-                        // Matches TransactionId parsed as a Guid against IdFaturaTef; duplicates
+                        // Matches TransactionId against IdFaturaPag as sent by the sale; duplicates
                         // resolve to the first match, and no match leaves this null.
-                        transacaoEncontrada = transactions.Data.Data.PayloadModel.Where(p => Converte.ToGuid(p.TransactionId) == retTransacao.IdFaturaTef).FirstOrDefault();
+                        transacaoEncontrada = transactions.Data.Data.PayloadModel.Where(p => string.Equals(p.TransactionId?.Trim(), retTransacao.IdFaturaPag.ToString().Trim(), StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
                         Log.SalvarLogDia(_NomeTef, $"               Pagamento Encontrado: {JsonConvert.SerializeObject(transacaoEncontrada)}");
                     }
                     Log.SalvarLogDia(_NomeTef, $"ConsultaPagamento ({_urlConsultaTransactions})");
