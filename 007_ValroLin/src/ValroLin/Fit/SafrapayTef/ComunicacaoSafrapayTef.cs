@@ -589,10 +589,11 @@ namespace ValroLin.Fit.SafrapayTef
                         Log.SalvarLogDia("SafrapayTef", $"  AguardarPagamento ({_urlAuthorization}) - {response.StatusCode}");
                         Log.SalvarLogDia("SafrapayTef", $"      {jsonString}");
 
-                        // A non-success HTTP status ends polling without calling OnFinalizar.
+                        // A non-success HTTP status ends polling and reports the failure through OnFinalizar.
                         if (!response.IsSuccessStatusCode)
                         {
                             EmTransacao = false;
+                            OnFinalizar?.Invoke(1, "O Servidor não está Respondendo. Reative-o e tente novamente e se necessário avalie o Log.", retTransacao, null);
                             break;
                         }
 
@@ -668,8 +669,8 @@ namespace ValroLin.Fit.SafrapayTef
                             {
                                 try
                                 {
-                                    // If the reversal itself throws, the empty catch falls through
-                                    // and the charge is saved and reported as approved.
+                                    // If the reversal itself throws, the charge is saved as pending
+                                    // confirmation and reported as failed.
                                     var _reversal = ReverterTransacao(xResult.Charge.Nsu);
                                     
                                     TefDados.Salvar(retTransacao?.IdFaturaTef, retTransacao.NSU, retTransacao.Xml, StatusTransacao.Ignorado);
@@ -681,11 +682,16 @@ namespace ValroLin.Fit.SafrapayTef
                                 }
                                 catch (Exception)
                                 {
+                                    TefDados.Salvar(retTransacao?.IdFaturaTef, retTransacao.NSU, retTransacao.Xml, StatusTransacao.ConfirmacaoPendente);
+
+                                    AtualizaStatusTela("Transação com Problemas");
+                                    EmTransacao = false;
+                                    OnFinalizar?.Invoke(1, "Ocorreu um erro ao confirmar a trasação. Detalhe: " + e.Message, retTransacao, null);
+                                    break;
                                 }
                             }
 
-                            // This point is reached after a successful confirmation, or after both
-                            // the confirmation and the reversal have thrown.
+                            // This point is reached only after a successful confirmation.
                             TefDados.Salvar(retTransacao?.IdFaturaTef, retTransacao.NSU, retTransacao.Xml, StatusTransacao.Confirmada);
 
                             AtualizaStatusTela(xResult.OperatorMessage ?? "Transação Aprovada");
@@ -745,6 +751,7 @@ namespace ValroLin.Fit.SafrapayTef
                         if (!response.IsSuccessStatusCode)
                         {
                             EmTransacao = false;
+                            OnFinalizar?.Invoke(1, "O Servidor não está Respondendo. Reative-o e tente novamente e se necessário avalie o Log.", retTransacao, null);
                             break;
                         }
 
