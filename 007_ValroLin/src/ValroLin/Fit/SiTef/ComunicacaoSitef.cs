@@ -82,6 +82,7 @@ namespace ValroLin.Fit.SiTef
             RetTransacao = new DadosRetornoTransacao();
             RetTransacao.IdFaturaTef = dadosCancelamento.IdFaturaTef;
             _dadosCancelamento = dadosCancelamento;
+            _dadosVenda = null;
             // Cancellations use 200 by default, with 210 for credit and 211 for debit.
             int Funcao = 200;
 
@@ -176,11 +177,16 @@ namespace ValroLin.Fit.SiTef
                          ret = InteropSiTef.IniciaFuncaoSiTefInterativo(Funcao, Valor, cupomFiscal, Data, Hora, Operador, "PortaPinPad=" + 1 + ";MultiplosCupons=1");
 
                          Log.SalvarLogDia("InteropSiTef.IniciaFuncaoSiTefInterativo = " + ret);
-                         // If the start call fails, the method returns without calling
-                         // OnFinalizar. The finally block still clears EmTransacao and resets the
+                         // If the start call fails, OnFinalizar reports the code and the method
+                         // returns. The finally block still clears EmTransacao and resets the
                          // pinpad.
                          if (ret != 10000)
+                         {
+                             MensagemErro = "Não foi possível iniciar a transação. Código: " + ret;
+                             Log.SalvarLogDia(MensagemErro);
+                             OnFinalizar?.Invoke(1, MensagemErro, MontaRetorno(_dadosVenda != null ? StatusTransacao.PagamentoRealizado : StatusTransacao.CancelamentoRealizado), null);
                              return;
+                         }
 
                          // ret is reset so that a loop ending with 0 counts as success.
                          ret = 0;
@@ -269,8 +275,7 @@ namespace ValroLin.Fit.SiTef
                              {
                                  Log.SalvarLogDia("OnGravarRetorno");
                                  // The result is stored as a payment whenever _dadosVenda is set.
-                                 // _dadosVenda is never cleared, so a cancellation run after a
-                                 // sale is still labelled a payment.
+                                 // _dadosVenda is cleared when a cancellation starts.
                                  OnGravarRetorno?.Invoke(MontaRetorno(_dadosVenda != null ? StatusTransacao.PagamentoRealizado : StatusTransacao.CancelamentoRealizado));
                              }
                          }
@@ -346,9 +351,9 @@ namespace ValroLin.Fit.SiTef
                      else
                          ConfirmarTransacao(new DadosTef(), 1, cupomFiscal, Data, Hora);
 
-                     // This save records Confirmada even for the 130 path, where
-                     // ConfirmarTransacao was not called.
-                     TefDados.Salvar(_dadosVenda != null ? _dadosVenda?.IdFaturaTef : _dadosCancelamento?.IdFaturaTef, valores?.Find(x => x.Item1 == "134")?.Item2, SerializarLista(valores), StatusTransacao.Confirmada);
+                     // For the 130 path, where ConfirmarTransacao was not called, the record
+                     // stays pending.
+                     TefDados.Salvar(_dadosVenda != null ? _dadosVenda?.IdFaturaTef : _dadosCancelamento?.IdFaturaTef, valores?.Find(x => x.Item1 == "134")?.Item2, SerializarLista(valores), Funcao == 130 ? StatusTransacao.ConfirmacaoPendente : StatusTransacao.Confirmada);
 
                      OnFinalizar?.Invoke(0, MensagemErro, MontaRetorno(_dadosVenda != null ? StatusTransacao.PagamentoConfirmado : StatusTransacao.CancelamentoConfirmado, ImprimirViaCliente), null);
                      return;
@@ -453,9 +458,8 @@ namespace ValroLin.Fit.SiTef
                     }
                 }
 
-                // Recarga is dereferenced without a null check. A sale without Recarga throws here
-                // and ends in the catch with the result incomplete.
-                if (_dadosVenda != null && _dadosVenda.Recarga.NumeroTelefone != 0)
+                // Top-up data is copied only when a sale carries Recarga with a phone number.
+                if (_dadosVenda != null && _dadosVenda.Recarga != null && _dadosVenda.Recarga.NumeroTelefone != 0)
                 {
                     retorno.Recarga = _dadosVenda.Recarga;
                     decimal? Valor = valores?.Find(x => x.Item1 == "591")?.Item2.ToDecimal();
@@ -744,10 +748,12 @@ namespace ValroLin.Fit.SiTef
             else
             if (mensagem.ToUpper().Contains("FORNECA O NUMERO DE PARCELAS"))
             {
-                // Assumes a sale is in progress. During a cancellation _dadosVenda may be null,
-                // and this would throw.
-                ParametroTransacao = _dadosVenda.NumeroParcelas.ToString();
-                BTratou = true;
+                // Answered only when a sale is in progress; otherwise the operator is asked.
+                if (_dadosVenda != null)
+                {
+                    ParametroTransacao = _dadosVenda.NumeroParcelas.ToString();
+                    BTratou = true;
+                }
             }
             else
             if (mensagem.ToUpper().Contains("DIGITE O VALOR DA TRANSACAO"))
