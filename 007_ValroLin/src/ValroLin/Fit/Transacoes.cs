@@ -146,6 +146,7 @@ namespace ValroLin.Fit
                         }
                     }
                     LinqTef.SubmitChanges();
+                    BDTef.Rows.Clear();
                     Properties.Settings.Default.Save();
                 }
                 catch
@@ -597,6 +598,12 @@ namespace ValroLin.Fit
                         Thread.Sleep(500);
                     }
                 }
+                else
+                {
+                    DeletarArquivosRetorno(xTpComunicacao);
+                    xRetTexto = "Retorno não identificado. Verifique se o aplicativo gerenciador de TEF está Iniciado.";
+                    return false;
+                }
 
                 //Salva Retorno Banco de Dados
                 bool xRes = Registro_Salvar(new Guid?(xIdTransacao), xRetorno, true);
@@ -723,6 +730,12 @@ namespace ValroLin.Fit
                         Thread.Sleep(500);
                         xRet = Registro_RetornaVenda(xTpComunicacao, xIdTransacao, ResultadoComunicacao.tpComunicacao.Administrativo, Modelos.StatusTransacao.Aberta, xIdentificador, out xRetorno);
                     } while (xRet == false);
+                }
+                else
+                {
+                    DeletarArquivosRetorno(xTpComunicacao);
+                    xRetTexto = "Retorno não identificado. Verifique se o aplicativo gerenciador de TEF está Iniciado.";
+                    return false;
                 }
 
                 //Salva Retorno Banco de Dados
