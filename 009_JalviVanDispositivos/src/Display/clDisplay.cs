@@ -272,7 +272,7 @@ namespace JalviVan.Dispositivos.Display
                             var meio = xDisplay.getColunas() / 2;
                             if (posicao > meio)
                             {
-                                xTexto = xTexto.Substring(posicao - meio, xDisplay.getColunas());
+                                xTexto = xTexto.Substring(Math.Min(posicao - meio, xTexto.Length - xDisplay.getColunas()), xDisplay.getColunas());
                             }
                             else if (posicao < meio)
                             {
