@@ -392,12 +392,12 @@ namespace JalviVan.Dispositivos.Impressor.ECF
                                 catch { }
                             }
 
-                            // Each pass issues a cash entry through Suprimento, not Sangria, so
-                            // the amount is added to the printer's totals under the description
-                            // read from the "despesa" attribute or the default text.
+                            // Each pass issues a withdrawal through Sangria, so the amount is
+                            // taken from the printer's totals under the description read from
+                            // the "despesa" attribute or the default text.
                             for (int i = 0; i < xVias; i++)
                             {
-                                xECF.Suprimento(xValor, string.Empty, xDescri, xFPag);
+                                xECF.Sangria(xValor, string.Empty, xDescri, xFPag);
                             }
                         }
                     }
