@@ -13,8 +13,9 @@ namespace JalviVan.Dispositivos.Impressor
     public class clImpressor : clPropriedadesImpressor
     {
         /// <summary>
-        /// Only one of xFiscal and xNaoFiscal is normally in use. Ativar never clears the other, so
-        /// after a switch of type both can be non-null.
+        /// Only one of xFiscal and xNaoFiscal is normally in use. Ativar clears xFiscal when a
+        /// non-fiscal printer is activated but never clears xNaoFiscal, so after a switch to the
+        /// fiscal type both can be non-null.
         /// </summary>
         public clImpressorFiscal xFiscal;
         public clImpressorNaoFiscal xNaoFiscal;
@@ -32,6 +33,7 @@ namespace JalviVan.Dispositivos.Impressor
             {
                 if (xTpImp == TpImpressor.ECF)
                 {
+                    if (xFiscal != null) xFiscal.Desativar();
                     xFiscal = new clImpressorFiscal();
                     xFiscal.Impressor = Impressor;
                     xFiscal.Porta = Porta;
@@ -51,7 +53,9 @@ namespace JalviVan.Dispositivos.Impressor
                 {
                     // The previous non-fiscal instance is deactivated before it is replaced, so
                     // the port is released before the new instance opens it. The fiscal branch
-                    // does no such release.
+                    // does the same, and a fiscal instance from an earlier activation is
+                    // released and cleared here.
+                    if (xFiscal != null) { xFiscal.Desativar(); xFiscal = null; }
                     if (xNaoFiscal != null) xNaoFiscal.Desativar();
                     xNaoFiscal = new clImpressorNaoFiscal();
                     xNaoFiscal.Impressor = Impressor;
@@ -72,9 +76,8 @@ namespace JalviVan.Dispositivos.Impressor
                 }
 
                 // This is a consistency check between the requested type and the instance that
-                // exists. Because xFiscal is tested first, any fiscal instance left from an
-                // earlier activation makes a NAOFISCAL request fail here, even though the
-                // non-fiscal device just activated.
+                // exists. Because xFiscal is tested first, the non-fiscal branch above clears
+                // any fiscal instance left from an earlier activation.
                 if (xTpImp != (xFiscal != null ? TpImpressor.ECF : TpImpressor.NAOFISCAL))
                 {
                     RetNumero = 1;
@@ -580,7 +583,7 @@ namespace JalviVan.Dispositivos.Impressor
                 RetTexto = "Consulta de Cupom não Disponível";
                 return 0;
             }
-            catch (ACBrFramework.ACBrException e)
+            catch (Exception e)
             {
                 RetNumero = 1;
                 RetTexto = e.Message;
