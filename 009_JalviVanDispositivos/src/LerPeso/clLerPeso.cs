@@ -122,7 +122,7 @@ namespace JalviVan.Dispositivos.LerPeso
 
         /// <summary>
         /// Builds a fresh driver object on every call, so settings changed since the last
-        /// activation take effect. The old instance is only replaced, not deactivated here.
+        /// activation take effect. An active old instance is deactivated before it is replaced.
         /// </summary>
         public void Ativar()
         {
@@ -131,6 +131,7 @@ namespace JalviVan.Dispositivos.LerPeso
 
             try
             {
+                if (xBal != null && xBal.Ativo) xBal.Desativar();
                 xBal = new ACBrBAL.ACBrBAL();
 
                 ///Definir Parametros ///
