@@ -97,6 +97,7 @@ namespace JalviVan.Fit.Service
             catch (Exception exc)
             {
                 Log.SalvarLogDia("-SyncServer", "Erro ao Iniciar o Sync Server. Detalhe: " + exc.Message);
+                throw;
             }
         }
 
