@@ -22,9 +22,8 @@ namespace JalviVan.Fit.Classe.code.Integracoes.Vasilhames.VasilhameModels
 
                 foreach (System.ComponentModel.PropertyDescriptor p in properties)
                 {
-                    // Null property values are assigned as they are; the column must accept them
-                    // or the row assignment throws.
-                    row[p.Name] = p.GetValue(obj);
+                    // Null property values are stored as DBNull, which typed columns accept.
+                    row[p.Name] = p.GetValue(obj) ?? System.DBNull.Value;
                 }
 
                 dt.Rows.Add(row);
@@ -47,10 +46,11 @@ namespace JalviVan.Fit.Classe.code.Integracoes.Vasilhames.VasilhameModels
 
             foreach (System.ComponentModel.PropertyDescriptor prop in properties)
             {
-                // The column type is the base type of the property type, not the property type
-                // itself: for a string column this is object, and for value types such as int or
-                // Guid it is System.ValueType.
-                dataTable.Columns.Add(prop.Name, prop.PropertyType.BaseType);
+                // The column type is the property type itself; for a nullable value type such as
+                // int? it is the underlying type, since DataTable columns do not accept Nullable<T>.
+                // An enum column would keep only the number, so enums stay object and show their names.
+                var tipo = System.Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType;
+                dataTable.Columns.Add(prop.Name, tipo.IsEnum ? typeof(object) : tipo);
             }
 
             return dataTable;
