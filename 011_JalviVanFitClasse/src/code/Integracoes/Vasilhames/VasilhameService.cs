@@ -287,6 +287,7 @@ namespace JalviVan.Fit.Classe.code.Integracoes.Vasilhames
                         continue;
                     }
                 }
+                valeEstorno.TrocaItens = novosItemsTroca;
             }
 
             // Ids are cleared so the refund and its items are saved as new records and are not
