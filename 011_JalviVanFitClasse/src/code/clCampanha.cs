@@ -47,22 +47,22 @@ namespace JalviVan.Fit.Classe.code
             private string tabela;
             public string Tabela
             {
-                get { return tabela.ToString(); }
-                set { tabela = value.ToString(); }
+                get { return Convert.ToString(tabela); }
+                set { tabela = Convert.ToString(value); }
             }
     
             private string referencia;
             public string Referencia
             {
-                get { return referencia.ToString(); }
-                set { referencia = value.ToString(); }
+                get { return Convert.ToString(referencia); }
+                set { referencia = Convert.ToString(value); }
             }
 
             private string retorno;
             public string Retorno
             {
-                get { return retorno.ToString(); }
-                set { retorno = value.ToString(); }
+                get { return Convert.ToString(retorno); }
+                set { retorno = Convert.ToString(value); }
             }
     
             private Guid? idenvio;
