@@ -130,6 +130,7 @@ namespace JalviVan.Fit.Classe.code
           
           if (ClConexao.RetNumero == 1)
           {
+            RetNumero = 1;
             RetTexto = ClConexao.RetTexto;
             return null;
           }
@@ -283,6 +284,7 @@ namespace JalviVan.Fit.Classe.code
 
           if (ClConexao.RetNumero == 1)
           {
+            RetNumero = 1;
             RetTexto = ClConexao.RetTexto;
             return null;
           }
