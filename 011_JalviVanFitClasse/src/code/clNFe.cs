@@ -473,6 +473,7 @@ namespace JalviVan.Fit.Classe.code
             }
             private int tempoTentativaConexao;
             private List<Guid?> lstContingencia = new List<Guid?>();
+            private readonly object syncContingencia = new object();
             private List<Guid?> LstContingencia 
             {
                 get { return lstContingencia; }
@@ -819,10 +820,13 @@ namespace JalviVan.Fit.Classe.code
                                     // Pending items are taken ordered by status and then by last
                                     // update, so older items of the same status are sent first.
                                     lstcont = _db.fn_tbMovDadosNFCeContingencia(xStatus, 0, null, null, null, null, null, null, null).OrderBy(tb => tb.mov_indStatus).ThenBy(tb => tb.sys_dUpdate).Select(tb => TorleRix.Util.Converte.CGuid(tb.mov_idMov)).ToList();
-                                    // The list is replaced rather than appended, so items added by
-                                    // other threads between the Count check and this line are
-                                    // dropped from memory; they remain pending in the database.
-                                    this.lstContingencia = new List<Guid?>(lstcont);
+                                    // The list is replaced by the database list, followed by any
+                                    // items added by other threads between the Count check and
+                                    // this line.
+                                    lock (syncContingencia)
+                                    {
+                                        this.lstContingencia = lstcont.Union(this.lstContingencia).ToList();
+                                    }
                                     dataLoopCont = DateTime.Now;
                                 }
                                 TorleRix.Util.Log.SalvarLog(Path.Combine(TorleRix.Util.Funcoes.CurrentDirectory, "log"), DateTime.Now.ToString("yyyyMMdd") + "-NFCeContingencia", DateTime.Now.ToString("HH:mm:ss.fff") + ":       Pendencias de Emissão: " + this.lstContingencia.Count, true, true);
@@ -838,7 +842,12 @@ namespace JalviVan.Fit.Classe.code
                                 // The loop walks over a copy because items are removed from
                                 // lstContingencia inside it, and other threads may add to it at
                                 // the same time.
-                                foreach (Guid? item in new List<Guid?>(lstContingencia))
+                                List<Guid?> copiaContingencia;
+                                lock (syncContingencia)
+                                {
+                                    copiaContingencia = new List<Guid?>(lstContingencia);
+                                }
+                                foreach (Guid? item in copiaContingencia)
                                 {
                                     try
                                     {
@@ -867,7 +876,10 @@ namespace JalviVan.Fit.Classe.code
                                         // The item leaves the queue whatever the send result was;
                                         // only an exception keeps it for the next pass. A failed
                                         // send is picked up again later from the database.
-                                        lstContingencia.Remove(item);
+                                        lock (syncContingencia)
+                                        {
+                                            lstContingencia.Remove(item);
+                                        }
                                     }
                                     catch (Exception ex)
                                     {
@@ -960,7 +972,10 @@ namespace JalviVan.Fit.Classe.code
                 // database on the next 25-minute refill.
                 if (ativacaoContingencia != TpAtivacaoContingencia.Sempre)
                 {
-                    lstContingencia.Add(xIdMov);
+                    lock (syncContingencia)
+                    {
+                        lstContingencia.Add(xIdMov);
+                    }
                 }
 
                 return true;
@@ -1006,14 +1021,20 @@ namespace JalviVan.Fit.Classe.code
                         else
                         {
                             // The list is shared with the worker thread, and List<T> is not
-                            // thread-safe; the worker iterates over a copy, but concurrent Add and
-                            // Remove still touch the same list.
-                            this.LstContingencia.Add(xIdMov);
+                            // thread-safe; the worker iterates over a copy, and Add and Remove
+                            // are done under a lock.
+                            lock (syncContingencia)
+                            {
+                                this.LstContingencia.Add(xIdMov);
+                            }
                         }
                     }
                     else
                     {
-                        this.LstContingencia.Add(xIdMov);
+                        lock (syncContingencia)
+                        {
+                            this.LstContingencia.Add(xIdMov);
+                        }
                     }
 
                     TorleRix.Util.Log.SalvarLog(Path.Combine(TorleRix.Util.Funcoes.CurrentDirectory, "log"), DateTime.Now.ToString("yyyyMMdd") + "-NFCeContingencia", DateTime.Now.ToString("HH:mm:ss.fff") + ":       ***Adicionado à pendencia de Emissão", true, true);
