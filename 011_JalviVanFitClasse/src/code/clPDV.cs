@@ -198,26 +198,30 @@ namespace JalviVan.Fit.Classe.code
                 catch { }
 
                 // msg and numero are reset before every step, so only the last step's outcome is
-                // reported.
+                // reported, unless the initial setup failed.
                 msg = string.Empty; numero = null;
                 if (xConfigInicial)
                 {
                     contexto.config_inicial(ref msg, ref numero);
+                    if (numero == 0) { this.RetNumero = 1; this.RetTexto = msg; }
                 }
 
                 try
                 {
                     // If the register resource fails to parse or its procedure throws, msg stays
                     // empty and numero stays null. The method then returns RetNumero 0 with an
-                    // empty RetTexto, even when earlier steps failed.
+                    // empty RetTexto, even when the store or module steps failed.
                     msg = string.Empty; numero = null;
                     _configCaixa = XElement.Parse(JalviVan.Fit.Classe.Properties.Resources.configcaixapdv.CString());
                     contexto.config_atualizarConfigCaixasPdv(_configCaixa, ref msg, ref numero);
                 }
                 catch { }
 
-                this.RetTexto = msg;
-                if (numero == 0) { this.RetNumero = 1; }
+                if (this.RetNumero == 0)
+                {
+                    this.RetTexto = msg;
+                    if (numero == 0) { this.RetNumero = 1; }
+                }
             }
             catch (System.Data.SqlClient.SqlException ex)
             {
