@@ -174,7 +174,7 @@ namespace JalviVan.Fit.Classe.code
 
                     IdItem = Converte.ToIntNullable(objLinq.pro_idItem);
 
-                    IdModificador = Converte.ToInt(objLinq.pro_idSubItem);
+                    IdModificador = Converte.ToInt(objLinq.pro_idModificador);
 
                     Ordem = Converte.ToInt(objLinq.pro_ordem);
 
