@@ -404,6 +404,7 @@ namespace JalviVan.Fit.Classe.code
 
                     if (Conn.RetNumero == 1)
                     {
+                        RetNumero = 1;
                         RetTexto = Conn.RetTexto;
                         return;
                     }
