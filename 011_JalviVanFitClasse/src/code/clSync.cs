@@ -850,8 +850,8 @@ namespace JalviVan.Fit.Classe.code
             {
                 Guid? iretorno = null;
                 // The indicator is fixed at 1. When generation fails the result is null, and
-                // ToString then throws NullReferenceException.
-                return this.Registro_GeraArquivoXml(xTpArqXml, xIdMov, ref xIdCaixa, ref xNumCaixa, ref xChave, 1, out TpLanc tplanc, ref iretorno).ToString(SaveOptions.DisableFormatting);
+                // null is returned.
+                return this.Registro_GeraArquivoXml(xTpArqXml, xIdMov, ref xIdCaixa, ref xNumCaixa, ref xChave, 1, out TpLanc tplanc, ref iretorno)?.ToString(SaveOptions.DisableFormatting);
             }
 
 
