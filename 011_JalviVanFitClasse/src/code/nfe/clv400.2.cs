@@ -244,7 +244,7 @@ namespace JalviVan.Fit.Classe.code.nfe
                     refSerie.ToString(),
                     refNNF.ToString(),
                     contingencia ? "9" : "1",
-                    "11914993",
+                    newDoc.Element("infNFe").Element("ide").Element("cNF").Value,
                     dataEmi
                 );
 
@@ -393,8 +393,15 @@ namespace JalviVan.Fit.Classe.code.nfe
                     if (certificado != null)
                     {
                         string certPath = Path.Combine(Path.GetTempPath(), $"{Guid.NewGuid()}.pfx");
-                        File.WriteAllBytes(certPath, certificado.Export(X509ContentType.Pfx, "PFX_PASSWORD_PLACEHOLDER"));
-                        cert.InstalarCertificado(certPath, "PFX_PASSWORD_PLACEHOLDER");
+                        try
+                        {
+                            File.WriteAllBytes(certPath, certificado.Export(X509ContentType.Pfx, "PFX_PASSWORD_PLACEHOLDER"));
+                            cert.InstalarCertificado(certPath, "PFX_PASSWORD_PLACEHOLDER");
+                        }
+                        finally
+                        {
+                            File.Delete(certPath);
+                        }
                     }
                 }
                 catch { }
