@@ -77,7 +77,7 @@ namespace JalviVan.Fit.Classe.code.propaganda
                 if (Chekin.Id == Guid.Empty)
                 { retWebService = comunicacao.Post("", Chekin); }
                 else
-                { retWebService = comunicacao.Put(Chekin.Id.ToString(), Chekin); }
+                { retWebService = comunicacao.Put("/" + Chekin.Id.ToString(), Chekin); }
 
                 if (retWebService == null)
                     return (new clAnuncioResposta(), null, HttpStatusCode.RequestTimeout);
