@@ -101,8 +101,8 @@ namespace JalviVan.Fit.Classe.code.sat
 
             /// <summary>
             /// Sends one sale to the device. The order is fixed: check the device, build the XML
-            /// from the database, validate it, send it, then record the outcome. Returns false with
-            /// RetNumero 1 on any failure before the send.
+            /// from the database, validate it, send it, then record the outcome. Returns false on
+            /// any failure before the send, with RetNumero 1 unless a process-error status was saved.
             /// </summary>
             public bool envDadosVenda(Guid? xIdMov, int xNumSessao)
             {
@@ -160,9 +160,9 @@ namespace JalviVan.Fit.Classe.code.sat
                 }
                 catch (Exception exc)
                 {
-                    ErroProcesso(xIdMov);
                     RetNumero = 1;
                     RetTexto = ErrosXml.RetornaErro(0, exc.Message);
+                    ErroProcesso(xIdMov);
                     return false;
                 }
             }
@@ -210,16 +210,16 @@ namespace JalviVan.Fit.Classe.code.sat
                                 // status cannot be saved, the movement is also flagged as a
                                 // process error.
                                 if (!clSat.MudarStatus(clSat.tpStatusSAT.Rejeitada, StringConexao, Id_Master, Id_LojaMaster, xIdMov, xNumSessao.ToString(),
-                                                        "<retorno_sat_invalido />", xComunicacao.RetNumero, "Erro ao Capturar o XML do SAT (Retorno Inválido)", out new1))
+                                                        "<retorno_sat_invalido />", xComunicacao?.RetNumero ?? 1, "Erro ao Capturar o XML do SAT (Retorno Inválido)", out new1))
                                 {
                                     RetNumero = 1;
-                                    RetTexto = "Erro ao Capturar o XML do SAT (Retorno Inválido). Retorno SAT: " + xComunicacao.RetTexto;
+                                    RetTexto = "Erro ao Capturar o XML do SAT (Retorno Inválido). Retorno SAT: " + xComunicacao?.RetTexto;
                                     ErroProcesso(xIdMov);
                                     return false;
                                 }
 
                                 RetNumero = 1;
-                                RetTexto = "Erro ao Capturar o XML do SAT (Retorno Inválido). Retorno SAT: " + xComunicacao.RetTexto;
+                                RetTexto = "Erro ao Capturar o XML do SAT (Retorno Inválido). Retorno SAT: " + xComunicacao?.RetTexto;
                                 return false;
                             }
                         }
@@ -230,7 +230,7 @@ namespace JalviVan.Fit.Classe.code.sat
                     {
                         String x = string.Empty;
                         if (!clSat.MudarStatus(clSat.tpStatusSAT.Rejeitada, StringConexao, Id_Master, Id_LojaMaster, xIdMov, xNumSessao.ToString(),
-                                               RetXml, xComunicacao.RetNumero, xComunicacao.RetTexto, out x))
+                                               RetXml, xComunicacao?.RetNumero ?? 1, xComunicacao?.RetTexto ?? string.Empty, out x))
                         {
                             RetNumero = 1;
                             RetTexto = x;
@@ -242,7 +242,7 @@ namespace JalviVan.Fit.Classe.code.sat
                             // Returns false while RetNumero stays 0: the sale failed, but its
                             // rejected status was saved.
                             RetNumero = 0;
-                            RetTexto = xComunicacao.RetTexto;
+                            RetTexto = xComunicacao?.RetTexto ?? string.Empty;
                             return false;
                         }
                     }
@@ -557,6 +557,7 @@ namespace JalviVan.Fit.Classe.code.sat
                         return "";
                     }
 
+                    RetNumero = 0;
                     if (intVias > 0)
                     {
                         for (int i = 0; i < intVias; i++)
@@ -564,19 +565,22 @@ namespace JalviVan.Fit.Classe.code.sat
                             this.envImpressao(Saida.ArqXml, Saida.RetTextoTb, Saida.IndStatus,
                                               xTpImp, xModImpressora, xQtdColunas, xNomeImpressora, xCasasDecimaisQtd, xCasasDecimaisValores,
                                               (i == 0 ? xCabecalhoGerencial : ""), (i == 0 ? xRodapeGerencial : ""));
+                            if (RetNumero == 1) break;
                         }
                     }
 
                     string xMsg;
                         
-                    // The status is saved with the last copy's RetNumero and RetTexto.
-                    if (xSalvarStatus && !clSat.MudarStatus(clSat.tpStatusSAT.ErroProcesso, StringConexao, Id_Master, Id_LojaMaster, xIdMov,
+                    // A failed copy stops printing; the status is saved only then, with that copy's RetNumero and RetTexto.
+                    if (xSalvarStatus && RetNumero == 1 && !clSat.MudarStatus(clSat.tpStatusSAT.ErroProcesso, StringConexao, Id_Master, Id_LojaMaster, xIdMov,
                                                             string.Empty, "<empty />", RetNumero, RetTexto, out xMsg))
                     {
                         RetNumero = 1;
                         RetTexto = xMsg;
                         return "";
                     }
+
+                    if (RetNumero == 1) return "";
                 }
                 catch (Exception exc)
                 {
@@ -646,7 +650,7 @@ namespace JalviVan.Fit.Classe.code.sat
                     {
                         if (!this.consEquipSat(intSessaoConsulta, out xSefaz) || RetNumero == 1) return false;
 
-                        this.consStatusOperacional(intSessaoConsulta);
+                        this.consStatusOperacional(random.Next(250000, 999999));
 
                         if (RetNumero == 1) return false;
 
