@@ -701,7 +701,7 @@ namespace JalviVan.Fit.Classe.linq
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_prod_ibsMun_vDif", DbType="Decimal(7,4)")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_prod_ibsMun_vDif", DbType="Decimal(15,2)")]
 		public System.Nullable<decimal> prod_ibsMun_vDif
 		{
 			get
