@@ -12,7 +12,7 @@ namespace CyveLix.Retaguarda.Code
         #region "Propriedades"
         private int timeout = 600000;
 
-        private string url = "http://wsretaguarda.example/v001/serviceretaguarda.asmx";
+        private string url = "https://wsretaguarda.example/v001/serviceretaguarda.asmx";
         public string URL
         {
             get { return url; }
