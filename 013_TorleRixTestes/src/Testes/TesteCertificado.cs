@@ -89,6 +89,10 @@ namespace TorleRix.Testes.Testes
                     // sources must hold the same certificate.
                     Assert.Equal("4A241911295AA24A", xRetorno);
                 }
+                else
+                {
+                    Assert.True(false, "A CryptographicException was expected for an invalid password.");
+                }
             }
             catch (System.Security.Cryptography.CryptographicException ce)
             {
