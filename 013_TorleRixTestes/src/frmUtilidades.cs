@@ -44,10 +44,12 @@ namespace TorleRix.Testes
         private Label label12;
         private Label label3;
         private Label label4;
+        private Label label6;
         private TextBox txtUrlConectividade;
         private TextBox txtConectividadeTimeout;
         private TextBox txtUsuarioUtilitario;
         private TextBox txtCaminhoUtilitario;
+        private TextBox txtSenhaUtilitario;
         private TextBox txtDomServico;
         private TextBox txtChaveWS;
         private TextBox txtCaminhoServico;
@@ -139,7 +141,7 @@ namespace TorleRix.Testes
         {
             string caminho = ArgumentoSeguro(this.txtCaminhoUtilitario.Text);
             string username = ArgumentoSeguro(this.txtUsuarioUtilitario.Text);
-            string password = ArgumentoSeguro(this.txtDomServico.Text);
+            string password = ArgumentoSeguro(this.txtSenhaUtilitario.Text);
             try
             {
                 // Any existing mapping of the path is removed first, so the second NET USE opens
@@ -354,6 +356,8 @@ namespace TorleRix.Testes
             this.label8 = new Label();
             this.txtCaminhoUtilitario = new TextBox();
             this.label9 = new Label();
+            this.txtSenhaUtilitario = new TextBox();
+            this.label6 = new Label();
             this.txtDomServico = new TextBox();
             this.label10 = new Label();
             this.button2 = new Button();
@@ -461,6 +465,8 @@ namespace TorleRix.Testes
             this.groupBox5.Controls.Add(this.label8);
             this.groupBox5.Controls.Add(this.txtCaminhoUtilitario);
             this.groupBox5.Controls.Add(this.label9);
+            this.groupBox5.Controls.Add(this.txtSenhaUtilitario);
+            this.groupBox5.Controls.Add(this.label6);
             this.groupBox5.Location = new Point(12, 0x85);
             this.groupBox5.Name = "groupBox5";
             this.groupBox5.Size = new Size(0x21f, 0x66);
@@ -494,6 +500,17 @@ namespace TorleRix.Testes
             this.label9.Size = new Size(0x30, 13);
             this.label9.TabIndex = 5;
             this.label9.Text = "Caminho";
+            this.txtSenhaUtilitario.Location = new Point(0x1a5, 0x2a);
+            this.txtSenhaUtilitario.Name = "txtSenhaUtilitario";
+            this.txtSenhaUtilitario.Size = new Size(0x74, 20);
+            this.txtSenhaUtilitario.TabIndex = 13;
+            this.txtSenhaUtilitario.UseSystemPasswordChar = true;
+            this.label6.AutoSize = true;
+            this.label6.Location = new Point(0x1a2, 0x1a);
+            this.label6.Name = "label6";
+            this.label6.Size = new Size(0x26, 13);
+            this.label6.TabIndex = 12;
+            this.label6.Text = "Senha";
             this.txtDomServico.Location = new Point(0x1a5, 0x25);
             this.txtDomServico.Name = "txtDomServico";
             this.txtDomServico.Size = new Size(0x74, 20);
