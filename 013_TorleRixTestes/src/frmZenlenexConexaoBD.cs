@@ -432,6 +432,10 @@ namespace TorleRix.Testes
             // here. Each thread i writes to its own daily log suffixed "_i", which is where
             // progress is read.
             int nThreads = Converte.ToInt(Microsoft.VisualBasic.Interaction.InputBox("Informe a quantidade de Therads", "1-20", "5"));
+            if (nThreads <= 0)
+            {
+                return;
+            }
 
             for (int i = 0; i < nThreads; i++)
             {
