@@ -172,8 +172,14 @@ namespace TorleRix.WPF.Toolkit
                             BitmapImage src = new BitmapImage();
                             src.BeginInit();
                             src.UriSource = new Uri(Funcoes.CurrentDirectory + "\\Logo.png");
-                            src.DecodePixelHeight = 600;
-                            src.DecodePixelWidth = 600;
+                            if (LogoCliente.Width >= LogoCliente.Height)
+                            {
+                                src.DecodePixelWidth = 600;
+                            }
+                            else
+                            {
+                                src.DecodePixelHeight = 600;
+                            }
                             src.EndInit();
                             LogoCliente = src;
                         }
