@@ -34,7 +34,16 @@ namespace TelriZo.TerminalServer.Classe.code
                         foreach (string arquivo in Directory.GetFiles(Configuracoes.CfgTerminal.CfgCaminhoCatracaAdvances))
                         {
                             Log.SalvarLogDia("-CatracaComunicacao", "Arquivo encontrado: " + Path.GetFileName(arquivo));
-                            XElement xmlComanda = XElement.Parse(File.ReadAllText(arquivo));
+                            XElement xmlComanda;
+                            try
+                            {
+                                xmlComanda = XElement.Parse(File.ReadAllText(arquivo));
+                            }
+                            catch (Exception ex)
+                            {
+                                Log.SalvarLogDia("-CatracaComunicacao", "Erro ao ler o XML: " + ex.Message);
+                                continue;
+                            }
 
                             // The null-conditional chain turns a missing ROWDATA, ROW or EVENTO
                             // into null, which falls to the default branch instead of throwing.
