@@ -989,14 +989,19 @@ namespace TelriZo.TerminalServer.Classe.code
                     List<clPedidoItensPendente> wItensPedidos = setor.Where(s => s.ItemSetor.ped_indStatus == 0
                                                                                   || s.ItemSetor.ped_indStatus == 2).ToList();
 
-                    // Both passes write to the same output values, so the cancellation pass
-                    // overwrites the result of the new-items pass. Only the last group's result
-                    // reaches the caller.
+                    // The cancellation pass replaces the result of the new-items pass only when
+                    // the new-items pass succeeded. Only the last group's result reaches the
+                    // caller.
                     Registro_ImprimirItens(serviceImpressao, setor.Key, 0, wItensPedidos, xTpBeepSetor, xImprimirCancelamento, xOutStatus, pi, out xRetTexto, out xRetNumero);
 
                     List<clPedidoItensPendente> wItensCancelados = setor.Where(s => s.ItemSetor.ped_indStatus == 3).ToList();
 
-                    Registro_ImprimirItens(serviceImpressao, setor.Key, 3, wItensCancelados, xTpBeepSetor, xImprimirCancelamento, xOutStatus, pi, out xRetTexto, out xRetNumero);
+                    Registro_ImprimirItens(serviceImpressao, setor.Key, 3, wItensCancelados, xTpBeepSetor, xImprimirCancelamento, xOutStatus, pi, out string wRetTextoCanc, out int wRetNumeroCanc);
+                    if (xRetNumero == 0)
+                    {
+                        xRetTexto = wRetTextoCanc;
+                        xRetNumero = wRetNumeroCanc;
+                    }
                 }
             }
         }
@@ -1268,6 +1273,9 @@ namespace TelriZo.TerminalServer.Classe.code
                 return;
             }
 
+            int wRetNumero = 0;
+            string wRetTexto = "";
+
             // The same item list is filtered again for each printer. An item that is skipped or
             // confirmed early can therefore have the event fired once per printer of the sector.
             foreach (var impressora in serviceImpressao.RetornaConfiguracaoImpressora(setor, indStatus))
@@ -1323,17 +1331,22 @@ namespace TelriZo.TerminalServer.Classe.code
                     // returns at once, and the remaining printers and sectors in this call are
                     // skipped.
                     var impressao = Registro_ImpressaoCustomizadaPlotada(itensSetor, impressora.QtdColunas, out xRetNumero, out xRetTexto);
-                    // Returning here leaves the error number at 1 for the caller. The success
-                    // values set at the end of the method are only reached when every printer
-                    // finishes.
+                    // Returning here leaves the error number at 1 for the caller. The values set
+                    // at the end of the method, success or the last send error, are only reached
+                    // when every printer finishes.
                     if (xRetNumero == 1) { return; }
 
                     Registro_EnviarImpressao(evento, impressora, itensSetor, impressao, tpBeepSetor, pedidoDados, ref xRetTexto, ref xRetNumero);
+                    if (xRetNumero == 1)
+                    {
+                        wRetNumero = 1;
+                        wRetTexto = xRetTexto;
+                    }
                 }
             }
 
-            xRetNumero = 0;
-            xRetTexto = "Método executado com Sucesso!";
+            xRetNumero = wRetNumero;
+            xRetTexto = wRetNumero == 1 ? wRetTexto : "Método executado com Sucesso!";
         }
 
         private static void Registro_EnviarImpressao(ItemImpressoEvent xStatus, DBTerminal.ConfigImpressora impressora,
