@@ -39,7 +39,7 @@ namespace TelriZo.TerminalServer.Classe.code
         public string PedIdReferencia { get => pedIdReferencia.ToString(); set => pedIdReferencia = value.ToString(); }
         public StatusPedido? StatusEntrega
         {
-            get => new StatusPedido?(statusEntrega.Value);
+            get => statusEntrega;
             set
             {
                 statusEntrega = new StatusPedido?((StatusPedido)TorleRix.Util.Converte.ToInt(value));
