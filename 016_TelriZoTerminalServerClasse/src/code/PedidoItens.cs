@@ -1032,7 +1032,7 @@ namespace TelriZo.TerminalServer.Classe.code
                 {
                     int _pos;
                     _pos = xCodigo.IndexOf("*");
-                    if (_pos <= 0)
+                    if (_pos < 0)
                     {
                         _pos = xCodigo.ToUpper().IndexOf("X");
                     }
