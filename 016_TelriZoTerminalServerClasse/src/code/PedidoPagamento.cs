@@ -145,7 +145,7 @@ namespace TelriZo.TerminalServer.Classe.code
                 this.VPag = TorleRix.Util.Converte.CDecimal(registro.ped_vPag, 2);
                 this.IndStatus = TorleRix.Util.Converte.CInt(registro.ped_indStatus);
                 this.DInsert = TorleRix.Util.Converte.CDate(registro.sys_dInsert, false);
-                this.DUpdate = TorleRix.Util.Converte.CDate(registro.sys_dInsert, false);
+                this.DUpdate = TorleRix.Util.Converte.CDate(registro.sys_dUpdate, false);
                 this.UInsert = TorleRix.Util.Converte.CString(registro.sys_uInsert, 120);
                 this.UUpdate = TorleRix.Util.Converte.CString(registro.sys_uUpdate, 120);
             }
@@ -198,6 +198,7 @@ namespace TelriZo.TerminalServer.Classe.code
                 DataTable tabela = cn.MDataTable(xSql);
                 if (cn.RetNumero == 1)
                 {
+                    base.RetNumero = 1;
                     base.RetTexto = cn.RetTexto;
                     return null;
                 }
