@@ -14,6 +14,7 @@ namespace TelriZo.TerminalServer.Classe.linq
 		/// This is a table-valued function, so the call only builds a query. SQL runs when the
 		/// IQueryable is enumerated, and it can still be filtered or joined first.
 		/// </summary>
+		[global::System.Data.Linq.Mapping.FunctionAttribute(Name="dbo.fc_retPedidoItensOpcoes", IsComposable=true)]
 		[global::System.Data.Linq.Mapping.ResultTypeAttribute(typeof(fc_retPedidoItensOpcoesResult))]
 		public IQueryable<fc_retPedidoItensOpcoesResult> fc_retPedidoItensOpcoes([global::System.Data.Linq.Mapping.ParameterAttribute(Name = "ped_codigo", DbType = "Int")] System.Nullable<int> ped_codigo)
 		{
