@@ -37,14 +37,16 @@ namespace TelriZo.TerminalServer.Classe.servicos
             for (int i = ComandaInicial; i <= ComandaFinal; i++)
             {
                 MercadoPago_ModelPreferenciaDados xDados = new MercadoPago_ModelPreferenciaDados();
-                ComandaPendente.Add(xDados);
+                lock (ComandaPendente)
+                    ComandaPendente.Add(xDados);
             }
         }
 
         public static void Registro_InserirPedido(int xIdPedido)
         {
             var xDados = new MercadoPago_ModelPreferenciaDados();
-            ComandaPendente.Add(xDados);
+            lock (ComandaPendente)
+                ComandaPendente.Add(xDados);
         }
         public static void StartThread()
         {
@@ -84,12 +86,19 @@ namespace TelriZo.TerminalServer.Classe.servicos
                 System.Diagnostics.Process.Start(xUri.AbsoluteUri);
             while (ThreadLigada)
             {
-                if (ComandaPendente.Count > 0)
+                MercadoPago_ModelPreferenciaDados xCabeca = null;
+                lock (ComandaPendente)
+                {
+                    if (ComandaPendente.Count > 0)
+                        xCabeca = ComandaPendente[0];
+                }
+                if (xCabeca != null)
                 {
                     // Only the head is sent per pass; if sending fails it stays at the head and is
                     // retried after the next 100 ms sleep.
-                    if (Registro_EnviarMP(ComandaPendente[0]))
-                        ComandaPendente.RemoveAt(0);
+                    if (Registro_EnviarMP(xCabeca))
+                        lock (ComandaPendente)
+                            ComandaPendente.RemoveAt(0);
                 }
                 else if (xTempoUltimaPesquisa.AddMinutes(10) < DateTime.Now)
                 {
