@@ -352,7 +352,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
                 itens.StringConexao = CfgTerminal.StringConexaoLocal;
                 StringBuilder builder = new StringBuilder();
                 builder.Append("AND ped_indStatus = 0 ");
-                builder.Append("AND ped_idPedido = " + xIdPedido.ToString());
+                builder.Append("AND ped_idPedido = " + xIdPedido.ToString() + " ");
                 if (!string.IsNullOrEmpty(xCodigo))
                 {
                     builder.Append("AND ped_codProduto = '" + xCodigo.Replace("'", "''") + "'");
