@@ -142,6 +142,7 @@ namespace TelriZo.TerminalServer.Classe.servicos {
                     xRetTexto = "Pedido Atualizado com Sucesso";
                 } else {
                     xRetTexto = xPeds.RetTexto;
+                    return false;
                 }
 
                 return true;
@@ -285,6 +286,7 @@ namespace TelriZo.TerminalServer.Classe.servicos {
                     xRetTexto = "Pedido Atualizado com Sucesso";
                 } else {
                     xRetTexto = xPeds.RetTexto;
+                    return false;
                 }
 
                 return true;
@@ -343,6 +345,7 @@ namespace TelriZo.TerminalServer.Classe.servicos {
                     xRetTexto = "Pedido Atualizado com Sucesso";
                 } else {
                     xRetTexto = xPeds.RetTexto;
+                    return false;
                 }
 
                 return true;
