@@ -361,6 +361,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
             try
             {
                 var _tbPedido = LocalizarPedido(xUsuario, xIdPedido, out xRetTexto, out xRetNumero);
+                if (_tbPedido == null) return "";
                 using (StringWriter sw = new StringWriter())
                 {
                     _tbPedido.WriteXml(sw);
@@ -382,6 +383,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
             try
             {
                 var _tbPedido = LocalizarAbertoPedidos(xUsuario, out xRetTexto, out xRetNumero);
+                if (_tbPedido == null) return "";
                 using (StringWriter sw = new StringWriter())
                 {
                     _tbPedido.WriteXml(sw);
@@ -403,6 +405,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
             try
             {
                 var _tbPedido = LocalizarPedidoTable(xUsuario, xIdPedido, out xRetTexto, out xRetNumero);
+                if (_tbPedido == null) return "";
                 using (StringWriter sw = new StringWriter())
                 {
                     _tbPedido.WriteXml(sw);
@@ -424,6 +427,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
             try
             {
                 var _tbPedidoItem = LocalizarPedidoItens(xUsuario, xIdPedido, xIndStatus, xIndProc, out xRetTexto, out xRetNumero);
+                if (_tbPedidoItem == null) return "";
                 using (StringWriter sw = new StringWriter())
                 {
                     _tbPedidoItem.WriteXml(sw);
@@ -445,6 +449,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
             try
             {
                 var _tbPedidoItem = LocalizarPedidoItensSetores(xUsuario, xSetores, xIndProc, out xRetTexto, out xRetNumero);
+                if (_tbPedidoItem == null) return "";
                 using (StringWriter sw = new StringWriter())
                 {
                     _tbPedidoItem.WriteXml(sw);
@@ -466,6 +471,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
             try
             {
                 var _tbCliente = LocalizarCliente(xUsuario, xDoc, xNome, xEndereco, xTelefone, out xRetTexto, out xRetNumero);
+                if (_tbCliente == null) return "";
                 using (StringWriter sw = new StringWriter())
                 {
                     _tbCliente.WriteXml(sw);
@@ -487,6 +493,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
             try
             {
                 var _tbCliente = LocalizarClienteSync(xUsuario, xDoc, xNome, xEndereco, xTelefone, out xRetTexto, out xRetNumero);
+                if (_tbCliente == null) return "";
                 using (StringWriter sw = new StringWriter())
                 {
                     _tbCliente.WriteXml(sw);
@@ -511,6 +518,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
             try
             {
                 var _tbLoad = LocalizarProdutoCategoria(xUsuario, xCategoria, out xRetTexto, out xRetNumero);
+                if (_tbLoad == null) return "";
                 using (StringWriter sw = new StringWriter())
                 {
                     _tbLoad.WriteXml(sw);
@@ -531,6 +539,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
             try
             {
                 var _tbLoad = LocalizarProdutoSubCategoria(xUsuario, xCategoria, xSubCategoria, out xRetTexto, out xRetNumero);
+                if (_tbLoad == null) return "";
                 using (StringWriter sw = new StringWriter())
                 {
                     _tbLoad.WriteXml(sw);
@@ -551,6 +560,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
             try
             {
                 var _tbLoad = LocalizarOpcoes(xUsuario, xIdItem, out xRetTexto, out xRetNumero);
+                if (_tbLoad == null) return "";
                 using (StringWriter sw = new StringWriter())
                 {
                     _tbLoad.WriteXml(sw);
@@ -572,6 +582,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
             try
             {
                 var _tbLoad = LocalizarPedidoItensOpcoes(xUsuario, xIdItem, out xRetTexto, out xRetNumero);
+                if (_tbLoad == null) return "";
                 using (StringWriter sw = new StringWriter())
                 {
                     _tbLoad.WriteXml(sw);
@@ -594,6 +605,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
             try
             {
                 var _tbLoad = LocalizarProduto(xUsuario, xCategoria, xSubcategoria, xCodigo, xDescricao, xMarca, out xRetTexto, out xRetNumero);
+                if (_tbLoad == null) return "";
                 using (StringWriter sw = new StringWriter())
                 {
                     _tbLoad.WriteXml(sw);
@@ -616,6 +628,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
             try
             {
                 var _tbLoad = LocalizarProdutoEstoque(xUsuario, xCodigo, out xRetTexto, out xRetNumero);
+                if (_tbLoad == null) return "";
                 using (StringWriter sw = new StringWriter())
                 {
                     _tbLoad.WriteXml(sw);
@@ -640,6 +653,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
             try
             {
                 var _tbUsuario = LocalizarUsuario(xUsuario, xCodigo, xUsuarioTerm, xNome, xSenha, out xRetTexto, out xRetNumero);
+                if (_tbUsuario == null) return "";
                 using (StringWriter sw = new StringWriter())
                 {
                     _tbUsuario.WriteXml(sw);
@@ -661,6 +675,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
             try
             {
                 var _tbUsuario = ListaMesas(xUsuario, out xRetTexto, out xRetNumero);
+                if (_tbUsuario == null) return "";
                 using (StringWriter sw = new StringWriter())
                 {
                     _tbUsuario.WriteXml(sw);
