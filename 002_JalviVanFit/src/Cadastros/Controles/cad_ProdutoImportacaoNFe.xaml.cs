@@ -405,6 +405,7 @@ namespace JalviVan.Fit.Cadastros.Controles
                 // Items.Refresh.
                 GrdSelecao.DataContext = GrdSelecao.DataContext;
                 
+                Tag = null;
                 EditarProduto.Visibility = Visibility.Collapsed;
                 switch (xTpDireacao)
                 {
