@@ -211,7 +211,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
             EditartbMovFaturaPagProds(tbMovFaturaPagProds);
         }
 
-        private static object ChaveOriginal(DataGridView xGrid)
+        internal static object ChaveOriginal(DataGridView xGrid)
         {
             DataRowView xLinha = xGrid.CurrentRow.DataBoundItem as DataRowView;
             if (xLinha != null && xLinha.Row.HasVersion(DataRowVersion.Original))
@@ -219,7 +219,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
             return xGrid.CurrentRow.Cells[0].Value;
         }
 
-        private static void ConfirmarLinha(DataGridView xGrid)
+        internal static void ConfirmarLinha(DataGridView xGrid)
         {
             DataRowView xLinha = xGrid.CurrentRow.DataBoundItem as DataRowView;
             if (xLinha != null)

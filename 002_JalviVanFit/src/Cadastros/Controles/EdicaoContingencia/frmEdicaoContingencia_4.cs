@@ -335,9 +335,9 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
             try
             {
                 // The WHERE filters on prod_idProd, the same value written to the first SET
-                // column. Every tbMovProdComb row sharing that id gets this row's values. If the
-                // id cell itself is edited, the WHERE looks for the new id rather than the stored
-                // one.
+                // column. Every tbMovProdComb row sharing that id gets this row's values. The
+                // WHERE uses the id the row was last saved with, so editing the id cell itself
+                // still updates the loaded rows.
                 String xSql = "UPDATE [dbo].[tbMovProdComb] " +
                               "                             " +
                               "SET[prod_idProd] =   @prod_idProd" +
@@ -360,7 +360,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                               "                              ,[sys_dUpdate] =   @sys_dUpdate" +
                               "                                " +
 
-                                "WHERE prod_idProd = @prod_idProd ";
+                                "WHERE prod_idProd = @prod_idProdOriginal ";
 
                 // The UPDATE runs on its own SqlConnection, built from xConecta's connection
                 // string. xConecta supplies that string and is closed in finally.
@@ -374,6 +374,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                 // the grid got from "select *" when it was bound. If the table's columns are
                 // reordered, values go to the wrong parameters without any error.
                 cmd.Parameters.AddWithValue("@prod_idProd", xDt.CurrentRow.Cells[0].Value);
+                cmd.Parameters.AddWithValue("@prod_idProdOriginal", frmEdicaoContingencia_3.ChaveOriginal(xDt));
                 cmd.Parameters.AddWithValue("@prod_cProdANP", xDt.CurrentRow.Cells[1].Value);
                 cmd.Parameters.AddWithValue("@prod_descANP", xDt.CurrentRow.Cells[2].Value);
                 cmd.Parameters.AddWithValue("@prod_pGLP", xDt.CurrentRow.Cells[3].Value);
@@ -395,6 +396,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                 // The affected-row count is not checked. The success message appears whenever no
                 // exception is thrown, even if no row matched the WHERE.
                 cmd.ExecuteNonQuery();
+                frmEdicaoContingencia_3.ConfirmarLinha(xDt);
                 }
 
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
@@ -436,7 +438,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                               "                            ,[prod_descCampo] =             @prod_descCampo" +
                               "                     ,[prod_vCampo] =                @prod_vCampo" +
                               "                          " +
-                              "WHERE                  prod_idInf = @prod_idInf ";
+                              "WHERE                  prod_idInf = @prod_idInfOriginal ";
 
                 using (SqlConnection conn = new SqlConnection(xConecta.StringConexao))
                 {
@@ -445,11 +447,13 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                 SqlCommand cmd = new SqlCommand(xSql, conn);
 
                 cmd.Parameters.AddWithValue("@prod_idInf", xDt.CurrentRow.Cells[0].Value);
+                cmd.Parameters.AddWithValue("@prod_idInfOriginal", frmEdicaoContingencia_3.ChaveOriginal(xDt));
                 cmd.Parameters.AddWithValue("@prod_idProd", xDt.CurrentRow.Cells[1].Value);
                 cmd.Parameters.AddWithValue("@prod_descCampo", xDt.CurrentRow.Cells[2].Value);
                 cmd.Parameters.AddWithValue("@prod_vCampo", xDt.CurrentRow.Cells[3].Value);        
 
                 cmd.ExecuteNonQuery();
+                frmEdicaoContingencia_3.ConfirmarLinha(xDt);
                 }
 
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
@@ -527,7 +531,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                                "                           ,[sys_dInsert] =                         @sys_dInsert" +
                                "                                ,[sys_dUpdate] =                         @sys_dUpdate" +
                                "                                 " +
-                               "WHERE prod_idImposto = @prod_idImposto ";
+                               "WHERE prod_idImposto = @prod_idImpostoOriginal ";
 
                 using (SqlConnection conn = new SqlConnection(xConecta.StringConexao))
                 {
@@ -536,6 +540,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                 SqlCommand cmd = new SqlCommand(xSql, conn);
 
                 cmd.Parameters.AddWithValue("@prod_idImposto", xDt.CurrentRow.Cells[0].Value);
+                cmd.Parameters.AddWithValue("@prod_idImpostoOriginal", frmEdicaoContingencia_3.ChaveOriginal(xDt));
                 cmd.Parameters.AddWithValue("@prod_idProd", xDt.CurrentRow.Cells[1].Value);     
                 cmd.Parameters.AddWithValue("@prod_icms_orig", xDt.CurrentRow.Cells[2].Value);
                 cmd.Parameters.AddWithValue("@prod_icms_cst", xDt.CurrentRow.Cells[3].Value);
@@ -583,6 +588,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                 
 
                 cmd.ExecuteNonQuery();
+                frmEdicaoContingencia_3.ConfirmarLinha(xDt);
                 }
 
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
@@ -628,7 +634,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                               "                        ,[sys_dInsert] =         @sys_dInsert" +
                               "                         ,[sys_dUpdate] =         @sys_dUpdate" +
                               "                                  " +
-                              "WHERE prod_idProdEstoque = @prod_idProdEstoque ";
+                              "WHERE prod_idProdEstoque = @prod_idProdEstoqueOriginal ";
 
                 using (SqlConnection conn = new SqlConnection(xConecta.StringConexao))
                 {
@@ -637,6 +643,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                 SqlCommand cmd = new SqlCommand(xSql, conn);
 
                 cmd.Parameters.AddWithValue("@prod_idProdEstoque", xDt.CurrentRow.Cells[0].Value);
+                cmd.Parameters.AddWithValue("@prod_idProdEstoqueOriginal", frmEdicaoContingencia_3.ChaveOriginal(xDt));
                 cmd.Parameters.AddWithValue("@prod_idProd", xDt.CurrentRow.Cells[1].Value);
                 cmd.Parameters.AddWithValue("@prod_idProduto", xDt.CurrentRow.Cells[2].Value);
                 cmd.Parameters.AddWithValue("@prod_cProd", xDt.CurrentRow.Cells[3].Value);
@@ -652,6 +659,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                 
 
                 cmd.ExecuteNonQuery();
+                frmEdicaoContingencia_3.ConfirmarLinha(xDt);
                 }
 
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
@@ -693,7 +701,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                               "                         ,[prod_vDesc] =              @prod_vDesc" +
                               "                             ,[sys_dUpdate] =             @sys_dUpdate" +
                               "                           " +
-                              "WHERE prod_idMovPromocao = @prod_idMovPromocao ";
+                              "WHERE prod_idMovPromocao = @prod_idMovPromocaoOriginal ";
 
                 using (SqlConnection conn = new SqlConnection(xConecta.StringConexao))
                 {
@@ -702,6 +710,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                 SqlCommand cmd = new SqlCommand(xSql, conn);
 
                 cmd.Parameters.AddWithValue("@prod_idMovPromocao", xDt.CurrentRow.Cells[0].Value);
+                cmd.Parameters.AddWithValue("@prod_idMovPromocaoOriginal", frmEdicaoContingencia_3.ChaveOriginal(xDt));
                 cmd.Parameters.AddWithValue("@prod_idProd", xDt.CurrentRow.Cells[1].Value);
                 cmd.Parameters.AddWithValue("@prod_idPromocao", xDt.CurrentRow.Cells[2].Value);
                 cmd.Parameters.AddWithValue("@prod_descPromocao", xDt.CurrentRow.Cells[3].Value);
@@ -712,6 +721,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
 
 
                 cmd.ExecuteNonQuery();
+                frmEdicaoContingencia_3.ConfirmarLinha(xDt);
                 }
 
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
