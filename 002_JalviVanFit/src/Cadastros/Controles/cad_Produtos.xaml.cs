@@ -403,10 +403,10 @@ namespace JalviVan.Fit.Cadastros.Controles
                 return false;
             }
 
-            // Only the digits of the value from Converte.CString(..., 8) are counted, and fewer
-            // than 8 rejects the save. Registro_PreenchePropriedades stores the same expression as
-            // CodNcm, so what is checked and what is saved stay in step.
-            if (Converte.CStringNumeros(Converte.CString(cmbNcm.Text, 8)).Length < 8)
+            // The first 8 digits of the NCM text are counted, and fewer than 8 rejects the save.
+            // Registro_PreenchePropriedades stores the same expression as CodNcm, so what is
+            // checked and what is saved stay in step.
+            if (Converte.CString(Converte.CStringNumeros(cmbNcm.Text), 8).Length < 8)
             {
                 Configuracoes.MostrarMensagem(TituloTela, "O código NCM informado é inválido.", Mensagem.TpMensagem.Alerta);
                 return false;
@@ -555,7 +555,7 @@ namespace JalviVan.Fit.Cadastros.Controles
             xProd.IdNcm = Converte.CInt(cmbNcm.SelectedValue);
             // Same digit-only expression that Registro_VerificarObrigatorios validates, so CodNcm
             // always has the length that was checked.
-            xProd.CodNcm = Converte.CStringNumeros(Converte.CString(cmbNcm.Text, 8));
+            xProd.CodNcm = Converte.CString(Converte.CStringNumeros(cmbNcm.Text), 8);
 
             //Código ORIGEM do produto
             xProd.Origem = Converte.CInt(cmbOrigem.SelectedValue);
