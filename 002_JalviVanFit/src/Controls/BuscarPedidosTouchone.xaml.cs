@@ -1052,7 +1052,7 @@ namespace JalviVan.Fit.Controls
                         new XElement("xlgr", dadosPedido.EnderecoEntrega?.Logradouro ?? ""),
                         new XElement("nro", dadosPedido.EnderecoEntrega?.Numero ?? ""),
                         new XElement("xcpl", dadosPedido.EnderecoEntrega?.Complemento ?? ""),
-                        new XElement("xbairro", dadosPedido.EnderecoEntrega?.Complemento ?? ""),
+                        new XElement("xbairro", dadosPedido.EnderecoEntrega?.Bairro ?? ""),
                         new XElement("cmun", dadosPedido.EnderecoEntrega?.CodigoMunicipio ?? ""),
                         new XElement("xmun", dadosPedido.EnderecoEntrega?.Municipio ?? ""),
                         new XElement("uf", dadosPedido.EnderecoEntrega?.Uf ?? "")),
