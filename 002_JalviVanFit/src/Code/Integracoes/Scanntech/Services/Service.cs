@@ -53,13 +53,20 @@ namespace JalviVan.Fit.Code.Integracoes.Scanntech.Services
         }
 
         /// <summary>
-        /// Expects the error body to be a ResponseResult; a body that is not JSON makes Deserialize
-        /// throw.
+        /// Expects the error body to be a ResponseResult; an empty, non-JSON or null body falls
+        /// back to the reason phrase.
         /// </summary>
         private void TratarErro(HttpResponseMessage response)
         {
-            var content = DeserializarObjetoResponse<ResponseResult>(response);
-            Errors.Add($"StatusCode: {(int)response.StatusCode}. Motivo: {content.Message}");
+            ResponseResult content = null;
+            try
+            {
+                content = DeserializarObjetoResponse<ResponseResult>(response);
+            }
+            catch (JsonException)
+            {
+            }
+            Errors.Add($"StatusCode: {(int)response.StatusCode}. Motivo: {content?.Message ?? response.ReasonPhrase}");
         }
 
         /// <summary>
