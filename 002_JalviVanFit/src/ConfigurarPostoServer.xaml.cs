@@ -402,6 +402,7 @@ namespace JalviVan.Fit
             Fit.Code.Configuracoes.Cor_PDV.InicializarCores(this, null);
 
             this.ImgCancelar.Loaded += Code.Configuracoes.Cor_PDV.ImageTerciaria_Loaded;
+            Closed += (s, e) => { if (xTmrStatusServico != null) xTmrStatusServico.Stop(); };
 
             Registro_Preencher();
         }
