@@ -143,7 +143,8 @@ namespace JalviVan.Ecommerce.Controls.Style
             {
                 // Writing Text runs the Data mask again, and the "dd/MM/yyyy" digits are stable
                 // under that formatting.
-                TxtTarget.Text = SeltaTix.Shared.Util.Converte.ToDate(ClCalendario.SelectedDate).ToString("dd/MM/yyyy");
+                if (ClCalendario.SelectedDate.HasValue)
+                    TxtTarget.Text = SeltaTix.Shared.Util.Converte.ToDate(ClCalendario.SelectedDate).ToString("dd/MM/yyyy");
                 ClCalendario.Tag = false;
                 Registro_VisibleCalendario();
             }
