@@ -11,6 +11,7 @@ using JalviVan.Fit.Classe.code.Integracoes.ValeZenlenex.ValeModels;
 using JalviVan.Fit.Classe.code.Integracoes.Vasilhames;
 using JalviVan.Fit.Classe.code.Integracoes.Vasilhames.VasilhameModels;
 using JalviVan.Fit.Classe.code.propaganda;
+using JalviVan.Fit.Classe.code.propaganda.model;
 using JalviVan.Fit.Classe.DvrIntelbras;
 using JalviVan.Fit.Classe.linq;
 using Xunit;
@@ -97,6 +98,44 @@ namespace JalviVan.Tests
         }
 
         [Fact]
+        public void ValeDeEstornoFicaSoComOsItensDaVenda()
+        {
+            List<ProdutoVasilhame> vasilhames = new List<ProdutoVasilhame>
+            {
+                new ProdutoVasilhame { Codigo = "GARRAFAO", ListaProdutos = new List<string> { "789100" } },
+                new ProdutoVasilhame { Codigo = "ENGRADADO", ListaProdutos = new List<string>() }
+            };
+            List<vwMovProd> venda = new List<vwMovProd> { new vwMovProd { prod_cProd = "10", prod_cEan = "789100", prod_qCom = 2 } };
+            Vale recebido = new Vale
+            {
+                Valor = 35m,
+                TrocaItens = new List<ValeTrocaItens>
+                {
+                    new ValeTrocaItens { CodProduto = "ENGRADADO", QCom = 1, VProd = 10m },
+                    new ValeTrocaItens { CodProduto = "GARRAFAO", QCom = 2, VProd = 25m }
+                }
+            };
+
+            Vale estorno = VasilhameService.GerarValeEstorno(recebido, 25m, vasilhames, venda, null);
+
+            Assert.Equal(new[] { "GARRAFAO" }, estorno.TrocaItens.Select(x => x.CodProduto).ToArray());
+            Assert.Equal(estorno.Valor, estorno.TrocaItens.Sum(x => x.VProd));
+        }
+
+        [Fact]
+        public void TabelaDeVasilhamesTemOsTiposDasPropriedades()
+        {
+            var tabela = new List<ProdutoVasilhame> { new ProdutoVasilhame { Codigo = "GARRAFAO", Valor = 12.5m, Status = StatusProdutoVasilhame.Ativado } }.ToDataTable();
+
+            Assert.Equal(typeof(string), tabela.Columns["Codigo"].DataType);
+            Assert.Equal(typeof(decimal), tabela.Columns["Valor"].DataType);
+            Assert.Equal(typeof(Guid), tabela.Columns["Id"].DataType);
+            Assert.Equal(DBNull.Value, tabela.Rows[0]["Id"]);
+            Assert.Equal(12.5m, tabela.Rows[0]["Valor"]);
+            Assert.Equal("Ativado", tabela.Rows[0]["Status"].ToString());
+        }
+
+        [Fact]
         public void PropagandasDoClienteVemDaApi()
         {
             string json = "{\"RetTexto\":\"OK\",\"response\":[{\"Id\":\"" + Guid.NewGuid() + "\",\"Html\":\"<p>Oferta</p>\",\"Descricao\":\"Oferta da semana\",\"TempoExibicao\":5}]}";
@@ -109,6 +148,22 @@ namespace JalviVan.Tests
                 Pedido pedido = api.Proximo();
                 Assert.Equal("/api/Anuncio/Cliente?Cnpj=12345678000195&Local=0,1", pedido.Caminho);
                 Assert.False(string.IsNullOrEmpty(pedido.Cabecalhos["pass"]));
+            }
+        }
+
+        [Fact]
+        public void LeituraJaConfirmadaEAtualizadaPeloId()
+        {
+            Guid id = Guid.NewGuid();
+            string json = "{\"RetTexto\":\"OK\",\"response\":{\"Id\":\"" + id + "\"}}";
+            using (ServidorHttp api = new ServidorHttp(p => Tuple.Create(200, json, "application/json")))
+            {
+                var retorno = new clPropaganda.Propaganda(api.Url.TrimEnd('/')).ConfirmarLeitura(new clAnuncioResposta { Id = id });
+
+                Assert.Equal(HttpStatusCode.OK, retorno.Item3);
+                Pedido pedido = api.Proximo();
+                Assert.Equal("PUT", pedido.Metodo);
+                Assert.Equal("/api/Respostas/" + id, pedido.Caminho);
             }
         }
 
