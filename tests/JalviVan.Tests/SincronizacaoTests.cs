@@ -67,6 +67,14 @@ namespace JalviVan.Tests
         }
 
         [Fact]
+        public void PendenciasDeVendasQueOBancoNaoRecebeVoltamComErro()
+        {
+            clRecepcao.Recepcao_Erros recepcao = new clRecepcao.Recepcao_Erros { StringConexao = "Data Source=127.0.0.1,1;Initial Catalog=dbjalvivanfit;Connect Timeout=1" };
+            recepcao.Registro_TrazerPendenciasDeVendas();
+            Assert.Equal(1, recepcao.RetNumero);
+        }
+
+        [Fact]
         public void RecebimentoPorWcfPassaPelasChecagensDoServico()
         {
             using (ServicoSincronizacao servico = new ServicoSincronizacao())
