@@ -28,5 +28,18 @@ namespace JalviVan.Tests
             login.Registro_Logar(1, true, TpCriptografia.MD5);
             Assert.Equal("Biometria inválida", login.RetTexto);
         }
+
+        [Fact]
+        public void ConsultaDeModificadoresQueFalhaNoBancoDevolveErro()
+        {
+            const string conexao = "Data Source=127.0.0.1,1;Initial Catalog=dbjalvivanfit;Connect Timeout=1";
+            clModificadores.Modificador_Dados dados = new clModificadores.Modificador_Dados { Id_Master = 1, StringConexao = conexao };
+            Assert.Null(dados.Registro_Consulta());
+            Assert.Equal(1, dados.RetNumero);
+
+            clModificadores.Modificador_Produtos produtos = new clModificadores.Modificador_Produtos { Id_Master = 1, StringConexao = conexao };
+            Assert.Null(produtos.Registro_Consulta());
+            Assert.Equal(1, produtos.RetNumero);
+        }
     }
 }
