@@ -87,6 +87,7 @@ namespace TelriZo.TerminalServer.Classe.code
                 DataTable tabela = cn.MDataTable(xSql);
                 if (cn.RetNumero == 1)
                 {
+                    base.RetNumero = 1;
                     base.RetTexto = cn.RetTexto;
                     return null;
                 }
