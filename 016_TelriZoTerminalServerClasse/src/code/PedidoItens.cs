@@ -589,6 +589,7 @@ namespace TelriZo.TerminalServer.Classe.code
 
                 if (db.RetNumero == 1)
                 {
+                    RetNumero = 1;
                     RetTexto = db.RetTexto;
                     return null;
                 }
@@ -642,6 +643,7 @@ namespace TelriZo.TerminalServer.Classe.code
 
                 if (db.RetNumero == 1)
                 {
+                    RetNumero = 1;
                     RetTexto = db.RetTexto;
                     return null;
                 }
@@ -700,6 +702,7 @@ namespace TelriZo.TerminalServer.Classe.code
 
                 if (db.RetNumero == 1)
                 {
+                    RetNumero = 1;
                     RetTexto = db.RetTexto;
                     return null;
                 }
