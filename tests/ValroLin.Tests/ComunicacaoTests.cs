@@ -139,5 +139,38 @@ namespace ValroLin.Tests
             Assert.Equal("705", parametros[E_PWINFO.PWINFO_TRNORIGAMNT.ToString()]);
             Assert.Equal("000123", parametros[E_PWINFO.PWINFO_TRNORIGNSU.ToString()]);
         }
+
+        [Fact]
+        public void ValorSemCentavosVaiEmCentavosNaVendaENoCancelamento()
+        {
+            var venda = new DadosVenda { ValorTotal = 10m, Financiamento = TipoFinanciamento.AVista };
+            Assert.Equal("1000", venda.getListaParametros().Single(p => p.parameterCode == (ushort)E_PWINFO.PWINFO_TOTAMNT).parameterValue);
+
+            var parametros = new DadosCancelamento { ValorTotal = 7.5m, NsuOriginal = "1", CodigoAutorizacao = "1" }
+                .getListaParametros().ToDictionary(p => p.parameterName, p => p.parameterValue);
+            Assert.Equal("750", parametros[E_PWINFO.PWINFO_TOTAMNT.ToString()]);
+            Assert.Equal("750", parametros[E_PWINFO.PWINFO_TRNORIGAMNT.ToString()]);
+        }
+
+        [Fact]
+        public void CancelamentoSiTefDepoisDeUmaVendaVoltaComoCancelamento()
+        {
+            var retornos = new Retornos();
+            var tef = retornos.Criar(Comunicacao.TipoTEF.SiTef);
+            var venda = new DadosVenda { IdFaturaTef = Guid.NewGuid(), Operador = "1", IPServer = "127.0.0.1", IdLoja = "00000000", IdTerminal = "1", CNPJ = "12345678000199", CNPJSoftwareHouse = "" };
+            var cancelamento = new DadosCancelamento { IdFaturaTef = Guid.NewGuid(), ValorTotal = 1.00m, Operador = "1", IPServer = "127.0.0.1", IdLoja = "00000000", IdTerminal = "1", CNPJ = "12345678000199", CNPJSoftwareHouse = "" };
+
+            tef.IniciarVenda(venda);
+            Assert.True(retornos.Finalizou.Wait(TimeSpan.FromSeconds(20)));
+            Assert.Equal(StatusTransacao.PagamentoConfirmado, retornos.Dados.statusTransacao);
+            retornos.Finalizou.Reset();
+
+            // The library is not here, so the cancellation ends with its error, reported as such.
+            tef.IniciarCancelamento(cancelamento);
+            Assert.True(retornos.Finalizou.Wait(TimeSpan.FromSeconds(20)));
+            Assert.Equal(1, retornos.Retorno);
+            Assert.Equal(StatusTransacao.CancelamentoConfirmado, retornos.Dados.statusTransacao);
+            Assert.Equal(cancelamento.IdFaturaTef, retornos.Dados.IdFaturaTef);
+        }
     }
 }

@@ -116,6 +116,24 @@ namespace ValroLin.Tests
         }
 
         [Fact]
+        public void PendenteEncontradaPeloIdDoPagamentoEnviadoNaVenda()
+        {
+            var venda = Venda();
+            respostas["getTransactions"] = "{\"data\":{\"status\":2,\"data\":{\"docs\":[" +
+                "{\"transactionId\":\"" + Guid.NewGuid() + "\",\"status\":\"CANCELED\"}," +
+                "{\"transactionId\":\"" + venda.IdFaturaPag + "\",\"status\":\"CONFIRMED\",\"acquirerNsu\":\"000888\",\"authorizeCode\":\"123456\"}]}}}";
+            var retornos = new ComunicacaoTests.Retornos();
+
+            retornos.Criar(Comunicacao.TipoTEF.PayTef).VerificaTransacaoPendente(venda);
+
+            Assert.True(retornos.Finalizou.Wait(TimeSpan.FromSeconds(30)));
+            Assert.Equal(0, retornos.Retorno);
+            Assert.Equal(StatusTransacao.Confirmada, retornos.Dados.statusTransacao);
+            Assert.Equal("000888", retornos.Dados.NSU);
+            Assert.Equal(venda.IdFaturaTef, retornos.Dados.IdFaturaTef);
+        }
+
+        [Fact]
         public void VendaNegadaEFinalizadaComAMensagemDoAgente()
         {
             respostas["transactionManagerStart"] = "{\"data\":{\"status\":5,\"message\":\"SALDO INSUFICIENTE\"}}";
