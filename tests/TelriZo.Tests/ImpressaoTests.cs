@@ -137,5 +137,40 @@ namespace TelriZo.Tests
                 Directory.Delete(pasta, true);
             }
         }
+
+        [Fact]
+        public void ImpressoraDoSetorFalhandoDevolveOErro()
+        {
+            string pasta = Ambiente.PastaTemporaria();
+            string modelo = Path.Combine(Funcoes.CurrentDirectory, "impressaoSetorCustomizado.txt");
+            File.WriteAllText(modelo, "{Produtos}{Quantidade} X {Codigo} {Descricao}\n{/Produtos}");
+            try
+            {
+                // The sector printer is a file in a folder that does not exist, so sending fails.
+                string impressora = Path.Combine(pasta, "desligada", "COM1");
+                var itens = new List<vwPedidoItensPendentesSetor>
+                {
+                    new vwPedidoItensPendentesSetor { ped_idItemInt = 7, ped_idPedido = 42, ped_nroComanda = "C7", ped_nroMesa = 3, ped_codProduto = "10", ped_descProduto = "PIZZA", ped_qCom = 2, ped_vUnCom = 20, ped_indStatus = 0, ped_descsetor = impressora + "|32|GENERICO|1", sys_dInsert = DateTime.Now, ped_codVendedor = "ANA" }
+                };
+                var confirmados = new List<string>();
+                ImpressaoSetor.ItemImpressoEvent confirmar = (object pi, string id, int status, out int numero, out string texto) =>
+                {
+                    confirmados.Add(id);
+                    numero = 0;
+                    texto = "";
+                };
+
+                ImpressaoSetor.Registro_ImprimirSetorList(itens, null, confirmar, "C", 1, pasta, true, 2, 3, 0, out string retTexto, out int retNumero);
+
+                Assert.Equal(1, retNumero);
+                Assert.StartsWith("Erro: EnviarImpressora", retTexto);
+                Assert.Empty(confirmados);
+            }
+            finally
+            {
+                File.Delete(modelo);
+                Directory.Delete(pasta, true);
+            }
+        }
     }
 }

@@ -134,6 +134,34 @@ namespace TelriZo.Tests
             }
         }
 
+        [Fact]
+        public void CatracaSegueDepoisDeUmArquivoIncompleto()
+        {
+            string pasta = Ambiente.PastaTemporaria();
+            string processado = Path.Combine(pasta, "D_0001.xml");
+            // Files still being written by the turnstile, listed around the processed one.
+            File.WriteAllText(Path.Combine(pasta, "D_0000.xml"), "<DATAPACKET><ROWDATA><ROW ID_COM");
+            File.WriteAllText(Path.Combine(pasta, "D_0009.xml"), "<DATAPACKET><ROWDATA>");
+            File.WriteAllText(processado, "<DATAPACKET><ROWDATA><ROW ID_COMANDA=\"C001\" EVENTO=\"S\" /></ROWDATA></DATAPACKET>");
+            Configuracoes.CfgTerminal.CfgCaminhoCatracaAdvances = pasta;
+            var leitura = new Thread(CatracaIntegracao.VerificarPastaAdvances) { IsBackground = true };
+            leitura.Start();
+            try
+            {
+                for (int i = 0; i < 50 && File.Exists(processado); i++)
+                    Thread.Sleep(100);
+
+                Assert.False(File.Exists(processado));
+                Assert.True(File.Exists(Path.Combine(pasta, "D_0000.xml")));
+            }
+            finally
+            {
+                Directory.Delete(pasta, true);
+                Assert.True(leitura.Join(5000));
+                Configuracoes.CfgTerminal.CfgCaminhoCatracaAdvances = "";
+            }
+        }
+
         [ServiceContract(Name = "ISyncService", Namespace = "http://tempuri.org/")]
         public interface IEstoqueRetaguarda
         {
