@@ -546,6 +546,7 @@ namespace JalviVan.Dispositivos.Display
             this.RetTexto = "Display Inicializado com Sucesso.";
             try
             {
+                if (this.xDisplay != null && this.xDisplay.IsAtivo()) this.xDisplay.Desativar();
                 if (modelodisplay == TpModeloDisplay.GertecTecladoT55)
                 {
                     this.xDisplay = new Tec55Display();
