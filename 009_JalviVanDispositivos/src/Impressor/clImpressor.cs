@@ -611,7 +611,7 @@ namespace JalviVan.Dispositivos.Impressor
                 RetTexto = "Consulta não Disponível";
                 return 0;
             }
-            catch (ACBrFramework.ACBrException e)
+            catch (Exception e)
             {
                 RetNumero = 1;
                 RetTexto = e.Message;
@@ -639,7 +639,7 @@ namespace JalviVan.Dispositivos.Impressor
                 RetTexto = "Consulta não Disponível";
                 return 0;
             }
-            catch (ACBrFramework.ACBrException e)
+            catch (Exception e)
             {
                 RetNumero = 1;
                 RetTexto = e.Message;
@@ -667,7 +667,7 @@ namespace JalviVan.Dispositivos.Impressor
                 RetTexto = "Consulta Indisponível";
                 return false;
             }
-            catch (ACBrFramework.ACBrException e)
+            catch (Exception e)
             {
                 RetNumero = 1;
                 RetTexto = e.Message;
@@ -697,7 +697,7 @@ namespace JalviVan.Dispositivos.Impressor
                     RetTexto = "Cupom Aberto com Sucesso";
                 }
             }
-            catch (ACBrFramework.ACBrException e)
+            catch (Exception e)
             {
                 RetNumero = 1;
                 RetTexto = e.Message;
@@ -729,7 +729,7 @@ namespace JalviVan.Dispositivos.Impressor
                     RetTexto = "Item Inserido com Sucesso";
                 }
             }
-            catch (ACBrFramework.ACBrException e)
+            catch (Exception e)
             {
                 RetNumero = 1;
                 RetTexto = e.Message;
@@ -756,7 +756,7 @@ namespace JalviVan.Dispositivos.Impressor
                     RetTexto = "Fechamento Iniciado com Sucesso";
                 }
             }
-            catch (ACBrFramework.ACBrException e)
+            catch (Exception e)
             {
                 RetNumero = 1;
                 RetTexto = e.Message;
@@ -792,7 +792,7 @@ namespace JalviVan.Dispositivos.Impressor
                     RetTexto = "Pagamento Inserido com Sucesso";
                 }
             }
-            catch (ACBrFramework.ACBrException e)
+            catch (Exception e)
             {
                 RetNumero = 1;
                 RetTexto = e.Message;
@@ -819,7 +819,7 @@ namespace JalviVan.Dispositivos.Impressor
                     RetTexto = "Cupom Finalizado com Sucesso";
                 }
             }
-            catch (ACBrFramework.ACBrException e)
+            catch (Exception e)
             {
                 RetNumero = 1;
                 RetTexto = e.Message;
@@ -846,7 +846,7 @@ namespace JalviVan.Dispositivos.Impressor
                     RetTexto = "Cupom Cancelado com Sucesso";
                 }
             }
-            catch (ACBrFramework.ACBrException e)
+            catch (Exception e)
             {
                 RetNumero = 1;
                 RetTexto = e.Message;
@@ -876,7 +876,7 @@ namespace JalviVan.Dispositivos.Impressor
                     RetTexto = "Item cancelado com Sucesso";
                 }
             }
-            catch (ACBrFramework.ACBrException e)
+            catch (Exception e)
             {
                 RetNumero = 1;
                 RetTexto = e.Message;
