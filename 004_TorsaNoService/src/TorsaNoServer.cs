@@ -127,6 +127,7 @@ namespace TorsaNo.Service
                 catch (Exception x)
                 {
                     TorleRix.Util.Log.SalvarLogDia("PostoServer", "Erro ao Inicializar o Serviço: " + x.Message);
+                    throw;
                 }
             }
         }
