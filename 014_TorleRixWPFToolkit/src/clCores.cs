@@ -760,17 +760,22 @@ namespace TorleRix.WPF.Toolkit
                     {
                         LogoCliente = new BitmapImage(new Uri(Util.Funcoes.CurrentDirectory + "\\Logo.png"));
 
-                        // Logos larger than 600 in either dimension are decoded again with both
-                        // decode sizes set to 600. This always yields 600 × 600, even if the
-                        // aspect ratio changes.
+                        // Logos larger than 600 in either dimension are decoded again with the
+                        // longer side set to 600, so the aspect ratio is kept.
                         if (LogoCliente.Width > 600 || LogoCliente.Height > 600)
                         {
                             BitmapImage src = new BitmapImage();
 
                             src.BeginInit();
                             src.UriSource = new Uri(Util.Funcoes.CurrentDirectory + "\\Logo.png");
-                            src.DecodePixelHeight = 600;
-                            src.DecodePixelWidth = 600;
+                            if (LogoCliente.Width >= LogoCliente.Height)
+                            {
+                                src.DecodePixelWidth = 600;
+                            }
+                            else
+                            {
+                                src.DecodePixelHeight = 600;
+                            }
                             src.EndInit();
 
                             LogoCliente = src;
