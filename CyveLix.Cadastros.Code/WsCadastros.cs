@@ -14,7 +14,7 @@ namespace CyveLix.Cadastros.Code
         #region "Propriedades"
         private int timeout = 600000;
 
-        private string url = "http://wscadastros.example/v001/servicecadastros.asmx";
+        private string url = "https://wscadastros.example/v001/servicecadastros.asmx";
         public string URL
         {
             get { return url; }
