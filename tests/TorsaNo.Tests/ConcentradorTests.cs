@@ -1,5 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using TorsaNo.Classe;
 using TorsaNo.Classe.code;
 using Xunit;
@@ -112,6 +116,40 @@ namespace TorsaNo.Tests
                 // The controller answers (E) for a nozzle it does not have: no echo, no success.
                 Assert.False(amb.Posto.EnviaModoOperacao(20, ComunicacaoPosto.TpModoOperacao.Liberar));
                 Assert.Equal("Erro ao Executar o Comando", amb.Posto.RetTexto);
+            }
+        }
+
+        [Fact]
+        public void Reply_arriving_in_two_parts_is_read_whole()
+        {
+            string status = "(S" + new string('L', 32) + "20261213100000" + "00)";
+            var servidor = new TcpListener(IPAddress.Loopback, 0);
+            servidor.Start();
+            new Thread(() =>
+            {
+                using (var cliente = servidor.AcceptTcpClient())
+                {
+                    var stream = cliente.GetStream();
+                    stream.Read(new byte[64], 0, 64);
+                    byte[] resposta = Encoding.ASCII.GetBytes(status);
+                    stream.Write(resposta, 0, 20);
+                    Thread.Sleep(300);
+                    stream.Write(resposta, 20, resposta.Length - 20);
+                    try { stream.Read(new byte[64], 0, 64); } catch (System.IO.IOException) { }
+                }
+            }) { IsBackground = true }.Start();
+
+            var link = new ComunicacaoRede(0, 20, 2000, "127.0.0.1", ((IPEndPoint)servidor.LocalEndpoint).Port, "", 2);
+            try
+            {
+                Assert.True(link.Iniciar_Conexao(), link.RetTexto);
+                Assert.Equal(status, link.AtualizarStatusCanais());
+                Assert.Equal(0, link.RetNumero);
+            }
+            finally
+            {
+                link.Fechar_Conexao();
+                servidor.Stop();
             }
         }
     }

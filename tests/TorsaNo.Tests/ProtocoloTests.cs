@@ -23,6 +23,26 @@ namespace TorsaNo.Tests
         }
 
         [Fact]
+        public void Empty_or_one_character_reply_fails_the_checksum()
+        {
+            Assert.False(ComunicacaoConcentrador.CheckSum(""));
+            Assert.False(ComunicacaoConcentrador.CheckSum("(0)"));
+        }
+
+        [Fact]
+        public void Reply_text_holds_only_the_characters_received()
+        {
+            var link = new ComunicacaoRede(0, 0, 100, "127.0.0.1", 1, "", 2);
+            // A longer earlier reply is still in the buffer behind the short one.
+            char[] buffer = new char[1000];
+            ("(S" + new string('L', 32) + "20261213100000" + "00)").CopyTo(0, buffer, 0, 51);
+            "(0)".CopyTo(0, buffer, 0, 3);
+
+            Assert.Equal("(0)", link.RetString(buffer, 3, out bool completo));
+            Assert.True(completo);
+        }
+
+        [Fact]
         public void Fueling_frame_is_accepted_by_length_and_checksum_only()
         {
             string quadro = "(" + Dados + ComunicacaoConcentrador.retCheckSum(Dados) + ")";
