@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using SeltaTix.Estrutura.Models.Enums;
 using SeltaTix.Models;
 using SeltaTix.Models.Aplicacao;
+using SeltaTix.Models.Model.Sincronizacao;
 using SeltaTix.Shared.Util;
 using Xunit;
 
@@ -72,6 +73,19 @@ namespace SeltaTix.Tests
             Assert.Equal("abc", credenciais[TipoCredencialEnum.SiteMercadoClientId]);
             Assert.Equal("", credenciais[TipoCredencialEnum.SiteMercadoLojaId]);
             Assert.True(credenciais.ContainsKey("Site Mercado Loja Id"));
+        }
+
+        [Fact]
+        public void Sincronizacao_PorcentagemEhProcessadosSobreOTotal()
+        {
+            var sinc = new SincronizacaoProcessadaResponse { TotalProdutos = 1000, TotalProdutosProcessados = 250 };
+            sinc.Calcular();
+            Assert.Equal(25m, sinc.Porcentagem);
+
+            sinc.TotalProdutos = 400;
+            sinc.TotalProdutosProcessados = 200;
+            sinc.Calcular();
+            Assert.Equal(50m, sinc.Porcentagem);
         }
     }
 }
