@@ -98,6 +98,28 @@ namespace JalviVan.Dispositivos.Tests
             Assert.Equal(1, imp.RetNumero);
         }
 
+        [Fact]
+        public void TrocaDeImpressoraFiscalParaNaoFiscal_AtivaSemErro()
+        {
+            var imp = new clImpressor { Impressor = "F_Bematech", Porta = arquivo + ".ecf" };
+            imp.Ativar(clPropriedadesImpressor.TpImpressor.ECF);
+
+            imp.Impressor = "Bematech MP-4200 TH";
+            imp.Porta = arquivo;
+            imp.Ativar(clPropriedadesImpressor.TpImpressor.NAOFISCAL);
+            Assert.True(imp.RetNumero == 0, imp.RetTexto);
+        }
+
+        [Fact]
+        public void ImpressoraFiscalNaoAtivada_ConsultasInformamOErro()
+        {
+            var imp = new clImpressor { Impressor = "F_Bematech" };
+            Assert.Equal(0, imp.RetNumCupom());
+            Assert.Equal(1, imp.RetNumero);
+            Assert.Equal(0, imp.RetNumItem());
+            Assert.Equal(1, imp.RetNumero);
+        }
+
         public void Dispose() { if (File.Exists(arquivo)) File.Delete(arquivo); }
     }
 
@@ -119,6 +141,24 @@ namespace JalviVan.Dispositivos.Tests
                 var recebido = pty.Aguardar("TOTAL 10,00", 15000);
                 dis.Desativar();
                 Assert.Contains("TOTAL 10,00", recebido);
+            }
+        }
+
+        [Fact]
+        public void Display_TextoLongoComCursorPertoDoFim_EhEscrito()
+        {
+            using (var pty = new Pty())
+            {
+                var dis = new clDisplay { ModeloDisplay = clDisplay.TpModeloDisplay.GertecSerial, Porta = pty.Porta };
+                dis.Ativar();
+                Assert.True(dis.RetNumero == 0, dis.RetTexto);
+                // A little longer than the display, with the cursor (underscore) past the middle near the end.
+                int colunas = dis.Colunas;
+                dis.EscreverLinha(new string('A', colunas * 3 / 4) + "_" + new string('B', colunas / 4 + 4), 1);
+                int retorno = dis.RetNumero;
+                string texto = dis.RetTexto;
+                dis.Desativar();
+                Assert.True(retorno == 0, texto);
             }
         }
 
