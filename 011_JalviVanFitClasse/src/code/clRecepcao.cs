@@ -465,6 +465,7 @@ namespace JalviVan.Fit.Classe.code
 
                     if (cnn.RetNumero == 1)
                     {
+                        RetNumero = 1;
                         RetTexto = cnn.RetTexto;
                         return null;
                     }
@@ -523,6 +524,7 @@ namespace JalviVan.Fit.Classe.code
 
                     if (Conn.RetNumero == 1)
                     {
+                        RetNumero = 1;
                         RetTexto = Conn.RetTexto;
                         return null;
                     }
@@ -602,6 +604,7 @@ namespace JalviVan.Fit.Classe.code
 
                     if (Conn.RetNumero == 1)
                     {
+                        RetNumero = 1;
                         RetTexto = Conn.RetTexto;
                         return null;
                     }
@@ -693,6 +696,7 @@ namespace JalviVan.Fit.Classe.code
 
                     if (Conn.RetNumero == 1)
                     {
+                        RetNumero = 1;
                         RetTexto = Conn.RetTexto;
                         return null;
                     }
@@ -782,6 +786,7 @@ namespace JalviVan.Fit.Classe.code
 
                     if (Conn.RetNumero == 1)
                     {
+                        RetNumero = 1;
                         RetTexto = Conn.RetTexto;
                         return null;
                     }
