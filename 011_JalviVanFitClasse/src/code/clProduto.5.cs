@@ -275,6 +275,7 @@ namespace JalviVan.Fit.Classe.code
 
                     if (myCon.RetNumero == 1)
                     {
+                        RetNumero = 1;
                         RetTexto = myCon.RetTexto;
                         return null;
                     }
