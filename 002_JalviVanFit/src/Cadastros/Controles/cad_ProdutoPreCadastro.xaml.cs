@@ -150,10 +150,8 @@ namespace JalviVan.Fit.Cadastros.Controles
             // IdNcm stays 0 when the typed NCM matches no combo item; after a successful save that
             // 0 is what triggers the server sync in Registro_Salvar.
             xProd.IdNcm = Converte.CInt(cmbNcm.SelectedValue);
-            // Only the first 8 characters of the NCM text are kept before non-digits are stripped,
-            // so pasted text like "1234.56.78 - desc" can fall below 8 digits and be rejected; an
-            // entry with 8 digits up front passes.
-            xProd.CodNcm = Converte.CStringNumeros(Converte.CString(cmbNcm.Text, 8));
+            // The first 8 digits of the NCM text are kept, so a dotted code like "1234.56.78" passes.
+            xProd.CodNcm = Converte.CString(Converte.CStringNumeros(cmbNcm.Text), 8);
             if (xProd.CodNcm.Length < 8)
             {
                 Configuracoes.MostrarMensagem(TituloTela, "O código NCM informado é inválido.", Mensagem.TpMensagem.Alerta);
