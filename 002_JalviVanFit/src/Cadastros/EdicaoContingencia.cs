@@ -489,8 +489,8 @@ namespace JalviVan.Fit.Cadastros
             conexao.AbreConexao(0);
             try
             {
-                // The row is matched on its own dest_idDest. The key also appears in the SET list,
-                // where it receives the same value.
+                // The row is matched on the dest_idDest it was last saved with, so editing the key
+                // cell still updates the loaded row.
                 String sqlEditar = "UPDATE[dbo].[tbMovDest]                                   SET" +
                                                                                               "[dest_idDest] =                @dest_idDest             " +
                                                                                              ",[dest_idMov] =                 @dest_idMov              " +
@@ -514,7 +514,7 @@ namespace JalviVan.Fit.Cadastros
                                                                                              ",[sys_idInsert] =               @sys_idInsert            " +
                                                                                              ",[sys_dInsert] =                @sys_dInsert             " +
                                                                                              ",[sys_dUpdate] =                @sys_dUpdate             " +
-                                    "WHERE dest_idDest = @dest_idDest";
+                                    "WHERE dest_idDest = @dest_idDestOriginal";
 
 
                 conn = new System.Data.SqlClient.SqlConnection(conexao.StringConexao);
@@ -522,9 +522,9 @@ namespace JalviVan.Fit.Cadastros
 
                 System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand(sqlEditar, conn);
                 // This grid has no button column, so cells start at 0. They follow the column
-                // order of "select * from tbMovDest". Cell 0 feeds both the SET list and the WHERE
-                // key.
+                // order of "select * from tbMovDest".
                 cmd.Parameters.AddWithValue("@dest_idDest", xDt.CurrentRow.Cells[0].Value);
+                cmd.Parameters.AddWithValue("@dest_idDestOriginal", Controles.EdicaoContingencia.frmEdicaoContingencia_3.ChaveOriginal(xDt));
                 cmd.Parameters.AddWithValue("@dest_idMov", xDt.CurrentRow.Cells[1].Value);
                 cmd.Parameters.AddWithValue("@dest_idCadastro", xDt.CurrentRow.Cells[2].Value);
                 cmd.Parameters.AddWithValue("@dest_doc", xDt.CurrentRow.Cells[3].Value);
@@ -550,6 +550,7 @@ namespace JalviVan.Fit.Cadastros
                 cmd.Parameters.AddWithValue("@sys_dUpdate", xDt.CurrentRow.Cells[21].Value);
 
                 cmd.ExecuteNonQuery();
+                Controles.EdicaoContingencia.frmEdicaoContingencia_3.ConfirmarLinha(xDt);
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
 
             }
@@ -575,7 +576,7 @@ namespace JalviVan.Fit.Cadastros
             conexao.AbreConexao(0);
             try
             {
-                // The row is matched on prod_idProd. All 39 columns are written back as the grid
+                // The row is matched on the prod_idProd it was last saved with. All 39 columns are written back as the grid
                 // row holds them, including sys_idInsert and sys_dInsert.
                 String sqlEditar = "UPDATE [dbo].[tbMovProd]                                            SET" +
                                                                                                          "[prod_idProd] =                     @prod_idProd                   " +
@@ -617,7 +618,7 @@ namespace JalviVan.Fit.Cadastros
                                                                                                         ",[sys_idInsert] =                    @sys_idInsert                  " +
                                                                                                         ",[sys_dInsert] =                     @sys_dInsert                   " +
                                                                                                         ",[sys_dUpdate] =                     @sys_dUpdate                   " +
-                                    "WHERE              prod_idProd = @prod_idProd";
+                                    "WHERE              prod_idProd = @prod_idProdOriginal";
 
 
                 conn = new System.Data.SqlClient.SqlConnection(conexao.StringConexao);
@@ -630,6 +631,7 @@ namespace JalviVan.Fit.Cadastros
                 // below. For example, prod_idProd is expected in cell 1 and sys_dUpdate, the 39th
                 // column, in cell 39.
                 cmd.Parameters.AddWithValue("@prod_idProd", xDt.CurrentRow.Cells[1].Value);
+                cmd.Parameters.AddWithValue("@prod_idProdOriginal", Controles.EdicaoContingencia.frmEdicaoContingencia_3.ChaveOriginal(xDt));
                 cmd.Parameters.AddWithValue("@prod_idProdPai", xDt.CurrentRow.Cells[2].Value);
                 cmd.Parameters.AddWithValue("@prod_idMov", xDt.CurrentRow.Cells[3].Value);
                 cmd.Parameters.AddWithValue("@prod_idProduto", xDt.CurrentRow.Cells[4].Value);
@@ -669,6 +671,7 @@ namespace JalviVan.Fit.Cadastros
                 cmd.Parameters.AddWithValue("@sys_dInsert", xDt.CurrentRow.Cells[38].Value);
                 cmd.Parameters.AddWithValue("@sys_dUpdate", xDt.CurrentRow.Cells[39].Value);
                 cmd.ExecuteNonQuery();
+                Controles.EdicaoContingencia.frmEdicaoContingencia_3.ConfirmarLinha(xDt);
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
 
             }
@@ -694,13 +697,14 @@ namespace JalviVan.Fit.Cadastros
             conexao.AbreConexao(0);
             try
             {
-                // Only these four columns are written. The row is matched on its own fat_idFatura.
+                // Only these four columns are written. The row is matched on the fat_idFatura it was
+                // last saved with.
                 String sqlEditar = "UPDATE [dbo].[tbMovFaturas]                         SET" +
                                                                                         "[fat_idFatura] =            @fat_idFatura       " +
                                                                                        ",[fat_idMov] =               @fat_idMov           " +
                                                                                        ",[fat_idProdutoPag] =        @fat_idProdutoPag     " +
                                                                                        ",[sys_dUpdate] =             @sys_dUpdate        " +
-                                     "WHERE fat_idFatura = @fat_idFatura";
+                                     "WHERE fat_idFatura = @fat_idFaturaOriginal";
 
 
                 conn = new System.Data.SqlClient.SqlConnection(conexao.StringConexao);
@@ -713,8 +717,10 @@ namespace JalviVan.Fit.Cadastros
                 cmd.Parameters.AddWithValue("@fat_idMov       ", xDt.CurrentRow.Cells[2].Value);
                 cmd.Parameters.AddWithValue("@fat_idProdutoPag", xDt.CurrentRow.Cells[3].Value);
                 cmd.Parameters.AddWithValue("@sys_dUpdate     ", xDt.CurrentRow.Cells[4].Value);
+                cmd.Parameters.AddWithValue("@fat_idFaturaOriginal", Controles.EdicaoContingencia.frmEdicaoContingencia_3.ChaveOriginal(xDt));
 
                 cmd.ExecuteNonQuery();
+                Controles.EdicaoContingencia.frmEdicaoContingencia_3.ConfirmarLinha(xDt);
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
 
             }
