@@ -62,6 +62,23 @@ namespace TorsaNo.Classe.code
             set { portalivre = value; }
         }
 
+        private readonly object travaPorta = new object();
+
+        /// <summary>
+        /// Takes the port when it is free, checking and setting PortaLivre in one step so two
+        /// senders cannot both take it.
+        /// </summary>
+        protected bool ReservarPorta()
+        {
+            lock (travaPorta)
+            {
+                if (!PortaLivre)
+                    return false;
+                PortaLivre = false;
+                return true;
+            }
+        }
+
         /// <summary>
         /// Consulta o Status do Bico
         /// </summary>

@@ -263,19 +263,6 @@ namespace TorsaNo.Classe.code
 
     #region Enviar_Comando
 
-    private readonly object travaPorta = new object();
-
-    private Boolean ReservarPorta()
-    {
-      lock (travaPorta)
-      {
-        if (!PortaLivre)
-          return false;
-        PortaLivre = false;
-        return true;
-      }
-    }
-
     public override Boolean EnviarComando(String xComando, Boolean xAguardaRetorno = true)
     {
       // *** Espera do Delay do Comando Anterior ***

@@ -18,8 +18,6 @@ namespace TorsaNo.Classe.code
         /// </summary>
         private static SerialPort portaSerial;
 
-        private static readonly object travaPorta = new object();
-
         private string nomePorta = "COM1";
         private int baudRate = 9600;
 
@@ -149,18 +147,6 @@ namespace TorsaNo.Classe.code
             return portaSerial.IsOpen;
         }
 
-        private bool TentarOcuparPorta()
-        {
-            lock (travaPorta)
-            {
-                if (PortaLivre == false)
-                    return false;
-
-                PortaLivre = false;
-                return true;
-            }
-        }
-
         /// <summary>
         /// Runs on a SerialPort worker thread, not the caller's thread. It appends incoming
         /// characters to RxBuf at RxLen until RetString reports a complete reply.
@@ -252,7 +238,7 @@ namespace TorsaNo.Classe.code
                 int _LimiteEspera = 0;
 
                 // Porta em Utilização
-                while (!TentarOcuparPorta())
+                while (!ReservarPorta())
                 {
                     if (!string.IsNullOrEmpty(nomeLog))
                         Log.SalvarLogDiaCSV(this.nomeLog, "ENV;" + Converte.CString(xComando) + ";PORTA ESTA EM USO - " + _LimiteEspera.ToString() + "x");
