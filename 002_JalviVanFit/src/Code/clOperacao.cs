@@ -1231,18 +1231,6 @@ namespace JalviVan.Fit.Code
             }
 
             /// <summary>
-            /// Sum produtos rateados do mov produto subitem.
-            /// </summary>
-            /// <param name="xIdProdutoPai">O Id do produto, ex: produto selecionado pedido</param>
-            /// <param name="xCiclo">O Ciclo movimento, ex: quantidade selecionada para o pedido</param>
-            /// <returns></returns>
-            private decimal Retorna_MovProdutoSubItem_SumRateiaVProd(int xIdProdutoPai, int xCiclo) {
-                return GetMovProdutoSubItem_IdProdutoPai(xIdProdutoPai)
-                    .Where(x => x.TpValor == TpValor.Rateia && x.Ciclo == xCiclo).Sum(s => s.VProd)
-                    .ToDecimal(Configuracoes.Casas_Valor);
-            }
-
-            /// <summary>
             /// Registros the sum quantidade selecionada.
             /// </summary>
             /// <param name="xProdutos">The x produtos.</param>

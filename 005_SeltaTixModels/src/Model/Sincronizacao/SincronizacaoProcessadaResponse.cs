@@ -27,8 +27,6 @@ namespace SeltaTix.Models.Model.Sincronizacao
 		/// </summary>
 		public void Calcular()
 		{
-			var fator = 1000;
-
 			if (TotalProdutosProcessados == 0)
 				Porcentagem = 0;
 			else if (TotalProdutosProcessados == TotalProdutos)
