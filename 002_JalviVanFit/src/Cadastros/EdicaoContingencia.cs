@@ -576,8 +576,8 @@ namespace JalviVan.Fit.Cadastros
             conexao.AbreConexao(0);
             try
             {
-                // The row is matched on the prod_idProd it was last saved with. All 39 columns are written back as the grid
-                // row holds them, including sys_idInsert and sys_dInsert.
+                // The row is matched on the prod_idProd it was last saved with. All 39 columns are
+                // written back as the grid row holds them, including sys_idInsert and sys_dInsert.
                 String sqlEditar = "UPDATE [dbo].[tbMovProd]                                            SET" +
                                                                                                          "[prod_idProd] =                     @prod_idProd                   " +
                                                                                                         ",[prod_idProdPai] =                  @prod_idProdPai                " +

@@ -50,8 +50,7 @@ namespace ValroLin.Fit
         {
             get
             {
-                // This getter returns the pin pad text written by the
-                // setter.
+                // This getter returns the pin pad text written by the setter.
                 return tef?.TextoPadraoPinPad;
             }
             set
