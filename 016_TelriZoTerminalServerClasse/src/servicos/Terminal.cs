@@ -338,12 +338,12 @@ namespace TelriZo.TerminalServer.Classe.servicos
                 xRetTexto = objPedido.RetTexto;
                 xRetNumero = objPedido.RetNumero;
 
-                if (objPedido.IdPedido == xIDPedido)
+                if (objPedido.RetTexto != "Pedido inserido com Sucesso")
                     xNovoPedido = false;
                 else
                     xNovoPedido = true;
 
-                return xIDPedido;
+                return objPedido.IdPedido;
             }
             catch (Exception exc)
             {
@@ -560,12 +560,14 @@ namespace TelriZo.TerminalServer.Classe.servicos
 
                 if (objPedido.RetNumero == 1)
                 {
+                    xRetNumero = 1;
                     xRetTexto = objPedido.RetTexto;
                     return 0;
                 }
 
                 if (objPedido.IndStatus > 0)
                 {
+                    xRetNumero = 1;
                     xRetTexto = "O Pedido não pode ser Alterado.";
                     return 0;
                 }
