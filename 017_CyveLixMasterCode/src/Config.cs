@@ -284,6 +284,16 @@ namespace CyveLix.Master.Code
         }
 
         #region RegistroGE
+        private static string PastaDatabase(string xArqDatabase, string xDatabase)
+        {
+            string pasta = xArqDatabase;
+            if (pasta.EndsWith(".mdf", StringComparison.Ordinal))
+                pasta = pasta.Substring(0, pasta.Length - 4);
+            if (!string.IsNullOrEmpty(xDatabase) && pasta.EndsWith(xDatabase, StringComparison.Ordinal))
+                pasta = pasta.Substring(0, pasta.Length - xDatabase.Length);
+            return pasta;
+        }
+
         /// <summary>
         /// Função que irá verificar se o banco de dados existe ou não e caso não exista cria será criado
         /// ao fim da criação irá ser chamada a rotina de criação das tabelas de configuração caso necessite
@@ -365,7 +375,7 @@ namespace CyveLix.Master.Code
                 cn.StringConexao = StringConexao;
 
                 #region Criar o Database
-                bool bancoCriado = cn.CriarBanco(xArqDatabase.Replace(xDatabase, "").Replace(".mdf", ""), xArqDatabase.Replace(xDatabase, "").Replace(".mdf", ""), xDatabase, "");
+                bool bancoCriado = cn.CriarBanco(PastaDatabase(xArqDatabase, xDatabase), PastaDatabase(xArqDatabase, xDatabase), xDatabase, "");
                 if (cn.RetNumero == 1 || !bancoCriado)
                 {
                     RetNumero = 1;
