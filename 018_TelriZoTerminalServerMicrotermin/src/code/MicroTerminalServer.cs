@@ -98,22 +98,30 @@ namespace TelriZo.TerminalServer.Microterminal.code
         public void PesoRecebido(AbsMicroTerminal xTerm, decimal xPeso)
         {
             // Matched by reference, so the first event from a terminal creates its operation.
-            var operacao = terminais.Where(x => x.Terminal == xTerm).FirstOrDefault();
-            if (operacao == null)
+            TerminalOperacao operacao;
+            lock (terminais)
             {
-                operacao = new TerminalOperacao(xTerm, null);
-                terminais.Add(operacao);
+                operacao = terminais.Where(x => x.Terminal == xTerm).FirstOrDefault();
+                if (operacao == null)
+                {
+                    operacao = new TerminalOperacao(xTerm, null);
+                    terminais.Add(operacao);
+                }
             }
             operacao.PesoCapturado(xPeso);
         }
 
         public void BufferRecebido(AbsMicroTerminal xTerm, byte xBuffer, bool xAtualizarTela, Guid? IdTerminal)
         {
-            var operacao = terminais.Where(x => x.Terminal == xTerm).FirstOrDefault();
-            if (operacao == null)
+            TerminalOperacao operacao;
+            lock (terminais)
             {
-                operacao = new TerminalOperacao(xTerm, null);
-                terminais.Add(operacao);
+                operacao = terminais.Where(x => x.Terminal == xTerm).FirstOrDefault();
+                if (operacao == null)
+                {
+                    operacao = new TerminalOperacao(xTerm, null);
+                    terminais.Add(operacao);
+                }
             }
 
             // An unknown Guid gets a throwaway config with printing and prefix checks off; it is
@@ -148,8 +156,10 @@ namespace TelriZo.TerminalServer.Microterminal.code
 
                 if (gserver != null)
                     gserver.FinalizarServidor();
+                gserver = null;
                 
-                terminais.Clear();
+                lock (terminais)
+                    terminais.Clear();
 
                 RetNumero = 0;
                 RetTexto = "Servidor Finalizado com Sucesso";
