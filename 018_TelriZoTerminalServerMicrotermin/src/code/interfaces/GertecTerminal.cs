@@ -101,6 +101,7 @@ namespace TelriZo.TerminalServer.Microterminal.code.interfaces
                 }
 
                 IrLinha(xLinhaAtual);
+                TextoAtual[xLinhaAtual - 1] = "";
             }
 
             if (TextoAtual[xLinhaAtual - 1] != xTexto)
@@ -111,7 +112,7 @@ namespace TelriZo.TerminalServer.Microterminal.code.interfaces
                     t = xTexto.Substring(xTexto.IndexOf(TextoAtual[xLinhaAtual - 1]) + TextoAtual[xLinhaAtual - 1].Length);
                 }
 
-                if (TextoAtual[xLinhaAtual - 1].Length >= base.Colunas)
+                if (TextoAtual[xLinhaAtual - 1] != null && TextoAtual[xLinhaAtual - 1].Length >= base.Colunas)
                 {
                     t = Alinhamento.AlinhaDireita((TextoAtual[xLinhaAtual - 1] + t).Substring((TextoAtual[xLinhaAtual - 1] + t).Length - base.Colunas, base.Colunas), " ", base.Colunas);
                 }
