@@ -200,7 +200,7 @@ public class TcpTerminal : AbsMicroTerminal
 
     public override void LimparTela()
     {
-        string s = Convert.ToChar(27).ToString() + "[?24h" + Convert.ToChar(27).ToString() + "[5i#27'[H'#27'[J'" + Convert.ToChar(27).ToString() + "[4i";
+        string s = Convert.ToChar(27).ToString() + "[1;1H" + Convert.ToChar(27).ToString() + "[J";
         byte[] bytes = Encoding.ASCII.GetBytes(s);
         xstream.Write(bytes, 0, s.Length);
         IrLinha(1);
