@@ -368,6 +368,7 @@ namespace JalviVan.Ecommerce.Controls.Code
                                 subItem.Valor = valorUnitarioAcompanhamento;
                             }
                             subItem.ValorDesconto = valorDescontoAcompanhamento;
+                            subItem.ValorTotal = Converte.ToDecimal(subItem.Valor * subItem.Quantidade * item.Quantidade, 2);
                         }
                     }
 
@@ -379,12 +380,12 @@ namespace JalviVan.Ecommerce.Controls.Code
                         if (item.SubItens == null || item.SubItens.Count == 0) continue;
 
                         // In product-only mode the add-ons are not saved as lines, so their totals
-                        // are folded into the parent's unit price. Their discounts are scaled by
-                        // the parent quantity and rounded to the configured number of places.
-                        decimal somaAdicionais = item.SubItens.Sum(s => s.ValorTotal);
+                        // are folded into the parent's unit price. Prices and discounts are scaled by
+                        // each add-on's own quantity, and discounts are rounded to the configured number of places.
+                        decimal somaAdicionais = item.SubItens.Sum(s => s.Valor * s.Quantidade);
 
                         item.Valor += somaAdicionais;
-                        item.ValorDesconto += Converte.ToDecimal(item.SubItens.Sum(s => s.ValorDesconto * item.Quantidade), clConfiguracoes.Configuracoes.CasasValor);
+                        item.ValorDesconto += Converte.ToDecimal(item.SubItens.Sum(s => s.ValorDesconto * s.Quantidade), clConfiguracoes.Configuracoes.CasasValor);
                     }
 
                     break;
@@ -450,10 +451,9 @@ namespace JalviVan.Ecommerce.Controls.Code
                         {
                             if (Converte.ToDecimal(acompanhamento.ValorTotal) > 0)
                             {
-                                // The add-on is looked up by the parent item's reference code, not
-                                // its own. The line is still saved under the add-on's own barcode
-                                // or reference code.
-                                produto = itemService.BucarProdutoCodigoSemValidacao(0, item.CodigoReferencia).Item1;
+                                // The add-on is looked up by its own barcode or reference code,
+                                // the same code the line is saved under.
+                                produto = itemService.BucarProdutoCodigoSemValidacao(0, (!string.IsNullOrWhiteSpace(acompanhamento.CodigoBarra) ? acompanhamento.CodigoBarra : acompanhamento.CodigoReferencia)).Item1;
 
                                 if (produto.IsNull())
                                 {
@@ -593,10 +593,10 @@ namespace JalviVan.Ecommerce.Controls.Code
                             subItem.ValorDesconto = Converte.ToDecimal(valorDoSubItem - valorUnitarioSubItemComDesconto, decimais);
                             subItem.Valor = valorUnitarioSubItemComDesconto;
 
-                            // The add-on total is multiplied by the parent item's quantity, not
-                            // the add-on's own. The base and recheck read this ValorTotal, so
+                            // The add-on total is multiplied by the add-on's own quantity and the
+                            // parent item's quantity. The base and recheck read this ValorTotal, so
                             // changing the factor changes what the totals compare.
-                            subItem.ValorTotal = Converte.ToDecimal(valorUnitarioSubItemComDesconto * item.Quantidade, decimais);
+                            subItem.ValorTotal = Converte.ToDecimal(valorUnitarioSubItemComDesconto * subItem.Quantidade * item.Quantidade, decimais);
                         }
                     }
                 }
