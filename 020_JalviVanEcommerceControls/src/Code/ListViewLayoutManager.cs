@@ -36,6 +36,8 @@ namespace JalviVan.Ecommerce.Controls.Code
                 }
 
                 // Strips the trailing newline appended after the last piece.
+                if (xRetorno.Length == 0)
+                    return string.Empty;
                 return xRetorno.ToString().Substring(0, xRetorno.ToString().LastIndexOf(Environment.NewLine));
             }
 
@@ -71,6 +73,8 @@ namespace JalviVan.Ecommerce.Controls.Code
                     xRetorno.Append(AlinhamentoMultiLinhasNovo(xOrientacao, item, xColuna, xComplemento) + Environment.NewLine);
                 }
 
+                if (xRetorno.Length == 0)
+                    return string.Empty;
                 return xRetorno.ToString().Substring(0, xRetorno.ToString().LastIndexOf(Environment.NewLine));
             }
 
@@ -81,7 +85,7 @@ namespace JalviVan.Ecommerce.Controls.Code
 
                 System.Text.StringBuilder textoRestante = new System.Text.StringBuilder();
 
-                for (int i = 0; i < xColuna; i++)
+                for (int i = 0; i < xTexto.Length; i++)
                 {
                     if (textRetorno.IndexOf(" ") > -1)
                     {
@@ -92,8 +96,8 @@ namespace JalviVan.Ecommerce.Controls.Code
 
                         textRetorno = textRetorno.Substring(textRetorno.IndexOf(" ") + 1);
 
-                        // Keeps removing words while the head is still too wide. The loop is
-                        // capped at xColuna iterations, so a head with no spaces can still exceed
+                        // Keeps removing words while the head is still too wide. The loop ends
+                        // once no space is left, so a head with no spaces can still exceed
                         // the width.
                         if (textRetorno.Length > xColuna)
                             continue;
@@ -104,6 +108,12 @@ namespace JalviVan.Ecommerce.Controls.Code
                     // Restoring the order of the tail leaves it with a trailing space, which is
                     // why TrimEnd is applied before the final alignment.
                     textoRestante = new System.Text.StringBuilder(Converte.Reverse(textoRestante.ToString()));
+
+                    if (textRetorno.Length > xColuna && textoRestante.Length > 0)
+                    {
+                        textoRestante.Insert(0, textRetorno.Substring(xColuna) + " ");
+                        textRetorno = textRetorno.Substring(0, xColuna);
+                    }
 
                     /*VALIDAÇÃO PARA NÃO COLOCAR UMA LINHA EM BRANCO*/
                     if (textRetorno.Trim().Length > 0)
