@@ -82,8 +82,8 @@ namespace JalviVan.Ecommerce.Controls.Code.TerminalService
         }
 
         /// <summary>
-        /// The per-item return codes are ignored. Success is reported unless a call throws, and
-        /// items saved before an exception stay saved.
+        /// A nonzero per-item return code or an exception reports failure, and items saved
+        /// before the failure stay saved.
         /// </summary>
         public (bool, string) SalvarPedido(List<PedidoItensModel> itens)
         {
@@ -98,6 +98,9 @@ namespace JalviVan.Ecommerce.Controls.Code.TerminalService
                         item.CodVendedor, item.CodProduto, item.UCom, item.VOrig, item.VUnCom, item.QCom,
                         item.InfAdic, item.DescProduto, null, null, item.DescSetor, item.Localizacao,"",
                         out textoRetorno, out retornoInt);
+
+                    if (retornoInt != 0)
+                        return (false, textoRetorno);
                 }
 
                 return (true, "Produtos Salvos com sucesso");
@@ -255,12 +258,9 @@ namespace JalviVan.Ecommerce.Controls.Code.TerminalService
 
             var bytes = _terminalClient.evPedidoPagamento(par, out txtRetorno, out retorno);
 
+            // A nonzero return code is reported as failure. The bytes returned by the service
+            // are still passed through.
             sucesso = retorno == 0;
-
-            // Any success is turned into false here, so this method never reports success. The
-            // bytes returned by the service are still passed through.
-            if (sucesso)
-                sucesso = false;
 
             return (sucesso, txtRetorno, bytes);
         }
