@@ -36,6 +36,7 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
 
         private string _mensagemServico;
         private bool _ativo = false;
+        private int _geracaoFechamento;
 
         public EcommerceStatus()
         {
@@ -70,19 +71,29 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
         /// Closes the panel about five seconds after it is shown. The sleep runs on a separate
         /// thread so the UI stays responsive, and the hide is marshalled back to the UI thread
         /// through the dispatcher. Each call starts a new thread without stopping an earlier one,
-        /// so showing the panel twice within five seconds leaves two timers running.
+        /// so showing the panel twice within five seconds leaves two timers running, but only the
+        /// latest one hides the panel.
         /// </summary>
         private void Registro_Executar_Fehcamento()
         {
+            int geracao = ++_geracaoFechamento;
             ThreadFechamento = new System.Threading.Thread(() => {
                 System.Threading.Thread.Sleep(5000);
+                var atual = System.Threading.Thread.CurrentThread;
                 this.Dispatcher.BeginInvoke(new Action(() =>
                 {
+                    if (geracao != _geracaoFechamento)
+                    {
+                        return;
+                    }
                     this.Visibility = Visibility.Hidden;
                     OnFechar?.Invoke();
                     // Cleared only after the hide has run, so a later Hide finds no thread to
                     // abort.
-                    ThreadFechamento = null;
+                    if (ThreadFechamento == atual)
+                    {
+                        ThreadFechamento = null;
+                    }
                 }));
             });
             ThreadFechamento.Start();
@@ -399,9 +410,10 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
                     if (GridPrdutos != null)
                     {
                         GridPrdutos.Children.Clear();
+                        GridPrdutos.RowDefinitions.Clear();
                     }
-                    // Rows are only ever added and never removed, so each call to Show appends new
-                    // rows after the empty ones from earlier calls. Tag ends up holding the last
+                    // Rows are cleared above, so each call to Show starts from an empty set of
+                    // rows. Tag ends up holding the last
                     // entry built, or stays unchanged if the list is empty.
                     foreach (var aplicacaoEcommerce in registro.Item1)
                     {
@@ -441,7 +453,7 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
                 {
                     GridPrdutos.Children.Clear();
                 }
-                var cor = Registro_RetornaCor(_ativo);
+                var cor = Registro_RetornaCor(false);
                 statusServico.Background = cor;
                 txtServicoRetorno.Text = "Estamos com um problema para se conectar ao serviço, verifique a conexão de rede.";
                 statusServicoData.Background = cor;
