@@ -117,7 +117,10 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
             {
                 if (ThreadAgendamentoGeracaoToken != null)
                 {
-                    ThreadAgendamentoGeracaoToken.Abort();
+                    if (ThreadAgendamentoGeracaoToken != Thread.CurrentThread)
+                    {
+                        ThreadAgendamentoGeracaoToken.Abort();
+                    }
                     ThreadAgendamentoGeracaoToken = null;
                 }
             }
@@ -176,6 +179,10 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
                     }
                     if (!ThreadParalisada)
                     {
+                        if (ThreadManterLojaAberta == Thread.CurrentThread)
+                        {
+                            ThreadManterLojaAberta = null;
+                        }
                         Registro_Func_Thread_Loja();
                     }
                 });
@@ -192,7 +199,10 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
             if (token == null)
             {
                 token = SessionEcommerce.ECommerce.Registro_Ler_Token();
-                ThreadAgendamentoGeracaoToken.Abort();
+                if (ThreadAgendamentoGeracaoToken != null && ThreadAgendamentoGeracaoToken != Thread.CurrentThread)
+                {
+                    ThreadAgendamentoGeracaoToken.Abort();
+                }
                 ThreadAgendamentoGeracaoToken = null;
             }
             // Schedules only when no renewal is pending and the token has not expired yet. An
@@ -216,6 +226,10 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
                             // Returning here skips the rescheduling below, so a successful renewal
                             // ends this thread. A later schedule needs another call with the new
                             // token.
+                            if (ThreadAgendamentoGeracaoToken == Thread.CurrentThread)
+                            {
+                                ThreadAgendamentoGeracaoToken = null;
+                            }
                             return;
                         }
                         catch (Exception ex)
