@@ -409,6 +409,8 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
 				else if (key == Key.F7)
 				{
 					btnMostrarCheck_Click(null, null);
+					CtrlFecharSuperior_OnFechar();
+					return true;
 				}
 				else
 					return false;
@@ -1279,6 +1281,8 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
 
 			// New and accepted orders are always discarded before the fetch result is merged, so
 			// those two stages mirror only the latest server query.
+			Dispatcher.Invoke((Action)(() =>
+			{
 			PedidoAtivos.RemoveAll(x => x.TpStatusPedido == StatusPedidoEnum.Novo || x.TpStatusPedido == StatusPedidoEnum.Aceito);
 
 			if (!xRetPedidos.IsNullOrEmpty())
@@ -1324,6 +1328,7 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
 					PedidoAtivos.AddRange(lstNaoImportados);
 				}
 			}
+			}));
 
 			// The repaint is marshalled to the UI thread because this method runs on the polling
 			// thread.
@@ -2320,9 +2325,9 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
 					// Remove caso seja chamado duas vezes
 					if (PedidosSelecionados.Any(x => x.Id == pedido.Id))
 					{
-						// Remove compares by reference. A record with the same Id but a different
-						// instance passes the Any check and stays in the list.
-						PedidosSelecionados.Remove(pedido);
+						// Removal matches by Id, so a record refreshed into a different instance
+						// is removed as well.
+						PedidosSelecionados.RemoveAll(x => x.Id == pedido.Id);
 					}
 				}
 			}
