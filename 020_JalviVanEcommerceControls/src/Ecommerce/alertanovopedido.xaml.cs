@@ -40,6 +40,8 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
         public void Show(List<IPedidoZenlenex> pedidos)
         {
             this.grdPedidos.RowDefinitions.Clear();
+            foreach (var antigo in this.grdPedidos.Children.OfType<Button>().Where(b => b.Tag == this.grdPedidos).ToList())
+                this.grdPedidos.Children.Remove(antigo);
             if (pedidos.IsNullOrEmpty())
                 return;
 
