@@ -52,9 +52,9 @@ namespace JalviVan.Ecommerce.Controls.Interfaces
                 MaxReceivedMessageSize = 2147483647,
                 MaxBufferSize = int.MaxValue
             };
-            // This overload passes TerminalServer straight to EndpointAddress, which needs an
-            // absolute URI; the other constructor builds the URI around it.
-            EndpointAddress endpoint = new EndpointAddress(clConfiguracoes.Configuracoes.TerminalServer);
+            // EndpointAddress needs an absolute URI, so this overload builds it around
+            // TerminalServer the same way the other constructor does.
+            EndpointAddress endpoint = new EndpointAddress("http://" + clConfiguracoes.Configuracoes.TerminalServer + ":8844/terminal");
             
             return new TerminalClient(binding, endpoint);
         }
