@@ -8,8 +8,8 @@ namespace JalviVan.Ecommerce.Controls.Model
         public PedidoItensModel(DataRow dataRow)
         {
             // Field<T> with a non-nullable T throws on DBNull. A null in any int, decimal or
-            // DateTime column therefore stops mapping there, and later properties stay default. A
-            // null row is caught the same way.
+            // DateTime column therefore stops mapping there, and the exception reaches the caller. A
+            // null row is handled the same way.
             try
             {
                 IdItem = dataRow.Field<int>("ped_idItem");
@@ -34,7 +34,7 @@ namespace JalviVan.Ecommerce.Controls.Model
                 DUpdate = dataRow.Field<DateTime>("sys_dUpdate");
                 DescOpcoes = dataRow.Field<string>("ped_descOpcoes");
             }
-            catch {; }
+            catch { throw; }
         }
         public int IdItem { get; }
         public int IdPedido { get; }
