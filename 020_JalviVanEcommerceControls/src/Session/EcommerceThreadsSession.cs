@@ -403,7 +403,8 @@ namespace JalviVan.Ecommerce.Controls.Session
 
             if (LojaServico != null)
             {
-                if (IntegracaoEcommerce.LojaService.Registro_VerificarLoja(LojaServico.Id.Value).Ativo == false)
+                var xLojaProcessamento = IntegracaoEcommerce.LojaService.Registro_VerificarLoja(LojaServico.Id.Value);
+                if (xLojaProcessamento == null || xLojaProcessamento.Ativo == false)
                 {
                     foreach (var item in LojaServico.Credenciais)
                     {
