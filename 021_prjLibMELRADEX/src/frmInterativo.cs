@@ -287,8 +287,14 @@ namespace prjLibMELRADEX
                         if (txb.Text != "")
                         {
                             // Return accepts any integer typed, not just 0 to 5. Text that is not
-                            // an integer makes Convert.ToInt32 throw.
-                            Dados.Operacao = Convert.ToInt32(txb.Text);
+                            // an integer is cleared and the dialog stays open.
+                            int op;
+                            if (!int.TryParse(txb.Text, out op))
+                            {
+                                txb.Clear();
+                                return;
+                            }
+                            Dados.Operacao = op;
                             Dados.FrmInterativoClose = true;
                             this.Close();
                         }
@@ -321,8 +327,14 @@ namespace prjLibMELRADEX
                             Dados.RespColeta = txb.Text;
                             break;
                         case "numeroParcelas":
-                            // Text that is not an integer makes Convert.ToInt32 throw.
-                            Dados.NumeroParcelas = Convert.ToInt32(txb.Text);
+                            // Text that is not an integer is cleared and the dialog stays open.
+                            int parcelas;
+                            if (!int.TryParse(txb.Text, out parcelas))
+                            {
+                                txb.Clear();
+                                return;
+                            }
+                            Dados.NumeroParcelas = parcelas;
                             break;
                     }
                     Dados.FrmInterativoClose = true;
