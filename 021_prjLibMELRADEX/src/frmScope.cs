@@ -712,6 +712,7 @@ namespace prjLibMELRADEX
                             else
                             {
                                 _iRetorno = ScopeApi.ScopeResumeParam(_iRetorno, stColeta, (short)sTipo, EACAO_APL.CANCELAR);
+                                continue;
                             }
                         }
                         else
@@ -856,6 +857,7 @@ namespace prjLibMELRADEX
                         if (Dados.Interativa)
                         {
                             Dados.Coleta = "taxaServico";
+                            _frmInterativo.ShowDialog();
                             stColeta.Remove(0, stColeta.Length);
                             stColeta.Append(Dados.RespColeta);
                         }
@@ -1296,7 +1298,8 @@ namespace prjLibMELRADEX
         }
 
         /// <summary>
-        /// Blocks only the first close while a sale is still running with the PIN pad open. It
+        /// Blocks only the first close while a sale is still running, with the PIN pad open or the
+        /// worker busy. It
         /// raises Cancelar, so the collection loop answers the next prompt with CANCELAR and the
         /// worker ends. The close requested on completion then goes through because Cancelar is
         /// true. A finished, already-done or cancelled sale closes at once.
@@ -1307,7 +1310,7 @@ namespace prjLibMELRADEX
             {
                 if (!Dados.TransacaoOK && !Dados.TransacaoJaEfetuada)
                 {
-                    if (Dados.PinpadConnectadoScope)
+                    if (Dados.PinpadConnectadoScope || backgroundWorker1.IsBusy)
                     {
                         this.Invoke((MethodInvoker)delegate ()
                         {
