@@ -373,14 +373,14 @@ namespace prjLibMELRADEX
         {
             Dados.Coleta = "ValidadeCartao";
             _frmInterativo.ShowDialog();
-            zoopTerminalPayment.addCardLast4Digits(Dados.RespColeta);
+            zoopTerminalPayment.addCardExpirationDate(Dados.RespColeta);
         }
 
         public void cardCVCRequested()
         {
             Dados.Coleta = "cvs";
             _frmInterativo.ShowDialog();
-            zoopTerminalPayment.addCardLast4Digits(Dados.RespColeta);
+            zoopTerminalPayment.addCardCVC(Dados.RespColeta);
         }
 
         public void paymentSuccessful(string sjoResponse)

@@ -42,6 +42,14 @@ namespace ZoopSDKPC
         {
         }
 
+        public void addCardExpirationDate(string expirationDate)
+        {
+        }
+
+        public void addCardCVC(string cvc)
+        {
+        }
+
         public string getTransactionMerchantReceipt()
         {
             return string.Empty;
