@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Xml.Linq;
@@ -34,6 +35,8 @@ namespace LorvaRix.v006
 
                 try
                 {
+                    RetNumero = 0;
+                    RetTexto = string.Empty;
                     TxtXml.Append("<CFe>");
                     // The layout version is written as an attribute. det_xmlCFe keeps only its
                     // digits to choose version-dependent tags, so "0.08" gives 8.
@@ -42,9 +45,8 @@ namespace LorvaRix.v006
                     TxtXml.Append(ide_xmlCFe(xIde));
                     // Each section helper catches its own errors and sets RetNumero to 1 instead
                     // of throwing. This check is the only place that stops the build, so a section
-                    // that failed never reaches the returned XML. RetNumero is not reset at the
-                    // start, so a 1 left by an earlier call stops this one after the first
-                    // section.
+                    // that failed never reaches the returned XML. RetNumero is reset at the
+                    // start, so a 1 left by an earlier call does not stop this one.
                     if (RetNumero == 1) { return null; }
 
                     TxtXml.Append(emit_xmlCFe(xEmit));
@@ -292,12 +294,11 @@ namespace LorvaRix.v006
                         }
                         TxtXmlDet.AppendFormat(paramDetprodCFOP, ZenlenexXml.LimpaString(Converte.CString(d.CFOP, 4)));
                         TxtXmlDet.AppendFormat(paramDetproduCom, ZenlenexXml.LimpaString(Converte.CString(d.uCom, 6)));
-                        // The number is formatted under the current culture. Removing "." and then
-                        // turning "," into "." gives a dot decimal with no thousands separator
-                        // only where the culture uses the comma as decimal. For example, 1234.5
-                        // becomes "1.234,5000" and then "1234.5000".
-                        TxtXmlDet.AppendFormat(paramDetprodqCom, ZenlenexXml.LimpaString(d.qCom.ToString("F4").Replace(".", "").Replace(",", ".")));
-                        TxtXmlDet.AppendFormat(paramDetprodvUnCom, ZenlenexXml.LimpaString(d.vUnCom.ToString("F3").Replace(".", "").Replace(",", ".")));
+                        // Quantity and unit price are formatted with the invariant culture, which
+                        // gives a dot decimal with no thousands separator. For example, 1234.5
+                        // becomes "1234.5000".
+                        TxtXmlDet.AppendFormat(paramDetprodqCom, ZenlenexXml.LimpaString(d.qCom.ToString("F4", CultureInfo.InvariantCulture)));
+                        TxtXmlDet.AppendFormat(paramDetprodvUnCom, ZenlenexXml.LimpaString(d.vUnCom.ToString("F3", CultureInfo.InvariantCulture)));
                         TxtXmlDet.AppendFormat(paramDetprodindRegra, ZenlenexXml.LimpaString(Converte.CString(d.indRegra, 1)));
 
                         if (d.vDesc > 0)
@@ -677,7 +678,7 @@ namespace LorvaRix.v006
 
                             if (!string.IsNullOrEmpty(d.cServTribMun_ISS))
                             {
-                                TxtXmlDet.AppendFormat(paramImpoaISScServTribMun, ZenlenexXml.LimpaString(Converte.CString(d.cServTribMun_ISS, 5)));
+                                TxtXmlDet.AppendFormat(paramImpoaISScServTribMun, ZenlenexXml.LimpaString(Converte.CString(d.cServTribMun_ISS, 20)));
                             }
 
                             TxtXmlDet.AppendFormat(paramImpoaISScNatOp, ZenlenexXml.LimpaString(Converte.CString(d.cNatOp_ISS, 2)));
