@@ -92,7 +92,7 @@ namespace LorvaRix.Manutencao
                 case TipoAcao.AtivarSAT:
                     // Every command gets a fresh session number from Random.Next(1, 999999), which
                     // is in 1..999998 because the upper bound is exclusive.
-                    Comunicacao.SAT.Retornos.AtivarSAT xAtiva = xSat.AtivarSAT(new Random().Next(1, 999999), 1, this.txtAtivacao_CodAtivacao.Text, this.txtAtivacao_CNPJContribuinte.Text, 35);
+                    Comunicacao.SAT.Retornos.AtivarSAT xAtiva = xSat.AtivarSAT(new Random().Next(1, 999999), 1, this.txtAtivacao_CodAtivacao.Text, this.SomenteDigitosCNPJ(this.txtAtivacao_CNPJContribuinte.Text), 35);
 
                     if (xAtiva != null)
                     {
@@ -104,7 +104,7 @@ namespace LorvaRix.Manutencao
                     // The software-house CNPJ comes first and the contributor's CNPJ follows, with
                     // no separator between them. The two boxes are validated separately in
                     // ValidaAssociacaoAssinatura.
-                    Comunicacao.SAT.Retornos.AssociarAssinatura xAssinatura = xSat.AssociarAssinatura(new Random().Next(1, 999999), this.txtAssociarAssinatura_CodAtivacao.Text, this.txtAssociarAssinatura_CNPJsh.Text + this.txtAssociarAssinatura_CNPJContribuinte.Text, this.txtAssociarAssinatura_AssinaturaAC.Text);
+                    Comunicacao.SAT.Retornos.AssociarAssinatura xAssinatura = xSat.AssociarAssinatura(new Random().Next(1, 999999), this.txtAssociarAssinatura_CodAtivacao.Text, this.SomenteDigitosCNPJ(this.txtAssociarAssinatura_CNPJsh.Text) + this.SomenteDigitosCNPJ(this.txtAssociarAssinatura_CNPJContribuinte.Text), this.txtAssociarAssinatura_AssinaturaAC.Text);
 
                     if (xAssinatura != null)
                     {
@@ -575,8 +575,8 @@ namespace LorvaRix.Manutencao
         /// CNPJ check-digit test. Dots, dashes and slashes are stripped first, so formatted and
         /// bare input are both accepted, but exactly 14 characters must remain. The first 12
         /// digits, weighted by mt1, give the first check digit; those 12 plus that digit, weighted
-        /// by mt2, give the second. A non-digit character left after stripping makes int.Parse
-        /// throw rather than return false.
+        /// by mt2, give the second. A non-digit character left after stripping makes the test
+        /// return false.
         /// </summary>
         private bool ValidaCNPJ(string cnpj)
         {
@@ -585,7 +585,7 @@ namespace LorvaRix.Manutencao
             cnpj = cnpj.Trim();
             cnpj = cnpj.Replace(".", "").Replace("-", "").Replace("/", "");
 
-            if (cnpj.Length != 14)
+            if (cnpj.Length != 14 || !cnpj.All(c => c >= '0' && c <= '9'))
             {
                 return false;
             }
@@ -664,6 +664,11 @@ namespace LorvaRix.Manutencao
         private bool VerificarSenha()
         {
             return true;
+        }
+
+        private string SomenteDigitosCNPJ(string cnpj)
+        {
+            return cnpj.Trim().Replace(".", "").Replace("-", "").Replace("/", "");
         }
 
         /// <summary>
