@@ -7,8 +7,9 @@ namespace TelriZo.Terminal.Tests
 {
     /// <summary>
     /// A TCP/IP microterminal as the server sees it: a 2 x 16 display driven by VT100 cursor
-    /// positioning (ESC[l;cH), and a serial port for the scale reached through the printer
-    /// pass-through (ESC[5i ... ESC[4i). Keys and scale replies are sent as bytes.
+    /// positioning (ESC[l;cH) and erase to the end of the screen (ESC[J), and a serial port for
+    /// the scale reached through the printer pass-through (ESC[5i ... ESC[4i). Keys and scale
+    /// replies are sent as bytes.
     /// </summary>
     internal sealed class Microterminal : IDisposable
     {
@@ -90,6 +91,12 @@ namespace TelriZo.Terminal.Tests
                     string[] p = parametros.Split(';');
                     linha = int.Parse(p[0]) - 1;
                     coluna = p.Length > 1 ? int.Parse(p[1]) - 1 : 0;
+                }
+                else if (c == 'J' && !passagem)
+                {
+                    for (int l = linha; l < 2; l++)
+                        for (int k = l == linha ? coluna : 0; k < 16; k++)
+                            tela[l][k] = ' ';
                 }
                 return;
             }
