@@ -126,7 +126,9 @@ namespace TelriZo.TerminalServer.Microterminal.code
 
             // An unknown Guid gets a throwaway config with printing and prefix checks off; it is
             // not added to the list.
-            var terminalAtivo = GlobalData.ListaTerminais.FirstOrDefault(x => x.Guid == IdTerminal);
+            GlobalData.TerminalConfig terminalAtivo;
+            lock (GlobalData.ListaTerminais)
+                terminalAtivo = GlobalData.ListaTerminais.FirstOrDefault(x => x.Guid == IdTerminal);
             if(terminalAtivo == null){
                 terminalAtivo = new GlobalData.TerminalConfig()
                 {

@@ -126,7 +126,8 @@ public class MicroTerminalServerFabric
 
         private void PararServer()
         {
-            GlobalData.ListaTerminais.Clear();
+            lock (GlobalData.ListaTerminais)
+                GlobalData.ListaTerminais.Clear();
             if (thNovos != null)
             {
                 finalizado = true;
@@ -193,18 +194,21 @@ public class MicroTerminalServerFabric
                             terminais[num].IniciaTerminal(guid, tcpClient);
                             terminais[num].OnBufferRecebido += OnBufferRecebido;
                             terminais[num].OnPesoRecebido += OnPesoRecebido;
-                            GlobalData.TerminalConfig terminalConfig = GlobalData.ListaTerminais.FirstOrDefault((GlobalData.TerminalConfig x) => x.Ip == ipTerminal);
-                            if (terminalConfig != null)
+                            lock (GlobalData.ListaTerminais)
                             {
-                                terminalConfig.Guid = guid;
-                            }
-                            else
-                            {
-                                GlobalData.ListaTerminais.Add(new GlobalData.TerminalConfig
+                                GlobalData.TerminalConfig terminalConfig = GlobalData.ListaTerminais.FirstOrDefault((GlobalData.TerminalConfig x) => x.Ip == ipTerminal);
+                                if (terminalConfig != null)
                                 {
-                                    Guid = guid,
-                                    Ip = ipTerminal
-                                });
+                                    terminalConfig.Guid = guid;
+                                }
+                                else
+                                {
+                                    GlobalData.ListaTerminais.Add(new GlobalData.TerminalConfig
+                                    {
+                                        Guid = guid,
+                                        Ip = ipTerminal
+                                    });
+                                }
                             }
 
                             OnBufferRecebido(terminais[num], 0, xAtualizarTexto: true, guid);
