@@ -31,6 +31,8 @@ public class Alinhamento : Propriedades
             }
 
             // Strips the trailing newline appended after the last piece.
+            if (xRetorno.Length == 0)
+                return string.Empty;
             return xRetorno.ToString().Substring(0, xRetorno.ToString().LastIndexOf(Environment.NewLine));
         }
 
@@ -66,6 +68,8 @@ public class Alinhamento : Propriedades
                 xRetorno.Append(AlinhamentoMultiLinhasNovo(xOrientacao, item, xColuna, xComplemento) + Environment.NewLine);
             }
 
+            if (xRetorno.Length == 0)
+                return string.Empty;
             return xRetorno.ToString().Substring(0, xRetorno.ToString().LastIndexOf(Environment.NewLine));
         }
 
@@ -76,7 +80,7 @@ public class Alinhamento : Propriedades
 
             System.Text.StringBuilder textoRestante = new System.Text.StringBuilder();
 
-            for (int i = 0; i < xColuna; i++)
+            for (int i = 0; i < xTexto.Length; i++)
             {
                 if (textRetorno.IndexOf(" ") > -1)
                 {
@@ -87,8 +91,8 @@ public class Alinhamento : Propriedades
 
                     textRetorno = textRetorno.Substring(textRetorno.IndexOf(" ") + 1);
 
-                    // Keeps removing words while the head is still too wide. The loop is
-                    // capped at xColuna iterations, so a head with no spaces can still exceed
+                    // Keeps removing words while the head is still too wide. The loop ends
+                    // once no space is left, so a head with no spaces can still exceed
                     // the width.
                     if (textRetorno.Length > xColuna)
                         continue;
@@ -99,6 +103,12 @@ public class Alinhamento : Propriedades
                 // Restoring the order of the tail leaves it with a trailing space, which is
                 // why TrimEnd is applied before the final alignment.
                 textoRestante = new System.Text.StringBuilder(Converte.Reverse(textoRestante.ToString()));
+
+                if (textRetorno.Length > xColuna && textoRestante.Length > 0)
+                {
+                    textoRestante.Insert(0, textRetorno.Substring(xColuna) + " ");
+                    textRetorno = textRetorno.Substring(0, xColuna);
+                }
 
                 /*VALIDAÇÃO PARA NÃO COLOCAR UMA LINHA EM BRANCO*/
                 if (textRetorno.Trim().Length > 0)
