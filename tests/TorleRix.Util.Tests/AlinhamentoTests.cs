@@ -38,4 +38,14 @@ public class AlinhamentoTests
         Assert.Equal("   TOTAL    ", Alinhamento.AlinhamentoMultiLinhasNovo(Alinhamento.Orientacao.Centro, "TOTAL", 12));
         Assert.Equal("A" + Environment.NewLine + "B", Alinhamento.AlinhamentoMultiLinhasNovo(Alinhamento.Orientacao.Esquerda, "A" + Environment.NewLine + Environment.NewLine + "B", 1));
     }
+
+    [Fact]
+    public void QuebraPorPalavraGuardaTodoOTexto()
+    {
+        string[] xLinhas = Alinhamento.AlinhamentoMultiLinhasNovo(Alinhamento.Orientacao.Esquerda, "REFRIGERANTE 2 LITROS", 7)
+            .Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+
+        Assert.Equal(new[] { "REFRIGE", "RANTE 2", "LITROS " }, xLinhas);
+        Assert.Equal("", Alinhamento.AlinhamentoMultiLinhasNovo(Alinhamento.Orientacao.Esquerda, Environment.NewLine + Environment.NewLine, 7));
+    }
 }
