@@ -47,5 +47,30 @@ namespace LorvaRix.Tests
             Abrir("ultimos4digitos", frm => frm.Close());
             Assert.True(Dados.Cancelar);
         }
+
+        [Fact]
+        public void TextThatIsNotANumberIsClearedAndTheDialogStaysOpen()
+        {
+            Dados.Cancelar = false;
+            Dados.Operacao = 1;
+            Dados.NumeroParcelas = 2;
+            foreach (var caso in new[] { new[] { "operacao", "a" }, new[] { "numeroParcelas", "x" }, new[] { "numeroParcelas", "99999999999" } })
+            {
+                using (var frm = new frmInterativo())
+                {
+                    Dados.Coleta = caso[0];
+                    frm.Show();
+                    Tecla(frm, caso[1], Keys.Return);
+                    Assert.True(frm.Visible);
+                    Assert.Equal("", frm.txb.Text);
+                    Assert.Equal(caso[0], Dados.Coleta);
+                    Tecla(frm, "3", Keys.Return);
+                    Assert.Equal("operacao", Dados.Coleta);
+                }
+            }
+            Assert.Equal(3, Dados.Operacao);
+            Assert.Equal(3, Dados.NumeroParcelas);
+            Assert.False(Dados.Cancelar);
+        }
     }
 }
