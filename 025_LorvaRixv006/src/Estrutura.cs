@@ -303,11 +303,11 @@ namespace LorvaRix.v006
 
                         if (d.vDesc > 0)
                         {
-                            TxtXmlDet.AppendFormat(paramDetprodvDesc, ZenlenexXml.LimpaString(d.vDesc.ToString("F2").Replace(".", "").Replace(",", ".")));
+                            TxtXmlDet.AppendFormat(paramDetprodvDesc, ZenlenexXml.LimpaString(d.vDesc.ToString("F2", CultureInfo.InvariantCulture)));
                         }
                         if (d.vOutro > 0)
                         {
-                            TxtXmlDet.AppendFormat(paramDetprodvOutro, ZenlenexXml.LimpaString(d.vOutro.ToString("F2").Replace(".", "").Replace(",", ".")));
+                            TxtXmlDet.AppendFormat(paramDetprodvOutro, ZenlenexXml.LimpaString(d.vOutro.ToString("F2", CultureInfo.InvariantCulture)));
                         }
                         if (d.CEST > 0)
                         {
@@ -329,7 +329,7 @@ namespace LorvaRix.v006
                         TxtXmlDet.Append("<imposto>");
 
                         string paramImpoatitem12741 = "<vItem12741>{0}</vItem12741>";
-                        TxtXmlDet.AppendFormat(paramImpoatitem12741, ZenlenexXml.LimpaString(d.vItem12741.ToString("F2").Replace(".", "").Replace(",", ".")));
+                        TxtXmlDet.AppendFormat(paramImpoatitem12741, ZenlenexXml.LimpaString(d.vItem12741.ToString("F2", CultureInfo.InvariantCulture)));
 
                         // ICMS CST 50 is accepted only when the version string is exactly "0.06".
                         // Any other spelling, such as "0.6", is refused.
@@ -365,7 +365,7 @@ namespace LorvaRix.v006
                                     TxtXmlDet.Append("<ICMS00>");
                                     TxtXmlDet.AppendFormat(paramImpoaticmsOrig, ZenlenexXml.LimpaString(Converte.CString(d.Orig, 1)));
                                     TxtXmlDet.AppendFormat(paramImpoaticmsCST, ZenlenexXml.LimpaString(Converte.CString(d.CST_CSOSN, 2)));
-                                    TxtXmlDet.AppendFormat(paramImpopicms, ZenlenexXml.LimpaString(d.pICMS.ToString("F2").Replace(".", "").Replace(",", ".")));
+                                    TxtXmlDet.AppendFormat(paramImpopicms, ZenlenexXml.LimpaString(d.pICMS.ToString("F2", CultureInfo.InvariantCulture)));
                                     TxtXmlDet.Append("</ICMS00>");
                                     TxtXmlDet.Append("</ICMS>");
                                     break;
@@ -414,7 +414,7 @@ namespace LorvaRix.v006
                                     TxtXmlDet.Append("<ICMSSN900>");
                                     TxtXmlDet.AppendFormat(paramImpoaticmsOrig, ZenlenexXml.LimpaString(Converte.CString(d.Orig, 1)));
                                     TxtXmlDet.AppendFormat(paramImpoaticmsCST, ZenlenexXml.LimpaString(Converte.CString(d.CST_CSOSN, 3)));
-                                    TxtXmlDet.AppendFormat(paramImpopicms, ZenlenexXml.LimpaString(d.pICMS.ToString("F2").Replace(".", "").Replace(",", ".")));
+                                    TxtXmlDet.AppendFormat(paramImpopicms, ZenlenexXml.LimpaString(d.pICMS.ToString("F2", CultureInfo.InvariantCulture)));
                                     TxtXmlDet.Append("</ICMSSN900>");
                                     TxtXmlDet.Append("</ICMS>");
                                     break;
@@ -441,10 +441,10 @@ namespace LorvaRix.v006
                                     string paramImpoapispPIS = "<pPIS>{0}</pPIS>";
                                     TxtXmlDet.Append("<PISAliq>");
                                     TxtXmlDet.AppendFormat(paramImpoapisCST, ZenlenexXml.LimpaString(Converte.CString(d.CST_PIS, 2)));
-                                    TxtXmlDet.AppendFormat(paramImpoapisvBC, ZenlenexXml.LimpaString(d.vBC_PIS.ToString("F2").Replace(".", "").Replace(",", ".")));
+                                    TxtXmlDet.AppendFormat(paramImpoapisvBC, ZenlenexXml.LimpaString(d.vBC_PIS.ToString("F2", CultureInfo.InvariantCulture)));
                                     // pPIS is taken as a percentage and written as a fraction with
                                     // 4 decimals. For example, 1.65 becomes 0.0165.
-                                    TxtXmlDet.AppendFormat(paramImpoapispPIS, ZenlenexXml.LimpaString((d.pPIS / 100).ToString("F4").Replace(".", "").Replace(",", ".")));
+                                    TxtXmlDet.AppendFormat(paramImpoapispPIS, ZenlenexXml.LimpaString((d.pPIS / 100).ToString("F4", CultureInfo.InvariantCulture)));
                                     TxtXmlDet.Append("</PISAliq>");
                                     break;
                                 }
@@ -455,8 +455,8 @@ namespace LorvaRix.v006
                                     string paramImpoapisvAliqProd = "<vAliqProd>{0}</vAliqProd>";
                                     TxtXmlDet.Append("<PISQtde>");
                                     TxtXmlDet.AppendFormat(paramImpoapisCST, ZenlenexXml.LimpaString(Converte.CString(d.CST_PIS, 2)));
-                                    TxtXmlDet.AppendFormat(paramImpoapisqBCProd, ZenlenexXml.LimpaString(d.qBCProd_PIS.ToString("F4").Replace(".", "").Replace(",", ".")));
-                                    TxtXmlDet.AppendFormat(paramImpoapisvAliqProd, ZenlenexXml.LimpaString(d.vAliqProd_PIS.ToString("F4").Replace(".", "").Replace(",", ".")));
+                                    TxtXmlDet.AppendFormat(paramImpoapisqBCProd, ZenlenexXml.LimpaString(d.qBCProd_PIS.ToString("F4", CultureInfo.InvariantCulture)));
+                                    TxtXmlDet.AppendFormat(paramImpoapisvAliqProd, ZenlenexXml.LimpaString(d.vAliqProd_PIS.ToString("F4", CultureInfo.InvariantCulture)));
                                     TxtXmlDet.Append("</PISQtde>");
                                     break;
                                 }
@@ -496,13 +496,13 @@ namespace LorvaRix.v006
                                     //Caso o documento tenha Base calculo e Aliquota
                                     if (d.vBC_PIS > 0)
                                     {
-                                        TxtXmlDet.AppendFormat(paramImpoapisvBC, ZenlenexXml.LimpaString(d.vBC_PIS.ToString("F2").Replace(".", "").Replace(",", ".")));
-                                        TxtXmlDet.AppendFormat(paramImpoapispPIS, ZenlenexXml.LimpaString((d.pPIS / 100).ToString("F4").Replace(".", "").Replace(",", ".")));
+                                        TxtXmlDet.AppendFormat(paramImpoapisvBC, ZenlenexXml.LimpaString(d.vBC_PIS.ToString("F2", CultureInfo.InvariantCulture)));
+                                        TxtXmlDet.AppendFormat(paramImpoapispPIS, ZenlenexXml.LimpaString((d.pPIS / 100).ToString("F4", CultureInfo.InvariantCulture)));
                                     }
                                     else
                                     {
-                                        TxtXmlDet.AppendFormat(paramImpoapisqBCProd, ZenlenexXml.LimpaString(d.qBCProd_PIS.ToString("F4").Replace(".", "").Replace(",", ".")));
-                                        TxtXmlDet.AppendFormat(paramImpoapisvAliqProd, ZenlenexXml.LimpaString(d.vAliqProd_PIS.ToString("F4").Replace(".", "").Replace(",", ".")));
+                                        TxtXmlDet.AppendFormat(paramImpoapisqBCProd, ZenlenexXml.LimpaString(d.qBCProd_PIS.ToString("F4", CultureInfo.InvariantCulture)));
+                                        TxtXmlDet.AppendFormat(paramImpoapisvAliqProd, ZenlenexXml.LimpaString(d.vAliqProd_PIS.ToString("F4", CultureInfo.InvariantCulture)));
                                     }
 
                                     TxtXmlDet.Append("</PISOutr>");
@@ -528,13 +528,13 @@ namespace LorvaRix.v006
                             TxtXmlDet.Append("<PISST>");
                             if (d.vBC_PISST > 0)
                             {
-                                TxtXmlDet.AppendFormat(paramImpoapisSTvBC, ZenlenexXml.LimpaString(d.vBC_PISST.ToString("F2").Replace(".", "").Replace(",", ".")));
-                                TxtXmlDet.AppendFormat(paramImpoapisSTpAliqPis, ZenlenexXml.LimpaString((d.pPIS_PISST / 100).ToString("F4").Replace(".", "").Replace(",", ".")));
+                                TxtXmlDet.AppendFormat(paramImpoapisSTvBC, ZenlenexXml.LimpaString(d.vBC_PISST.ToString("F2", CultureInfo.InvariantCulture)));
+                                TxtXmlDet.AppendFormat(paramImpoapisSTpAliqPis, ZenlenexXml.LimpaString((d.pPIS_PISST / 100).ToString("F4", CultureInfo.InvariantCulture)));
                             }
                             else
                             {
-                                TxtXmlDet.AppendFormat(paramImpoapisSTqBCProd, ZenlenexXml.LimpaString(d.qBCProd_PISST.ToString("F4").Replace(".", "").Replace(",", ".")));
-                                TxtXmlDet.AppendFormat(paramImpoapisSTvAliqProd, ZenlenexXml.LimpaString(d.vAliqProd_PISST.ToString("F4").Replace(".", "").Replace(",", ".")));
+                                TxtXmlDet.AppendFormat(paramImpoapisSTqBCProd, ZenlenexXml.LimpaString(d.qBCProd_PISST.ToString("F4", CultureInfo.InvariantCulture)));
+                                TxtXmlDet.AppendFormat(paramImpoapisSTvAliqProd, ZenlenexXml.LimpaString(d.vAliqProd_PISST.ToString("F4", CultureInfo.InvariantCulture)));
                             }
                             TxtXmlDet.Append("</PISST>");
                         }
@@ -553,8 +553,8 @@ namespace LorvaRix.v006
 
                                     TxtXmlDet.Append("<COFINSAliq>");
                                     TxtXmlDet.AppendFormat(paramImpoaCOFINSCST, ZenlenexXml.LimpaString(Converte.CString(d.CST_COFINS, 2)));
-                                    TxtXmlDet.AppendFormat(paramImpoaCOFINSvBC, ZenlenexXml.LimpaString(d.vBC_COFINS.ToString("F2").Replace(".", "").Replace(",", ".")));
-                                    TxtXmlDet.AppendFormat(paramImpoaCOFINSpCOFINS, ZenlenexXml.LimpaString((d.pCOFINS / 100).ToString("F4").Replace(".", "").Replace(",", ".")));
+                                    TxtXmlDet.AppendFormat(paramImpoaCOFINSvBC, ZenlenexXml.LimpaString(d.vBC_COFINS.ToString("F2", CultureInfo.InvariantCulture)));
+                                    TxtXmlDet.AppendFormat(paramImpoaCOFINSpCOFINS, ZenlenexXml.LimpaString((d.pCOFINS / 100).ToString("F4", CultureInfo.InvariantCulture)));
                                     TxtXmlDet.Append("</COFINSAliq>");
                                     break;
                                 }
@@ -566,8 +566,8 @@ namespace LorvaRix.v006
 
                                     TxtXmlDet.Append("<COFINSQtde>");
                                     TxtXmlDet.AppendFormat(paramImpoaCOFINSCST, ZenlenexXml.LimpaString(Converte.CString(d.CST_COFINS, 2)));
-                                    TxtXmlDet.AppendFormat(paramImpoaCOFINSqBCProd, ZenlenexXml.LimpaString(d.qBCProd_COFINS.ToString("F4").Replace(".", "").Replace(",", ".")));
-                                    TxtXmlDet.AppendFormat(paramImpoaCOFINSvAliqProd, ZenlenexXml.LimpaString(d.vAliqProd_COFINS.ToString("F4").Replace(".", "").Replace(",", ".")));
+                                    TxtXmlDet.AppendFormat(paramImpoaCOFINSqBCProd, ZenlenexXml.LimpaString(d.qBCProd_COFINS.ToString("F4", CultureInfo.InvariantCulture)));
+                                    TxtXmlDet.AppendFormat(paramImpoaCOFINSvAliqProd, ZenlenexXml.LimpaString(d.vAliqProd_COFINS.ToString("F4", CultureInfo.InvariantCulture)));
                                     TxtXmlDet.Append("</COFINSQtde>");
                                     break;
                                 }
@@ -607,13 +607,13 @@ namespace LorvaRix.v006
                                     //Caso o documento tenha Base calculo e Aliquota
                                     if (d.vBC_COFINS > 0)
                                     {
-                                        TxtXmlDet.AppendFormat(paramImpoaCOFINSvBC, ZenlenexXml.LimpaString(d.vBC_COFINS.ToString("F2").Replace(".", "").Replace(",", ".")));
-                                        TxtXmlDet.AppendFormat(paramImpoaCOFINSpCOFINS, ZenlenexXml.LimpaString((d.pCOFINS / 100).ToString("F4").Replace(".", "").Replace(",", ".")));
+                                        TxtXmlDet.AppendFormat(paramImpoaCOFINSvBC, ZenlenexXml.LimpaString(d.vBC_COFINS.ToString("F2", CultureInfo.InvariantCulture)));
+                                        TxtXmlDet.AppendFormat(paramImpoaCOFINSpCOFINS, ZenlenexXml.LimpaString((d.pCOFINS / 100).ToString("F4", CultureInfo.InvariantCulture)));
                                     }
                                     else
                                     {
-                                        TxtXmlDet.AppendFormat(paramImpoaCOFINSqBCProd, ZenlenexXml.LimpaString(d.qBCProd_COFINS.ToString("F4").Replace(".", "").Replace(",", ".")));
-                                        TxtXmlDet.AppendFormat(paramImpoaCOFINSvAliqProd, ZenlenexXml.LimpaString(d.vAliqProd_COFINS.ToString("F4").Replace(".", "").Replace(",", ".")));
+                                        TxtXmlDet.AppendFormat(paramImpoaCOFINSqBCProd, ZenlenexXml.LimpaString(d.qBCProd_COFINS.ToString("F4", CultureInfo.InvariantCulture)));
+                                        TxtXmlDet.AppendFormat(paramImpoaCOFINSvAliqProd, ZenlenexXml.LimpaString(d.vAliqProd_COFINS.ToString("F4", CultureInfo.InvariantCulture)));
                                     }
 
                                     TxtXmlDet.Append("</COFINSOutr>");
@@ -638,13 +638,13 @@ namespace LorvaRix.v006
 
                             if (d.vBC_COFINSST > 0)
                             {
-                                TxtXmlDet.AppendFormat(paramImpoaCOFINSSTvBC, ZenlenexXml.LimpaString(d.vBC_COFINSST.ToString("F2").Replace(".", "").Replace(",", ".")));
-                                TxtXmlDet.AppendFormat(paramImpoaCOFINSSTpCOFINS, ZenlenexXml.LimpaString((d.pCOFINS_COFINSST / 100).ToString("F4").Replace(".", "").Replace(",", ".")));
+                                TxtXmlDet.AppendFormat(paramImpoaCOFINSSTvBC, ZenlenexXml.LimpaString(d.vBC_COFINSST.ToString("F2", CultureInfo.InvariantCulture)));
+                                TxtXmlDet.AppendFormat(paramImpoaCOFINSSTpCOFINS, ZenlenexXml.LimpaString((d.pCOFINS_COFINSST / 100).ToString("F4", CultureInfo.InvariantCulture)));
                             }
                             else
                             {
-                                TxtXmlDet.AppendFormat(paramImpoaCOFINSSTqBCProd, ZenlenexXml.LimpaString(d.qBCProd_COFINSST.ToString("F4").Replace(".", "").Replace(",", ".")));
-                                TxtXmlDet.AppendFormat(paramImpoaCOFINSSTvAliqProd, ZenlenexXml.LimpaString(d.vAliqProd_COFINSST.ToString("F4").Replace(".", "").Replace(",", ".")));
+                                TxtXmlDet.AppendFormat(paramImpoaCOFINSSTqBCProd, ZenlenexXml.LimpaString(d.qBCProd_COFINSST.ToString("F4", CultureInfo.InvariantCulture)));
+                                TxtXmlDet.AppendFormat(paramImpoaCOFINSSTvAliqProd, ZenlenexXml.LimpaString(d.vAliqProd_COFINSST.ToString("F4", CultureInfo.InvariantCulture)));
                             }
                             TxtXmlDet.Append("</COFINSST>");
                         }
@@ -663,8 +663,8 @@ namespace LorvaRix.v006
                             string paramImpoaISSindIncFisc = "<indIncFisc>{0}</indIncFisc>";
 
                             TxtXmlDet.Append("<ISSQN>");
-                            TxtXmlDet.AppendFormat(paramImpoaISSvDeducISSQN, ZenlenexXml.LimpaString(d.vDeducISSQN.ToString("F2").Replace(".", "").Replace(",", ".")));
-                            TxtXmlDet.AppendFormat(paramImpoaISSvAliq, ZenlenexXml.LimpaString(d.vAliq_ISS.ToString("F2").Replace(".", "").Replace(",", ".")));
+                            TxtXmlDet.AppendFormat(paramImpoaISSvDeducISSQN, ZenlenexXml.LimpaString(d.vDeducISSQN.ToString("F2", CultureInfo.InvariantCulture)));
+                            TxtXmlDet.AppendFormat(paramImpoaISSvAliq, ZenlenexXml.LimpaString(d.vAliq_ISS.ToString("F2", CultureInfo.InvariantCulture)));
 
                             if (!string.IsNullOrEmpty(d.cMunFG_ISS))
                             {
@@ -764,7 +764,7 @@ namespace LorvaRix.v006
                     {
                         TxtXmlPgto.Append("<MP>");
                         TxtXmlPgto.AppendFormat(paramPgtocMP, ZenlenexXml.LimpaString(Converte.CInt(d.cMP).ToString("00")));
-                        TxtXmlPgto.AppendFormat(paramPgtovMP, ZenlenexXml.LimpaString(Converte.CDecimal(d.vMP, 2).ToString().Replace(".", "").Replace(",", ".")));
+                        TxtXmlPgto.AppendFormat(paramPgtovMP, ZenlenexXml.LimpaString(Converte.CDecimal(d.vMP, 2).ToString(CultureInfo.InvariantCulture)));
                         // The card administrator code is sent only for credit and debit card
                         // payments, and only when it is positive. It is padded to three digits, so
                         // 5 becomes "005".
@@ -2085,7 +2085,7 @@ namespace LorvaRix.v006
                 // total, the buyer's document and the QR signature, all split by "|". The total is
                 // normalised to a dot decimal, so "1.234,56" becomes "1234.56". When the buyer has
                 // no CPF or CNPJ, that field is empty but its separators stay.
-                txtImp.AppendLine("<qrCODE>" + tpGID + "|" + Converte.CString(tbRodape.Rows[0]["Ide_demi"]) + Converte.CString(tbRodape.Rows[0]["Ide_hemi"]) + "|" + Converte.CString(tbRodape.Rows[0]["Total_vcfe"]).Replace(".", "").Replace(",", ".") + "|" + CPF_CNPJ + "|" + Converte.CString(tbRodape.Rows[0]["Ide_assinaturaQRCODE"]) + "</qrCODE>");
+                txtImp.AppendLine("<qrCODE>" + tpGID + "|" + Converte.CString(tbRodape.Rows[0]["Ide_demi"]) + Converte.CString(tbRodape.Rows[0]["Ide_hemi"]) + "|" + Converte.CDecimal(tbRodape.Rows[0]["Total_vcfe"], 2).ToString(CultureInfo.InvariantCulture) + "|" + CPF_CNPJ + "|" + Converte.CString(tbRodape.Rows[0]["Ide_assinaturaQRCODE"]) + "</qrCODE>");
                 txtImp.Append(" <esquerda>");
                 txtImp.AppendLine("<guilhotina>");
 
