@@ -74,7 +74,7 @@ namespace LorvaRix.Manutencao
             AssinaturaDigital assinar = new AssinaturaDigital();
             // The Id is the vendor tax ID followed directly by the taxpayer tax ID, with no
             // separator, so the order of the two fields matters.
-            string xml = "<xml><campo Id=\"" + (txtAssociarAssinatura_CNPJsh.Text + txtAssociarAssinatura_CNPJContribuinte.Text) + "\"></campo></xml>";
+            string xml = "<xml><campo Id=\"" + (SomenteDigitosCNPJ(txtAssociarAssinatura_CNPJsh.Text) + SomenteDigitosCNPJ(txtAssociarAssinatura_CNPJContribuinte.Text)) + "\"></campo></xml>";
             assinar.Assinar(xml, "campo", certificado, xSha256: true);
 
             txtAssociarAssinatura_AssinaturaAC.Text = assinar.XMLStringAssinado;
