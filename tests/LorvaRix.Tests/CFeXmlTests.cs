@@ -14,14 +14,13 @@ namespace LorvaRix.Tests
     {
         public CFeXmlTests()
         {
-            // The XML numbers are written under the current culture and then turned into dot decimals,
-            // as the program does on its Brazilian machines.
+            // The program's machines run under the Brazilian culture, whose decimal mark is the comma.
             Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
         }
 
-        internal static string Venda(string versao, string cnpjEmit = "12345678000195", string cstIcms = "00")
+        internal static string Venda(string versao, string cnpjEmit = "12345678000195", string cstIcms = "00", Estrutura.SaleDocument cfe = null)
         {
-            var cfe = new Estrutura.SaleDocument();
+            cfe = cfe ?? new Estrutura.SaleDocument();
             var itens = new List<Estrutura.SaleDocument.LineItem>
             {
                 new Estrutura.SaleDocument.LineItem
@@ -86,6 +85,46 @@ namespace LorvaRix.Tests
                 null, itens, new Estrutura.SaleDocument.total(), new Estrutura.SaleDocument.Payments(), new Estrutura.SaleDocument.infAdic()));
             Assert.Equal(1, cfe.RetNumero);
             Assert.Contains("ICMS 50", cfe.RetTexto);
+        }
+
+        [Fact]
+        public void SaleXmlKeepsTheDecimalPointUnderADotCulture()
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            XElement xml = XElement.Parse(Venda("0.07"));
+            string erros;
+            Assert.True(Validacao.ValidaArq(Validacao.tpValidacao.EnviarDadosVenda, xml, out erros), erros);
+            XElement det = xml.Element("infCFe").Element("det");
+            Assert.Equal("2.0000", det.Element("prod").Element("qCom").Value);
+            Assert.Equal("1234.500", det.Element("prod").Element("vUnCom").Value);
+            Assert.Equal("0.50", det.Element("prod").Element("vDesc").Value);
+            Assert.Equal("3.50", det.Element("imposto").Element("vItem12741").Value);
+            Assert.Equal("2468.5", xml.Element("infCFe").Element("pgto").Element("MP").Element("vMP").Value);
+        }
+
+        [Fact]
+        public void SaleDocumentBuildsAgainAfterAFailedCall()
+        {
+            var cfe = new Estrutura.SaleDocument();
+            Assert.Null(cfe.ToXml("0.07", new Estrutura.SaleDocument.Identification(), new Estrutura.SaleDocument.Issuer(), new Estrutura.SaleDocument.Recipient(),
+                null, new List<Estrutura.SaleDocument.LineItem> { new Estrutura.SaleDocument.LineItem { nItem = 1, CST_CSOSN = "50" } },
+                new Estrutura.SaleDocument.total(), new Estrutura.SaleDocument.Payments(), new Estrutura.SaleDocument.infAdic()));
+
+            Assert.NotNull(Venda("0.07", cfe: cfe));
+        }
+
+        [Fact]
+        public void ServiceItemKeepsItsWholeMunicipalServiceCode()
+        {
+            var cfe = new Estrutura.SaleDocument();
+            var itens = new List<Estrutura.SaleDocument.LineItem>
+            {
+                new Estrutura.SaleDocument.LineItem { nItem = 1, CST_CSOSN = "00", CST_PIS = "49", CST_COFINS = "49", vAliq_ISS = 5m, cServTribMun_ISS = "0107001234", cNatOp_ISS = "01", indIncFisc_ISS = "2" }
+            };
+            string xml = cfe.ToXml("0.07", new Estrutura.SaleDocument.Identification(), new Estrutura.SaleDocument.Issuer(), new Estrutura.SaleDocument.Recipient(),
+                null, itens, new Estrutura.SaleDocument.total(), new Estrutura.SaleDocument.Payments(), new Estrutura.SaleDocument.infAdic());
+            Assert.True(cfe.RetNumero == 0, cfe.RetTexto);
+            Assert.Equal("0107001234", XElement.Parse(xml).Element("infCFe").Element("det").Element("imposto").Element("ISSQN").Element("cServTribMun").Value);
         }
 
         [Fact]
