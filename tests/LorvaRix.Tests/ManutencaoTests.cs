@@ -108,6 +108,21 @@ namespace LorvaRix.Tests
         }
 
         [Fact]
+        public void CnpjWithALetterIsReportedInvalid()
+        {
+            Chamar("Button_Click", Campo<Button>("btnAtivarSAT"), EventArgs.Empty);
+            Texto("txtInicial_DLL", Path.Combine(pasta, "SAT.dll"));
+            Texto("txtAtivacao_CodAtivacao", "12345678");
+            Texto("txtAtivacao_CNPJContribuinte", "12345678A00195");
+
+            Chamar("ExecutarComando");
+
+            string resposta = Campo<RichTextBox>("rtfResposta").Text;
+            Assert.Contains("CNPJ do Contribuinte inválido", resposta);
+            Assert.DoesNotContain("RetNumero", resposta);
+        }
+
+        [Fact]
         public void TaxIdPairIsSignedWithTheCertificate()
         {
             // The form asks the certificate "xxx": a file of that name in the working folder.
