@@ -393,11 +393,9 @@ namespace JalviVan.Fit.Cadastros.Controles
                 Row["pro_idImposto"] = xIdImposto;
                 Row["pro_ncm"] = xNCM;
                 Row["pro_uCom"] = uCom;
-                // Values go back in the XML decimal form: "1.234,50" drops the group separator and
-                // becomes "1234.50". This assumes the current culture formats decimals with a
-                // comma separator.
-                Row["pro_qCom"] = qCom.ToString().Replace(".", "").Replace(",", ".");
-                Row["pro_vProd"] = vProd.ToString().Replace(".", "").Replace(",", ".");
+                // Values go back in the XML decimal form, "1234.50", under any culture.
+                Row["pro_qCom"] = qCom.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                Row["pro_vProd"] = vProd.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 Row["xUrl"] = "/JalviVan.Fit;component/Images/Mini/ativo_32.png";
 
                 GrdSelecao.Items.Refresh();
