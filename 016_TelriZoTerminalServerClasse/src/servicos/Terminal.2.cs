@@ -25,11 +25,13 @@ namespace TelriZo.TerminalServer.Classe.servicos
                 dados.Registro_LocalizarID();
                 if (dados.RetNumero == 1)
                 {
+                    xRetNumero = 1;
                     xRetTexto = dados.RetTexto;
                     return 0;
                 }
                 if (dados.IndStatus > 0)
                 {
+                    xRetNumero = 1;
                     xRetTexto = "O Pedido não pode ser Alterado.";
                     return dados.IdPedido;
                 }
