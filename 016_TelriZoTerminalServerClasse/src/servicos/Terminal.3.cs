@@ -44,6 +44,7 @@ namespace TelriZo.TerminalServer.Classe.servicos {
                 xPeds.IdPedido = xIdPedido;
                 xPeds.Registro_LocalizarID();
                 if (xPeds.RetNumero == 1) {
+                    xRetNumero = 1;
                     xRetTexto = xPeds.RetTexto;
                     return false;
                 }
@@ -67,6 +68,7 @@ namespace TelriZo.TerminalServer.Classe.servicos {
                 }
 
                 if (xPeds.IndStatus > 0) {
+                    xRetNumero = 1;
                     xRetTexto = "O Pedido não pode ser Alterado.";
                     return false;
                 }
