@@ -49,10 +49,20 @@ namespace TelriZo.Tests
             Assert.Equal(0, idComanda);
             Assert.Equal(1, numero);
 
-            // The table call reports the failed lookup of the order in its text and returns no id.
+            // The table, guest-count and customer calls report the failed lookup of the order in
+            // their text and result code, and the table call returns no id.
             int idMesa = terminal.PedidoSalvarMesa(10, 4, out string textoMesa, out numero);
             Assert.Equal(0, idMesa);
             Assert.Equal(texto, textoMesa);
+            Assert.Equal(1, numero);
+
+            terminal.PedidoSalvarNroCliente(10, 4, out textoMesa, out numero);
+            Assert.Equal(texto, textoMesa);
+            Assert.Equal(1, numero);
+
+            Assert.False(terminal.PedidoSalvarCliente("garcom", 10, "", "Ana", out textoMesa, out numero));
+            Assert.Equal(texto, textoMesa);
+            Assert.Equal(1, numero);
         }
 
         [Fact]
