@@ -95,34 +95,29 @@ namespace TelriZo.TerminalServer.Microterminal.code
             }
         }
 
-        public void PesoRecebido(AbsMicroTerminal xTerm, decimal xPeso)
+        // Matched by reference, so the first event from a terminal creates its operation.
+        private TerminalOperacao Operacao(AbsMicroTerminal xTerm)
         {
-            // Matched by reference, so the first event from a terminal creates its operation.
-            TerminalOperacao operacao;
             lock (terminais)
             {
-                operacao = terminais.Where(x => x.Terminal == xTerm).FirstOrDefault();
+                var operacao = terminais.Where(x => x.Terminal == xTerm).FirstOrDefault();
                 if (operacao == null)
                 {
                     operacao = new TerminalOperacao(xTerm, null);
                     terminais.Add(operacao);
                 }
+                return operacao;
             }
-            operacao.PesoCapturado(xPeso);
+        }
+
+        public void PesoRecebido(AbsMicroTerminal xTerm, decimal xPeso)
+        {
+            Operacao(xTerm).PesoCapturado(xPeso);
         }
 
         public void BufferRecebido(AbsMicroTerminal xTerm, byte xBuffer, bool xAtualizarTela, Guid? IdTerminal)
         {
-            TerminalOperacao operacao;
-            lock (terminais)
-            {
-                operacao = terminais.Where(x => x.Terminal == xTerm).FirstOrDefault();
-                if (operacao == null)
-                {
-                    operacao = new TerminalOperacao(xTerm, null);
-                    terminais.Add(operacao);
-                }
-            }
+            var operacao = Operacao(xTerm);
 
             // An unknown Guid gets a throwaway config with printing and prefix checks off; it is
             // not added to the list.
