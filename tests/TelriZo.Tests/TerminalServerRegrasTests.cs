@@ -114,24 +114,11 @@ namespace TelriZo.Tests
             string liberado = Path.Combine(pasta, "D_0002.xml");
             File.WriteAllText(processado, "<DATAPACKET><ROWDATA><ROW ID_COMANDA=\"C001\" EVENTO=\"S\" /></ROWDATA></DATAPACKET>");
             File.WriteAllText(liberado, "<DATAPACKET><ROWDATA><ROW ID_COMANDA=\"C002\" EVENTO=\"L\" /></ROWDATA></DATAPACKET>");
-            Configuracoes.CfgTerminal.CfgCaminhoCatracaAdvances = pasta;
-            var leitura = new Thread(CatracaIntegracao.VerificarPastaAdvances) { IsBackground = true };
-            leitura.Start();
-            try
+            LerPastaDaCatraca(pasta, processado, () =>
             {
-                for (int i = 0; i < 50 && File.Exists(processado); i++)
-                    Thread.Sleep(100);
-
                 Assert.False(File.Exists(processado));
                 Assert.True(File.Exists(liberado));
-            }
-            finally
-            {
-                Directory.Delete(pasta, true);
-                // A folder that is gone ends the reading loop.
-                Assert.True(leitura.Join(5000));
-                Configuracoes.CfgTerminal.CfgCaminhoCatracaAdvances = "";
-            }
+            });
         }
 
         [Fact]
@@ -143,6 +130,17 @@ namespace TelriZo.Tests
             File.WriteAllText(Path.Combine(pasta, "D_0000.xml"), "<DATAPACKET><ROWDATA><ROW ID_COM");
             File.WriteAllText(Path.Combine(pasta, "D_0009.xml"), "<DATAPACKET><ROWDATA>");
             File.WriteAllText(processado, "<DATAPACKET><ROWDATA><ROW ID_COMANDA=\"C001\" EVENTO=\"S\" /></ROWDATA></DATAPACKET>");
+            LerPastaDaCatraca(pasta, processado, () =>
+            {
+                Assert.False(File.Exists(processado));
+                Assert.True(File.Exists(Path.Combine(pasta, "D_0000.xml")));
+            });
+        }
+
+        // Reads the turnstile folder on its own thread until the processed file is gone (at most
+        // 5 s), then runs the checks.
+        private static void LerPastaDaCatraca(string pasta, string processado, Action verificar)
+        {
             Configuracoes.CfgTerminal.CfgCaminhoCatracaAdvances = pasta;
             var leitura = new Thread(CatracaIntegracao.VerificarPastaAdvances) { IsBackground = true };
             leitura.Start();
@@ -151,12 +149,12 @@ namespace TelriZo.Tests
                 for (int i = 0; i < 50 && File.Exists(processado); i++)
                     Thread.Sleep(100);
 
-                Assert.False(File.Exists(processado));
-                Assert.True(File.Exists(Path.Combine(pasta, "D_0000.xml")));
+                verificar();
             }
             finally
             {
                 Directory.Delete(pasta, true);
+                // A folder that is gone ends the reading loop.
                 Assert.True(leitura.Join(5000));
                 Configuracoes.CfgTerminal.CfgCaminhoCatracaAdvances = "";
             }
