@@ -23,31 +23,30 @@ namespace LorvaRix.v006
 
         public static string RetornaErroSAT(string xErros)
         {
-            string[] array = xErros.Split(new string[]
+            string[] erros = xErros.Split(new string[]
             {
                 "|"
             }, StringSplitOptions.RemoveEmptyEntries);
-            string text = string.Empty;
-            for (int i = 0; i < array.Length; i++)
+            string retorno = string.Empty;
+            for (int i = 0; i < erros.Length; i++)
             {
-                string text2 = array[i];
-                string text3 = text;
+                string erro = erros[i];
                 // Every entry is prefixed with a newline, so a non-empty result starts with one.
                 // For example, "a||b" gives "\na\nb", and empty segments are dropped.
-                text = text3 + "\n" + text2;
+                retorno = retorno + "\n" + erro;
             }
-            return text;
+            return retorno;
         }
 
         public static bool ValidaArq(Validacao.tpValidacao xTp, XElement xArq, out string xRetErros)
         {
             // The layout version comes from the versaoDadosEnt attribute of infCFe. If either is
             // absent, null is passed as the version and no sale schema is chosen.
-            bool flag = ZenlenexXml.ValidarArquivoXML(xArq.ToString(SaveOptions.DisableFormatting), Validacao.retSchema(xTp, xArq.Element("infCFe")?.Attribute("versaoDadosEnt")?.Value), out xRetErros);
+            bool valido = ZenlenexXml.ValidarArquivoXML(xArq.ToString(SaveOptions.DisableFormatting), Validacao.retSchema(xTp, xArq.Element("infCFe")?.Attribute("versaoDadosEnt")?.Value), out xRetErros);
             // The error text is reformatted even when validation succeeds, so xRetErros always
             // comes back in the newline-joined form.
             xRetErros = Validacao.RetornaErroSAT(xRetErros);
-            return flag;
+            return valido;
         }
 
         public static XmlSchemaSet retSchema(Validacao.tpValidacao xTp, string xVersao)
@@ -55,8 +54,7 @@ namespace LorvaRix.v006
             XmlSchemaSet result;
             try
             {
-                string text = "LorvaRix.v006.Schemas.";
-                XmlSchema xmlSchema = new XmlSchema();
+                string prefixoRecurso = "LorvaRix.v006.Schemas.";
                 XmlSchemaSet xmlSchemaSet = new XmlSchemaSet();
                 switch (xTp)
                 {
@@ -66,16 +64,16 @@ namespace LorvaRix.v006
                         switch (xVersao)
                         {
                             case "0.06":
-                                Validacao.AddXmlSchemaSet(text + "CFeRecebido.xsd", xmlSchemaSet);
+                                Validacao.AddXmlSchemaSet(prefixoRecurso + "CFeRecebido.xsd", xmlSchemaSet);
                                 break;
                             case "0.07":
-                                Validacao.AddXmlSchemaSet(text + "CFeRecebido_7.xsd", xmlSchemaSet);
+                                Validacao.AddXmlSchemaSet(prefixoRecurso + "CFeRecebido_7.xsd", xmlSchemaSet);
                                 break;
                         }
                         break;
                     case Validacao.tpValidacao.Cancelamento:
                         // Cancellations ignore the version and always use the version 7 schema.
-                        Validacao.AddXmlSchemaSet(text + "CancRecebido_7.xsd", xmlSchemaSet);
+                        Validacao.AddXmlSchemaSet(prefixoRecurso + "CancRecebido_7.xsd", xmlSchemaSet);
                         break;
                 }
                 result = xmlSchemaSet;
@@ -90,7 +88,7 @@ namespace LorvaRix.v006
         public static void AddXmlSchemaSet(string xSchema, XmlSchemaSet xXmlSet)
         {
             StreamReader streamReader = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream(xSchema));
-            xXmlSet.Add(XmlSchema.Read(streamReader, null as ValidationEventHandler));
+            xXmlSet.Add(XmlSchema.Read(streamReader, null));
             streamReader.Close();
         }
     }
