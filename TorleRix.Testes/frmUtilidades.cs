@@ -21,8 +21,8 @@ namespace TorleRix.Testes
     {
         private Button btnConectividadeTeste;
         private Button btnLeitorCodBarras;
-        private Button button1;
-        private Button button2;
+        private Button btnTestarCertificado;
+        private Button btnLiberarProxy;
         private Button btnAplicarConfiguracaoesUtilitario;
         private Button btnValidarChave;
         private Button btnPing;
@@ -67,8 +67,8 @@ namespace TorleRix.Testes
             {
                 // Any exception is reported as a negative result with its message, as is a false
                 // return.
-                bool flag = Funcoes.ConectividadeInternet(this.txtUrlConectividade.Text, Converte.CInt(this.txtConectividadeTimeout.Text));
-                MessageBox.Show(flag ? "Teste Positivo" : "Teste Negativo");
+                bool conectado = Funcoes.ConectividadeInternet(this.txtUrlConectividade.Text, Converte.CInt(this.txtConectividadeTimeout.Text));
+                MessageBox.Show(conectado ? "Teste Positivo" : "Teste Negativo");
             }
             catch (Exception exception)
             {
@@ -109,7 +109,7 @@ namespace TorleRix.Testes
             new frmTestesCodBarras().ShowDialog();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnTestarCertificado_Click(object sender, EventArgs e)
         {
             TorleRix.Util.Certificado certificado = new TorleRix.Util.Certificado();
             // The certificate location and its password travel in one string, split by '|'. The
@@ -188,18 +188,18 @@ namespace TorleRix.Testes
             return exitCode;
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void btnLiberarProxy_Click(object sender, EventArgs e)
         {
             // Both keys are opened writable. OpenSubKey returns null when a key is absent, and the
             // next line then throws.
-            RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Internet Settings", true);
-            key.SetValue("ProxyEnable", 0);
+            RegistryKey chaveInternet = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Internet Settings", true);
+            chaveInternet.SetValue("ProxyEnable", 0);
             // These values hold the stored connection and proxy data. Turning off ProxyEnable
             // alone would leave them in place. Passing false makes a missing value a no-op instead
             // of an exception.
-            RegistryKey key2 = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Internet Settings\Connections", true);
-            key2.DeleteValue("DefaultConnectionSettings", false);
-            key2.DeleteValue("SavedLegacySettings", false);
+            RegistryKey chaveConexoes = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Internet Settings\Connections", true);
+            chaveConexoes.DeleteValue("DefaultConnectionSettings", false);
+            chaveConexoes.DeleteValue("SavedLegacySettings", false);
         }
 
         private void btnValidarChave_Click(object sender, EventArgs e)
@@ -223,7 +223,7 @@ namespace TorleRix.Testes
             MessageBox.Show(resultado);
         }
 
-        private void textBox3_TextChanged(object sender, EventArgs e)
+        private void txtCaminhoServico_TextChanged(object sender, EventArgs e)
         {
         }
 
@@ -349,7 +349,7 @@ namespace TorleRix.Testes
             this.btnConectividadeTeste = new Button();
             this.txtUrlConectividade = new TextBox();
             this.btnLeitorCodBarras = new Button();
-            this.button1 = new Button();
+            this.btnTestarCertificado = new Button();
             this.groupBox5 = new GroupBox();
             this.btnAplicarConfiguracaoesUtilitario = new Button();
             this.txtUsuarioUtilitario = new TextBox();
@@ -360,7 +360,7 @@ namespace TorleRix.Testes
             this.label6 = new Label();
             this.txtDomServico = new TextBox();
             this.label10 = new Label();
-            this.button2 = new Button();
+            this.btnLiberarProxy = new Button();
             this.groupBox2 = new GroupBox();
             this.btnDesisntalar = new Button();
             this.txtCaminhoServico = new TextBox();
@@ -453,13 +453,13 @@ namespace TorleRix.Testes
             this.btnLeitorCodBarras.Text = "Testar Leitor CodBarras";
             this.btnLeitorCodBarras.UseVisualStyleBackColor = true;
             this.btnLeitorCodBarras.Click += new EventHandler(this.btnLeitorCodBarras_Click);
-            this.button1.Location = new Point(0x90, 0x1bd);
-            this.button1.Name = "button1";
-            this.button1.Size = new Size(0x6b, 0x2b);
-            this.button1.TabIndex = 8;
-            this.button1.Text = "Testar Certificado";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new EventHandler(this.button1_Click);
+            this.btnTestarCertificado.Location = new Point(0x90, 0x1bd);
+            this.btnTestarCertificado.Name = "btnTestarCertificado";
+            this.btnTestarCertificado.Size = new Size(0x6b, 0x2b);
+            this.btnTestarCertificado.TabIndex = 8;
+            this.btnTestarCertificado.Text = "Testar Certificado";
+            this.btnTestarCertificado.UseVisualStyleBackColor = true;
+            this.btnTestarCertificado.Click += new EventHandler(this.btnTestarCertificado_Click);
             this.groupBox5.Controls.Add(this.btnAplicarConfiguracaoesUtilitario);
             this.groupBox5.Controls.Add(this.txtUsuarioUtilitario);
             this.groupBox5.Controls.Add(this.label8);
@@ -522,13 +522,13 @@ namespace TorleRix.Testes
             this.label10.Size = new Size(0x2d, 13);
             this.label10.TabIndex = 12;
             this.label10.Text = "Dominio";
-            this.button2.Location = new Point(370, 0x1bd);
-            this.button2.Name = "button2";
-            this.button2.Size = new Size(0xb9, 0x2b);
-            this.button2.TabIndex = 12;
-            this.button2.Text = "Liberar Proxy";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new EventHandler(this.button2_Click);
+            this.btnLiberarProxy.Location = new Point(370, 0x1bd);
+            this.btnLiberarProxy.Name = "btnLiberarProxy";
+            this.btnLiberarProxy.Size = new Size(0xb9, 0x2b);
+            this.btnLiberarProxy.TabIndex = 12;
+            this.btnLiberarProxy.Text = "Liberar Proxy";
+            this.btnLiberarProxy.UseVisualStyleBackColor = true;
+            this.btnLiberarProxy.Click += new EventHandler(this.btnLiberarProxy_Click);
             this.groupBox2.Controls.Add(this.btnDesisntalar);
             this.groupBox2.Controls.Add(this.txtDomServico);
             this.groupBox2.Controls.Add(this.label10);
@@ -552,7 +552,7 @@ namespace TorleRix.Testes
             this.txtCaminhoServico.Size = new Size(0x196, 20);
             this.txtCaminhoServico.TabIndex = 6;
             this.txtCaminhoServico.Click += new EventHandler(this.txtCaminhoServico_Click);
-            this.txtCaminhoServico.TextChanged += new EventHandler(this.textBox3_TextChanged);
+            this.txtCaminhoServico.TextChanged += new EventHandler(this.txtCaminhoServico_TextChanged);
             this.label5.AutoSize = true;
             this.label5.Location = new Point(6, 0x15);
             this.label5.Name = "label5";
@@ -618,9 +618,9 @@ namespace TorleRix.Testes
             base.Controls.Add(this.btnHorario);
             base.Controls.Add(this.groupBox3);
             base.Controls.Add(this.groupBox2);
-            base.Controls.Add(this.button2);
+            base.Controls.Add(this.btnLiberarProxy);
             base.Controls.Add(this.groupBox5);
-            base.Controls.Add(this.button1);
+            base.Controls.Add(this.btnTestarCertificado);
             base.Controls.Add(this.btnLeitorCodBarras);
             base.Controls.Add(this.groupBox1);
             base.FormBorderStyle = FormBorderStyle.FixedSingle;
