@@ -121,9 +121,9 @@ namespace TorleRix.Testes
             {
                 try
                 {
-                    SqlConnectionStringBuilder x = new SqlConnectionStringBuilder(txtConexao.Text.ToString());
-                    x.InitialCatalog = Database;
-                    return x.ToString();
+                    SqlConnectionStringBuilder xConnectionString = new SqlConnectionStringBuilder(txtConexao.Text.ToString());
+                    xConnectionString.InitialCatalog = Database;
+                    return xConnectionString.ToString();
                 }
                 catch
                 {
@@ -442,7 +442,7 @@ namespace TorleRix.Testes
                 // Copies the loop counter into a per-iteration local so each thread's lambda
                 // captures its own index; a closure over i would share one variable that keeps
                 // changing while threads start.
-                int xI = Converte.ToInt(i.ToString());
+                int xI = i;
                 new Thread(() =>
                 {
                     ProcessarAtualizacaoBanco(xI, xDeletarVersoes);
@@ -546,8 +546,8 @@ namespace TorleRix.Testes
                 xXmlConfigAtualizar = xXmlConfigAtualizar + "<tpAmb>1</tpAmb>";
                 xXmlConfigAtualizar = xXmlConfigAtualizar + "</sistema>";
                 xXmlConfigAtualizar = xXmlConfigAtualizar + "</root>";
-                bool b = xConfig.Registro_VerificarDatabase(xXmlConfigAtualizar);
-                TorleRix.Util.Log.SalvarLogDia("_" + xIndex.ToString(), DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " -          Atualização Finalizada (" + (b ? "Sucesso" : "Erro") + ") - " + xConfig.RetTexto);
+                bool xAtualizado = xConfig.Registro_VerificarDatabase(xXmlConfigAtualizar);
+                TorleRix.Util.Log.SalvarLogDia("_" + xIndex.ToString(), DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + " -          Atualização Finalizada (" + (xAtualizado ? "Sucesso" : "Erro") + ") - " + xConfig.RetTexto);
             }
         }
         #endregion
@@ -596,7 +596,7 @@ namespace TorleRix.Testes
                 xXmlConfigAtualizar = xXmlConfigAtualizar + "<tpAmb>1</tpAmb>";
                 xXmlConfigAtualizar = xXmlConfigAtualizar + "</sistema>";
                 xXmlConfigAtualizar = xXmlConfigAtualizar + "</root>";
-                bool b = xConfig.Registro_VerificarDatabase(xXmlConfigAtualizar);
+                bool xAtualizado = xConfig.Registro_VerificarDatabase(xXmlConfigAtualizar);
 
                 Log();
                 lblStatus.Text = "Ret: " + xConfig.RetTexto;
@@ -950,7 +950,7 @@ namespace TorleRix.Testes
                 xXmlConfigAtualizar = xXmlConfigAtualizar + "<tpAmb>1</tpAmb>";
                 xXmlConfigAtualizar = xXmlConfigAtualizar + "</sistema>";
                 xXmlConfigAtualizar = xXmlConfigAtualizar + "</root>";
-                bool b = xConfig.Registro_VerificarDatabase(xXmlConfigAtualizar);
+                bool xAtualizado = xConfig.Registro_VerificarDatabase(xXmlConfigAtualizar);
 
                 Log();
                 lblStatus.Text = xConfig.RetTexto;
@@ -992,7 +992,7 @@ namespace TorleRix.Testes
                 xXmlConfigAtualizar = xXmlConfigAtualizar + "<tpAmb>1</tpAmb>";
                 xXmlConfigAtualizar = xXmlConfigAtualizar + "</sistema>";
                 xXmlConfigAtualizar = xXmlConfigAtualizar + "</root>";
-                bool b = xConfig.Registro_VerificarDatabase(xXmlConfigAtualizar);
+                bool xAtualizado = xConfig.Registro_VerificarDatabase(xXmlConfigAtualizar);
 
                 Log();
                 lblStatus.Text = xConfig.RetTexto;
