@@ -353,13 +353,13 @@ namespace JalviVan.Ecommerce.Controls.Code
 
                         decimal valorDescontoAcompanhamento = Converte.ToDecimal(item.ValorDesconto / qtdAcompanhamento, 2);
 
-                        bool flag = false;
+                        bool somarDiferenca = false;
 
                         foreach (var subItem in item.SubItens)
                         {
-                            // flag is never set to true, so every add-on gets the plain even
+                            // somarDiferenca is never set to true, so every add-on gets the plain even
                             // share.
-                            if (flag)
+                            if (somarDiferenca)
                             {
                                 subItem.Valor = valorUnitarioAcompanhamento + diferencaValor;
                             }
@@ -526,17 +526,16 @@ namespace JalviVan.Ecommerce.Controls.Code
 
                     // A code with no matching product gives 0. The fee is then dropped and only a
                     // message is shown.
-                    int idProdutoTaxaEntrega = itemService.BucarProdutoCodigoSemValidacao(0, codigo).Item1?.IdProduto ?? 0;
+                    int idProdutoTaxa = itemService.BucarProdutoCodigoSemValidacao(0, codigo).Item1?.IdProduto ?? 0;
 
-                    if (idProdutoTaxaEntrega == 0)
+                    if (idProdutoTaxa == 0)
                     {
                         clConfiguracoes.Configuracoes.MostrarMensagem("Importar pedido Zenlenex_Integracao.Models", "Houve um erro ao salvar a taxa de entrega do pedido.Verifique se o código cadastrado no PDV está correto.", TpMensagem.Erro, new string[] { "OK" }, "OK", null, true);
                         return;
                     }
 
-                    decimal qtdEnetrega = xValorTaxa;
                     int qtdeSobreEntrega = 1;
-                    SalvarItem(0, pedidoId, idProdutoTaxaEntrega, codigo, qtdEnetrega, qtdeSobreEntrega, 0,
+                    SalvarItem(0, pedidoId, idProdutoTaxa, codigo, xValorTaxa, qtdeSobreEntrega, 0,
                                clConfiguracoes.Configuracoes.Usuario, xNomeProduto, true, "", null, null, null, null);
                 }
                 catch (Exception)

@@ -485,13 +485,13 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
 
 				var service = new EcommercePedidoService();
 				//Importar e Gerar uma Venda 
-				var vm = service.ImportarPedido(pedido);
+				var pedidoId = service.ImportarPedido(pedido);
 
 				// A null result from ImportarPedido ends the import quietly, with no message and
 				// no refresh.
-				if (!vm.HasValue) return;
+				if (!pedidoId.HasValue) return;
 
-				OnImportado?.Invoke(vm.Value);
+				OnImportado?.Invoke(pedidoId.Value);
 
 				Tag = null;
 				Reigstro_Apresentar_PedidosStatus(StatusAtual);
@@ -506,11 +506,11 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
 				// record is saved here with an empty Guid as the sale id and series 0.
 				if (xImportarComoVenda)
 				{
-					OnFinalizar?.Invoke(vm.Value, pedido.Id);
+					OnFinalizar?.Invoke(pedidoId.Value, pedido.Id);
 				}
 				else
 				{
-					Registro_Salvar_Importacao_Pedido(pedido.Id, Guid.Empty, vm.Value, 0);
+					Registro_Salvar_Importacao_Pedido(pedido.Id, Guid.Empty, pedidoId.Value, 0);
 				}
 			}
 			catch (TratamentoIntegracaoException eT)
@@ -1980,7 +1980,7 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
 
 				grid.Children.Add(itemCliente);
 
-				var __cod = pedido.Cliente?.Nome;
+				var _nomeCliente = pedido.Cliente?.Nome;
 				var _tipoPagamento = string.Empty;
 				if (pedido.Pagamentos != null)
 				{
@@ -2001,9 +2001,9 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
 
 				var itemPay = new TextBlock();
 				itemPay.Inlines.Add(new Bold(new Run(_tipoPagamento)));
-				if (!string.IsNullOrEmpty(__cod))
+				if (!string.IsNullOrEmpty(_nomeCliente))
 				{
-					itemPay.Inlines.Add(new Run(" - " + __cod));
+					itemPay.Inlines.Add(new Run(" - " + _nomeCliente));
 				}
 				itemPay.FontSize = 15;
 				itemPay.Foreground = (Brush) FindResource("Terciaria_ForeColor");
@@ -2117,14 +2117,14 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
 					}
 					else
 					{
-						var format1 = "HH:mm:ss";
-						var format2 = "dd/MM/yyyy";
+						var formatoHora = "HH:mm:ss";
+						var formatoData = "dd/MM/yyyy";
 						// mesmodia takes the start date when start and end fall on the same
 						// calendar day and the end date otherwise. The time range always uses the
 						// start and end times.
-						var mesmodia = Converte.ToDate(pedido.DataAgendamentoInicial.Value.ToString(format2)) == Converte.ToDate(pedido.DataAgendamentoFinal.Value.ToString(format2)) ? pedido.DataAgendamentoInicial : pedido.DataAgendamentoFinal;
+						var mesmodia = Converte.ToDate(pedido.DataAgendamentoInicial.Value.ToString(formatoData)) == Converte.ToDate(pedido.DataAgendamentoFinal.Value.ToString(formatoData)) ? pedido.DataAgendamentoInicial : pedido.DataAgendamentoFinal;
 
-						itemAgendamento.Text = $"{mesmodia.Value.ToString(format2)} {pedido.DataAgendamentoInicial.Value.ToString(format1)} até {pedido.DataAgendamentoFinal.Value.ToString(format1)}";
+						itemAgendamento.Text = $"{mesmodia.Value.ToString(formatoData)} {pedido.DataAgendamentoInicial.Value.ToString(formatoHora)} até {pedido.DataAgendamentoFinal.Value.ToString(formatoHora)}";
 					}
 
 					itemAgendamento.FontSize = 12;

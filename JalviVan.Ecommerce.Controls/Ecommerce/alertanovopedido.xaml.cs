@@ -290,18 +290,18 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
                     if (!pedido.DataAgendamentoFinal.HasValue)
                         pedido.DataAgendamentoFinal = DateTime.Now.AddDays(2);
 
-                    var format = "HH:mm:ss";
-                    var format2 = "dd/MM/yyyy";
+                    var formatoHora = "HH:mm:ss";
+                    var formatoData = "dd/MM/yyyy";
 
                     // If start and end fall on the same calendar day, the date shown is the start
                     // day at midnight. Otherwise it is the end date. Either way the text is that
                     // date, then the start time and end time, for example "<date> 14:00:00 até
                     // 16:00:00".
-                    DateTime? dataFim = Converte.ToDate(pedido.DataAgendamentoInicial.Value.ToString(format2)) == Converte.ToDate(pedido.DataAgendamentoFinal.Value.ToString(format2))
-                        ? Converte.ToDate(pedido.DataAgendamentoInicial.Value.ToString(format2))
+                    DateTime? dataFim = Converte.ToDate(pedido.DataAgendamentoInicial.Value.ToString(formatoData)) == Converte.ToDate(pedido.DataAgendamentoFinal.Value.ToString(formatoData))
+                        ? Converte.ToDate(pedido.DataAgendamentoInicial.Value.ToString(formatoData))
                         : pedido.DataAgendamentoFinal;
 
-                    lb_Agendamento_Status_Nome.Text = $"{dataFim.Value.ToString(format2)} {pedido.DataAgendamentoInicial.Value.ToString(format)} até {pedido.DataAgendamentoFinal.Value.ToString(format)}";
+                    lb_Agendamento_Status_Nome.Text = $"{dataFim.Value.ToString(formatoData)} {pedido.DataAgendamentoInicial.Value.ToString(formatoHora)} até {pedido.DataAgendamentoFinal.Value.ToString(formatoHora)}";
                     lb_Agendamento_Status_Nome.FontSize = 12;
                     lb_Agendamento_Status_Nome.FontWeight = FontWeights.Bold;
                     lb_Agendamento_Status_Nome.Margin = new Thickness(0, 0, 10, 0);
