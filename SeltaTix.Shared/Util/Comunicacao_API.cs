@@ -104,15 +104,15 @@ namespace SeltaTix.Shared.Util
         /// </summary>
         public static (Response, Error, HttpStatusCode, HttpResponseMessage, object, bool) Post<Response, Error>(this HttpClient httpClient, string endPoint, object objeto, bool isSerializarNull, string contentType = "application/json") where Response : class where Error : class
         {
-            string ResultDeserialize = httpClient.Registro_Serialize(objeto, isSerializarNull);
-            StringContent content = httpClient.Registro_GerarContent(ResultDeserialize, contentType, isSerializarNull);
+            string ResultSerialize = httpClient.Registro_Serialize(objeto, isSerializarNull);
+            StringContent content = httpClient.Registro_GerarContent(ResultSerialize, contentType, isSerializarNull);
             return httpClient.PostHttp(endPoint, content).Registro_RetornaResultado<Response, Error>();
         }
 
         public async static Task<(Response, Error, HttpStatusCode, HttpResponseMessage, object, bool)> PostAsync<Response, Error>(this HttpClient httpClient, string endPoint, object objeto, bool isSerializarNull, string contentType = "application/json") where Response : class where Error : class
         {
-            string ResultDeserialize = httpClient.Registro_Serialize(objeto, isSerializarNull);
-            StringContent content = httpClient.Registro_GerarContent(ResultDeserialize, contentType, isSerializarNull);
+            string ResultSerialize = httpClient.Registro_Serialize(objeto, isSerializarNull);
+            StringContent content = httpClient.Registro_GerarContent(ResultSerialize, contentType, isSerializarNull);
             return await (await httpClient.PostHttpAsync(endPoint, content)).Registro_RetornaResultadoAsync<Response, Error>();
         }
 
@@ -129,15 +129,15 @@ namespace SeltaTix.Shared.Util
 
         public static (Response, Error, HttpStatusCode, HttpResponseMessage, object, bool) Put<Response, Error>(this HttpClient httpClient, string endPoint, object objeto, bool isSerializarNull, string contentType = "application/json") where Response : class where Error : class
         {
-            string ResultDeserialize = httpClient.Registro_Serialize(objeto, isSerializarNull);
-            StringContent content = httpClient.Registro_GerarContent(ResultDeserialize, contentType, isSerializarNull);
+            string ResultSerialize = httpClient.Registro_Serialize(objeto, isSerializarNull);
+            StringContent content = httpClient.Registro_GerarContent(ResultSerialize, contentType, isSerializarNull);
             return httpClient.PutHttp(endPoint, content).Registro_RetornaResultado<Response, Error>();
         }
 
         public async static Task<(Response, Error, HttpStatusCode, HttpResponseMessage, object, bool)> PutAsync<Response, Error>(this HttpClient httpClient, string endPoint, object objeto, bool isSerializarNull, string contentType = "application/json") where Response : class where Error : class
         {
-            string ResultDeserialize = httpClient.Registro_Serialize(objeto, isSerializarNull);
-            StringContent content = httpClient.Registro_GerarContent(ResultDeserialize, contentType, isSerializarNull);
+            string ResultSerialize = httpClient.Registro_Serialize(objeto, isSerializarNull);
+            StringContent content = httpClient.Registro_GerarContent(ResultSerialize, contentType, isSerializarNull);
             return await (await httpClient.PutHttpAsync(endPoint, content)).Registro_RetornaResultadoAsync<Response, Error>();
         }
 
@@ -154,15 +154,15 @@ namespace SeltaTix.Shared.Util
 
         public static (Response, Error, HttpStatusCode, HttpResponseMessage, object, bool) Patch<Response, Error>(this HttpClient httpClient, string endPoint, object objeto, bool isSerializarNull, string contentType = "application/json") where Response : class where Error : class
         {
-            string ResultDeserialize = httpClient.Registro_Serialize(objeto, isSerializarNull);
-            StringContent content = httpClient.Registro_GerarContent(ResultDeserialize, contentType, isSerializarNull);
+            string ResultSerialize = httpClient.Registro_Serialize(objeto, isSerializarNull);
+            StringContent content = httpClient.Registro_GerarContent(ResultSerialize, contentType, isSerializarNull);
             return httpClient.PatchHttp(endPoint, content).Registro_RetornaResultado<Response, Error>();
         }
 
         public async static Task<(Response, Error, HttpStatusCode, HttpResponseMessage, object, bool)> PatchAsync<Response, Error>(this HttpClient httpClient, string endPoint, object objeto, bool isSerializarNull, string contentType = "application/json") where Response : class where Error : class
         {
-            string ResultDeserialize = httpClient.Registro_Serialize(objeto, isSerializarNull);
-            StringContent content = httpClient.Registro_GerarContent(ResultDeserialize, contentType, isSerializarNull);
+            string ResultSerialize = httpClient.Registro_Serialize(objeto, isSerializarNull);
+            StringContent content = httpClient.Registro_GerarContent(ResultSerialize, contentType, isSerializarNull);
             return await (await httpClient.PatchHttpAsync(endPoint, content)).Registro_RetornaResultadoAsync<Response, Error>();
         }
 
@@ -228,8 +228,8 @@ namespace SeltaTix.Shared.Util
                     // .Result blocks the calling thread until the body is read.
                     var read = Messge.Content.ReadAsStringAsync().Result;
                     object dinamico = Registro_DeserializeDinamyc(read);
-                    (Response resutado, bool conversao) user = Registro_Deserialize<Response>(read);
-                    return (user.resutado, default, Messge.StatusCode, Messge, dinamico, user.conversao);
+                    (Response resutado, bool conversao) objResponse = Registro_Deserialize<Response>(read);
+                    return (objResponse.resutado, default, Messge.StatusCode, Messge, dinamico, objResponse.conversao);
                 }
                 else
                 {
@@ -259,8 +259,8 @@ namespace SeltaTix.Shared.Util
                 {
                     var read = await Messge.Content.ReadAsStringAsync();
                     object dinamico = Registro_DeserializeDinamyc(read);
-                    (Response resutado, bool conversao) user = Registro_Deserialize<Response>(read);
-                    return (user.resutado, default, Messge.StatusCode, Messge, dinamico, user.conversao);
+                    (Response resutado, bool conversao) objResponse = Registro_Deserialize<Response>(read);
+                    return (objResponse.resutado, default, Messge.StatusCode, Messge, dinamico, objResponse.conversao);
                 }
                 else
                 {
