@@ -2,6 +2,7 @@ using JalviVan.Ecommerce.Controls.Model;
 using JalviVan.Ecommerce.Controls.Session;
 using SeltaTix.Estrutura.Models.Enums;
 using SeltaTix.Estrutura.Models.InterfaceModels;
+using SeltaTix.Models;
 using SeltaTix.Models.Aplicacao;
 using SeltaTix.Shared.Util;
 using System;
@@ -176,28 +177,28 @@ namespace JalviVan.Ecommerce.Controls.Code
             switch (pedido.CodigoAplicacao)
             {
                 // These codes also allow a change while the order is EmPreparo.
-                case 99001010:
+                case AplicacaoEstrutura.Ifood:
                     if (pedido.TpStatusPedido == StatusPedidoEnum.PedidoGerado || pedido.TpStatusPedido == StatusPedidoEnum.PedidoAceito || pedido.TpStatusPedido == StatusPedidoEnum.EmPreparo)
                         return true;
 
                     break;
                 case 100001:
-                case 99001030:
-                case 99001040:
+                case AplicacaoEstrutura.MercadoNow:
+                case AplicacaoEstrutura.LojaIntegrada:
                     if (pedido.TpStatusPedido == StatusPedidoEnum.PedidoGerado || pedido.TpStatusPedido == StatusPedidoEnum.PedidoAceito)
                         return true;
 
                     break;
 
-                case 99001050:
-                case 99001060:
-                case 99001070:
+                case AplicacaoEstrutura.OSuper:
+                case AplicacaoEstrutura.Pido:
+                case AplicacaoEstrutura.ClickMix:
                     if (pedido.TpStatusPedido == StatusPedidoEnum.PedidoGerado || pedido.TpStatusPedido == StatusPedidoEnum.PedidoAceito)
                         return true;
 
                     break;
 
-                case 99001020:
+                case AplicacaoEstrutura.SiteMercado:
                     if (pedido.TpStatusPedido == StatusPedidoEnum.PedidoGerado || pedido.TpStatusPedido == StatusPedidoEnum.PedidoAceito || pedido.TpStatusPedido == StatusPedidoEnum.EmPreparo)
                         return true;
 

@@ -20,6 +20,7 @@ using JalviVan.Ecommerce.Controls.Session;
 using static JalviVan.Ecommerce.Controls.Session.clConfiguracoes;
 using SeltaTix.Estrutura.Models.Enums;
 using SeltaTix.Estrutura.Models.InterfaceModels;
+using SeltaTix.Models;
 using SeltaTix.Models.Loja;
 using SeltaTix.Models.Servico;
 using SeltaTix.Shared.Util;
@@ -472,9 +473,9 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
 			try
 			{
 
-                // Orders from application 99001020 are imported without first being switched to
+                // Site Mercado orders are imported without first being switched to
                 // accepted.
-                if (pedido.CodigoAplicacao != 99001020)
+                if (pedido.CodigoAplicacao != AplicacaoEstrutura.SiteMercado)
                 {
 					// Alterar para aceito.
 					if (pedido.TpStatusPedido == StatusPedidoEnum.Novo)
@@ -534,7 +535,7 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
 				{
 					xRet = SessionEcommerce.ECommerce.IntegracaoEcommerce.PedidoService.Registro_AlterarStatusPedido(pedido.Id.Value, status);
 				}
-				catch (TratamentoIntegracaoException) when (status == StatusPedidoEnum.Entregue && (pedido.CodigoAplicacao == 99001010 || pedido.CodigoAplicacao == 99001012))
+				catch (TratamentoIntegracaoException) when (status == StatusPedidoEnum.Entregue && (pedido.CodigoAplicacao == AplicacaoEstrutura.Ifood || pedido.CodigoAplicacao == AplicacaoEstrutura.IfoodV2))
 				{
 					xRet = pedido;
 				}
