@@ -440,7 +440,7 @@ namespace JalviVan.Ecommerce.Controls.Code
                             // The price before discount is passed as unit price plus discount,
                             // because SalvarItem subtracts the discount again.
                             IdPedidoItem = SalvarItem(0, pedidoId, produto.IdProduto, produto.CodigoProduto, (item.Valor + item.ValorDesconto), item.Quantidade, item.ValorDesconto,
-                                                      clConfiguracoes.Configuracoes.Usuario, item.Descricao, true, StringUtils.RemoverAcentos(item.Observacao), pedido.DadosIntegracao?.CnpjIntegrador, (int)pedido.CodigoAplicacao,
+                                                      clConfiguracoes.Configuracoes.Usuario, item.Descricao, true, StringUtils.RemoverAcentos(item.Observacao), pedido.DadosIntegracao?.CnpjIntegrador, pedido.CodigoAplicacao,
                                                       pedido.DadosIntegracao?.CredencialCliente, pedido.CodigoReferecia);
                         }
                     }
@@ -468,7 +468,7 @@ namespace JalviVan.Ecommerce.Controls.Code
                                     SalvarItem(0, pedidoId, produto.IdProduto,
                                        (!string.IsNullOrWhiteSpace(acompanhamento.CodigoBarra) ? acompanhamento.CodigoBarra : acompanhamento.CodigoReferencia), (acompanhamento.Valor + acompanhamento.ValorDesconto), (acompanhamento.Quantidade * item.Quantidade),
                                                     acompanhamento.ValorDesconto, clConfiguracoes.Configuracoes.Usuario, acompanhamento.Descricao, true,
-                                                    acompanhamento.Observacao, pedido.DadosIntegracao?.CnpjIntegrador, (int)pedido.CodigoAplicacao, pedido.DadosIntegracao?.CredencialCliente, pedido.CodigoReferecia);
+                                                    acompanhamento.Observacao, pedido.DadosIntegracao?.CnpjIntegrador, pedido.CodigoAplicacao, pedido.DadosIntegracao?.CredencialCliente, pedido.CodigoReferecia);
                                 }
                             }
 
@@ -656,7 +656,7 @@ namespace JalviVan.Ecommerce.Controls.Code
                 {
                     pagamentosAdiantadosInformacaoRelatorio.AppendLine(StringUtils.CetralizaParticaoTelaImp("<b>Pagamentos</b>", clConfiguracoes.Configuracoes.ColunasImpressora));
                     pagamentosAdiantadosInformacaoRelatorio.AppendLine("");
-                    pagamentosAdiantadosInformacaoRelatorio.AppendLine("<centro>Pagamento Adiantado " + ECommerceHelper.ToIntegracaoName((int)dadosPedido.CodigoAplicacao));
+                    pagamentosAdiantadosInformacaoRelatorio.AppendLine("<centro>Pagamento Adiantado " + ECommerceHelper.ToIntegracaoName(dadosPedido.CodigoAplicacao));
                     pagamentosAdiantadosInformacaoRelatorio.AppendLine($"<centro><expandido>Valor: R$ {dadosPedido.DescontoEcommerce:F2}</expandido>");
                     pagamentosAdiantadosInformacaoRelatorio.AppendLine("");
                 }
@@ -786,12 +786,12 @@ namespace JalviVan.Ecommerce.Controls.Code
                 // staff can match it to the platform.
                 if (dadosPedido.CodigoReferecia != dadosPedido.CodigoPedido)
                 {
-                    informacaoPedidoRelatorio.AppendLine($"<centro><grande><b>Pedido {ECommerceHelper.ToIntegracaoName((int)dadosPedido.CodigoAplicacao)}</b></grande>");
+                    informacaoPedidoRelatorio.AppendLine($"<centro><grande><b>Pedido {ECommerceHelper.ToIntegracaoName(dadosPedido.CodigoAplicacao)}</b></grande>");
                     informacaoPedidoRelatorio.AppendLine($"<centro><grande><b>{dadosPedido.CodigoPedido}</b></grande>");
                 }
                 else
                 {
-                    informacaoPedidoRelatorio.AppendLine($"<centro>Pedido {ECommerceHelper.ToIntegracaoName((int)dadosPedido.CodigoAplicacao)}");
+                    informacaoPedidoRelatorio.AppendLine($"<centro>Pedido {ECommerceHelper.ToIntegracaoName(dadosPedido.CodigoAplicacao)}");
                 }
                 informacaoPedidoRelatorio.AppendLine($"<centro>Hora de criação {dadosPedido.DataCriacao.Value:dd/MM/yyyy HH:mm}");
                 informacaoPedidoRelatorio.AppendLine("<centro>Id Pedido " + dadosPedido.CodigoReferecia);
