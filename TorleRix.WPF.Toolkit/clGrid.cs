@@ -157,10 +157,10 @@ namespace TorleRix.WPF.Toolkit
 		{
 			try
 			{
-				List<Control> xAnterior = new List<Control>();
+				List<Control> xControles = new List<Control>();
 				foreach (Grid xGridControle in xGridControles) {
 					foreach (Control grControl in xGridControle.Children) {
-						xAnterior.Add(grControl);
+						xControles.Add(grControl);
 					}
 				}
 				Button xControlAnterior = null;
@@ -169,7 +169,7 @@ namespace TorleRix.WPF.Toolkit
 				if(xTagControl != null)
 				{
 					xControlAnterior = xTagControl;
-					xIndexAnterior = xAnterior.IndexOf(xControlAnterior);
+					xIndexAnterior = xControles.IndexOf(xControlAnterior);
 				}
 				if( xControlAnterior == null )
 					return;
@@ -190,39 +190,39 @@ namespace TorleRix.WPF.Toolkit
 				//3 4 5
 				//6 7 8
 				
-				if( xAnterior.Count > 0 )
+				if( xControles.Count > 0 )
 				{
-					for (int i = ( xIndexAnterior + direcao) ; i <= xAnterior.Count  ; i+=direcao) {
-						if(xAnterior.Count <= i) {
+					for (int i = ( xIndexAnterior + direcao) ; i <= xControles.Count  ; i+=direcao) {
+						if(xControles.Count <= i) {
 							if(xIndexAnterior >= 0)
 								i=0;
 						}else if(i < 0)
-							i=(xAnterior.Count - 1);
+							i=(xControles.Count - 1);
 						
-						if(xAnterior[i].GetType() == xControlAnterior.GetType())
+						if(xControles[i].GetType() == xControlAnterior.GetType())
 						{
-							xNovo = (Button)xAnterior[i];
+							xNovo = (Button)xControles[i];
 							break;
 						}
 					}
 					
 					if(xDirecaoContinua)
 					{
-						if ( (xIndexAnterior + direcao) >= xAnterior.Count && direcao > 1 )
-							xNovo = (Button)xAnterior[xAnterior.Count - 1];
+						if ( (xIndexAnterior + direcao) >= xControles.Count && direcao > 1 )
+							xNovo = (Button)xControles[xControles.Count - 1];
 						else if( ((xIndexAnterior + direcao) < 0) && direcao < -1)
-							xNovo = (Button)xAnterior[0];
-						else if( (xIndexAnterior + direcao ) >= xAnterior.Count && direcao == 1)
-							xNovo = (Button)xAnterior[0];
+							xNovo = (Button)xControles[0];
+						else if( (xIndexAnterior + direcao ) >= xControles.Count && direcao == 1)
+							xNovo = (Button)xControles[0];
 					}
 					else
 					{
-						if ( (xIndexAnterior + direcao) >= xAnterior.Count && direcao > 1 )
-							xNovo = (Button)xAnterior[(xIndexAnterior % direcao)];
+						if ( (xIndexAnterior + direcao) >= xControles.Count && direcao > 1 )
+							xNovo = (Button)xControles[(xIndexAnterior % direcao)];
 						else if( ((xIndexAnterior + direcao) < 0) && direcao < -1)
-							xNovo = (Button)xAnterior[xAnterior.Count + xIndexAnterior + direcao];
-						else if( (xIndexAnterior + direcao ) >= xAnterior.Count && direcao == 1)
-							xNovo = (Button)xAnterior[0];
+							xNovo = (Button)xControles[xControles.Count + xIndexAnterior + direcao];
+						else if( (xIndexAnterior + direcao ) >= xControles.Count && direcao == 1)
+							xNovo = (Button)xControles[0];
 					}
 				}
 				
@@ -239,7 +239,7 @@ namespace TorleRix.WPF.Toolkit
 				
 				xTagControl = xNovo;
 				
-				if(xNovo.IsEnabled == false && xNivel < xAnterior.Count)
+				if(xNovo.IsEnabled == false && xNivel < xControles.Count)
 					ManipulaRegistrosGrid(ref xTagControl, xGridControles, xDirecao, xControl, xDirecaoContinua, ++xNivel);
 			}
 			catch {}
