@@ -113,8 +113,7 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
             {
                 cor = (Color)ColorConverter.ConvertFromString("Green");
             }
-            var brush = new SolidColorBrush(cor);
-            return brush;
+            return new SolidColorBrush(cor);
         }
 
         enum StatusBolinhaEnum 
