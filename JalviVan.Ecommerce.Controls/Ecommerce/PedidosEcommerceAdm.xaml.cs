@@ -320,7 +320,7 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
 				// IOT stays off, so Registro_Inicar_Funcoes always takes the polling path.
 				IsEnableIOT = false;
 
-				var isFecharEcommerce = SessionEcommerce.ECommerce.IniciarDadosIntegracao(IsEnableIOT, Configuracoes);
+				var isLojaAtivada = SessionEcommerce.ECommerce.IniciarDadosIntegracao(IsEnableIOT, Configuracoes);
 				// These handlers are added on every call, and the Fechou handler was already added
 				// in the constructor. Calling this again makes each event fire the handlers more
 				// than once.
@@ -329,7 +329,7 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
 				ctrlPedidosEcommerce.OnPedidoAlterouStatus += CtrlPedidosEcommerce_OnPedidoAlterouStatus;
 				SoundPlayer = new SoundPlayer(Properties.Resources.Sino);
 
-				if (isFecharEcommerce)
+				if (isLojaAtivada)
 				{
 					SessionEcommerce.LojaAtivada = true;
 					SessionEcommerce.MensagemAPi = "Integrações E-commerce Executando com Sucesso.";
@@ -1223,21 +1223,21 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
 							{
 								somHoraAgora = 8;
 
-								var xTotal = PedidoAtivos.Where(x => x.TpStatusPedido == StatusPedidoEnum.Novo || x.TpStatusPedido == StatusPedidoEnum.Aceito)
+								var xPedidosEmAberto = PedidoAtivos.Where(x => x.TpStatusPedido == StatusPedidoEnum.Novo || x.TpStatusPedido == StatusPedidoEnum.Aceito)
 									.ToList();
 
 								Dispatcher.BeginInvoke((Action) (() =>
 								{
-									var soma = 0;
+									var numPedidos = 0;
 
-									if (!xTotal.IsNullOrEmpty())
+									if (!xPedidosEmAberto.IsNullOrEmpty())
 									{
 										// The count is of distinct order ids, so duplicate records
 										// of one order are counted once.
-										soma = xTotal.GroupBy(z => z.Id).Select(z => z.Key).Count();
+										numPedidos = xPedidosEmAberto.GroupBy(z => z.Id).Select(z => z.Key).Count();
 									}
 
-									OnPedidosEmAberto?.Invoke(soma, xTotal);
+									OnPedidosEmAberto?.Invoke(numPedidos, xPedidosEmAberto);
 								}));
 							}
 
