@@ -120,9 +120,7 @@ namespace JalviVan.Ecommerce.Controls.Code.TerminalService
             try
             {
                 // Embedded null characters are stripped from the tab code before the lookup.
-                int idPedido = _terminalClient.LocalizarIntegracoesImportadas(comanda.Replace("\0", ""), out xRetTexto, out xRetNumero);
-
-                return idPedido;
+                return _terminalClient.LocalizarIntegracoesImportadas(comanda.Replace("\0", ""), out xRetTexto, out xRetNumero);
             }
             catch (Exception ex)
             {
