@@ -246,14 +246,14 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
                 // 2. WPF clamps an out-of-range row to the last row, so it lands in row 1.
                 gridRegistro.RowDefinitions.Add(new RowDefinition() { Height = new GridLength(1, GridUnitType.Star) });
 
-                Grid gridRegistro1 = new Grid();
-                gridRegistro1.Margin = new Thickness(-1);
-                gridRegistro1.HorizontalAlignment = HorizontalAlignment.Center;
-                gridRegistro1.VerticalAlignment = VerticalAlignment.Center;
-                gridRegistro1.Margin = new Thickness(2, 2, 0, 2);
-                gridRegistro1.RowDefinitions.Add(new RowDefinition() { Height = new GridLength(1, GridUnitType.Star) });
-                gridRegistro1.ColumnDefinitions.Add(new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Auto) });
-                gridRegistro1.ColumnDefinitions.Add(new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Auto) });
+                Grid gridLoja = new Grid();
+                gridLoja.Margin = new Thickness(-1);
+                gridLoja.HorizontalAlignment = HorizontalAlignment.Center;
+                gridLoja.VerticalAlignment = VerticalAlignment.Center;
+                gridLoja.Margin = new Thickness(2, 2, 0, 2);
+                gridLoja.RowDefinitions.Add(new RowDefinition() { Height = new GridLength(1, GridUnitType.Star) });
+                gridLoja.ColumnDefinitions.Add(new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Auto) });
+                gridLoja.ColumnDefinitions.Add(new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Auto) });
                 string lojastatus = string.Empty;
                 SolidColorBrush solidColor = null;
                 switch (eCommerce.Credencial.StatusLoja)
@@ -321,7 +321,7 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
                 borderLoja.HorizontalAlignment = HorizontalAlignment.Center;
                 borderLoja.VerticalAlignment = VerticalAlignment.Center;
                 borderLoja.Height = 8;
-                gridRegistro1.Children.Add(borderLoja);
+                gridLoja.Children.Add(borderLoja);
 
                 TextBlock lojastatusRegistro = new TextBlock();
                 lojastatusRegistro.Inlines.Add(new Run("Status da Loja: " + lojastatus));
@@ -332,7 +332,7 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
                 lojastatusRegistro.VerticalAlignment = VerticalAlignment.Center;
                 lojastatusRegistro.TextWrapping = TextWrapping.Wrap;
                 lojastatusRegistro.TextTrimming = TextTrimming.CharacterEllipsis;
-                gridRegistro1.Children.Add(lojastatusRegistro);
+                gridLoja.Children.Add(lojastatusRegistro);
 
                 Grid.SetRow(lojastatusRegistro, 0);
                 Grid.SetColumn(lojastatusRegistro, 1);
@@ -341,10 +341,10 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
                 Grid.SetColumn(borderLoja, 0);
 
 
-                gridRegistro.Children.Add(gridRegistro1);
-                Grid.SetRow(gridRegistro1, 2);
-                Grid.SetColumn(gridRegistro1, 0);
-                Grid.SetColumnSpan(gridRegistro1, 2);
+                gridRegistro.Children.Add(gridLoja);
+                Grid.SetRow(gridLoja, 2);
+                Grid.SetColumn(gridLoja, 0);
+                Grid.SetColumnSpan(gridLoja, 2);
 
             }
             Grid.SetRow(border, 0);
