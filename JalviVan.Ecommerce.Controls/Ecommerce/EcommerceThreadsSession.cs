@@ -144,12 +144,12 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
                         {
                             Thread.Sleep(ControllerEcommerceThreads.TimeThreadAgendamentoAbrirLoja);
 
-                            bool abrirRepetit = false;
+                            bool lojaAberta = false;
                             // Retries until the store opens, waiting 30 s after each failure.
                             // After 6 consecutive failures (about 3 minutes) it requests a new
                             // token. The counter then resets, so the next request comes only after
                             // six more failures.
-                            while (!abrirRepetit)
+                            while (!lojaAberta)
                             {
                                 try
                                 {
@@ -157,7 +157,7 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
                                     // A success resets the failure count, so only consecutive
                                     // errors lead to a token request.
                                     qtdErroEmSequencia = 0;
-                                    abrirRepetit = true;
+                                    lojaAberta = true;
                                 }
                                 catch (Exception ex)
                                 {
