@@ -430,8 +430,7 @@ namespace ValroLin.Fit.Aditum
                         if (!httpResponse.IsSuccessStatusCode)
                         {
                             EmTransacao = false;
-                            var func1 = OnFinalizar;
-                            func1?.Invoke(1, "O Servidor não está Respondendo. Reative-o e tente novamente e se necessário avalie o Log.", retTransacao);
+                            OnFinalizar?.Invoke(1, "O Servidor não está Respondendo. Reative-o e tente novamente e se necessário avalie o Log.", retTransacao);
                             return;
                         }
 
@@ -472,8 +471,7 @@ namespace ValroLin.Fit.Aditum
                                 TefDados.Salvar(retTransacao?.IdFaturaTef, retTransacao?.IdFaturaTef.CString(), retTransacao.Xml, StatusTransacao.Ignorado);
                                 AtualizaStatusTela(mensagem);
                                 EmTransacao = false;
-                                var func3 = OnFinalizar;
-                                func3?.Invoke(1, mensagem, retTransacao);
+                                OnFinalizar?.Invoke(1, mensagem, retTransacao);
                                 break;
                             }
 
@@ -518,8 +516,7 @@ namespace ValroLin.Fit.Aditum
                                     TefDados.Salvar(retTransacao?.IdFaturaTef, retTransacao.NSU, retTransacao.Xml, StatusTransacao.Ignorado);
                                     AtualizaStatusTela(retornoJson.OperatorMessage ?? "Transação com Problemas");
                                     EmTransacao = false;
-                                    var func4 = OnFinalizar;
-                                    func4?.Invoke(1, "Ocorreu um erro ao confirmar a trasação e foi desfeita. Detalhe: " + ex.Message, retTransacao);
+                                    OnFinalizar?.Invoke(1, "Ocorreu um erro ao confirmar a trasação e foi desfeita. Detalhe: " + ex.Message, retTransacao);
                                     break;
                                 }
                                 catch (Exception)
@@ -533,8 +530,7 @@ namespace ValroLin.Fit.Aditum
 
                             EmTransacao = false;
 
-                            var func5 = OnFinalizar;
-                            func5?.Invoke(0, mensagem, retTransacao);
+                            OnFinalizar?.Invoke(0, mensagem, retTransacao);
 
                             break;
                         }
@@ -544,8 +540,7 @@ namespace ValroLin.Fit.Aditum
                             AtualizaStatusTela(retornoJson.OperatorMessage ?? "Transação com Problemas");
                             EmTransacao = false;
 
-                            var func2 = OnFinalizar;
-                            func2?.Invoke(1, "Ocorreu um erro ao concluir a transação.", retTransacao);
+                            OnFinalizar?.Invoke(1, "Ocorreu um erro ao concluir a transação.", retTransacao);
 
                             Log.SalvarLogDia("AditumTef", "AguardarPagamento (" + _urlAuthorization + ") - Catch FINISH: " + e.Message);
                             break;
@@ -634,8 +629,7 @@ namespace ValroLin.Fit.Aditum
                                 TefDados.Salvar(retTransacao?.IdFaturaTef, retTransacao?.IdFaturaTef.CString(), retTransacao.Xml, StatusTransacao.Ignorado);
                                 AtualizaStatusTela(mensagem);
                                 EmTransacao = false;
-                                var func3 = OnFinalizar;
-                                func3?.Invoke(1, mensagem, retTransacao);
+                                OnFinalizar?.Invoke(1, mensagem, retTransacao);
                                 break;
                             }
 
@@ -663,8 +657,7 @@ namespace ValroLin.Fit.Aditum
 
                             EmTransacao = false;
 
-                            var func5 = OnFinalizar;
-                            func5?.Invoke(0, mensagem, retTransacao);
+                            OnFinalizar?.Invoke(0, mensagem, retTransacao);
 
                             break;
                         }
@@ -674,8 +667,7 @@ namespace ValroLin.Fit.Aditum
                             AtualizaStatusTela("Transação com Problemas");
                             EmTransacao = false;
 
-                            var func2 = OnFinalizar;
-                            func2?.Invoke(1, "Ocorreu um erro ao concluir a transação.", retTransacao);
+                            OnFinalizar?.Invoke(1, "Ocorreu um erro ao concluir a transação.", retTransacao);
 
                             Log.SalvarLogDia("AditumTef", "AguardarPagamento (" + _urlAuthorization + ") - Catch FINISH: " + e.Message);
                             break;
