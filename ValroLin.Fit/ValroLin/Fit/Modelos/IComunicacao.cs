@@ -94,8 +94,7 @@ namespace ValroLin.Fit.Modelos
         public int NumeroTef { get; set; }
 
         /// <summary>
-        /// Starts from the mandatory parameters and appends to them. Each ushort id is paired with
-        /// the E_PWINFO name on the same line, so change them together. The amount is
+        /// Starts from the mandatory parameters and appends to them. The amount is
         /// ValorTotal.ToString("F2") with commas and dots stripped, so 12.50 becomes "1250" in any
         /// culture.
         /// </summary>
@@ -103,24 +102,24 @@ namespace ValroLin.Fit.Modelos
         {
             List<PW_Parameter> listaParametros = CustomObjects.getParametrosObrigatorios();
 
-            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_CURRENCY.ToString(), (ushort)38, "986"));
-            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_CURREXP.ToString(), (ushort)39, "2"));
-            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_TOTAMNT.ToString(), (ushort)37, ValorTotal.ToString("F2").Replace(",", "").Replace(".", "")));
-            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_FINTYPE.ToString(), (ushort)59, ((int)Financiamento).ToString()));
+            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_CURRENCY.ToString(), (ushort)E_PWINFO.PWINFO_CURRENCY, "986"));
+            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_CURREXP.ToString(), (ushort)E_PWINFO.PWINFO_CURREXP, "2"));
+            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_TOTAMNT.ToString(), (ushort)E_PWINFO.PWINFO_TOTAMNT, ValorTotal.ToString("F2").Replace(",", "").Replace(".", "")));
+            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_FINTYPE.ToString(), (ushort)E_PWINFO.PWINFO_FINTYPE, ((int)Financiamento).ToString()));
 
             // A vista always sends "1", whatever NumeroParcelas holds.
             if (Financiamento == TipoFinanciamento.AVista)
             {
-                listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_INSTALLMENTS.ToString(), (ushort)60, "1"));
+                listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_INSTALLMENTS.ToString(), (ushort)E_PWINFO.PWINFO_INSTALLMENTS, "1"));
             }
             else
             {
-                listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_INSTALLMENTS.ToString(), (ushort)60, NumeroParcelas.ToString()));
+                listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_INSTALLMENTS.ToString(), (ushort)E_PWINFO.PWINFO_INSTALLMENTS, NumeroParcelas.ToString()));
             }
 
             if (this.CartaoTipo != TipoCartao.Todos)
             {
-                listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_CARDTYPE.ToString(), (ushort)41, ((int)this.CartaoTipo).ToString()));
+                listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_CARDTYPE.ToString(), (ushort)E_PWINFO.PWINFO_CARDTYPE, ((int)this.CartaoTipo).ToString()));
             }
             return listaParametros;
         }
@@ -143,14 +142,14 @@ namespace ValroLin.Fit.Modelos
         {
             List<PW_Parameter> listaParametros = CustomObjects.getParametrosObrigatorios();
 
-            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_CURRENCY.ToString(), (ushort)38, "986"));
-            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_CURREXP.ToString(), (ushort)39, "2"));
-            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_TOTAMNT.ToString(), (ushort)37, ValorTotal.ToString("F2").Replace(",", "").Replace(".", "")));
-            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_TRNORIGDATE.ToString(), (ushort)87, DataTransacao.ToString("ddMMyy")));
-            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_TRNORIGNSU.ToString(), (ushort)88, this.NsuOriginal));
-            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_TRNORIGAMNT.ToString(), (ushort)96, this.ValorTotal.ToString("F2").Replace(",", "").Replace(".", "")));
-            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_TRNORIGAUTH.ToString(), (ushort)98, this.CodigoAutorizacao));
-            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_TRNORIGTIME.ToString(), (ushort)115, DataTransacao.ToString("HHmmss")));
+            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_CURRENCY.ToString(), (ushort)E_PWINFO.PWINFO_CURRENCY, "986"));
+            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_CURREXP.ToString(), (ushort)E_PWINFO.PWINFO_CURREXP, "2"));
+            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_TOTAMNT.ToString(), (ushort)E_PWINFO.PWINFO_TOTAMNT, ValorTotal.ToString("F2").Replace(",", "").Replace(".", "")));
+            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_TRNORIGDATE.ToString(), (ushort)E_PWINFO.PWINFO_TRNORIGDATE, DataTransacao.ToString("ddMMyy")));
+            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_TRNORIGNSU.ToString(), (ushort)E_PWINFO.PWINFO_TRNORIGNSU, this.NsuOriginal));
+            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_TRNORIGAMNT.ToString(), (ushort)E_PWINFO.PWINFO_TRNORIGAMNT, this.ValorTotal.ToString("F2").Replace(",", "").Replace(".", "")));
+            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_TRNORIGAUTH.ToString(), (ushort)E_PWINFO.PWINFO_TRNORIGAUTH, this.CodigoAutorizacao));
+            listaParametros.Add(new PW_Parameter(E_PWINFO.PWINFO_TRNORIGTIME.ToString(), (ushort)E_PWINFO.PWINFO_TRNORIGTIME, DataTransacao.ToString("HHmmss")));
 
             return listaParametros;
         }

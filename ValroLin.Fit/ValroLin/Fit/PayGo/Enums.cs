@@ -1,9 +1,8 @@
 namespace ValroLin.Fit.PayGo
 {
     /// <summary>
-    /// Codes exchanged with the PayGo library. Values that the callers fix (the PWINFO ids paired
-    /// with their names in DadosVenda and DadosCancelamento) are kept as written there; the card
-    /// and financing types follow Transacoes.Cartao and Transacoes.Financiamento.
+    /// Codes exchanged with the PayGo library. The card and financing types follow
+    /// Transacoes.Cartao and Transacoes.Financiamento.
     /// </summary>
     public class Enums
     {
