@@ -300,8 +300,7 @@ namespace ValroLin.Fit.PayTef
                 if (!response.IsSuccessStatusCode)
                     throw new Exception("O Servidor não está Respondendo. Reative-o e tente novamente e se necessário avalie o Log.");
 
-                var objeto = JsonConvert.DeserializeObject<StatusModel>(content);
-                return objeto;
+                return JsonConvert.DeserializeObject<StatusModel>(content);
             }
         }
 
@@ -324,8 +323,7 @@ namespace ValroLin.Fit.PayTef
                     if (!response.IsSuccessStatusCode)
                         throw new Exception("O Servidor não está Respondendo. Reative-o e tente novamente e se necessário avalie o Log.");
 
-                    var objeto = JsonConvert.DeserializeObject<StatusModel<PinpadDataResponse>>(content);
-                    return objeto;
+                    return JsonConvert.DeserializeObject<StatusModel<PinpadDataResponse>>(content);
                 }
             }
             catch (Exception ex)
