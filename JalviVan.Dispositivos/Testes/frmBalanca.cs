@@ -83,8 +83,7 @@ namespace JalviVan.Dispositivos.Testes
 
         private void btStatus_Click(object sender, EventArgs e)
         {
-            string x = xr.Ativo().ToString();
-            lblStatus.Text = x;
+            lblStatus.Text = xr.Ativo().ToString();
             lblRetID.Text = xr.RetNumero.ToString();
             lblRetTexto.Text = xr.RetTexto;
         }
@@ -95,9 +94,9 @@ namespace JalviVan.Dispositivos.Testes
             // Any exception while weighing is swallowed, so the labels keep their previous text.
             try
             {
-                decimal z = xr.PegarPeso();
+                decimal peso = xr.PegarPeso();
                 lblRetID.Text = xr.RetNumero.ToString();
-                lblRetTexto.Text = xr.RetTexto + " Peso: " + z.ToString("F2");
+                lblRetTexto.Text = xr.RetTexto + " Peso: " + peso.ToString("F2");
             }
             catch
             { }
