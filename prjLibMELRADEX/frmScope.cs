@@ -1137,11 +1137,11 @@ namespace prjLibMELRADEX
             Dados.CpLoja.Clear();
             Dados.CpReduzido.Clear();
 
-            string cuponAux1 = cuponVia2.ToString();
-            string cuponAux2 = cuponVia3.ToString();
-            string cuponAux3 = cuponVia4.ToString();
+            string cupomCliente = cuponVia2.ToString();
+            string cupomLoja = cuponVia3.ToString();
+            string cupomReduzido = cuponVia4.ToString();
 
-            while (iStart < cuponAux1.Length)
+            while (iStart < cupomCliente.Length)
             {
                 if (iCont == 4)
                 {
@@ -1151,14 +1151,14 @@ namespace prjLibMELRADEX
                     Dados.CpCliente.Append(" \n");
                 }
 
-                iStart = cuponAux1.IndexOf('\n', iPos);
+                iStart = cupomCliente.IndexOf('\n', iPos);
                 if (iStart == -1) { break; }
                 // Length includes the newline, e.g. iPos 0 with '\n' at 3 gives iLen 4, the line
                 // "ABC\n".
                 iLen = iStart - iPos + 1;
                 if (iLen > 68) { break; }
 
-                string cupomAux = cuponAux1.Substring(iPos, iLen);
+                string cupomAux = cupomCliente.Substring(iPos, iLen);
                 Dados.CpCliente.Append(cupomAux);
 
                 // Stripping the fixed prefix, suffix and spaces leaves only the control number,
@@ -1182,7 +1182,7 @@ namespace prjLibMELRADEX
             iPos = 0;
             iCont = 1;
 
-            while (iStart < cuponAux2.Length)
+            while (iStart < cupomLoja.Length)
             {
                 if (iCont == 4)
                 {
@@ -1192,13 +1192,13 @@ namespace prjLibMELRADEX
                     Dados.CpLoja.Append(" \n");
                 }
 
-                iStart = cuponAux2.IndexOf('\n', iPos);
+                iStart = cupomLoja.IndexOf('\n', iPos);
                 if (iStart == -1) { break; }
 
                 iLen = iStart - iPos + 1;
                 if (iLen > 68) { break; }
 
-                Dados.CpLoja.Append(cuponAux2.Substring(iPos, iLen));
+                Dados.CpLoja.Append(cupomLoja.Substring(iPos, iLen));
 
                 iPos = iStart += 1;
                 iCont++;
@@ -1211,7 +1211,7 @@ namespace prjLibMELRADEX
             iPos = 0;
             iCont = 1;
 
-            while (iStart < cuponAux3.Length)
+            while (iStart < cupomReduzido.Length)
             {
                 if (iCont == 4)
                 {
@@ -1221,13 +1221,13 @@ namespace prjLibMELRADEX
                     Dados.CpReduzido.Append(" \n");
                 }
 
-                iStart = cuponAux3.IndexOf('\n', iPos);
+                iStart = cupomReduzido.IndexOf('\n', iPos);
                 if (iStart == -1) { break; }
 
                 iLen = iStart - iPos + 1;
                 if (iLen > 68) { break; }
 
-                Dados.CpReduzido.Append(cuponAux3.Substring(iPos, iLen));
+                Dados.CpReduzido.Append(cupomReduzido.Substring(iPos, iLen));
 
                 iPos = iStart += 1;
                 iCont++;

@@ -391,18 +391,18 @@ namespace prjLibMELRADEX
                 Dados.NumeroTransacoes++;
                 Dados.TransacaoOK = true;
 
-                // The JSON is flattened by string replacement and split on commas. The flag keeps
+                // The JSON is flattened by string replacement and split on commas. idLido keeps
                 // the first "id" field, so ids nested later are ignored. Example:
                 // {"id":"abc","amount":1} yields abc.
                 string resp = sjoResponse.Replace(":{", ":\"\",").Replace("{", "").Replace("}", "").Replace("[", "\"\",").Replace("]", "").Replace(",,", ",");
                 string[] Resps = resp.Split(',');
-                bool flag = false;
+                bool idLido = false;
                 foreach (string r in Resps)
                 {
-                    if (r.Contains("\"id\"") && !flag)
+                    if (r.Contains("\"id\"") && !idLido)
                     {
                         Dados.IdTransacao = r.Replace("\"id\":\"", "").Replace("\"", "");
-                        flag = true;
+                        idLido = true;
                     }
                 }
 
