@@ -83,7 +83,7 @@ namespace prjLibMELRADEX
             if (Dados.ConectadoServer == true && Dados.PinpadConnectadoScope == true)
             {
 
-                //SCO-960 Criar formulário para interagir com PIN-PAD
+                //Formulário para interagir com PIN-PAD
                 _frmInterativo.ShowDialog();
                 if (!Dados.Cancelar)
                 {
@@ -495,7 +495,7 @@ namespace prjLibMELRADEX
                     iRet = ScopeApi.ScopeCompraCartaoCredito(_valor, new StringBuilder(""));
                     break;
                 case 1:// Transacao Debito
-                case 5:  // SCO-1238
+                case 5:  // Voucher
                     iRet = ScopeApi.ScopeCompraCartaoDebito(_valor);
                     break;
                 case 4://Cancelamento 
@@ -1120,7 +1120,6 @@ namespace prjLibMELRADEX
         /// </summary>
         private void GeraCupom()
         {
-            //SC-04
             int iRet, iLen = 0, iStart = 0, iCont = 1;
             int iPos = 0;
 
