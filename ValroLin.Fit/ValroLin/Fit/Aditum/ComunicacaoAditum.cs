@@ -363,11 +363,9 @@ namespace ValroLin.Fit.Aditum
 
         private void AtualizaStatusTela(string mensagem)
         {
-            // Copying the event to a local first avoids a race with a handler being removed
-            // between the null check and the call.
-            var func = OnMudaStatus;
-            if (func != null)
-                func(mensagem);
+            // The event is read once, so a handler removed between the null check and the call
+            // does no harm.
+            OnMudaStatus?.Invoke(mensagem);
         }
 
         private XElement SerializarPayment(PaymentResponse xResult)
@@ -716,50 +714,38 @@ namespace ValroLin.Fit.Aditum
 
         public override void ConfirmarTransacao(DadosTef dados, int Confirma, string CupomFiscal, string DataFiscal, string HoraFiscal)
         {
-            var func = OnMudaStatus;
-            if (func != null)
-                func("Não implementado para esta Configuração");
+            OnMudaStatus?.Invoke("Não implementado para esta Configuração");
             return;
         }
 
         public override int ConfirmarTransacao(E_PWCNF statusTransacao, List<PW_Parameter> parametrosTransacao)
         {
-            var func = OnMudaStatus;
-            if (func != null)
-                func("Não implementado para esta Configuração");
+            OnMudaStatus?.Invoke("Não implementado para esta Configuração");
             return 1;
         }
 
         public override List<PW_Parameter> GetResultadoTransacao(out string mensagem)
         {
-            var func = OnMudaStatus;
-            if (func != null)
-                func("Não implementado para esta Configuração");
+            OnMudaStatus?.Invoke("Não implementado para esta Configuração");
             mensagem = null;
             return null;
         }
 
         public override void IniciarTransacao(E_PWOPER operacao, List<PW_Parameter> listaParametros, bool salvaStatusTransacao = true)
         {
-            var func = OnMudaStatus;
-            if (func != null)
-                func("Não implementado para esta Configuração");
+            OnMudaStatus?.Invoke("Não implementado para esta Configuração");
             return;
         }
 
         public override void ReimprimirUltimoCupom(DadosVenda dadosVenda)
         {
-            var func = OnMudaStatus;
-            if (func != null)
-                func("Não implementado para esta Configuração");
+            OnMudaStatus?.Invoke("Não implementado para esta Configuração");
             return;
         }
 
         public override void TransacaoAdministrativa(DadosCancelamento dadosCancelamento)
         {
-            var func = OnMudaStatus;
-            if (func != null)
-                func("Não implementado para esta Configuração");
+            OnMudaStatus?.Invoke("Não implementado para esta Configuração");
             return;
         }
 
