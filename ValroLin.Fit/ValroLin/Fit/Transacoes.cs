@@ -266,9 +266,9 @@ namespace ValroLin.Fit
                 if (xTpFinanciamento != Financiamento.NÃOINFORMADO)
                     xArquivo.AppendLine("732-000 = " + ((int)xTpFinanciamento).ToString());
                 else if(xNParcelas > 1)
-                    xArquivo.AppendLine("732-000 = " + ((int)3).ToString());
+                    xArquivo.AppendLine("732-000 = " + ((int)Financiamento.Parcelado_Pelo_Estabelecimento).ToString());
                 else
-                    xArquivo.AppendLine("732-000 = " + ((int)1).ToString());
+                    xArquivo.AppendLine("732-000 = " + ((int)Financiamento.À_Vista).ToString());
 
                 xArquivo.AppendLine("733-000 = " + Administracao.VersaoInterface);
                 xArquivo.AppendLine("735-000 = " + Administracao.AutomacaoCertificada);
@@ -606,7 +606,7 @@ namespace ValroLin.Fit
                 }
 
                 //Salva Retorno Banco de Dados
-                bool xRes = Registro_Salvar(new Guid?(xIdTransacao), xRetorno, true);
+                bool xRes = Registro_Salvar(xIdTransacao, xRetorno, true);
 
                 xRetTexto = xRetorno._030_MsgOp;
                 if (xRetorno._009_Status != "0" | xRes == false)
@@ -628,7 +628,7 @@ namespace ValroLin.Fit
                         // When PayGo does not return status 2, the reversal row is still marked
                         // Confirmada and updated in place (not inserted) under the same id.
                         xRetorno.IndStatusComunicacao = Modelos.StatusTransacao.Confirmada;
-                        Registro_Salvar(new Guid?(xIdTransacao), xRetorno, false);
+                        Registro_Salvar(xIdTransacao, xRetorno, false);
                         return xRet;
                     }
                 }
