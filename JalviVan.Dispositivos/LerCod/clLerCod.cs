@@ -72,9 +72,9 @@ namespace JalviVan.Dispositivos.LerCod
                                 // passes over the ';' parts therefore deliver empty strings, not
                                 // the individual parts.
                                 leituraCod = ZenlenexXml.LimpaString(leituraCod);
-                                string xDoissPonnto = leituraCod;
+                                string xLeitura = leituraCod;
                                 leituraCod = "";
-                                this.onEfetuouLeitura(xDoissPonnto);
+                                this.onEfetuouLeitura(xLeitura);
                             }
                         }
                     }
