@@ -201,7 +201,7 @@ namespace ValroLin.Fit.PagSeguro
                                         // A thrown native call becomes a fixed code, so it goes
                                         // through the same TpRetorno mapping as a terminal
                                         // response.
-                                        response = -3000;
+                                        response = (int)Enums.TpRetorno.ErroCamadaIntegracao;
                                     }
                                 }
                                 else
@@ -220,7 +220,7 @@ namespace ValroLin.Fit.PagSeguro
                                     {
                                         // Same conversion as in the refund branch, so an exception
                                         // never escapes the port loop.
-                                        response = -3000;
+                                        response = (int)Enums.TpRetorno.ErroCamadaIntegracao;
                                     }
                                 }
                                 // Saved again as open after every attempt, whatever the response.
@@ -619,7 +619,7 @@ namespace ValroLin.Fit.PagSeguro
                 string linha = string.Empty;
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(Alinhamento.AlinhaCentro("PAGSEGURO - PLUGPAG", " ", LarguraBobina));
-                sb.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", 32));
+                sb.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", LarguraBobina));
                 if (!xEstabelecimento)
                     sb.AppendLine(Alinhamento.AlinhaCentro("VIA DO CLIENTE", " ", LarguraBobina));
                 else
