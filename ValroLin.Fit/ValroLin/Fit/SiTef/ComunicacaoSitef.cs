@@ -84,15 +84,15 @@ namespace ValroLin.Fit.SiTef
             _dadosCancelamento = dadosCancelamento;
             _dadosVenda = null;
             // Cancellations use 200 by default, with 210 for credit and 211 for debit.
-            int Funcao = 200;
+            int Funcao = SiTef.Funcao.CancelamentoNormal;
 
             switch (dadosCancelamento.CartaoTipo)
             {
                 case TipoCartao.Credito:
-                    Funcao = 210;
+                    Funcao = SiTef.Funcao.CancelamentoVendaCartaoCredito;
                     break;
                 case TipoCartao.Debito:
-                    Funcao = 211;
+                    Funcao = SiTef.Funcao.CancelamentoVendaCartaoDebito;
                     break;
             }
 
@@ -103,7 +103,7 @@ namespace ValroLin.Fit.SiTef
         {
             // The pending check (130) skips saving the loop result. It ends without confirming, as
             // handled after the loop.
-            ExecutarTransacao(130, 0.00m, string.Empty, DateTime.Now, dadosVenda.Operador, dadosVenda.IPServer, dadosVenda.IdLoja, dadosVenda.IdTerminal, MontaParametrosAdicionais(dadosVenda), false);
+            ExecutarTransacao(Funcao.ConsultaTransacoesPendentes, 0.00m, string.Empty, DateTime.Now, dadosVenda.Operador, dadosVenda.IPServer, dadosVenda.IdLoja, dadosVenda.IdTerminal, MontaParametrosAdicionais(dadosVenda), false);
         }
 
         /// <summary>
@@ -342,7 +342,7 @@ namespace ValroLin.Fit.SiTef
 
                      // A pending check (130) does not confirm. It reports the message and asks for
                      // the customer copy to be shown.
-                     if (Funcao == 130) //Pendente
+                     if (Funcao == SiTef.Funcao.ConsultaTransacoesPendentes) //Pendente
                      {
                          MensagemErro = "Não foi possível confirmar a transação. Refaça a operação novamente.";
 
@@ -353,7 +353,7 @@ namespace ValroLin.Fit.SiTef
 
                      // For the 130 path, where ConfirmarTransacao was not called, the record
                      // stays pending.
-                     TefDados.Salvar(_dadosVenda != null ? _dadosVenda?.IdFaturaTef : _dadosCancelamento?.IdFaturaTef, valores?.Find(x => x.Item1 == "134")?.Item2, SerializarLista(valores), Funcao == 130 ? StatusTransacao.ConfirmacaoPendente : StatusTransacao.Confirmada);
+                     TefDados.Salvar(_dadosVenda != null ? _dadosVenda?.IdFaturaTef : _dadosCancelamento?.IdFaturaTef, valores?.Find(x => x.Item1 == "134")?.Item2, SerializarLista(valores), Funcao == SiTef.Funcao.ConsultaTransacoesPendentes ? StatusTransacao.ConfirmacaoPendente : StatusTransacao.Confirmada);
 
                      OnFinalizar?.Invoke(0, MensagemErro, MontaRetorno(_dadosVenda != null ? StatusTransacao.PagamentoConfirmado : StatusTransacao.CancelamentoConfirmado, ImprimirViaCliente), null);
                      return;
@@ -893,7 +893,7 @@ namespace ValroLin.Fit.SiTef
         {
             // Reprints the last receipt (112). Its final status is still saved, and the result is
             // confirmed like a sale.
-            ExecutarTransacao(112, 0, "0", DateTime.Now, string.Empty, dadosVenda.IPServer, dadosVenda.IdLoja, dadosVenda.IdTerminal, MontaParametrosAdicionais(dadosVenda));
+            ExecutarTransacao(Funcao.MenuReimpressao, 0, "0", DateTime.Now, string.Empty, dadosVenda.IPServer, dadosVenda.IdLoja, dadosVenda.IdTerminal, MontaParametrosAdicionais(dadosVenda));
         }
 
         private string MontaParametrosAdicionais(DadosTef dados)
@@ -907,7 +907,7 @@ namespace ValroLin.Fit.SiTef
         {
             // Administrative function 110. It does not save the result from the loop, but the
             // confirmation steps after it still run.
-            ExecutarTransacao(110, 0, "", DateTime.Now, dadosCancelamento.Operador, dadosCancelamento.IPServer, dadosCancelamento.IdLoja, dadosCancelamento.IdTerminal, MontaParametrosAdicionais(dadosCancelamento), false);
+            ExecutarTransacao(Funcao.MenuTransacoes, 0, "", DateTime.Now, dadosCancelamento.Operador, dadosCancelamento.IPServer, dadosCancelamento.IdLoja, dadosCancelamento.IdTerminal, MontaParametrosAdicionais(dadosCancelamento), false);
         }
 
         public override string SolicitarDocumento(DadosTef dados)
