@@ -8,7 +8,7 @@ namespace JalviVan.Dispositivos.Display.Interface
     /// </summary>
     public interface IDisplay
     {
-        void Ativar(TpModeloDisplay modelo, string porta, TpBaud baud, TpStopBits stopBit, TpParity prity, TpDataBits dataBits);
+        void Ativar(TpModeloDisplay modelo, string porta, TpBaud baud, TpStopBits stopBit, TpParity parity, TpDataBits dataBits);
         void Desativar();
         bool IsAtivo();
         /// <summary>

@@ -8,7 +8,7 @@ namespace JalviVan.Dispositivos.Display.Devices.SmakUsb
     /// </summary>
     public class SmakUSBDisplay : IDisplay
     {
-        public void Ativar(clDisplay.TpModeloDisplay modelo, string porta, TpBaud baud, TpStopBits stopBit, TpParity prity, TpDataBits dataBits)
+        public void Ativar(clDisplay.TpModeloDisplay modelo, string porta, TpBaud baud, TpStopBits stopBit, TpParity parity, TpDataBits dataBits)
         {
             try
             {

@@ -10,7 +10,7 @@ namespace JalviVan.Dispositivos.Display.Devices.Tec55
     /// </summary>
     class Tec55Display : IDisplay
     {
-        public void Ativar(clDisplay.TpModeloDisplay modelo, string porta, TpBaud baud, TpStopBits stopBit, TpParity prity, TpDataBits dataBits)
+        public void Ativar(clDisplay.TpModeloDisplay modelo, string porta, TpBaud baud, TpStopBits stopBit, TpParity parity, TpDataBits dataBits)
         {
             try
             {
