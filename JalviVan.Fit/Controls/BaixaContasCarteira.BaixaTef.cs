@@ -80,11 +80,11 @@ namespace JalviVan.Fit.Controls
                                 "Processando Pagamento\n" + index.ToString() + " de " +
                                 PagamentosParaRealizar.Where(x => x.TpTransacao == 1).Count().ToString()
                                 + " - " + Configuracoes.Moeda + " " + pag.Valor.ToString("F2") + " - " + pag.DescFPag);
-                            (int xTpPag, int xQParc, string xRede) = Registro_RetornaPagamentoInfs(pag.IdFPag, pag.Valor);
-                            // A payment type of 0 means the installment data could not be
+                            (int xQParc, int xTpMod, string xRede) = Registro_RetornaPagamentoInfs(pag.IdFPag, pag.Valor);
+                            // An instalment count of 0 means the installment data could not be
                             // resolved. If the operator declines to retry, the payment is zeroed,
                             // as a failed or cancelled card payment is.
-                            if (xTpPag == 0)
+                            if (xQParc == 0)
                             {
                                 var tentaNovamente = false;
 
@@ -114,9 +114,9 @@ namespace JalviVan.Fit.Controls
                                 xRetornoTEF.xRetTef = null;
                                 xRetornoTEF.xRetNumero = 1;
                                 xRetornoTEF.xRetTexto = "Transação não Realizada";
-                                Registro_Faturar_TEF(pag.IdFPag, pag.DescFPag, xTpPag.ToInt(), pag.NumDoc, pag.Historico,
+                                Registro_Faturar_TEF(pag.IdFPag, pag.DescFPag, xQParc.ToInt(), pag.NumDoc, pag.Historico,
                                     DateTime.Now, pag.Valor, pag.VDescAcresc, pag.VJuros, pag.Valor, xIdMaster.Value,
-                                    xIdMaster.Value, null, xQParc, xRede, DocCliente);
+                                    xIdMaster.Value, null, xTpMod, xRede, DocCliente);
                                 // Blocks the worker thread until a terminal callback fills
                                 // xRetTef. The field was set to null just before the sale was
                                 // started, so only a fresh result ends the wait. If no callback or

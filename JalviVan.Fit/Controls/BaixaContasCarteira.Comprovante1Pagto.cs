@@ -25,23 +25,23 @@ public partial class BaixaContasCarteira : UserControl
         // and the next call throws before the try block below, so no slip is built.
         Guid? xGuid = Converte.ToGuid(xPagamentos.Elements("Pagamento").FirstOrDefault()
             .Element("IdPagFin").Value);
-        int num = Converte.CIntElement(xPagamentos.Elements("Pagamento").FirstOrDefault()
+        int idPag = Converte.CIntElement(xPagamentos.Elements("Pagamento").FirstOrDefault()
             .Element("IdPag"));
-        string text = Converte.CStringElement(xPagamentos.Elements("Pagamento").FirstOrDefault()
+        string descPag = Converte.CStringElement(xPagamentos.Elements("Pagamento").FirstOrDefault()
             .Element("DescPag"));
-        decimal num2 = Converte.CDecimalElement(xPagamentos.Elements("Pagamento").FirstOrDefault()
+        decimal valorPagamento = Converte.CDecimalElement(xPagamentos.Elements("Pagamento").FirstOrDefault()
             .Element("Valor"), 2);
-        decimal num3 = Converte.CDecimalElement(xPagamentos.Elements("Pagamento").FirstOrDefault()
+        decimal jurosPagamento = Converte.CDecimalElement(xPagamentos.Elements("Pagamento").FirstOrDefault()
             .Element("Juros"), 2);
         decimal descAcresc = Converte.CDecimalElement(xPagamentos.Elements("Pagamento").FirstOrDefault()
             .Element("DescAcresc"), 2);
-        int num6 = Converte.CIntElement(xPagamentos.Elements("Pagamento").FirstOrDefault()
+        int nSeq = Converte.CIntElement(xPagamentos.Elements("Pagamento").FirstOrDefault()
             .Element("NSeq"));
         string historico = Converte.CStringElement(xPagamentos.Elements("Pagamento").FirstOrDefault()
             .Element("Historico"));
-        string item = Converte.CStringElement(xPagamentos.Elements("Pagamento").FirstOrDefault()
+        string instrucoesPagamento = Converte.CStringElement(xPagamentos.Elements("Pagamento").FirstOrDefault()
             .Element("InstrucoesPagamento"));
-        num4 = num2;
+        num4 = valorPagamento;
         num5 = descAcresc;
         StringBuilder stringBuilder = new StringBuilder();
         stringBuilder.Append("<esquerda>");
@@ -55,12 +55,12 @@ public partial class BaixaContasCarteira : UserControl
         stringBuilder.Append("<cond>");
         stringBuilder.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", xImp.Impressor.Colunas));
         stringBuilder.Append("</cond>");
-        stringBuilder.AppendLine("<n>COMPROVANTE DE " + (xCancelamento ? "CANCELAMENTO" : "PAGAMENTO") + ": " + num6.ToString("000"));
+        stringBuilder.AppendLine("<n>COMPROVANTE DE " + (xCancelamento ? "CANCELAMENTO" : "PAGAMENTO") + ": " + nSeq.ToString("000"));
         stringBuilder.Append("<cond>");
         stringBuilder.Append("</n>");
         stringBuilder.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", xImp.Impressor.Colunas));
         stringBuilder.Append("<esquerda>");
-        stringBuilder.AppendLine("</cond><n>FORMA PAGTO: " + text);
+        stringBuilder.AppendLine("</cond><n>FORMA PAGTO: " + descPag);
         stringBuilder.Append("<cond>");
         stringBuilder.Append("</n>");
         if (xCancelamento)
@@ -73,12 +73,12 @@ public partial class BaixaContasCarteira : UserControl
         }
         // The client name comes from the first Fatura's Cliente attribute. Only when that is empty
         // does it fall back to the document and name held by this control.
-        string text2 = Converte.CString(xFaturas.Elements("Fatura").FirstOrDefault()?.Attribute("Cliente")?.Value);
-        if (string.IsNullOrEmpty(text2))
+        string cliente = Converte.CString(xFaturas.Elements("Fatura").FirstOrDefault()?.Attribute("Cliente")?.Value);
+        if (string.IsNullOrEmpty(cliente))
         {
-            text2 = ((!string.IsNullOrWhiteSpace(DocCliente)) ? (DocCliente + " - ") : "") + (string.IsNullOrWhiteSpace(XNomeCliente) ? "" : XNomeCliente);
+            cliente = ((!string.IsNullOrWhiteSpace(DocCliente)) ? (DocCliente + " - ") : "") + (string.IsNullOrWhiteSpace(XNomeCliente) ? "" : XNomeCliente);
         }
-        stringBuilder.AppendLine("</n>CLIENTE: " + text2);
+        stringBuilder.AppendLine("</n>CLIENTE: " + cliente);
         stringBuilder.AppendLine(Alinhamento.AlinhaCentro("-", "-", xImp.Impressor.Colunas));
         stringBuilder.Append("</cond>");
         stringBuilder.Append("<n>");
@@ -88,137 +88,137 @@ public partial class BaixaContasCarteira : UserControl
         // header, total and signature still come out.
         try
         {
-            bool flag = false;
-            bool flag2 = false;
-            decimal num7 = default(decimal);
-            decimal num8 = default(decimal);
-            foreach (XElement item2 in xFaturas.Elements("Fatura"))
+            bool temAcrDesc = false;
+            bool temParcela = false;
+            decimal totalFaturas = default(decimal);
+            decimal totalJuros = default(decimal);
+            foreach (XElement fatura in xFaturas.Elements("Fatura"))
             {
-                string xdoc = item2.Attribute("NParc")?.Value.ParseString();
+                string xdoc = fatura.Attribute("NParc")?.Value.ParseString();
                 // Dots are swapped for commas before conversion, so these values are parsed
                 // expecting a comma as the decimal separator.
-                num7 += (item2.Attribute("Valor")?.Value.ParseString().Replace(".", ",")).CDecimal(2);
-                decimal? num9 = item2.Attribute("Juros")?.Value.ToDecimalNullable();
-                num8 += num9.ToDecimal(2);
+                totalFaturas += (fatura.Attribute("Valor")?.Value.ParseString().Replace(".", ",")).CDecimal(2);
+                decimal? jurosFatura = fatura.Attribute("Juros")?.Value.ToDecimalNullable();
+                totalJuros += jurosFatura.ToDecimal(2);
                 if (!string.IsNullOrEmpty(xdoc))
                 {
-                    flag2 = true;
+                    temParcela = true;
                 }
                 // The surcharge/discount column is shown only if at least one Fatura carries a
                 // Juros attribute, even a zero one.
-                if (num9.HasValue)
+                if (jurosFatura.HasValue)
                 {
-                    flag = true;
+                    temAcrDesc = true;
                 }
             }
-            bool flag3 = true;
-            decimal num10 = decimal.Zero;
+            bool modoSequencial = true;
+            decimal percentualDesconto = decimal.Zero;
             // The proportional mode applies only when the instalment total equals the amount paid
             // minus DescAcresc, i.e. the whole set is settled. Example: total 200, DescAcresc -10,
             // paid 190 gives 190 + 10 = 200, so the rate is 10 * 100 / 200 = 5%.
-            if (num7 == num4 + num5 * -1)
+            if (totalFaturas == num4 + num5 * -1)
             {
-                flag3 = false;
-                num10 = num5 * -1 * 100 / num7;
+                modoSequencial = false;
+                percentualDesconto = num5 * -1 * 100 / totalFaturas;
             }
             // The header widths (8 or 6 for Parc, then the column gaps) must match the row layouts
             // built below for the same branch, or columns drift.
-            string text3 = Alinhamento.AlinhaEsquerda(flag2 ? "Parc" : "", " ", 8) + "Venc.            Valor" + Alinhamento.AlinhaDireita(flag ? "Acr/Des" : "", " ", 8) + "          Pago";
+            string cabecalho = Alinhamento.AlinhaEsquerda(temParcela ? "Parc" : "", " ", 8) + "Venc.            Valor" + Alinhamento.AlinhaDireita(temAcrDesc ? "Acr/Des" : "", " ", 8) + "          Pago";
             if (xCancelamento)
             {
-                text3 = Alinhamento.AlinhaEsquerda(flag2 ? "Parc" : "", " ", 6) + "Venc.          Valor";
+                cabecalho = Alinhamento.AlinhaEsquerda(temParcela ? "Parc" : "", " ", 6) + "Venc.          Valor";
             }
             else if (xImp.Impressor.Colunas < 40)
             {
-                text3 = Alinhamento.AlinhaEsquerda(flag2 ? "Parc" : "", " ", 6) + "Venc.          Pago";
+                cabecalho = Alinhamento.AlinhaEsquerda(temParcela ? "Parc" : "", " ", 6) + "Venc.          Pago";
             }
             else if (xImp.Impressor.Colunas < 60)
             {
-                text3 = Alinhamento.AlinhaEsquerda(flag2 ? "Parc" : "", " ", 8) + "Venc.          Valor        Pago";
+                cabecalho = Alinhamento.AlinhaEsquerda(temParcela ? "Parc" : "", " ", 8) + "Venc.          Valor        Pago";
             }
             // "Doc    " is 7 characters, so the rest of the header is right-aligned in the
             // remaining width.
-            stringBuilder.AppendLine("<n>Doc    " + Alinhamento.AlinhaDireita(text3, " ", xImp.Impressor.Colunas - 7) + "</n>");
+            stringBuilder.AppendLine("<n>Doc    " + Alinhamento.AlinhaDireita(cabecalho, " ", xImp.Impressor.Colunas - 7) + "</n>");
             stringBuilder.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", xImp.Impressor.Colunas));
-            IEnumerable<XElement> enumerable = xFaturas.Elements("Fatura");
-            decimal num11 = default(decimal);
+            IEnumerable<XElement> faturas = xFaturas.Elements("Fatura");
+            decimal valorDistribuido = default(decimal);
             // The index is kept because the last row gets the rounding remainder in proportional
             // mode.
-            for (int j = 0; j < enumerable.Count(); j++)
+            for (int j = 0; j < faturas.Count(); j++)
             {
-                XElement xel = enumerable.ElementAt(j);
+                XElement xel = faturas.ElementAt(j);
                 string numdoc = xel.Attribute("NumDocumento")?.Value.ParseString();
                 string xdoc = xel.Attribute("NParc")?.Value.ParseString();
                 DateTime? xDate = xel.Attribute("DVenc")?.Value.ToDateNullable();
                 decimal xValor = (xel.Attribute("Valor")?.Value.ParseString().Replace(".", ",")).ToDecimalNullable().CDecimal(2);
                 decimal xJuros = (xel.Attribute("Juros")?.Value.ParseString().Replace(".", ",")).ToDecimalNullable().CDecimal(2);
-                decimal d = xJuros.ToDecimal(2);
-                decimal d2 = (xValor.ToDecimal(2) - xJuros.ToDecimal(2)).ToDecimal(2);
+                decimal ajuste = xJuros.ToDecimal(2);
+                decimal valorPago = (xValor.ToDecimal(2) - xJuros.ToDecimal(2)).ToDecimal(2);
                 // This is the instalment's share of the discount at the rate above. At 5%, an
                 // instalment of 100.00 gets 5.00.
-                decimal num16 = (xValor * num10 / 100).ToDecimal(2);
+                decimal parteDesconto = (xValor * percentualDesconto / 100).ToDecimal(2);
                 // In proportional mode, every instalment shows its share, and the sum of the
-                // shares is kept in num11.
-                if (!flag3)
+                // shares is kept in valorDistribuido.
+                if (!modoSequencial)
                 {
-                    d -= num16;
-                    num11 += num16;
+                    ajuste -= parteDesconto;
+                    valorDistribuido += parteDesconto;
                 }
                 else
                 {
-                    // In sequential mode, num11 is the amount already allocated. Instalments after
+                    // In sequential mode, valorDistribuido is the amount already allocated. Instalments after
                     // the payment is used up are left off the slip.
-                    if (num11 >= num4)
+                    if (valorDistribuido >= num4)
                     {
                         continue;
                     }
                     // An instalment the payment only partly covers shows the remaining amount as
                     // paid and no surcharge.
-                    if (num11 + xValor > num4)
+                    if (valorDistribuido + xValor > num4)
                     {
-                        d2 = num4 - num11;
-                        d = default(decimal);
+                        valorPago = num4 - valorDistribuido;
+                        ajuste = default(decimal);
                     }
                     else
                     {
-                        d = xJuros;
+                        ajuste = xJuros;
                     }
-                    num11 += xValor;
+                    valorDistribuido += xValor;
                 }
                 // Adding DescAcresc to the sum of rounded shares leaves only the rounding
                 // difference. For example, three shares of 3.33 against -10 add 0.01 to the last
                 // row, so the paid column totals the payment.
-                if (j == enumerable.Count() - 1 && !flag3)
+                if (j == faturas.Count() - 1 && !modoSequencial)
                 {
-                    d += num11 + num5;
+                    ajuste += valorDistribuido + num5;
                 }
                 // The paid column is the value without interest plus the adjustment for the row
                 // (interest, discount share or remainder).
-                d2 += d;
-                string arg;
+                valorPago += ajuste;
+                string linha;
                 if (xCancelamento)
                 {
                     // Cancellation slips and narrow printers (under 40 columns) show only the
                     // instalment, due date and one amount.
-                    arg = Alinhamento.AlinhaEsquerda(flag2 ? xdoc : "", " ", 6) + xDate.ToDate(false).ToString("dd/MM/yy") + " " + Alinhamento.AlinhaDireita(d2.ToString("F2"), " ", 10);
+                    linha = Alinhamento.AlinhaEsquerda(temParcela ? xdoc : "", " ", 6) + xDate.ToDate(false).ToString("dd/MM/yy") + " " + Alinhamento.AlinhaDireita(valorPago.ToString("F2"), " ", 10);
                 }
                 else if (xImp.Impressor.Colunas < 40)
                 {
-                    arg = Alinhamento.AlinhaEsquerda(flag2 ? xdoc : "", " ", 6) + xDate.ToDate(false).ToString("dd/MM/yy") + " " + Alinhamento.AlinhaDireita(d2.ToString("F2"), " ", 10);
+                    linha = Alinhamento.AlinhaEsquerda(temParcela ? xdoc : "", " ", 6) + xDate.ToDate(false).ToString("dd/MM/yy") + " " + Alinhamento.AlinhaDireita(valorPago.ToString("F2"), " ", 10);
                 }
                 else if (xImp.Impressor.Colunas < 60)
                 {
-                    arg = Alinhamento.AlinhaEsquerda(flag2 ? xdoc : "", " ", 8) + xDate.ToDate(false).ToString("dd/MM/yy") + "  " + Alinhamento.AlinhaDireita((xValor.ToDecimal(2) - xJuros.ToDecimal(2)).ToString("F2"), " ", 10) + Alinhamento.AlinhaDireita(d2.ToString("F2"), " ", 12);
+                    linha = Alinhamento.AlinhaEsquerda(temParcela ? xdoc : "", " ", 8) + xDate.ToDate(false).ToString("dd/MM/yy") + "  " + Alinhamento.AlinhaDireita((xValor.ToDecimal(2) - xJuros.ToDecimal(2)).ToString("F2"), " ", 10) + Alinhamento.AlinhaDireita(valorPago.ToString("F2"), " ", 12);
                 }
                 else
                 {
                     // From 60 columns up, the full year and a signed adjustment are shown, with
                     // "+" only for positive values.
-                    arg = Alinhamento.AlinhaEsquerda(flag2 ? xdoc : "", " ", 8) + xDate.ToDate(false).ToString("dd/MM/yyyy") + "  " + Alinhamento.AlinhaDireita((xValor.ToDecimal(2) - xJuros.ToDecimal(2)).ToString("F2"), " ", 10) + Alinhamento.AlinhaDireita(flag ? ((d > decimal.Zero) ? "+" : "") + d.ToDecimal(2).ToString("F2") : "", " ", 8) + Alinhamento.AlinhaDireita(d2.ToString("F2"), " ", 14);
+                    linha = Alinhamento.AlinhaEsquerda(temParcela ? xdoc : "", " ", 8) + xDate.ToDate(false).ToString("dd/MM/yyyy") + "  " + Alinhamento.AlinhaDireita((xValor.ToDecimal(2) - xJuros.ToDecimal(2)).ToString("F2"), " ", 10) + Alinhamento.AlinhaDireita(temAcrDesc ? ((ajuste > decimal.Zero) ? "+" : "") + ajuste.ToDecimal(2).ToString("F2") : "", " ", 8) + Alinhamento.AlinhaDireita(valorPago.ToString("F2"), " ", 14);
                 }
                 // The document number, or "-" when missing, fills whatever width the row leaves on
                 // the left.
-                stringBuilder.AppendLine(Alinhamento.AlinhaEsquerda(string.IsNullOrEmpty(numdoc) ? "-" : numdoc, " ", xImp.Impressor.Colunas - arg.Length) + arg);
+                stringBuilder.AppendLine(Alinhamento.AlinhaEsquerda(string.IsNullOrEmpty(numdoc) ? "-" : numdoc, " ", xImp.Impressor.Colunas - linha.Length) + linha);
             }
         }
         catch
@@ -230,7 +230,7 @@ public partial class BaixaContasCarteira : UserControl
         if (xCancelamento)
         {
             stringBuilder.Append("<grande><esquerda>");
-            stringBuilder.AppendLine("Valor: " + Code.Configuracoes.RetornaValor(num2, 2));
+            stringBuilder.AppendLine("Valor: " + Code.Configuracoes.RetornaValor(valorPagamento, 2));
             stringBuilder.Append("<cond>");
             // On a cancellation, the history text and a note that the amount returns to the
             // balance are centred and wrapped to the printer width.
@@ -240,7 +240,7 @@ public partial class BaixaContasCarteira : UserControl
         else
         {
             stringBuilder.Append("<grande><esquerda>");
-            stringBuilder.AppendLine("Valor: " + Code.Configuracoes.RetornaValor(num2, 2));
+            stringBuilder.AppendLine("Valor: " + Code.Configuracoes.RetornaValor(valorPagamento, 2));
             stringBuilder.Append("<cond>");
         }
         stringBuilder.AppendLine();
@@ -254,10 +254,10 @@ public partial class BaixaContasCarteira : UserControl
         stringBuilder.AppendLine(Alinhamento.AlinhaEsquerda("Impressao realizada as " + DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"), " ", xImp.Impressor.Colunas));
         stringBuilder.AppendLine(Alinhamento.AlinhaCentro("-", "-", xImp.Impressor.Colunas));
         // The payment instruction block is printed only when the payment carries one.
-        if (!string.IsNullOrEmpty(item))
+        if (!string.IsNullOrEmpty(instrucoesPagamento))
         {
             stringBuilder.AppendLine("</cond><n>INSTRUCAO DE PAGAMENTO");
-            stringBuilder.AppendLine("</n>" + item);
+            stringBuilder.AppendLine("</n>" + instrucoesPagamento);
             stringBuilder.AppendLine("<cond>" + Alinhamento.AlinhaEsquerda("-", "-", xImp.Impressor.Colunas));
         }
         stringBuilder.Append(" <br> <br>");

@@ -144,15 +144,15 @@ namespace JalviVan.Fit.Controls
                         xAcrDesc = true;
                 }
 
-                bool xAreSame = true;
+                bool xModoSequencial = true;
                 decimal xValPercentual = 0;
                 // Checks whether the invoice total equals the amount paid plus the inverted
                 // accumulated surcharge/discount, i.e. the payment covered the invoices exactly
-                // after adjustment. Note the flag is inverted: a match sets xAreSame to false and
+                // after adjustment. A match sets xModoSequencial to false and
                 // selects the proportional branch below.
                 if (xTotalParcela == (xValorPago + (xValorAcrescJuros * -1)))
                 {
-                    xAreSame = false;
+                    xModoSequencial = false;
                     // Spreads the discount/surcharge over invoices as a percentage of the invoice
                     // total. Example: invoices total 200 and DescAcresc sums to -10, so the
                     // percentage is 5 and a 100 invoice gets 5. xTotalParcela is zero only when
@@ -197,7 +197,7 @@ namespace JalviVan.Fit.Controls
                     decimal xValFinal = Converte.ToDecimal(Converte.ToDecimal(xVal1, 2) - Converte.ToDecimal(xJuros, 2), 2);
                     decimal xTotalFinal = Converte.ToDecimal(xVal1 * xValPercentual / 100, 2);
 
-                    if (!xAreSame)
+                    if (!xModoSequencial)
                     {
                         xProcVal = xProcVal - xTotalFinal;
                         xTotalTemp = xTotalTemp + xTotalFinal;
@@ -233,7 +233,7 @@ namespace JalviVan.Fit.Controls
                     // The last invoice absorbs the rounding remainder. xTotalTemp is the sum of
                     // the rounded shares, and xValorAcrescJuros is the real adjustment, so the
                     // shares add up to it exactly.
-                    if (i == xGroups.Count() - 1 && !xAreSame)
+                    if (i == xGroups.Count() - 1 && !xModoSequencial)
                     {
                         xProcVal = xProcVal + xTotalTemp + xValorAcrescJuros;
                     }

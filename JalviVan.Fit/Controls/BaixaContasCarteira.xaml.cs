@@ -493,19 +493,19 @@ namespace JalviVan.Fit.Controls
                 {
                     // Each pass restarts from the original login, so a supervisor accepted in an
                     // earlier pass is not carried into the next one.
-                    int xIdLoginTemp1 = xIdLogin, xIdLoginTemp2 = xIdLogin;
+                    int xIdLoginEstorno = xIdLogin, xIdLoginCancelamento = xIdLogin;
 
                     if (Configuracoes.FidelidadeOnline)
                     {
                         Configuracoes.MostrarCarregando("Validando Permissões", "Verificando permissões do usuário para cancelar pagamentos na retaguarda...");
 
-                        Configuracoes.ValidarPermissao(600508, false, Configuracoes.Login_Master, xIdLoginTemp2, string.Empty, out RetWS);
+                        Configuracoes.ValidarPermissao(600508, false, Configuracoes.Login_Master, xIdLoginCancelamento, string.Empty, out RetWS);
                         // A null RetWS gives false after CInt and CBool, so this loop keeps asking
                         // until a login is approved. Cancelling the prompt is detected through the
                         // null check below and ends the whole flow with an exception.
                         while (!Converte.CBool(Converte.CInt(RetWS)))
                         {
-                            int xSolicitarLogin = Configuracoes.ValidarPermissao(600508, true, Configuracoes.Login_Master, xIdLoginTemp2, "Permissão para cancelar pagamentos na retaguarda.", out RetWS);
+                            int xSolicitarLogin = Configuracoes.ValidarPermissao(600508, true, Configuracoes.Login_Master, xIdLoginCancelamento, "Permissão para cancelar pagamentos na retaguarda.", out RetWS);
                             if (RetWS == null)
                             {
                                 throw new UnauthorizedAccessException("O usuário não tem permissão para cancelar pagamentos na retaguarda.");
@@ -514,36 +514,36 @@ namespace JalviVan.Fit.Controls
                             // The login is replaced only after approval. A refused attempt keeps
                             // the previous login and prompts again.
                             if (Converte.CBool(Converte.CInt(RetWS)))
-                                xIdLoginTemp2 = xSolicitarLogin;
+                                xIdLoginCancelamento = xSolicitarLogin;
                         }
                     }
 
-                    Configuracoes.ValidarPermissao(540126, false, Configuracoes.Login_Master, xIdLoginTemp1, string.Empty, out RetWS);
+                    Configuracoes.ValidarPermissao(540126, false, Configuracoes.Login_Master, xIdLoginEstorno, string.Empty, out RetWS);
                     while (!Converte.CBool(Converte.CInt(RetWS)))
                     {
                         Configuracoes.MostrarCarregando("Validando Permissões", "Verificando permissões do usuário para estorno da movimentação...");
 
-                        int xSolicitarLogin = Configuracoes.ValidarPermissao(540126, true, Configuracoes.Login_Master, xIdLoginTemp1, "Permissão para estornar receitas recebidas no pdv.", out RetWS);
+                        int xSolicitarLogin = Configuracoes.ValidarPermissao(540126, true, Configuracoes.Login_Master, xIdLoginEstorno, "Permissão para estornar receitas recebidas no pdv.", out RetWS);
                         if (RetWS == null)
                         {
                             throw new UnauthorizedAccessException("O usuário não tem permissão para realizar o estorno solicitado.");
                         }
 
                         if (Converte.CBool(Converte.CInt(RetWS)))
-                            xIdLoginTemp1 = xSolicitarLogin;
+                            xIdLoginEstorno = xSolicitarLogin;
                     }
 
 
                     // Two different logins means a supervisor approved the reversal, and that
                     // supervisor must also pass 600508. Otherwise the alert below is shown and the
                     // outer loop starts over from the original login.
-                    if (Configuracoes.FidelidadeOnline && xIdLoginTemp1 != xIdLoginTemp2)
+                    if (Configuracoes.FidelidadeOnline && xIdLoginEstorno != xIdLoginCancelamento)
                     {
-                        Configuracoes.ValidarPermissao(600508, false, Configuracoes.Login_Master, xIdLoginTemp1, string.Empty, out RetWS);
+                        Configuracoes.ValidarPermissao(600508, false, Configuracoes.Login_Master, xIdLoginEstorno, string.Empty, out RetWS);
                         if (Converte.CBool(Converte.CInt(RetWS)))
                         {
                             IsSupervisor = true;
-                            return xIdLogin = xIdLoginTemp1;
+                            return xIdLogin = xIdLoginEstorno;
                         }
 
                         Configuracoes.MostrarMensagem("Cancelamento de Pagamentos", "O Supervisor informado para realizar o estorno não tem permissão \npara cancelar pagamentos no Financeiro na Retaguarda.\nVerifique as permissões e tente novamente.", Mensagem.TpMensagem.Alerta);
@@ -554,7 +554,7 @@ namespace JalviVan.Fit.Controls
                         // when online loyalty is off. The 540126 check alone has then already
                         // approved the login.
                         IsSupervisor = true;
-                        return xIdLoginTemp1;
+                        return xIdLoginEstorno;
                     }
                 }
 
