@@ -41,7 +41,7 @@ namespace JalviVan.Fit.Controls
         JalviVan.Fit.Code.Configuracoes.MostrarCarregando("Localizando Produto", "Estamos Procurando Código digitado no Banco de Dados");
         // Text before the first '*' is the quantity, for example "3 * 789" gives 3. Without a '*'
         // the quantity is 1.
-        int num1 = this.TxtCodigo.Text.IndexOf("*") > -1 ? Converte.CInt((object) this.TxtCodigo.Text.Substring(0, this.TxtCodigo.Text.IndexOf('*'))) : 1;
+        int xQtde = this.TxtCodigo.Text.IndexOf("*") > -1 ? Converte.CInt((object) this.TxtCodigo.Text.Substring(0, this.TxtCodigo.Text.IndexOf('*'))) : 1;
         JalviVan.Fit.Classe.code.clProduto.Produto_Dados prodDados = new JalviVan.Fit.Classe.code.clProduto.Produto_Dados();
         prodDados.Id_Master = JalviVan.Fit.Code.Configuracoes.Id_Master;
         prodDados.Id_LojaMaster = JalviVan.Fit.Code.Configuracoes.Id_Loja;
@@ -58,7 +58,7 @@ namespace JalviVan.Fit.Controls
           this.TxtMensagem.Text = "Código não Encontrado";
         }
         else
-          this.Registro_Imprimir(num1, produtoPesqList[0].IdProduto, produtoPesqList[0].CodProduto, produtoPesqList[0].DescProduto);
+          this.Registro_Imprimir(xQtde, produtoPesqList[0].IdProduto, produtoPesqList[0].CodProduto, produtoPesqList[0].DescProduto);
       }
       catch
       {

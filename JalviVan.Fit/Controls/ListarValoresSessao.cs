@@ -292,13 +292,13 @@ public partial class ListarValoresSessao : UserControl, IKeyDown
 	{
 		try
 		{
-			bool flag = false;
+			bool estornado = false;
 			// An entry is shaded and loses its reversal button when its amount is negative, when a
 			// reversal names it as origin, or when it carries a payment link whose payment id
 			// appears in the reversed list; otherwise it keeps the normal background.
 			if (xValor < decimal.Zero || xEstornados.Any((Guid? x) => x.Value == xIdValor) || xOrigem.Any(((Guid? IdValorOrigem, Guid? IdFinOrigem) x) => x.IdValorOrigem == xIdValor && xEstornados.Any((Guid? w) => w.Value == x.IdFinOrigem)))
 			{
-				flag = true;
+				estornado = true;
 			}
 			SolidColorBrush solidColorBrush = (SolidColorBrush)FindResource("Terciaria_Background");
 			// Reversed entries get a tone derived from the tertiary background with half the
@@ -306,7 +306,7 @@ public partial class ListarValoresSessao : UserControl, IKeyDown
 			solidColorBrush = new SolidColorBrush(Configuracoes.Cor_PDV.AdicionarBrightness(Configuracoes.Cor_PDV.AdicionarSaturation(solidColorBrush.Color, -0.5m), -0.05m));
 			Border border = new Border();
 			border.Name = "BrdProd" + xIdValor.ToString().Replace("-", "");
-			if (flag)
+			if (estornado)
 			{
 				border.Background = solidColorBrush;
 			}
@@ -403,7 +403,7 @@ public partial class ListarValoresSessao : UserControl, IKeyDown
 			button.Click += sfButtonEstorno_Click;
 			// The reversal button is also hidden for any entry linked to a payment id, even if
 			// nothing has reversed it, so such entries cannot be reversed from this screen.
-			if (flag || xOrigem.Any(((Guid? IdValorOrigem, Guid? IdFinOrigem) x) => x.IdValorOrigem == xIdValor && x.IdFinOrigem.HasValue))
+			if (estornado || xOrigem.Any(((Guid? IdValorOrigem, Guid? IdFinOrigem) x) => x.IdValorOrigem == xIdValor && x.IdFinOrigem.HasValue))
 			{
 				button.Visibility = Visibility.Collapsed;
 			}
@@ -442,13 +442,13 @@ public partial class ListarValoresSessao : UserControl, IKeyDown
 		{
 			string xMsgRetorno = string.Empty;
 			bool resenhalOperador = false;
-			int num;
+			int idLogin;
 			// The loop runs once per login attempt. Every exit path leaves through break, so the
 			// finally block always releases the printer transaction and reloads the list, even
 			// after a cancelled login or an error.
 			while (true)
 			{
-				num = Configuracoes.ValidarPermissao(540126, resenhalOperador, Configuracoes.Login_Master, 0, "Confirme seu Login para realizar o Estorno do Valor. (Obrigatório)", out xMsgRetorno);
+				idLogin = Configuracoes.ValidarPermissao(540126, resenhalOperador, Configuracoes.Login_Master, 0, "Confirme seu Login para realizar o Estorno do Valor. (Obrigatório)", out xMsgRetorno);
 				if (xMsgRetorno == null)
 				{
 					break;
@@ -457,7 +457,7 @@ public partial class ListarValoresSessao : UserControl, IKeyDown
 				{
 					Configuracoes.MostrarCarregando("Inserindo Estorno", "Procurando Movimentacão na Sessão Atual");
 					Movimentacao_Sessao_Valor movimentacao_Sessao_Valor = new Movimentacao_Sessao_Valor();
-					movimentacao_Sessao_Valor.Id_Master = num;
+					movimentacao_Sessao_Valor.Id_Master = idLogin;
 					movimentacao_Sessao_Valor.Id_LojaMaster = Configuracoes.Id_Loja;
 					movimentacao_Sessao_Valor.StringConexao = Configuracoes.StringConexao;
 					movimentacao_Sessao_Valor.IdValor = xId;
@@ -477,15 +477,15 @@ public partial class ListarValoresSessao : UserControl, IKeyDown
 					int idResponsavel = movimentacao_Sessao_Valor.IdResponsavel;
 					// The reversal stores the original amount with its sign flipped, e.g. 150.00
 					// becomes -150.00, and keeps the original payment type and responsible person.
-					decimal num2 = movimentacao_Sessao_Valor.VLanc * -1m;
+					decimal valorEstorno = movimentacao_Sessao_Valor.VLanc * -1m;
 					int idPag = movimentacao_Sessao_Valor.IdPag;
-					string xDescPag = Registro_RetornaDescPagDados(num, movimentacao_Sessao_Valor.IdPag);
+					string xDescPag = Registro_RetornaDescPagDados(idLogin, movimentacao_Sessao_Valor.IdPag);
 					Configuracoes.MostrarCarregando("Inserindo Estorno", "Estamos inserindo a Movimentação vinculada a Sessão Atual");
 					// The thermal printer is preferred and the fiscal printer is used only when no
 					// thermal printer is set.
 					clDispositivos.Impressora clImpressora = clDispositivos.ImpressoraTermica ?? clDispositivos.ImpressoraECF;
 					movimentacao_Sessao_Valor = new Movimentacao_Sessao_Valor();
-					movimentacao_Sessao_Valor.Id_Master = num;
+					movimentacao_Sessao_Valor.Id_Master = idLogin;
 					movimentacao_Sessao_Valor.Id_LojaMaster = Configuracoes.Id_Loja;
 					movimentacao_Sessao_Valor.StringConexao = Configuracoes.StringConexao;
 					// The receipt is printed before the reversal is saved. If the printer reports
@@ -498,23 +498,23 @@ public partial class ListarValoresSessao : UserControl, IKeyDown
 						int xNroSequencial = movimentacao_Sessao_Valor.Registro_RetCountBD(Configuracoes.Id_Sessao, (int)TpLancamento, Configuracoes.TpNroSequencialMovValores) + 1;
 						clImpressora.Impressor.RetNumero = 0;
 						clImpressora.Impressor.RetTexto = "";
-						int num3 = Configuracoes.TpModeloImpressaoValores;
+						int tpModelo = Configuracoes.TpModeloImpressaoValores;
 						// Layout version 1 is used only when the configured model is 1; any other
 						// value maps to 0.
-						clImpressorNaoFiscal.TpVersaoLayout num4 = (clImpressorNaoFiscal.TpVersaoLayout)((num3 == 1) ? 1 : 0);
+						clImpressorNaoFiscal.TpVersaoLayout versaoLayout = (clImpressorNaoFiscal.TpVersaoLayout)((tpModelo == 1) ? 1 : 0);
 						switch (TpLancamento)
 						{
 						case Configuracoes.TpLanc.Sangria:
-							clImpressora.Impressor.Sangria(num4, xNroSequencial, num2, xDescPag, Converte.ParseString(Configuracoes.Id_Sessao), Configuracoes.Usuario_Master, Converte.ParseString(Configuracoes.Nro_Caixa), "", "Estorno da Movimentacão Id: " + xId, Configuracoes.ViasImpressaoValores);
+							clImpressora.Impressor.Sangria(versaoLayout, xNroSequencial, valorEstorno, xDescPag, Converte.ParseString(Configuracoes.Id_Sessao), Configuracoes.Usuario_Master, Converte.ParseString(Configuracoes.Nro_Caixa), "", "Estorno da Movimentacão Id: " + xId, Configuracoes.ViasImpressaoValores);
 							break;
 						case Configuracoes.TpLanc.Suprimento:
-							clImpressora.Impressor.Suprimento(num4, xNroSequencial, num2, xDescPag, Converte.ParseString(Configuracoes.Id_Sessao), Configuracoes.Usuario_Master, Converte.ParseString(Configuracoes.Nro_Caixa), "", "Estorno da Movimentacão Id: " + xId, Configuracoes.ViasImpressaoValores);
+							clImpressora.Impressor.Suprimento(versaoLayout, xNroSequencial, valorEstorno, xDescPag, Converte.ParseString(Configuracoes.Id_Sessao), Configuracoes.Usuario_Master, Converte.ParseString(Configuracoes.Nro_Caixa), "", "Estorno da Movimentacão Id: " + xId, Configuracoes.ViasImpressaoValores);
 							break;
 						case Configuracoes.TpLanc.Despesa:
-							clImpressora.Impressor.Despesa(num4, xNroSequencial, num2, xDescPag, Converte.ParseString(Configuracoes.Id_Sessao), Configuracoes.Usuario_Master, Converte.ParseString(Configuracoes.Nro_Caixa), "", "Estorno da Movimentacão Id: " + xId, Configuracoes.ViasImpressaoValores);
+							clImpressora.Impressor.Despesa(versaoLayout, xNroSequencial, valorEstorno, xDescPag, Converte.ParseString(Configuracoes.Id_Sessao), Configuracoes.Usuario_Master, Converte.ParseString(Configuracoes.Nro_Caixa), "", "Estorno da Movimentacão Id: " + xId, Configuracoes.ViasImpressaoValores);
 							break;
 						case Configuracoes.TpLanc.Receita:
-							clImpressora.Impressor.Receita(num4, xNroSequencial, num2, xDescPag, Converte.ParseString(Configuracoes.Id_Sessao), Configuracoes.Usuario_Master, Converte.ParseString(Configuracoes.Nro_Caixa), "", "Estorno da Movimentacão Id: " + xId, Configuracoes.ViasImpressaoValores);
+							clImpressora.Impressor.Receita(versaoLayout, xNroSequencial, valorEstorno, xDescPag, Converte.ParseString(Configuracoes.Id_Sessao), Configuracoes.Usuario_Master, Converte.ParseString(Configuracoes.Nro_Caixa), "", "Estorno da Movimentacão Id: " + xId, Configuracoes.ViasImpressaoValores);
 							break;
 						}
 						if (clImpressora.Impressor.RetNumero == 1)
@@ -528,7 +528,7 @@ public partial class ListarValoresSessao : UserControl, IKeyDown
 					movimentacao_Sessao_Valor.IdOperador = Configuracoes.Id_Master;
 					movimentacao_Sessao_Valor.IdResponsavel = idResponsavel;
 					movimentacao_Sessao_Valor.Observacao = "";
-					movimentacao_Sessao_Valor.VLanc = num2;
+					movimentacao_Sessao_Valor.VLanc = valorEstorno;
 					movimentacao_Sessao_Valor.IdPag = idPag;
 					movimentacao_Sessao_Valor.TpLancamento = (int)TpLancamento;
 					// The saved entry's XML is what later marks the original as reversed when the
@@ -564,15 +564,15 @@ public partial class ListarValoresSessao : UserControl, IKeyDown
 	{
 		try
 		{
-			Pagamento_Dados obj = new Pagamento_Dados
+			Pagamento_Dados pagamento_Dados = new Pagamento_Dados
 			{
 				Id_Master = xIdLogin,
 				Id_LojaMaster = Configuracoes.Id_Loja,
 				StringConexao = Configuracoes.StringConexao,
 				IdPag = xIdPag
 			};
-			obj.Registro_LocalizarID();
-			return obj.DescPag;
+			pagamento_Dados.Registro_LocalizarID();
+			return pagamento_Dados.DescPag;
 		}
 		catch
 		{
