@@ -41,18 +41,18 @@ namespace JalviVan.Fit.Controls
         JalviVan.Fit.Code.Configuracoes.MostrarCarregando("Localizando Produto", "Estamos Procurando Código digitado no Banco de Dados");
         // Text before the first '*' is the quantity, for example "3 * 789" gives 3. Without a '*'
         // the quantity is 1.
-        int xQtde = this.TxtCodigo.Text.IndexOf("*") > -1 ? Converte.CInt((object) this.TxtCodigo.Text.Substring(0, this.TxtCodigo.Text.IndexOf('*'))) : 1;
+        int xQtde = this.TxtCodigo.Text.IndexOf("*") > -1 ? Converte.CInt(this.TxtCodigo.Text.Substring(0, this.TxtCodigo.Text.IndexOf('*'))) : 1;
         JalviVan.Fit.Classe.code.clProduto.Produto_Dados prodDados = new JalviVan.Fit.Classe.code.clProduto.Produto_Dados();
         prodDados.Id_Master = JalviVan.Fit.Code.Configuracoes.Id_Master;
         prodDados.Id_LojaMaster = JalviVan.Fit.Code.Configuracoes.Id_Loja;
         prodDados.StringConexao = JalviVan.Fit.Code.Configuracoes.StringConexao;
         // The product code is the text after the first '*', or the whole text when there is no
         // '*'. The spaces added by the Multiply key stay in both parts.
-        prodDados.CodProduto = Converte.CString((object) (this.TxtCodigo.Text.IndexOf("*") > -1 ? this.TxtCodigo.Text.Substring(this.TxtCodigo.Text.IndexOf('*') + 1) : this.TxtCodigo.Text));
+        prodDados.CodProduto = Converte.CString(this.TxtCodigo.Text.IndexOf("*") > -1 ? this.TxtCodigo.Text.Substring(this.TxtCodigo.Text.IndexOf('*') + 1) : this.TxtCodigo.Text);
         System.Collections.Generic.List<JalviVan.Fit.Classe.code.clProduto.Produto_Dados.ProdutoPesq> produtoPesqList = prodDados.Registro_LocalizarPesqProd();
         // A RetNumero of 1, a null result or an empty result list all count as not found. Only the
         // first match is printed.
-        if (((Propriedades) prodDados).RetNumero == 1 || produtoPesqList == null || produtoPesqList.Count == 0)
+        if (prodDados.RetNumero == 1 || produtoPesqList == null || produtoPesqList.Count == 0)
         {
           ((JalviVan.Dispositivos.Impressor.clPropriedadesImpressor) JalviVan.Fit.Code.clDispositivos.ImpressoraTermica.Impressor).AvisoSonoro((byte) 6, (short) 150);
           this.TxtMensagem.Text = "Código não Encontrado";
@@ -79,7 +79,7 @@ namespace JalviVan.Fit.Controls
         etiquetaDados.Id_LojaMaster = JalviVan.Fit.Code.Configuracoes.Id_Loja;
         JalviVan.Fit.Code.Configuracoes.MostrarCarregando("Localizando Formas de Pagamento", "Aguarde enquanto Localizamos as Formas de Pagamento Disponíveis");
         this.TbEtiquetas = etiquetaDados.Registro_Consulta();
-        if (this.TbEtiquetas == null || this.TbEtiquetas.Rows.Count == 0 || ((Propriedades) etiquetaDados).RetNumero == 1)
+        if (this.TbEtiquetas == null || this.TbEtiquetas.Rows.Count == 0 || etiquetaDados.RetNumero == 1)
         {
           // No rows, a null table or an error flag all show the "Nenhuma Localizada" placeholder.
           this.Registro_LimparGrid_Etiqueta(true);
@@ -89,12 +89,12 @@ namespace JalviVan.Fit.Controls
           this.Registro_LimparGrid_Etiqueta(false);
           // While this control's Tag points to the list grid, Enter selects a layout and Up/Down
           // move through the list.
-          this.Tag = (object) this.GridScrollEtiqueta;
+          this.Tag = this.GridScrollEtiqueta;
           // Focus is taken off the previously highlighted button before its grid is cleared and
           // rebuilt.
           if (this.GridScrollEtiqueta.Tag != null)
             JalviVan.Fit.Code.Configuracoes.Grid_PDV.RetiraFocusRegistro((System.Windows.Controls.Button) this.GridScrollEtiqueta.Tag);
-          this.GridScrollEtiqueta.Tag = (object) null;
+          this.GridScrollEtiqueta.Tag = null;
           System.Windows.Controls.Button xBtnAtual = (System.Windows.Controls.Button) null;
           foreach (DataRow row in (InternalDataCollectionBase) this.TbEtiquetas.Rows)
           {
@@ -107,9 +107,9 @@ namespace JalviVan.Fit.Controls
             {
               this.GridScrollEtiqueta.RowDefinitions.Add(new RowDefinition());
               System.Windows.Controls.Button gridRegEtiqueta = this.RetornaGridReg_Etiqueta(Converte.CInt(row["eti_idEtiqueta"]), Converte.CString(row["eti_descEtiqueta"]), 80);
-              this.GridScrollEtiqueta.Children.Add((UIElement) gridRegEtiqueta);
-              Grid.SetRow((UIElement) gridRegEtiqueta, this.GridScrollEtiqueta.RowDefinitions.Count - 1);
-              Grid.SetColumn((UIElement) gridRegEtiqueta, 0);
+              this.GridScrollEtiqueta.Children.Add(gridRegEtiqueta);
+              Grid.SetRow(gridRegEtiqueta, this.GridScrollEtiqueta.RowDefinitions.Count - 1);
+              Grid.SetColumn(gridRegEtiqueta, 0);
               // The current default layout is highlighted. Otherwise the first button is used.
               if (Converte.CInt(row["eti_idEtiqueta"]) == JalviVan.Fit.Code.Configuracoes.IdEtiquetaPadrao)
                 xBtnAtual = (System.Windows.Controls.Button) this.GridScrollEtiqueta.Children[this.GridScrollEtiqueta.Children.Count - 1];
@@ -121,7 +121,7 @@ namespace JalviVan.Fit.Controls
             xBtnAtual = (System.Windows.Controls.Button) this.GridScrollEtiqueta.Children[0];
           if (this.GridScrollEtiqueta.Children.Count > 0)
           {
-            this.GridScrollEtiqueta.Tag = (object) xBtnAtual;
+            this.GridScrollEtiqueta.Tag = xBtnAtual;
             // Focus is applied on a 1 ms timer so the new buttons exist in the visual tree first.
             // The timer stops itself after one tick.
             DispatcherTimer timer = new DispatcherTimer()
@@ -131,7 +131,7 @@ namespace JalviVan.Fit.Controls
             timer.Tick += (EventHandler) ((s, ev) =>
             {
               JalviVan.Fit.Code.Configuracoes.Grid_PDV.AdicionaFocusRegistro(this.ScrollEtiqueta, this.GridScrollEtiqueta, xBtnAtual, true, (Control) this);
-              this.GridScrollEtiqueta.Tag = (object) xBtnAtual;
+              this.GridScrollEtiqueta.Tag = xBtnAtual;
               ((DispatcherTimer) s).Stop();
             });
             timer.Start();
@@ -175,35 +175,34 @@ namespace JalviVan.Fit.Controls
         this.GridScrollEtiqueta.RowDefinitions.Clear();
         if (!xSemRegistro)
           return;
-        this.GridScrollEtiqueta.Tag = (object) null;
+        this.GridScrollEtiqueta.Tag = null;
         this.GridScrollEtiqueta.RowDefinitions.Add(new RowDefinition());
         System.Windows.Controls.Button button = new System.Windows.Controls.Button();
         button.Name = "BrdSemProd";
-        button.Background = (Brush) this.FindResource((object) "Primaria_Background");
+        button.Background = (Brush) this.FindResource("Primaria_Background");
         button.Focusable = false;
         button.Margin = new Thickness(0.0, 0.0, 0.0, 0.0);
         button.Padding = new Thickness(0.0);
-        button.Tag = (object) this.GridScrollEtiqueta;
-        button.Template = (ControlTemplate) this.FindResource((object) "BotaoPadrao");
+        button.Tag = this.GridScrollEtiqueta;
+        button.Template = (ControlTemplate) this.FindResource("BotaoPadrao");
         button.OverridesDefaultStyle = true;
         button.Height = 48.0;
         button.VerticalContentAlignment = VerticalAlignment.Center;
         button.HorizontalContentAlignment = HorizontalAlignment.Center;
-        button.BorderBrush = (Brush) new BrushConverter().ConvertFrom((object) "#00FFFFFF");
+        button.BorderBrush = (Brush) new BrushConverter().ConvertFrom("#00FFFFFF");
         button.BorderThickness = new Thickness(3.0);
         button.Cursor = System.Windows.Input.Cursors.Hand;
         TextBlock textBlock = new TextBlock();
-        textBlock.Foreground = (Brush) this.FindResource((object) "Primaria_DestaqueForeColor");
-        int num2 = 20;
-        textBlock.FontSize = (double) num2;
+        textBlock.Foreground = (Brush) this.FindResource("Primaria_DestaqueForeColor");
+        textBlock.FontSize = 20.0;
         textBlock.VerticalAlignment = VerticalAlignment.Center;
         textBlock.Text = "Nenhuma Localizada";
         textBlock.TextAlignment = TextAlignment.Center;
         textBlock.HorizontalAlignment = HorizontalAlignment.Center;
-        button.Content = (object) textBlock;
-        this.GridScrollEtiqueta.Children.Add((UIElement) button);
-        Grid.SetRow((UIElement) button, this.GridScrollEtiqueta.RowDefinitions.Count - 1);
-        Grid.SetColumn((UIElement) button, 0);
+        button.Content = textBlock;
+        this.GridScrollEtiqueta.Children.Add(button);
+        Grid.SetRow(button, this.GridScrollEtiqueta.RowDefinitions.Count - 1);
+        Grid.SetColumn(button, 0);
       }
       catch
       {
@@ -227,16 +226,16 @@ namespace JalviVan.Fit.Controls
         button1.Name = "BrdFPag" + xIdEtiqueta.ToString().Replace("-", "");
         button1.Click += new RoutedEventHandler(this.btnGridEtiqueta_Click);
         button1.Focusable = false;
-        button1.Background = (Brush) this.FindResource((object) "Primaria_Background");
+        button1.Background = (Brush) this.FindResource("Primaria_Background");
         button1.Margin = new Thickness(0.0, 0.0, 0.0, 0.0);
         button1.Padding = new Thickness(0.0);
-        button1.Tag = (object) this.GridScrollEtiqueta;
-        button1.Template = (ControlTemplate) this.FindResource((object) "BotaoPadrao");
+        button1.Tag = this.GridScrollEtiqueta;
+        button1.Template = (ControlTemplate) this.FindResource("BotaoPadrao");
         button1.OverridesDefaultStyle = true;
         button1.Height = (double) xHeight;
-        button1.BorderBrush = (Brush) new BrushConverter().ConvertFrom((object) "#00FFFFFF");
+        button1.BorderBrush = (Brush) new BrushConverter().ConvertFrom("#00FFFFFF");
         button1.BorderThickness = new Thickness(2.0);
-        button1.ToolTip = (object) "Clique para Selecionar esta Etiqueta";
+        button1.ToolTip = "Clique para Selecionar esta Etiqueta";
         button1.Cursor = System.Windows.Input.Cursors.Hand;
         button1.HorizontalContentAlignment = HorizontalAlignment.Stretch;
         button1.VerticalContentAlignment = VerticalAlignment.Stretch;
@@ -256,23 +255,23 @@ namespace JalviVan.Fit.Controls
         System.Windows.Controls.TextBlock textBlock1 = new System.Windows.Controls.TextBlock();
         textBlock1.Text = xIdEtiqueta.ToString();
         textBlock1.Visibility = Visibility.Collapsed;
-        grid.Children.Add((UIElement) textBlock1);
+        grid.Children.Add(textBlock1);
         System.Windows.Controls.TextBlock textBlock2 = new System.Windows.Controls.TextBlock();
         textBlock2.Text = xDescricao.ToString();
         textBlock2.FontSize = 28.0;
         textBlock2.FontWeight = FontWeights.Bold;
         textBlock2.Margin = new Thickness(10.0, 0.0, 0.0, 0.0);
-        textBlock2.Foreground = (Brush) this.FindResource((object) "Primaria_DestaqueForeColor");
+        textBlock2.Foreground = (Brush) this.FindResource("Primaria_DestaqueForeColor");
         textBlock2.TextWrapping = TextWrapping.NoWrap;
         textBlock2.TextTrimming = TextTrimming.CharacterEllipsis;
         textBlock2.TextAlignment = TextAlignment.Left;
         textBlock2.VerticalAlignment = VerticalAlignment.Center;
-        grid.Children.Add((UIElement) textBlock2);
-        Grid.SetRow((UIElement) textBlock1, 0);
-        Grid.SetRow((UIElement) textBlock2, 0);
-        Grid.SetColumn((UIElement) textBlock2, 0);
-        Grid.SetColumn((UIElement) textBlock1, 0);
-        button1.Content = (object) grid;
+        grid.Children.Add(textBlock2);
+        Grid.SetRow(textBlock1, 0);
+        Grid.SetRow(textBlock2, 0);
+        Grid.SetColumn(textBlock2, 0);
+        Grid.SetColumn(textBlock1, 0);
+        button1.Content = grid;
         return button1;
       }
       catch
@@ -288,16 +287,15 @@ namespace JalviVan.Fit.Controls
       if (this.GridScrollEtiqueta.Tag != null)
         JalviVan.Fit.Code.Configuracoes.Grid_PDV.RetiraFocusRegistro((System.Windows.Controls.Button) this.GridScrollEtiqueta.Tag);
       JalviVan.Fit.Code.Configuracoes.Grid_PDV.AdicionaFocusRegistro(this.ScrollEtiqueta, this.GridScrollEtiqueta, xSelecao, true, (Control) this);
-      this.GridScrollEtiqueta.Tag = (object) xSelecao;
+      this.GridScrollEtiqueta.Tag = xSelecao;
       // The label id is read back from the hidden first TextBlock that RetornaGridReg_Etiqueta
       // puts in each button's content grid. If that layout changes, this cast breaks.
-      int num = Converte.CInt((object) ((System.Windows.Controls.TextBlock) ((Grid) ((ContentControl) this.GridScrollEtiqueta.Tag).Content).Children[0]).Text);
-      this.IdEtiquetaSelecionada = num;
+      this.IdEtiquetaSelecionada = Converte.CInt(((System.Windows.Controls.TextBlock) ((Grid) ((ContentControl) this.GridScrollEtiqueta.Tag).Content).Children[0]).Text);
       // The list is rebuilt with the new id, so only the chosen layout stays visible and the code
       // entry controls are shown.
       this.Registro_Preencher_Etiquetas();
       // Clearing Tag moves Enter and the arrow keys from the layout list to product lookup.
-      this.Tag = (object) null;
+      this.Tag = null;
     }
 
     private void Registro_Limpar()
@@ -324,7 +322,7 @@ namespace JalviVan.Fit.Controls
         etiquetaDados.Id_LojaMaster = JalviVan.Fit.Code.Configuracoes.Id_Loja;
         etiquetaDados.IdEtiqueta = this.IdEtiquetaSelecionada;
         etiquetaDados.Registro_LocalizarID();
-        if (((Propriedades) etiquetaDados).RetNumero == 1)
+        if (etiquetaDados.RetNumero == 1)
         {
           ((JalviVan.Dispositivos.Impressor.clPropriedadesImpressor) JalviVan.Fit.Code.clDispositivos.ImpressoraTermica.Impressor).AvisoSonoro((byte) 6, (short) 150);
           JalviVan.Fit.Code.Configuracoes.MostrarMensagem("Impressão de Etiquetas", "As configurações da etiqueta selecionada não foram encontradas.", Mensagem.TpMensagem.Alerta);
@@ -396,16 +394,16 @@ namespace JalviVan.Fit.Controls
       }
       else if (xEvTecla.Key == Key.Return)
       {
-        if (this.Tag == (object) this.GridScrollEtiqueta)
+        if (this.Tag == this.GridScrollEtiqueta)
           this.Registro_SelecionarEtiqueta((System.Windows.Controls.Button) this.GridScrollEtiqueta.Tag);
         else
           this.Registro_ProcurarProduto();
       }
       else if (xEvTecla.Key == Key.F2)
-        this.BtnTrocar_Click((object) null, (RoutedEventArgs) null);
+        this.BtnTrocar_Click(null, null);
       else if (xEvTecla.Key == Key.Up || xEvTecla.Key == Key.Down)
       {
-        if (this.Tag != (object) this.GridScrollEtiqueta)
+        if (this.Tag != this.GridScrollEtiqueta)
           return;
         JalviVan.Fit.Code.Configuracoes.Grid_PDV.ManipulaRegistrosGrid(this.ScrollEtiqueta, this.GridScrollEtiqueta, xEvTecla.Key, (Control) this, true);
       }
