@@ -19,8 +19,6 @@ public partial class BaixaContasCarteira : UserControl
         {
             return string.Empty;
         }
-        decimal num4;
-        decimal num5;
         // Only the first Pagamento element is read. If there is none, FirstOrDefault returns null
         // and the next call throws before the try block below, so no slip is built.
         Guid? xGuid = Converte.ToGuid(xPagamentos.Elements("Pagamento").FirstOrDefault()
@@ -41,8 +39,6 @@ public partial class BaixaContasCarteira : UserControl
             .Element("Historico"));
         string instrucoesPagamento = Converte.CStringElement(xPagamentos.Elements("Pagamento").FirstOrDefault()
             .Element("InstrucoesPagamento"));
-        num4 = valorPagamento;
-        num5 = descAcresc;
         StringBuilder stringBuilder = new StringBuilder();
         stringBuilder.Append("<esquerda>");
         stringBuilder.Append("<expandido>");
@@ -116,10 +112,10 @@ public partial class BaixaContasCarteira : UserControl
             // The proportional mode applies only when the instalment total equals the amount paid
             // minus DescAcresc, i.e. the whole set is settled. Example: total 200, DescAcresc -10,
             // paid 190 gives 190 + 10 = 200, so the rate is 10 * 100 / 200 = 5%.
-            if (totalFaturas == num4 + num5 * -1)
+            if (totalFaturas == valorPagamento + descAcresc * -1)
             {
                 modoSequencial = false;
-                percentualDesconto = num5 * -1 * 100 / totalFaturas;
+                percentualDesconto = descAcresc * -1 * 100 / totalFaturas;
             }
             // The header widths (8 or 6 for Parc, then the column gaps) must match the row layouts
             // built below for the same branch, or columns drift.
@@ -168,15 +164,15 @@ public partial class BaixaContasCarteira : UserControl
                 {
                     // In sequential mode, valorDistribuido is the amount already allocated. Instalments after
                     // the payment is used up are left off the slip.
-                    if (valorDistribuido >= num4)
+                    if (valorDistribuido >= valorPagamento)
                     {
                         continue;
                     }
                     // An instalment the payment only partly covers shows the remaining amount as
                     // paid and no surcharge.
-                    if (valorDistribuido + xValor > num4)
+                    if (valorDistribuido + xValor > valorPagamento)
                     {
-                        valorPago = num4 - valorDistribuido;
+                        valorPago = valorPagamento - valorDistribuido;
                         ajuste = default(decimal);
                     }
                     else
@@ -190,7 +186,7 @@ public partial class BaixaContasCarteira : UserControl
                 // row, so the paid column totals the payment.
                 if (j == faturas.Count() - 1 && !modoSequencial)
                 {
-                    ajuste += valorDistribuido + num5;
+                    ajuste += valorDistribuido + descAcresc;
                 }
                 // The paid column is the value without interest plus the adjustment for the row
                 // (interest, discount share or remainder).
