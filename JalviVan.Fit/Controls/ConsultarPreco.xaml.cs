@@ -227,9 +227,9 @@ namespace JalviVan.Fit.Controls
                         // Progressive discount: the discount applies once per full block of
                         // QPromocao units. Example: quantity 7, QPromocao 3, VPromocao 2.00 gives
                         // Floor(7/3)=2 blocks, discount 4.00, total 7×ValorVendaProduto − 4.00.
-                        decimal division = decimal.Floor((decimal)xQuantidade / (decimal)Promocao.QPromocao);
-                        valorDesconto = (decimal)division * Promocao.VPromocao;
-                        xValorTotal = ((decimal)(xQuantidade * Promocao.ValorVendaProduto)) - valorDesconto;
+                        decimal division = decimal.Floor(xQuantidade / Promocao.QPromocao);
+                        valorDesconto = division * Promocao.VPromocao;
+                        xValorTotal = (xQuantidade * Promocao.ValorVendaProduto) - valorDesconto;
                     }
                     else
                         xValorTotal = 0;
@@ -251,10 +251,10 @@ namespace JalviVan.Fit.Controls
 
             this.TxtValorOrig.Text = Configuracoes.RetornaValor(Promocao.ValorVendaProduto);
 
-            this.TxtValorPromocaoDePor.Text = Configuracoes.RetornaValor((decimal)Promocao.VPromocao);
+            this.TxtValorPromocaoDePor.Text = Configuracoes.RetornaValor(Promocao.VPromocao);
 
             this.TxtDescPromocao.Text = Promocao.DescPromocao;
-            this.TxtValorPromocao.Text = Configuracoes.RetornaValor((decimal)Promocao.VPromocao);
+            this.TxtValorPromocao.Text = Configuracoes.RetornaValor(Promocao.VPromocao);
             // DInicio and DFinal are read with .Value, so a promotion without either date throws
             // here. The caller catches this and shows "Produto não Localizado".
             this.TxtDInicial.Text = Promocao.DInicio.Value.ToString("dd/MM/yyyy");
