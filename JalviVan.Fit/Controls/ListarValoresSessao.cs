@@ -498,10 +498,9 @@ public partial class ListarValoresSessao : UserControl, IKeyDown
 						int xNroSequencial = movimentacao_Sessao_Valor.Registro_RetCountBD(Configuracoes.Id_Sessao, (int)TpLancamento, Configuracoes.TpNroSequencialMovValores) + 1;
 						clImpressora.Impressor.RetNumero = 0;
 						clImpressora.Impressor.RetTexto = "";
-						int tpModelo = Configuracoes.TpModeloImpressaoValores;
-						// Layout version 1 is used only when the configured model is 1; any other
-						// value maps to 0.
-						clImpressorNaoFiscal.TpVersaoLayout versaoLayout = (clImpressorNaoFiscal.TpVersaoLayout)((tpModelo == 1) ? 1 : 0);
+						// The large layout is used only when the configured model is 1; any other
+						// value gets the small one.
+						clImpressorNaoFiscal.TpVersaoLayout versaoLayout = (Configuracoes.TpModeloImpressaoValores == 1) ? clImpressorNaoFiscal.TpVersaoLayout.Grande : clImpressorNaoFiscal.TpVersaoLayout.Pequeno;
 						switch (TpLancamento)
 						{
 						case Configuracoes.TpLanc.Sangria:
