@@ -380,7 +380,7 @@ namespace JalviVan.Fit.Controls
 
                 // Both confirmations must succeed before any state is written into xCancelamento.
                 // A null result from either one ends the cancellation silently.
-                int? xIdLogin = ValidaPermissao(600508, "Confirme seu Login para cancelar o Pagamento", false);
+                int? xIdLogin = ValidaPermissao((int)CodPermissoes.DeletarpagamentoFinanceiroV4, "Confirme seu Login para cancelar o Pagamento", false);
                 if (xIdLogin == null) return;
                 int? xIdLoginVendedor = ValidaPermissao(540132, "Confirme seu Login para Inserir um Movimento", false);
                 if (xIdLoginVendedor == null) return;
@@ -499,13 +499,13 @@ namespace JalviVan.Fit.Controls
                     {
                         Configuracoes.MostrarCarregando("Validando Permissões", "Verificando permissões do usuário para cancelar pagamentos na retaguarda...");
 
-                        Configuracoes.ValidarPermissao(600508, false, Configuracoes.Login_Master, xIdLoginCancelamento, string.Empty, out RetWS);
+                        Configuracoes.ValidarPermissao((int)CodPermissoes.DeletarpagamentoFinanceiroV4, false, Configuracoes.Login_Master, xIdLoginCancelamento, string.Empty, out RetWS);
                         // A null RetWS gives false after CInt and CBool, so this loop keeps asking
                         // until a login is approved. Cancelling the prompt is detected through the
                         // null check below and ends the whole flow with an exception.
                         while (!Converte.CBool(Converte.CInt(RetWS)))
                         {
-                            int xSolicitarLogin = Configuracoes.ValidarPermissao(600508, true, Configuracoes.Login_Master, xIdLoginCancelamento, "Permissão para cancelar pagamentos na retaguarda.", out RetWS);
+                            int xSolicitarLogin = Configuracoes.ValidarPermissao((int)CodPermissoes.DeletarpagamentoFinanceiroV4, true, Configuracoes.Login_Master, xIdLoginCancelamento, "Permissão para cancelar pagamentos na retaguarda.", out RetWS);
                             if (RetWS == null)
                             {
                                 throw new UnauthorizedAccessException("O usuário não tem permissão para cancelar pagamentos na retaguarda.");
@@ -518,12 +518,12 @@ namespace JalviVan.Fit.Controls
                         }
                     }
 
-                    Configuracoes.ValidarPermissao(540126, false, Configuracoes.Login_Master, xIdLoginEstorno, string.Empty, out RetWS);
+                    Configuracoes.ValidarPermissao((int)CodPermissoes.EstornoDeValoresMovimentados, false, Configuracoes.Login_Master, xIdLoginEstorno, string.Empty, out RetWS);
                     while (!Converte.CBool(Converte.CInt(RetWS)))
                     {
                         Configuracoes.MostrarCarregando("Validando Permissões", "Verificando permissões do usuário para estorno da movimentação...");
 
-                        int xSolicitarLogin = Configuracoes.ValidarPermissao(540126, true, Configuracoes.Login_Master, xIdLoginEstorno, "Permissão para estornar receitas recebidas no pdv.", out RetWS);
+                        int xSolicitarLogin = Configuracoes.ValidarPermissao((int)CodPermissoes.EstornoDeValoresMovimentados, true, Configuracoes.Login_Master, xIdLoginEstorno, "Permissão para estornar receitas recebidas no pdv.", out RetWS);
                         if (RetWS == null)
                         {
                             throw new UnauthorizedAccessException("O usuário não tem permissão para realizar o estorno solicitado.");
@@ -539,7 +539,7 @@ namespace JalviVan.Fit.Controls
                     // outer loop starts over from the original login.
                     if (Configuracoes.FidelidadeOnline && xIdLoginEstorno != xIdLoginCancelamento)
                     {
-                        Configuracoes.ValidarPermissao(600508, false, Configuracoes.Login_Master, xIdLoginEstorno, string.Empty, out RetWS);
+                        Configuracoes.ValidarPermissao((int)CodPermissoes.DeletarpagamentoFinanceiroV4, false, Configuracoes.Login_Master, xIdLoginEstorno, string.Empty, out RetWS);
                         if (Converte.CBool(Converte.CInt(RetWS)))
                         {
                             IsSupervisor = true;
