@@ -236,12 +236,12 @@ namespace JalviVan.Fit.Classe.code
                         catch (SqlException exception)
                         {
                             base.RetNumero = 1;
-                            base.RetTexto = ErrosXml.RetornaErro((int)exception.Number, exception.Message, true);
+                            base.RetTexto = ErrosXml.RetornaErro(exception.Number, exception.Message, true);
                         }
-                        catch (Exception exception2)
+                        catch (Exception exception)
                         {
                             base.RetNumero = 1;
-                            base.RetTexto = ErrosXml.RetornaErro(0, exception2.Message, false);
+                            base.RetTexto = ErrosXml.RetornaErro(0, exception.Message, false);
                         }
                     }
                 }
@@ -286,12 +286,12 @@ namespace JalviVan.Fit.Classe.code
                         catch (SqlException exception)
                         {
                             base.RetNumero = 1;
-                            base.RetTexto = ErrosXml.RetornaErro((int)exception.Number, exception.Message, true);
+                            base.RetTexto = ErrosXml.RetornaErro(exception.Number, exception.Message, true);
                         }
-                        catch (Exception exception2)
+                        catch (Exception exception)
                         {
                             base.RetNumero = 1;
-                            base.RetTexto = ErrosXml.RetornaErro(0, exception2.Message, false);
+                            base.RetTexto = ErrosXml.RetornaErro(0, exception.Message, false);
                         }
                     }
                 }
@@ -326,12 +326,12 @@ namespace JalviVan.Fit.Classe.code
                         catch (SqlException exception)
                         {
                             base.RetNumero = 1;
-                            base.RetTexto = ErrosXml.RetornaErro((int)exception.Number, exception.Message, true);
+                            base.RetTexto = ErrosXml.RetornaErro(exception.Number, exception.Message, true);
                         }
-                        catch (Exception exception2)
+                        catch (Exception exception)
                         {
                             base.RetNumero = 1;
-                            base.RetTexto = ErrosXml.RetornaErro(0, exception2.Message, false);
+                            base.RetTexto = ErrosXml.RetornaErro(0, exception.Message, false);
                         }
                     }
                 }
@@ -386,13 +386,13 @@ namespace JalviVan.Fit.Classe.code
                     catch (SqlException exception)
                     {
                         base.RetNumero = 1;
-                        base.RetTexto = ErrosXml.RetornaErro((int)exception.Number, exception.Message, true);
+                        base.RetTexto = ErrosXml.RetornaErro(exception.Number, exception.Message, true);
                         return null;
                     }
-                    catch (Exception exception2)
+                    catch (Exception exception)
                     {
                         base.RetNumero = 1;
-                        base.RetTexto = ErrosXml.RetornaErro(0, exception2.Message, false);
+                        base.RetTexto = ErrosXml.RetornaErro(0, exception.Message, false);
                         return null;
                     }
                 }
@@ -448,13 +448,13 @@ namespace JalviVan.Fit.Classe.code
                 catch (SqlException exception)
                 {
                     base.RetNumero = 1;
-                    base.RetTexto = ErrosXml.RetornaErro((int)exception.Number, exception.Message, true);
+                    base.RetTexto = ErrosXml.RetornaErro(exception.Number, exception.Message, true);
                     return null;
                 }
-                catch (Exception exception2)
+                catch (Exception exception)
                 {
                     base.RetNumero = 1;
-                    base.RetTexto = ErrosXml.RetornaErro(0, exception2.Message, false);
+                    base.RetTexto = ErrosXml.RetornaErro(0, exception.Message, false);
                     return null;
                 }
                 finally
@@ -538,12 +538,10 @@ namespace JalviVan.Fit.Classe.code
                 this.SaldoAtual = this.LimiteCredito;
                 if (this.LimiteCredito.HasValue)
                 {
-                    decimal? nullable = this.Registro_RetornaPendenciaFidelidade(r.cad_idCadastro, dbsaurus);
-                    if (nullable.HasValue)
+                    decimal? xPendencia = this.Registro_RetornaPendenciaFidelidade(r.cad_idCadastro, dbsaurus);
+                    if (xPendencia.HasValue)
                     {
-                        decimal? nullable5 = this.LimiteCredito;
-                        decimal? nullable6 = nullable;
-                        this.SaldoAtual = nullable5.HasValue & nullable6.HasValue ? new decimal?(nullable5.GetValueOrDefault() - nullable6.GetValueOrDefault()) : null;
+                        this.SaldoAtual = this.LimiteCredito - xPendencia;
                     }
                 }
             }
@@ -557,21 +555,20 @@ namespace JalviVan.Fit.Classe.code
                         dbsaurus = new dbPDVDataContext(base.StringConexao);
                         dbsaurus.ObjectTrackingEnabled = false;
                     }
-                    decimal num = 0M;
+                    decimal xRestante = 0M;
                     List<Guid?> list = new List<Guid?>();
-                    dbPDVDataContext context2 = dbsaurus;
                     int? xidcadastro = new int?(xIdCadastro);
                     DateTime? xdtinicio = Converte.ToDate("2001-01-01 00:00:00", false);
                     DateTime now = DateTime.Now;
-                    XElement element = context2.fc_retXMLFidelidadePendentes(xidcadastro, null, xdtinicio, new DateTime?(now.AddYears(50)));
+                    XElement element = dbsaurus.fc_retXMLFidelidadePendentes(xidcadastro, null, xdtinicio, new DateTime?(now.AddYears(50)));
                     if (element.Elements("cad_transacoes").FirstOrDefault<XElement>() != null)
                     {
-                        num = element.Elements("cad_transacoes").FirstOrDefault<XElement>().Elements("retFinDados").Sum<XElement>(x => Converte.ToDecimal(x.Attribute("vRestante").Value, 2));
+                        xRestante = element.Elements("cad_transacoes").FirstOrDefault<XElement>().Elements("retFinDados").Sum<XElement>(x => Converte.ToDecimal(x.Attribute("vRestante").Value, 2));
                         list = (from x in element.Elements("cad_transacoes").FirstOrDefault<XElement>().Elements("retFinDados")
                                 select Converte.ToGuid(x.Attribute("IdMov").Value)).ToList<Guid?>();
                     }
-                    decimal num2 = dbsaurus.tbCadastroDadoTefs.Where<tbCadastroDadoTefs>(x => x.cad_idCadastro == xIdCadastro && !list.Contains(x.cad_idMov) && x.cad_indStatus == 0).ToList<tbCadastroDadoTefs>().Sum<tbCadastroDadoTefs>(s => s.cad_vSolicitado);
-                    return (decimal?)(num + num2);
+                    decimal xSolicitado = dbsaurus.tbCadastroDadoTefs.Where<tbCadastroDadoTefs>(x => x.cad_idCadastro == xIdCadastro && !list.Contains(x.cad_idMov) && x.cad_indStatus == 0).ToList<tbCadastroDadoTefs>().Sum<tbCadastroDadoTefs>(s => s.cad_vSolicitado);
+                    return xRestante + xSolicitado;
                 }
                 catch (Exception exception)
                 {
@@ -601,13 +598,13 @@ namespace JalviVan.Fit.Classe.code
                 catch (SqlException exception)
                 {
                     base.RetNumero = 1;
-                    base.RetTexto = ErrosXml.RetornaErro((int)exception.Number, exception.Message, true);
+                    base.RetTexto = ErrosXml.RetornaErro(exception.Number, exception.Message, true);
                     return 0.00M;
                 }
-                catch (Exception exception2)
+                catch (Exception exception)
                 {
                     base.RetNumero = 1;
-                    base.RetTexto = ErrosXml.RetornaErro(0, exception2.Message, false);
+                    base.RetTexto = ErrosXml.RetornaErro(0, exception.Message, false);
                     return 0.00M;
                 }
             }
@@ -805,12 +802,12 @@ namespace JalviVan.Fit.Classe.code
                         catch (SqlException exception)
                         {
                             base.RetNumero = 1;
-                            base.RetTexto = ErrosXml.RetornaErro((int)exception.Number, exception.Message, true);
+                            base.RetTexto = ErrosXml.RetornaErro(exception.Number, exception.Message, true);
                         }
-                        catch (Exception exception2)
+                        catch (Exception exception)
                         {
                             base.RetNumero = 1;
-                            base.RetTexto = ErrosXml.RetornaErro(0, exception2.Message, false);
+                            base.RetTexto = ErrosXml.RetornaErro(0, exception.Message, false);
                         }
                     }
                 }
@@ -863,12 +860,12 @@ namespace JalviVan.Fit.Classe.code
                         catch (SqlException exception)
                         {
                             base.RetNumero = 1;
-                            base.RetTexto = ErrosXml.RetornaErro((int)exception.Number, exception.Message, true);
+                            base.RetTexto = ErrosXml.RetornaErro(exception.Number, exception.Message, true);
                         }
-                        catch (Exception exception2)
+                        catch (Exception exception)
                         {
                             base.RetNumero = 1;
-                            base.RetTexto = ErrosXml.RetornaErro(0, exception2.Message, false);
+                            base.RetTexto = ErrosXml.RetornaErro(0, exception.Message, false);
                         }
                     }
                 }
@@ -904,12 +901,12 @@ namespace JalviVan.Fit.Classe.code
                     catch (SqlException exception)
                     {
                         base.RetNumero = 1;
-                        base.RetTexto = ErrosXml.RetornaErro((int)exception.Number, exception.Message, true);
+                        base.RetTexto = ErrosXml.RetornaErro(exception.Number, exception.Message, true);
                     }
-                    catch (Exception exception2)
+                    catch (Exception exception)
                     {
                         base.RetNumero = 1;
-                        base.RetTexto = ErrosXml.RetornaErro(0, exception2.Message, false);
+                        base.RetTexto = ErrosXml.RetornaErro(0, exception.Message, false);
                     }
                 }
             }
@@ -964,13 +961,13 @@ namespace JalviVan.Fit.Classe.code
                 catch (SqlException exception)
                 {
                     base.RetNumero = 1;
-                    base.RetTexto = ErrosXml.RetornaErro((int)exception.Number, exception.Message, true);
+                    base.RetTexto = ErrosXml.RetornaErro(exception.Number, exception.Message, true);
                     return null;
                 }
-                catch (Exception exception2)
+                catch (Exception exception)
                 {
                     base.RetNumero = 1;
-                    base.RetTexto = ErrosXml.RetornaErro(0, exception2.Message, false);
+                    base.RetTexto = ErrosXml.RetornaErro(0, exception.Message, false);
                     return null;
                 }
                 finally
@@ -1029,13 +1026,13 @@ namespace JalviVan.Fit.Classe.code
                 catch (SqlException exception)
                 {
                     base.RetNumero = 1;
-                    base.RetTexto = ErrosXml.RetornaErro((int)exception.Number, exception.Message, true);
+                    base.RetTexto = ErrosXml.RetornaErro(exception.Number, exception.Message, true);
                     return null;
                 }
-                catch (Exception exception2)
+                catch (Exception exception)
                 {
                     base.RetNumero = 1;
-                    base.RetTexto = ErrosXml.RetornaErro(0, exception2.Message, false);
+                    base.RetTexto = ErrosXml.RetornaErro(0, exception.Message, false);
                     return null;
                 }
                 finally
@@ -1071,13 +1068,13 @@ namespace JalviVan.Fit.Classe.code
                     catch (SqlException exception)
                     {
                         base.RetNumero = 1;
-                        base.RetTexto = ErrosXml.RetornaErro((int)exception.Number, exception.Message, true);
+                        base.RetTexto = ErrosXml.RetornaErro(exception.Number, exception.Message, true);
                         return null;
                     }
-                    catch (Exception exception2)
+                    catch (Exception exception)
                     {
                         base.RetNumero = 1;
-                        base.RetTexto = ErrosXml.RetornaErro(0, exception2.Message, false);
+                        base.RetTexto = ErrosXml.RetornaErro(0, exception.Message, false);
                         return null;
                     }
                 }
@@ -1186,12 +1183,12 @@ namespace JalviVan.Fit.Classe.code
                         catch (SqlException exception)
                         {
                             base.RetNumero = 1;
-                            base.RetTexto = ErrosXml.RetornaErro((int)exception.Number, exception.Message, true);
+                            base.RetTexto = ErrosXml.RetornaErro(exception.Number, exception.Message, true);
                         }
-                        catch (Exception exception2)
+                        catch (Exception exception)
                         {
                             base.RetNumero = 1;
-                            base.RetTexto = ErrosXml.RetornaErro(0, exception2.Message, false);
+                            base.RetTexto = ErrosXml.RetornaErro(0, exception.Message, false);
                         }
                     }
                 }
@@ -1241,12 +1238,12 @@ namespace JalviVan.Fit.Classe.code
                         catch (SqlException exception)
                         {
                             base.RetNumero = 1;
-                            base.RetTexto = ErrosXml.RetornaErro((int)exception.Number, exception.Message, true);
+                            base.RetTexto = ErrosXml.RetornaErro(exception.Number, exception.Message, true);
                         }
-                        catch (Exception exception2)
+                        catch (Exception exception)
                         {
                             base.RetNumero = 1;
-                            base.RetTexto = ErrosXml.RetornaErro(0, exception2.Message, false);
+                            base.RetTexto = ErrosXml.RetornaErro(0, exception.Message, false);
                         }
                     }
                 }
@@ -1302,13 +1299,13 @@ namespace JalviVan.Fit.Classe.code
                 catch (SqlException exception)
                 {
                     base.RetNumero = 1;
-                    base.RetTexto = ErrosXml.RetornaErro((int)exception.Number, exception.Message, true);
+                    base.RetTexto = ErrosXml.RetornaErro(exception.Number, exception.Message, true);
                     return null;
                 }
-                catch (Exception exception2)
+                catch (Exception exception)
                 {
                     base.RetNumero = 1;
-                    base.RetTexto = ErrosXml.RetornaErro(0, exception2.Message, false);
+                    base.RetTexto = ErrosXml.RetornaErro(0, exception.Message, false);
                     return null;
                 }
                 finally
@@ -1331,23 +1328,23 @@ namespace JalviVan.Fit.Classe.code
                 {
                     try
                     {
-                        string str = string.Empty;
-                        int? nullable = context.config_retPermissao(new int?(base.Id_Master), new int?(base.Id_LojaMaster), new int?(xCodOpcao));
-                        if (nullable.GetValueOrDefault() == -1)
+                        string xPermissao = string.Empty;
+                        int? xRetPermissao = context.config_retPermissao(new int?(base.Id_Master), new int?(base.Id_LojaMaster), new int?(xCodOpcao));
+                        if (xRetPermissao.GetValueOrDefault() == -1)
                         {
-                            str = context.config_retPermissaoValor(new int?(base.Id_Master), new int?(base.Id_LojaMaster), new int?(xCodOpcao));
+                            xPermissao = context.config_retPermissaoValor(new int?(base.Id_Master), new int?(base.Id_LojaMaster), new int?(xCodOpcao));
                         }
                         else
                         {
-                            str = nullable.ToString();
+                            xPermissao = xRetPermissao.ToString();
                         }
                         base.RetTexto = "Permissão Consultada com Sucesso";
-                        return str;
+                        return xPermissao;
                     }
                     catch (SqlException exception)
                     {
                         base.RetNumero = 1;
-                        base.RetTexto = ErrosXml.RetornaErro((int)exception.Number, exception.Message, true);
+                        base.RetTexto = ErrosXml.RetornaErro(exception.Number, exception.Message, true);
                         return string.Empty;
                     }
                 }
@@ -1397,12 +1394,12 @@ namespace JalviVan.Fit.Classe.code
                     catch (SqlException exception)
                     {
                         base.RetNumero = 1;
-                        base.RetTexto = ErrosXml.RetornaErro((int)exception.Number, exception.Message, true);
+                        base.RetTexto = ErrosXml.RetornaErro(exception.Number, exception.Message, true);
                     }
-                    catch (Exception exception2)
+                    catch (Exception exception)
                     {
                         base.RetNumero = 1;
-                        base.RetTexto = ErrosXml.RetornaErro(0, exception2.Message, false);
+                        base.RetTexto = ErrosXml.RetornaErro(0, exception.Message, false);
                     }
                 }
             }
@@ -1449,12 +1446,12 @@ namespace JalviVan.Fit.Classe.code
                         catch (SqlException exception)
                         {
                             base.RetNumero = 1;
-                            base.RetTexto = ErrosXml.RetornaErro((int)exception.Number, exception.Message, true);
+                            base.RetTexto = ErrosXml.RetornaErro(exception.Number, exception.Message, true);
                         }
-                        catch (Exception exception2)
+                        catch (Exception exception)
                         {
                             base.RetNumero = 1;
-                            base.RetTexto = ErrosXml.RetornaErro(0, exception2.Message, false);
+                            base.RetTexto = ErrosXml.RetornaErro(0, exception.Message, false);
                         }
                     }
                 }
@@ -1510,13 +1507,13 @@ namespace JalviVan.Fit.Classe.code
                 catch (SqlException exception)
                 {
                     base.RetNumero = 1;
-                    base.RetTexto = ErrosXml.RetornaErro((int)exception.Number, exception.Message, true);
+                    base.RetTexto = ErrosXml.RetornaErro(exception.Number, exception.Message, true);
                     return null;
                 }
-                catch (Exception exception2)
+                catch (Exception exception)
                 {
                     base.RetNumero = 1;
-                    base.RetTexto = ErrosXml.RetornaErro(0, exception2.Message, false);
+                    base.RetTexto = ErrosXml.RetornaErro(0, exception.Message, false);
                     return null;
                 }
                 finally
@@ -1615,12 +1612,12 @@ namespace JalviVan.Fit.Classe.code
                         catch (SqlException exception)
                         {
                             base.RetNumero = 1;
-                            base.RetTexto = ErrosXml.RetornaErro((int)exception.Number, exception.Message, true);
+                            base.RetTexto = ErrosXml.RetornaErro(exception.Number, exception.Message, true);
                         }
-                        catch (Exception exception2)
+                        catch (Exception exception)
                         {
                             base.RetNumero = 1;
-                            base.RetTexto = ErrosXml.RetornaErro(0, exception2.Message, false);
+                            base.RetTexto = ErrosXml.RetornaErro(0, exception.Message, false);
                         }
                     }
                 }
@@ -1663,12 +1660,12 @@ namespace JalviVan.Fit.Classe.code
                         catch (SqlException exception)
                         {
                             base.RetNumero = 1;
-                            base.RetTexto = ErrosXml.RetornaErro((int)exception.Number, exception.Message, true);
+                            base.RetTexto = ErrosXml.RetornaErro(exception.Number, exception.Message, true);
                         }
-                        catch (Exception exception2)
+                        catch (Exception exception)
                         {
                             base.RetNumero = 1;
-                            base.RetTexto = ErrosXml.RetornaErro(0, exception2.Message, false);
+                            base.RetTexto = ErrosXml.RetornaErro(0, exception.Message, false);
                         }
                     }
                 }
@@ -1724,13 +1721,13 @@ namespace JalviVan.Fit.Classe.code
                 catch (SqlException exception)
                 {
                     base.RetNumero = 1;
-                    base.RetTexto = ErrosXml.RetornaErro((int)exception.Number, exception.Message, true);
+                    base.RetTexto = ErrosXml.RetornaErro(exception.Number, exception.Message, true);
                     return null;
                 }
-                catch (Exception exception2)
+                catch (Exception exception)
                 {
                     base.RetNumero = 1;
-                    base.RetTexto = ErrosXml.RetornaErro(0, exception2.Message, false);
+                    base.RetTexto = ErrosXml.RetornaErro(0, exception.Message, false);
                     return null;
                 }
                 finally
@@ -1792,13 +1789,13 @@ namespace JalviVan.Fit.Classe.code
                 catch (SqlException exception)
                 {
                     base.RetNumero = 1;
-                    base.RetTexto = ErrosXml.RetornaErro((int)exception.Number, exception.Message, true);
+                    base.RetTexto = ErrosXml.RetornaErro(exception.Number, exception.Message, true);
                     return null;
                 }
-                catch (Exception exception2)
+                catch (Exception exception)
                 {
                     base.RetNumero = 1;
-                    base.RetTexto = ErrosXml.RetornaErro(0, exception2.Message, false);
+                    base.RetTexto = ErrosXml.RetornaErro(0, exception.Message, false);
                     return null;
                 }
                 finally
