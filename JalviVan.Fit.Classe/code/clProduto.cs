@@ -51,17 +51,17 @@ namespace JalviVan.Fit.Classe.code
                         // Promotion price is tried first and takes precedence over any table
                         // price; it is checked against the current local time, so the same code
                         // can price differently at different hours.
-                        decimal? nullable = context.fc_retPromocaoDePor(produtoId, new DateTime?(DateTime.Now));
-                        if (!nullable.HasValue)
+                        decimal? xPreco = context.fc_retPromocaoDePor(produtoId, new DateTime?(DateTime.Now));
+                        if (!xPreco.HasValue)
                         {
                             // When no promotion is active, fall back to the price stored for the
                             // product in the requested price table.
-                            nullable = (
+                            xPreco = (
                                 from preco1 in context.tbProdutoPrecos
                                 where (preco1.pro_idProduto == produtoId) && (preco1.pro_idTabPreco == idTabPreco)
                                 select (decimal?)preco1.pro_vPreco).FirstOrDefault<decimal?>();
                         }
-                        if (!nullable.HasValue)
+                        if (!xPreco.HasValue)
                         {
                             // Fallback to the price table of the store's default register: config
                             // key 326 is converted to a cadastro id, its payment registration's
@@ -69,7 +69,7 @@ namespace JalviVan.Fit.Classe.code
                             // used. If several payment rows join to that cadastro, the first that
                             // yields a row wins, and a row with no price for the product yields
                             // null.
-                            nullable = (
+                            xPreco = (
                                 from x in (
                                     from pag in context.tbCadastroPagamentos
                                     join cad in context.tbCadastroDados
@@ -87,7 +87,7 @@ namespace JalviVan.Fit.Classe.code
                         // Reached only when promotion, requested table and default-register table
                         // all gave no price. A stored price of zero is still a value and passes
                         // this check.
-                        if (!nullable.HasValue)
+                        if (!xPreco.HasValue)
                         {
                             RetNumero = 1;
                             RetTexto = "Valor do Produto não encontrado ou em revisão de preço.";
@@ -100,7 +100,7 @@ namespace JalviVan.Fit.Classe.code
                         // failure path, with RetNumero = 1 and the reason in RetTexto.
                         DataTable dataTable = new DataTable();
                         dataTable.Columns.Add("Preco", typeof(decimal));
-                        dataTable.Rows.Add(new object[] { nullable.Value });
+                        dataTable.Rows.Add(new object[] { xPreco.Value });
                         return dataTable;
                     }
                 }
@@ -122,9 +122,9 @@ namespace JalviVan.Fit.Classe.code
                 DataTable consultarPrecoUnitarioProduto = this.Registro_ConsultarPrecoUnitarioProduto(xCodigo, idTabPreco);
                 // Null-conditional chain takes the first cell of the first row; a null table or an
                 // empty table both end as null.
-                object[] objArray = consultarPrecoUnitarioProduto != null ? consultarPrecoUnitarioProduto.AsEnumerable()?.FirstOrDefault()?.ItemArray : null;
-                object obj = objArray != null ? objArray.FirstOrDefault<object>() : null;
-                return Converte.CDecimal(obj, (byte)10);
+                object[] xItens = consultarPrecoUnitarioProduto != null ? consultarPrecoUnitarioProduto.AsEnumerable()?.FirstOrDefault()?.ItemArray : null;
+                object xPreco = xItens != null ? xItens.FirstOrDefault<object>() : null;
+                return Converte.CDecimal(xPreco, 10);
             }
             /// <summary>
             /// Product search row. Most properties pass through Converte on both get and set, so
@@ -515,33 +515,33 @@ namespace JalviVan.Fit.Classe.code
                     stringBuilder.AppendLine(Alinhamento.AlinhaCentro(xProduto, " ", xQtdColunas));
                     stringBuilder.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", xQtdColunas));
                     stringBuilder.AppendLine(Alinhamento.AlinhaEsquerda("DATA  | MOVIMENTAÇÃO  | CLIENTE          | QTD   | TOTAL", " ", xQtdColunas));
-                    DateTime minValue = DateTime.MinValue;
+                    DateTime xDataCabecalho = DateTime.MinValue;
                     foreach (ProdVendas xMovimento in xMovimentos)
                     {
                         // A date heading is printed whenever a movement's day is later than the
                         // last heading's day, so the list is expected in ascending date order; an
                         // earlier date after a later one gets no new heading and appears under the
                         // later date.
-                        if (Converte.CDate(xMovimento.DhEmi, false).Date > minValue.Date)
+                        if (Converte.CDate(xMovimento.DhEmi, false).Date > xDataCabecalho.Date)
                         {
-                            minValue = Converte.CDate(xMovimento.DhEmi, false);
-                            stringBuilder.AppendLine(minValue.Date.ToString("dd/MM/yyyy"));
+                            xDataCabecalho = Converte.CDate(xMovimento.DhEmi, false);
+                            stringBuilder.AppendLine(xDataCabecalho.Date.ToString("dd/MM/yyyy"));
                         }
                         // Quantity right-aligned in 7 columns and value in 8, each preceded by a
                         // space, so these fields take 17 characters at the end of the line.
-                        string str = string.Concat(" ", Alinhamento.AlinhaDireita(xMovimento.QCom, " ", 7), " ", Alinhamento.AlinhaDireita(xMovimento.VProd, " ", 8));
+                        string xQtdValor = string.Concat(" ", Alinhamento.AlinhaDireita(xMovimento.QCom, " ", 7), " ", Alinhamento.AlinhaDireita(xMovimento.VProd, " ", 8));
                         // Substring(10) drops the first ten characters of DhEmi, keeping what
                         // follows the date part, because the date is already shown by the heading
                         // line. A DhEmi shorter than ten characters throws and ends in the catch
                         // below with RetNumero = 1.
-                        string str1 = string.Concat(xMovimento.DhEmi.Substring(10), "  ", xMovimento.NNf);
+                        string xHoraNumero = string.Concat(xMovimento.DhEmi.Substring(10), "  ", xMovimento.NNf);
                         // The customer/document field is padded or cut to 18 characters to keep
                         // the columns under the header.
-                        string str2 = Alinhamento.AlinhaEsquerda(xMovimento.Doc, " ", 18);
+                        string xDoc = Alinhamento.AlinhaEsquerda(xMovimento.Doc, " ", 18);
                         // The document field plus quantity and value are right-aligned into the
                         // width left after the time and number prefix, so the totals end on the
                         // last column of the report whatever the prefix length.
-                        stringBuilder.AppendLine(string.Concat(str1, Alinhamento.AlinhaDireita(string.Concat(str2, str), " ", xQtdColunas - str1.Length)));
+                        stringBuilder.AppendLine(string.Concat(xHoraNumero, Alinhamento.AlinhaDireita(string.Concat(xDoc, xQtdValor), " ", xQtdColunas - xHoraNumero.Length)));
                     }
                     stringBuilder.Append("<guilhotina>");
                     // Preview writes the same text with the GENERICO model to visurelatorio.txt in
