@@ -308,12 +308,8 @@ namespace JalviVan.Fit.Classe.code
                 {
                     string xRet = string.Empty;
                     Nullable<int> xRetGuid = null;
-                    JalviVan.Fit.Classe.linq.dbPDVDataContext ctx2 = ctx;
-                    Nullable<Guid> xIdRecepcao2 = xIdRecepcao;
-                    Nullable<int> xCodErro2 = xCodErro;
-                    Nullable<int> xTpLancamento2 = xTpLancamento;
                     Nullable<int> xCodErroNovo = null;
-                    ctx2.sp_evMovRecepcaoCorrecao(xIdRecepcao2, xCodErro2, xTpLancamento2, xCodErroNovo, null, xIndErroXml, xValor, Id_Master, Id_LojaMaster, ref xRet, ref xRetGuid);
+                    ctx.sp_evMovRecepcaoCorrecao(xIdRecepcao, xCodErro, xTpLancamento, xCodErroNovo, null, xIndErroXml, xValor, Id_Master, Id_LojaMaster, ref xRet, ref xRetGuid);
 
                     RetTexto = xRet;
                     if (xRetGuid == 0)

@@ -33,23 +33,23 @@ namespace JalviVan.Fit.Classe.code.propaganda
             {
                 Comunicacao comunicacao = new Comunicacao(urlApi, $"/api/Anuncio/Cliente?Cnpj={Cnpj}&Local=0,1");
 
-                var comunicacao2 = comunicacao.Get("");
+                var resposta = comunicacao.Get("");
 
-                if (comunicacao2 == null)
+                if (resposta == null)
                     return (new List<clHtml>(), null, HttpStatusCode.RequestTimeout);
 
-                if (comunicacao2.IsSuccessStatusCode)
+                if (resposta.IsSuccessStatusCode)
                 {
-                    clRetorno json = JsonConvert.DeserializeObject<clRetorno>(comunicacao2.Content.ReadAsStringAsync().Result);
+                    clRetorno json = JsonConvert.DeserializeObject<clRetorno>(resposta.Content.ReadAsStringAsync().Result);
 
                     // The ads are the envelope's response field, serialized again and read as a
                     // list.
-                    return (JsonConvert.DeserializeObject<List<clHtml>>(json.response.ToString()), json, comunicacao2.StatusCode);
+                    return (JsonConvert.DeserializeObject<List<clHtml>>(json.response.ToString()), json, resposta.StatusCode);
                 }
                 else
                 {
-                    clRetorno clretorno = JsonConvert.DeserializeObject<clRetorno>(comunicacao2.Content.ReadAsStringAsync().Result);
-                    return (null, clretorno, comunicacao2.StatusCode);
+                    clRetorno clretorno = JsonConvert.DeserializeObject<clRetorno>(resposta.Content.ReadAsStringAsync().Result);
+                    return (null, clretorno, resposta.StatusCode);
                 }
             }
 

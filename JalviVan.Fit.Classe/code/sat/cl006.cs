@@ -205,12 +205,12 @@ namespace JalviVan.Fit.Classe.code.sat
                             }
                             catch
                             {
-                                string new1 = string.Empty;
+                                string xRet = string.Empty;
                                 // The sale is marked as rejected with a placeholder XML. When the
                                 // status cannot be saved, the movement is also flagged as a
                                 // process error.
                                 if (!clSat.MudarStatus(clSat.tpStatusSAT.Rejeitada, StringConexao, Id_Master, Id_LojaMaster, xIdMov, xNumSessao.ToString(),
-                                                        "<retorno_sat_invalido />", xComunicacao?.RetNumero ?? 1, "Erro ao Capturar o XML do SAT (Retorno Inválido)", out new1))
+                                                        "<retorno_sat_invalido />", xComunicacao?.RetNumero ?? 1, "Erro ao Capturar o XML do SAT (Retorno Inválido)", out xRet))
                                 {
                                     RetNumero = 1;
                                     RetTexto = "Erro ao Capturar o XML do SAT (Retorno Inválido). Retorno SAT: " + xComunicacao?.RetTexto;
