@@ -198,7 +198,7 @@ namespace JalviVan.Fit.Classe.code
                 try
                 {
                     string Retorno = string.Empty;
-                    int? Retorno2 = null;
+                    int? RetornoId = null;
                     bd.sp_tbProdutoImpostos(xTipo
                         , idimposto
                         , idregime
@@ -270,10 +270,10 @@ namespace JalviVan.Fit.Classe.code
                         , Id_Master
                         , Id_LojaMaster
                         , ref Retorno
-                        , ref Retorno2);
+                        , ref RetornoId);
                     this.RetTexto = Retorno;
-                    if (Retorno2 == 0) { this.RetNumero = 1; }
-                    this.IdImposto = Converte.CInt(Retorno2);
+                    if (RetornoId == 0) { this.RetNumero = 1; }
+                    this.IdImposto = Converte.CInt(RetornoId);
                 }
                 catch (System.Data.SqlClient.SqlException E)
                 {
@@ -573,7 +573,7 @@ namespace JalviVan.Fit.Classe.code
                 try
                 {
                     string Retorno = string.Empty;
-                    int? Retorno2 = null;
+                    int? RetornoId = null;
                     bd.sp_tbProdutoNcms(xTipo
                         , idncm
                         , codigo
@@ -588,10 +588,10 @@ namespace JalviVan.Fit.Classe.code
                         , Id_Master
                         , Id_LojaMaster
                         , ref Retorno
-                        , ref Retorno2);
+                        , ref RetornoId);
                     this.RetTexto = Retorno;
-                    if (Retorno2 == 0) { this.RetNumero = 1; }
-                    this.IdNcm = Converte.CInt(Retorno2);
+                    if (RetornoId == 0) { this.RetNumero = 1; }
+                    this.IdNcm = Converte.CInt(RetornoId);
                 }
                 catch (System.Data.SqlClient.SqlException E)
                 {

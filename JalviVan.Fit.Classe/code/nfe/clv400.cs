@@ -903,8 +903,8 @@ namespace JalviVan.Fit.Classe.code.nfe
                     var retXmlServidor = retXML(xIdMov, null, null, Zenlenex_NFe.v400.Esquema.Arquivos.TpProcesso.Autorizacao, IndContingenciaEnum.PrimeiraTransmissao, null, out var xmlParametrosRetaguarda);
                     Registro_LerConfiguracoes(xmlParametrosRetaguarda, out string xCertificado, out string xSchema, out string xEnderecoConsultaQRCodeNFCe, out string xEnderecoConsultaDanfe, out string xIdCodSegurancaContribuinte, out string xCodSegurancaContribuinte, out bool bolNFe, out clNFe.tpStatusNFCe xTpStatus, out int xVersaoQrCode);
                     X509Certificate2 digitalCertificate = null;
-                    var xmlAssinado1 = Zenlenex_NFe.v400.Esquema.Arquivos.Registro_AssinaValidaXML(Zenlenex_NFe.v400.Esquema.Arquivos.TpProcesso.Autorizacao, xCertificado, xSchema, xEnderecoConsultaQRCodeNFCe, xEnderecoConsultaDanfe, xIdCodSegurancaContribuinte, xCodSegurancaContribuinte, retXmlServidor, ref digitalCertificate, xVersaoQrCode, 1, tentarInstalar: false);
-                    JalviVan.Fit.Classe.code.clNFe.MudarStatus((bolNFe ? clNFe.tpStatusNFCe.TransmitindoNFe : clNFe.tpStatusNFCe.Transmitindo), StringConexao, Id_Master, Id_LojaMaster, xIdMov, "", xmlAssinado1, 0, "Arquivo NFC-e assinado", out var erroGravacao);
+                    var xmlServidorAssinado = Zenlenex_NFe.v400.Esquema.Arquivos.Registro_AssinaValidaXML(Zenlenex_NFe.v400.Esquema.Arquivos.TpProcesso.Autorizacao, xCertificado, xSchema, xEnderecoConsultaQRCodeNFCe, xEnderecoConsultaDanfe, xIdCodSegurancaContribuinte, xCodSegurancaContribuinte, retXmlServidor, ref digitalCertificate, xVersaoQrCode, 1, tentarInstalar: false);
+                    JalviVan.Fit.Classe.code.clNFe.MudarStatus((bolNFe ? clNFe.tpStatusNFCe.TransmitindoNFe : clNFe.tpStatusNFCe.Transmitindo), StringConexao, Id_Master, Id_LojaMaster, xIdMov, "", xmlServidorAssinado, 0, "Arquivo NFC-e assinado", out var erroGravacao);
                 }
 
                 // Failure throws with the accumulated RetTexto, which the caller's catch reports
@@ -932,13 +932,13 @@ namespace JalviVan.Fit.Classe.code.nfe
         {
             // RetNumero always takes the contingency result, and error text is appended to any
             // existing message.
-            var okk = xContingencia.Registro_IniciarContengencia(xIdMov, out int RetNumeroContingencia, out string RetTextoContingencia);
+            var contingenciaIniciada = xContingencia.Registro_IniciarContengencia(xIdMov, out int RetNumeroContingencia, out string RetTextoContingencia);
             RetNumero = RetNumeroContingencia;
             if (RetNumeroContingencia == 1)
             {
                 RetTexto = RetTexto + Environment.NewLine + RetTextoContingencia;
             }
-            if (okk)
+            if (contingenciaIniciada)
             {
                 ComandoLog = "AC-SEFAZ|EmisContigencia|" + xIdMov.ToString() + "|" + RetNumero.ToString() + "-" + RetTexto + "|" + xXml;
                 RetXml = null;
@@ -948,7 +948,7 @@ namespace JalviVan.Fit.Classe.code.nfe
                     RetTexto = "NFC-e finalizada em contingência, transmissão com a SEFAZ pendente";
                 }
             }
-            return okk;
+            return contingenciaIniciada;
         }
     }
 }
