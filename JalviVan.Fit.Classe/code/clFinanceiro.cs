@@ -123,8 +123,7 @@ namespace JalviVan.Fit.Classe.code
                     }
                     else
                     {
-                        var xmlRet = new XElement("retSalvarPagamento", new XElement("idFinPag", ret));
-                        return xmlRet;
+                        return new XElement("retSalvarPagamento", new XElement("idFinPag", ret));
                     }
                 }
                 catch (SqlException x)
