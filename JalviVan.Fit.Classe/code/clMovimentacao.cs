@@ -627,31 +627,31 @@ namespace JalviVan.Fit.Classe.code
                                 // The right-aligned width is the line width minus the label
                                 // length. "SUBTOTAL:" is 9 characters, so the value gets
                                 // xQtdColunas - 9. The labels below follow the same rule.
-                                sb.AppendLine("SUBTOTAL:" + Alinhamento.AlinhaDireita(((Decimal)Movimentacao_TotalFatura.VProd).ToString("F2"), " ", xQtdColunas - 9));
+                                sb.AppendLine("SUBTOTAL:" + Alinhamento.AlinhaDireita(Movimentacao_TotalFatura.VProd.ToString("F2"), " ", xQtdColunas - 9));
                             }
 
                             if (xModeloImpressora != ModeloImpressora.Mini_Orcamento || xModeloImpressora != ModeloImpressora.Mini_SemItens)
                             {
                                 if (Movimentacao_TotalFatura.VIcmsSt > 0)
                                 {
-                                    sb.AppendLine(" IMPOSTOS:" + Alinhamento.AlinhaDireita(((Decimal)Movimentacao_TotalFatura.VIcmsSt).ToString("F2"), " ", xQtdColunas - 10));
+                                    sb.AppendLine(" IMPOSTOS:" + Alinhamento.AlinhaDireita(Movimentacao_TotalFatura.VIcmsSt.ToString("F2"), " ", xQtdColunas - 10));
                                 }
                             }
 
 
                             if (Movimentacao_TotalFatura.VDesc > 0)
                             {
-                                sb.AppendLine(" DESCONTO:" + Alinhamento.AlinhaDireita("- " + ((Decimal)Movimentacao_TotalFatura.VDesc).ToString("F2"), " ", xQtdColunas - 10));
+                                sb.AppendLine(" DESCONTO:" + Alinhamento.AlinhaDireita("- " + Movimentacao_TotalFatura.VDesc.ToString("F2"), " ", xQtdColunas - 10));
                             }
 
                             if (Movimentacao_TotalFatura.VOutro > 0)
                             {
-                                sb.AppendLine(" ACRESCIMO:" + Alinhamento.AlinhaDireita("+ " + ((Decimal)Movimentacao_TotalFatura.VOutro).ToString("F2"), " ", xQtdColunas - 11));
+                                sb.AppendLine(" ACRESCIMO:" + Alinhamento.AlinhaDireita("+ " + Movimentacao_TotalFatura.VOutro.ToString("F2"), " ", xQtdColunas - 11));
                             }
 
                             // The bold tags are not counted in the width. Only "TOTAL: " (7
                             // characters) is subtracted.
-                            sb.AppendLine("<n>TOTAL: " + Alinhamento.AlinhaDireita(((Decimal)Movimentacao_TotalFatura.VNf).ToString("F2"), " ", xQtdColunas - 7) + "</n>");
+                            sb.AppendLine("<n>TOTAL: " + Alinhamento.AlinhaDireita(Movimentacao_TotalFatura.VNf.ToString("F2"), " ", xQtdColunas - 7) + "</n>");
                         }
                         else if (xModeloImpressora != ModeloImpressora.Mini_SemItens)
                         {
@@ -665,7 +665,7 @@ namespace JalviVan.Fit.Classe.code
 
                             // The supervisor is the user recorded on the movement status.
                             sb.AppendLine(Alinhamento.AlinhaCentro("Supervisor: " + Login_Autorizador.Login, " ", xQtdColunas));
-                            sb.AppendLine(Alinhamento.AlinhaCentro("Valor Total: " + ((Decimal)Movimentacao_TotalFatura.VNf).ToString("F2"), " ", xQtdColunas) ?? "");
+                            sb.AppendLine(Alinhamento.AlinhaCentro("Valor Total: " + Movimentacao_TotalFatura.VNf.ToString("F2"), " ", xQtdColunas) ?? "");
 
                             if (!string.IsNullOrWhiteSpace(Movimentacao_Status.RetTextoTb))
                             {
@@ -757,7 +757,7 @@ namespace JalviVan.Fit.Classe.code
                                 {
                                     if (xTroco > 0)
                                     {
-                                        sb2.AppendLine("<expandido>TROCO: R$" + Converte.CDecimal((Decimal)xTroco, 2).ToString("F2"));
+                                        sb2.AppendLine("<expandido>TROCO: R$" + Converte.CDecimal(xTroco, 2).ToString("F2"));
                                         sb2.AppendLine("<cond>" + Alinhamento.AlinhaCentro("-", "-", xQtdColunas));
                                     }
                                 }
