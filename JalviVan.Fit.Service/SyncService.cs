@@ -243,8 +243,8 @@ namespace JalviVan.Fit.Service
                                     int xTotalEnviados = 0;
                                     foreach (Guid xUidArquivo in lUids.Where(x => x != Guid.Empty))
                                     {
-                                        Int32 xEta = lUids.Count - xTotalEnviados;
-                                        clSync.FazerLogEnvio(String.Format("{0} Cupons Restantes", xEta));
+                                        Int32 xRestantes = lUids.Count - xTotalEnviados;
+                                        clSync.FazerLogEnvio(String.Format("{0} Cupons Restantes", xRestantes));
                                         xEnvios.Registro_EnviaArquivo(Envios.TpComunicacao.Venda, xUidArquivo, xId_Loja, xId_Caixa, xNroCaixa, xUid, 1);
                                         if (xEnvios.RetNumero != 0)
                                         {

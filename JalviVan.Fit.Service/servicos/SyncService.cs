@@ -285,14 +285,14 @@ namespace JalviVan.Fit.Service.servicos
 
             try
             {
-                XElement xElBytesParark = null;
+                XElement xElParametros = null;
 
                 try
                 {
                     // A null from ConverteXmlParametros makes XElement.Parse throw, so unreadable,
                     // empty or null parameters all end here as "Arquivo de Integração Inválido"
                     // with RetNumero 1.
-                    xElBytesParark = XElement.Parse(SyncService.ConverteXmlParametros(xBytesParametros));
+                    xElParametros = XElement.Parse(SyncService.ConverteXmlParametros(xBytesParametros));
                 }
                 catch
                 {
@@ -301,10 +301,10 @@ namespace JalviVan.Fit.Service.servicos
                     return null;
                 }
 
-                string xDominio = Converte.CString(xElBytesParark.Element("Dominio")?.Value);
-                int? xIdLoja = Converte.CIntNullable(xElBytesParark.Element("IdLoja")?.Value);
-                int xTpMov = Converte.CInt(xElBytesParark.Element("TpMov")?.Value);
-                int xNumCaixa = Converte.CInt(xElBytesParark.Element("NumCaixa")?.Value);
+                string xDominio = Converte.CString(xElParametros.Element("Dominio")?.Value);
+                int? xIdLoja = Converte.CIntNullable(xElParametros.Element("IdLoja")?.Value);
+                int xTpMov = Converte.CInt(xElParametros.Element("TpMov")?.Value);
+                int xNumCaixa = Converte.CInt(xElParametros.Element("NumCaixa")?.Value);
 
                 //Varifica se a sequencia inicial foi efetuada
                 if (xDominio.Length == 0)
@@ -378,11 +378,11 @@ namespace JalviVan.Fit.Service.servicos
 
             try
             {
-                XElement xElBytesParark = null;
+                XElement xElParametros = null;
 
                 try
                 {
-                    xElBytesParark = XElement.Parse(SyncService.ConverteXmlParametros(xBytesParametros));
+                    xElParametros = XElement.Parse(SyncService.ConverteXmlParametros(xBytesParametros));
                 }
                 catch
                 {
@@ -391,9 +391,9 @@ namespace JalviVan.Fit.Service.servicos
                     return null;
                 }
 
-                string xDominio = Converte.CString(xElBytesParark.Element("Dominio")?.Value);
-                int xIdProduto = Converte.CInt(xElBytesParark.Element("IdProduto")?.Value);
-                string xCodProduto = Converte.CString(xElBytesParark.Element("CodProduto")?.Value);
+                string xDominio = Converte.CString(xElParametros.Element("Dominio")?.Value);
+                int xIdProduto = Converte.CInt(xElParametros.Element("IdProduto")?.Value);
+                string xCodProduto = Converte.CString(xElParametros.Element("CodProduto")?.Value);
 
                 //Varifica se a sequencia inicial foi efetuada
                 if (xDominio.Length == 0)
@@ -463,11 +463,11 @@ namespace JalviVan.Fit.Service.servicos
 
             try
             {
-                XElement xElBytesParark = null;
+                XElement xElParametros = null;
 
                 try
                 {
-                    xElBytesParark = XElement.Parse(SyncService.ConverteXmlParametros(xBytesParametros));
+                    xElParametros = XElement.Parse(SyncService.ConverteXmlParametros(xBytesParametros));
                 }
                 catch
                 {
@@ -477,11 +477,11 @@ namespace JalviVan.Fit.Service.servicos
                 }
 
 
-                string xDominio = Converte.CString(xElBytesParark.Element("Dominio")?.Value);
-                int? xTpArquivo = Converte.CIntNullable(xElBytesParark.Element("TpArquivo")?.Value);
-                Guid? xChaveCaixa = Converte.CGuid(xElBytesParark.Element("ChaveCaixa")?.Value);
-                int? xTpSync = Converte.CInt(xElBytesParark.Element("TpSync")?.Value);
-                DateTime? xDhReferencia = Converte.CDate(xElBytesParark.Element("DhReferencia")?.Value, false);
+                string xDominio = Converte.CString(xElParametros.Element("Dominio")?.Value);
+                int? xTpArquivo = Converte.CIntNullable(xElParametros.Element("TpArquivo")?.Value);
+                Guid? xChaveCaixa = Converte.CGuid(xElParametros.Element("ChaveCaixa")?.Value);
+                int? xTpSync = Converte.CInt(xElParametros.Element("TpSync")?.Value);
+                DateTime? xDhReferencia = Converte.CDate(xElParametros.Element("DhReferencia")?.Value, false);
 
                 if (xDominio.Length == 0)
                 {
@@ -561,11 +561,11 @@ namespace JalviVan.Fit.Service.servicos
 
             try
             {
-                XElement xElBytesParark = null;
+                XElement xElParametros = null;
 
                 try
                 {
-                    xElBytesParark = XElement.Parse(SyncService.ConverteXmlParametros(xBytesParametros));
+                    xElParametros = XElement.Parse(SyncService.ConverteXmlParametros(xBytesParametros));
                 }
                 catch
                 {
@@ -574,16 +574,16 @@ namespace JalviVan.Fit.Service.servicos
                     return null;
                 }
 
-                string xDominio = Converte.CString(xElBytesParark.Element("Dominio")?.Value);
-                int xIdLoja = Converte.CInt(xElBytesParark.Element("IdLoja")?.Value);
-                int xIdCaixa = Converte.CInt(xElBytesParark.Element("IdCaixa")?.Value);
+                string xDominio = Converte.CString(xElParametros.Element("Dominio")?.Value);
+                int xIdLoja = Converte.CInt(xElParametros.Element("IdLoja")?.Value);
+                int xIdCaixa = Converte.CInt(xElParametros.Element("IdCaixa")?.Value);
                 // IdReg is optional and may reach Registro_EnvXml as null. IdLoja and IdCaixa are
                 // not range-checked.
-                Guid? xIdReg = Converte.CGuid(xElBytesParark.Element("IdReg")?.Value);
-                XElement xElArquivoXml = xElBytesParark.Element("ArquivoXml");
-                string xChaveTerminal = Converte.CString(xElBytesParark.Element("ChaveTerminal")?.Value);
-                int? xTpLanc = Converte.CIntNullable(xElBytesParark.Element("TpLanc")?.Value);
-                int? xTpArqXml = Converte.CIntNullable(xElBytesParark.Element("TpArqXml")?.Value);
+                Guid? xIdReg = Converte.CGuid(xElParametros.Element("IdReg")?.Value);
+                XElement xElArquivoXml = xElParametros.Element("ArquivoXml");
+                string xChaveTerminal = Converte.CString(xElParametros.Element("ChaveTerminal")?.Value);
+                int? xTpLanc = Converte.CIntNullable(xElParametros.Element("TpLanc")?.Value);
+                int? xTpArqXml = Converte.CIntNullable(xElParametros.Element("TpArqXml")?.Value);
 
                 //Varifica se a sequencia inicial foi efetuada
                 if (xDominio.Length == 0)
@@ -673,14 +673,14 @@ namespace JalviVan.Fit.Service.servicos
 
             try
             {
-                XElement xElBytesParark = null;
+                XElement xElParametros = null;
 
                 try
                 {
                     // Unlike the other operations, this one skips ConverteXmlParametros and always
                     // decompresses. Parameters must arrive compressed, or they are reported as an
                     // invalid integration file.
-                    xElBytesParark = XElement.Parse(UTF8Encoding.UTF8.GetString(Zip.DescomprimirArquivo(xBytesParametros)));
+                    xElParametros = XElement.Parse(UTF8Encoding.UTF8.GetString(Zip.DescomprimirArquivo(xBytesParametros)));
                 }
                 catch
                 {
@@ -690,7 +690,7 @@ namespace JalviVan.Fit.Service.servicos
                 }
 
                 //Valida a senha local
-                if (!clPropriedades.Registro_ValidarSenhaWS(xSenha, Converte.CString(xElBytesParark.Element("Dominio")?.Value), -1))
+                if (!clPropriedades.Registro_ValidarSenhaWS(xSenha, Converte.CString(xElParametros.Element("Dominio")?.Value), -1))
                 {
                     // Inválida a senha de consumo do WS.
                     xRetNumero = 1;
@@ -700,7 +700,7 @@ namespace JalviVan.Fit.Service.servicos
 
                 Fidelidade xfid = new Fidelidade();
                 xfid.StringConexao = Registro_StringConexaoArquivoPDV();
-                XElement xRetorno = xfid.Registro_ProcessarFidelidade(xElBytesParark);
+                XElement xRetorno = xfid.Registro_ProcessarFidelidade(xElParametros);
 
                 // A null result is turned into an exception. The caller then sees RetNumero 1 with
                 // this message alone, without the "Erro ao Executar o Serviço" prefix the other
@@ -733,11 +733,11 @@ namespace JalviVan.Fit.Service.servicos
             // and the catch must keep setting both.
             try
             {
-                XElement xElBytesParark = null;
+                XElement xElParametros = null;
 
                 try
                 {
-                    xElBytesParark = XElement.Parse(SyncService.ConverteXmlParametros(xBytesParametros));
+                    xElParametros = XElement.Parse(SyncService.ConverteXmlParametros(xBytesParametros));
                 }
                 catch
                 {
@@ -747,7 +747,7 @@ namespace JalviVan.Fit.Service.servicos
                 }
 
                 //Valida a senha local
-                if (!clPropriedades.Registro_ValidarSenhaWS(xSenha, Converte.CString(xElBytesParark.Element("Dominio")?.Value), -1))
+                if (!clPropriedades.Registro_ValidarSenhaWS(xSenha, Converte.CString(xElParametros.Element("Dominio")?.Value), -1))
                 {
                     // Inválida a senha de consumo do WS.
                     xRetNumero = 1;
@@ -758,7 +758,7 @@ namespace JalviVan.Fit.Service.servicos
                 Fidelidade xFidelidade = new Fidelidade();
                 xFidelidade.StringConexao = Registro_StringConexaoArquivoPDV();
 
-                XElement xRetorno = xFidelidade.Registro_RetornaPendenciaFidelidade(xElBytesParark);
+                XElement xRetorno = xFidelidade.Registro_RetornaPendenciaFidelidade(xElParametros);
 
                 // The result comes from the Fidelidade object even when the returned XML is null.
                 xRetNumero = xFidelidade.RetNumero;
@@ -790,11 +790,11 @@ namespace JalviVan.Fit.Service.servicos
         {
             try
             {
-                XElement xElBytesParark = null;
+                XElement xElParametros = null;
 
                 try
                 {
-                    xElBytesParark = XElement.Parse(SyncService.ConverteXmlParametros(xBytesParametros));
+                    xElParametros = XElement.Parse(SyncService.ConverteXmlParametros(xBytesParametros));
                 }
                 catch
                 {
@@ -804,7 +804,7 @@ namespace JalviVan.Fit.Service.servicos
                 }
 
                 //Valida a senha local
-                if (!clPropriedades.Registro_ValidarSenhaWS(xSenha, Converte.CString(xElBytesParark.Element("Dominio")?.Value), -1))
+                if (!clPropriedades.Registro_ValidarSenhaWS(xSenha, Converte.CString(xElParametros.Element("Dominio")?.Value), -1))
                 {
                     // Inválida a senha de consumo do WS.
                     xRetNumero = 1;
@@ -817,7 +817,7 @@ namespace JalviVan.Fit.Service.servicos
 
                 // Payment data is passed whole to the Fidelidade object. Only the domain is read
                 // here, for the password check.
-                XElement xRetorno = xFidelidade.Registro_SalvarPagamento(xElBytesParark);
+                XElement xRetorno = xFidelidade.Registro_SalvarPagamento(xElParametros);
 
                 xRetNumero = xFidelidade.RetNumero;
                 xRetTexto = xFidelidade.RetTexto;
@@ -850,11 +850,11 @@ namespace JalviVan.Fit.Service.servicos
         {
             try
             {
-                XElement xElBytesParark = null;
+                XElement xElParametros = null;
 
                 try
                 {
-                    xElBytesParark = XElement.Parse(SyncService.ConverteXmlParametros(xBytesParametros));
+                    xElParametros = XElement.Parse(SyncService.ConverteXmlParametros(xBytesParametros));
                 }
                 catch
                 {
@@ -865,9 +865,9 @@ namespace JalviVan.Fit.Service.servicos
 
                 // IdFinPag is the only required field. IdMaster and IdLoja go to the Fidelidade
                 // object as read, with no range check.
-                Guid? xIdFinPag = xElBytesParark.Element("IdFinPag")?.Value?.ToGuid();
-                int xIdMaster = Converte.CInt(xElBytesParark.Element("IdMaster")?.Value);
-                int xIdLoja = Converte.CInt(xElBytesParark.Element("IdLoja")?.Value);
+                Guid? xIdFinPag = xElParametros.Element("IdFinPag")?.Value?.ToGuid();
+                int xIdMaster = Converte.CInt(xElParametros.Element("IdMaster")?.Value);
+                int xIdLoja = Converte.CInt(xElParametros.Element("IdLoja")?.Value);
 
                 if (!xIdFinPag.HasValue)
                 {
@@ -877,7 +877,7 @@ namespace JalviVan.Fit.Service.servicos
                 }
 
                 //Valida a senha local
-                if (!clPropriedades.Registro_ValidarSenhaWS(xSenha, Converte.CString(xElBytesParark.Element("Dominio")?.Value), -1))
+                if (!clPropriedades.Registro_ValidarSenhaWS(xSenha, Converte.CString(xElParametros.Element("Dominio")?.Value), -1))
                 {
                     // Inválida a senha de consumo do WS.
                     xRetNumero = 1;
