@@ -142,10 +142,10 @@ namespace JalviVan.Fit.Classe.code
                         BasicHttpBinding httpBinding = new BasicHttpBinding();
                         httpBinding.SendTimeout = new TimeSpan(0, 30, 00);
                         httpBinding.ReceiveTimeout = new TimeSpan(0, 30, 0);
-                        // 2147483647 is Int32.MaxValue, the same value used for MaxBufferSize.
+                        // MaxReceivedMessageSize takes the same Int32.MaxValue as MaxBufferSize.
                         // BasicHttpBinding buffers messages by default, and in that mode the two
                         // limits must be equal.
-                        httpBinding.MaxReceivedMessageSize = 2147483647;
+                        httpBinding.MaxReceivedMessageSize = Int32.MaxValue;
                         httpBinding.MaxBufferSize = Int32.MaxValue;
 
                         EndpointAddress remoteAddress = new EndpointAddress(this.urlwebservice);
@@ -927,7 +927,7 @@ namespace JalviVan.Fit.Classe.code
                         // catalogue download.
                         httpBinding.SendTimeout = new TimeSpan(0, 2, 00);
                         httpBinding.ReceiveTimeout = new TimeSpan(0, 2, 0);
-                        httpBinding.MaxReceivedMessageSize = 2147483647;
+                        httpBinding.MaxReceivedMessageSize = Int32.MaxValue;
                         httpBinding.MaxBufferSize = Int32.MaxValue;
 
                         EndpointAddress remoteAddress = new EndpointAddress(this.urlwebservice);
@@ -1089,7 +1089,7 @@ namespace JalviVan.Fit.Classe.code
                         BasicHttpBinding httpBinding = new BasicHttpBinding();
                         httpBinding.SendTimeout = new TimeSpan(0, 1, 0);
                         httpBinding.ReceiveTimeout = new TimeSpan(0, 1, 0);
-                        httpBinding.MaxReceivedMessageSize = 2147483647;
+                        httpBinding.MaxReceivedMessageSize = Int32.MaxValue;
                         httpBinding.MaxBufferSize = Int32.MaxValue;
 
                         EndpointAddress remoteAddress = new EndpointAddress(this.urlwebservice);
@@ -1163,7 +1163,7 @@ namespace JalviVan.Fit.Classe.code
                         BasicHttpBinding httpBinding = new BasicHttpBinding();
                         httpBinding.SendTimeout = new TimeSpan(0, 1, 0);
                         httpBinding.ReceiveTimeout = new TimeSpan(0, 1, 0);
-                        httpBinding.MaxReceivedMessageSize = 2147483647;
+                        httpBinding.MaxReceivedMessageSize = Int32.MaxValue;
                         httpBinding.MaxBufferSize = Int32.MaxValue;
 
                         EndpointAddress remoteAddress = new EndpointAddress(this.urlwebservice);
@@ -1234,7 +1234,7 @@ namespace JalviVan.Fit.Classe.code
                         BasicHttpBinding httpBinding = new BasicHttpBinding();
                         httpBinding.SendTimeout = new TimeSpan(0, 2, 00);
                         httpBinding.ReceiveTimeout = new TimeSpan(0, 2, 0);
-                        httpBinding.MaxReceivedMessageSize = 2147483647;
+                        httpBinding.MaxReceivedMessageSize = Int32.MaxValue;
                         httpBinding.MaxBufferSize = Int32.MaxValue;
 
                         EndpointAddress remoteAddress = new EndpointAddress(this.urlwebservice);
@@ -1310,7 +1310,7 @@ namespace JalviVan.Fit.Classe.code
                         BasicHttpBinding httpBinding = new BasicHttpBinding();
                         httpBinding.SendTimeout = new TimeSpan(0, 2, 00);
                         httpBinding.ReceiveTimeout = new TimeSpan(0, 2, 0);
-                        httpBinding.MaxReceivedMessageSize = 2147483647;
+                        httpBinding.MaxReceivedMessageSize = Int32.MaxValue;
                         httpBinding.MaxBufferSize = Int32.MaxValue;
 
                         EndpointAddress remoteAddress = new EndpointAddress(this.urlwebservice);
@@ -1464,7 +1464,7 @@ namespace JalviVan.Fit.Classe.code
                         BasicHttpBinding httpBinding = new BasicHttpBinding();
                         httpBinding.SendTimeout = new TimeSpan(0, 2, 00);
                         httpBinding.ReceiveTimeout = new TimeSpan(0, 2, 0);
-                        httpBinding.MaxReceivedMessageSize = 2147483647;
+                        httpBinding.MaxReceivedMessageSize = Int32.MaxValue;
                         httpBinding.MaxBufferSize = Int32.MaxValue;
 
                         EndpointAddress remoteAddress = new EndpointAddress(this.urlwebservice);
@@ -1551,7 +1551,7 @@ namespace JalviVan.Fit.Classe.code
                         BasicHttpBinding httpBinding = new BasicHttpBinding();
                         httpBinding.SendTimeout = new TimeSpan(0, 1, 0);
                         httpBinding.ReceiveTimeout = new TimeSpan(0, 1, 0);
-                        httpBinding.MaxReceivedMessageSize = 2147483647;
+                        httpBinding.MaxReceivedMessageSize = Int32.MaxValue;
                         httpBinding.MaxBufferSize = Int32.MaxValue;
 
                         EndpointAddress remoteAddress = new EndpointAddress(this.urlwebservice);
@@ -1633,7 +1633,7 @@ namespace JalviVan.Fit.Classe.code
                         BasicHttpBinding httpBinding = new BasicHttpBinding();
                         httpBinding.SendTimeout = new TimeSpan(0, 2, 00);
                         httpBinding.ReceiveTimeout = new TimeSpan(0, 2, 0);
-                        httpBinding.MaxReceivedMessageSize = 2147483647;
+                        httpBinding.MaxReceivedMessageSize = Int32.MaxValue;
                         httpBinding.MaxBufferSize = Int32.MaxValue;
 
                         EndpointAddress remoteAddress = new EndpointAddress(this.urlwebservice);
@@ -1723,7 +1723,7 @@ namespace JalviVan.Fit.Classe.code
                         BasicHttpBinding httpBinding = new BasicHttpBinding();
                         httpBinding.SendTimeout = new TimeSpan(0, 1, 0);
                         httpBinding.ReceiveTimeout = new TimeSpan(0, 1, 0);
-                        httpBinding.MaxReceivedMessageSize = 2147483647;
+                        httpBinding.MaxReceivedMessageSize = Int32.MaxValue;
                         httpBinding.MaxBufferSize = Int32.MaxValue;
 
                         EndpointAddress remoteAddress = new EndpointAddress(this.urlwebservice);
@@ -1840,7 +1840,7 @@ namespace JalviVan.Fit.Classe.code
                         BasicHttpBinding httpBinding = new BasicHttpBinding();
                         httpBinding.SendTimeout = new TimeSpan(0, 1, 0);
                         httpBinding.ReceiveTimeout = new TimeSpan(0, 1, 0);
-                        httpBinding.MaxReceivedMessageSize = 2147483647;
+                        httpBinding.MaxReceivedMessageSize = Int32.MaxValue;
                         httpBinding.MaxBufferSize = Int32.MaxValue;
 
                         EndpointAddress remoteAddress = new EndpointAddress(this.urlwebservice);
