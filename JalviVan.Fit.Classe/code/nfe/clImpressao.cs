@@ -122,7 +122,7 @@ namespace JalviVan.Fit.Classe.code.nfe
 
             //Verificair se a nota ele esta aprovada para pegar o xml 
             // de aprovação q também contem as informações da nota.
-            GetStatus.Registro_LocalizarListCod(new List<int>() { 1032, 1037 });
+            GetStatus.Registro_LocalizarListCod(new List<int>() { (int)clNFe.tpStatusNFCe.AutorizadaNFe, (int)clNFe.tpStatusNFCe.AutorizadaContingenciaManualNFe });
             // For status 1037 only this lookup supplies the XML, since the switch below reloads it
             // only for 1032 and 2032. If no record matches, xXml stays null, and
             // Registro_GerarDanfePdf then fails inside its try and returns the exception message.
@@ -130,17 +130,17 @@ namespace JalviVan.Fit.Classe.code.nfe
 
             //Verificar o status da nota para ver se ele esta aprovada.
             GetStatus.Registro_LocalizarListCod(new List<int>(){
-                2032,
-                1032, 
-                2034,
-                1034,
-                2035, 
-                2041, 
-                1041, 
-                2042,
-                1042, 
-                2037, 
-                1037 }
+                (int)clNFe.tpStatusNFCe.Autorizada,
+                (int)clNFe.tpStatusNFCe.AutorizadaNFe, 
+                (int)clNFe.tpStatusNFCe.Denegada,
+                (int)clNFe.tpStatusNFCe.DenegadaNFe,
+                (int)clNFe.tpStatusNFCe.AutorizadaContingencia, 
+                (int)clNFe.tpStatusNFCe.Cancelada, 
+                (int)clNFe.tpStatusNFCe.CanceladaNFe, 
+                (int)clNFe.tpStatusNFCe.CanceladaContingencia,
+                (int)clNFe.tpStatusNFCe.CanceladaContingenciaNFe, 
+                (int)clNFe.tpStatusNFCe.AutorizadaContingenciaManual, 
+                (int)clNFe.tpStatusNFCe.AutorizadaContingenciaManualNFe }
                 );
             // Statuses 2035, 2042, 1042, 2037 and 1037 are matched by the lookup but fall to
             // default, so xSituacao keeps its default value for them. A cancellation reason is
@@ -150,17 +150,17 @@ namespace JalviVan.Fit.Classe.code.nfe
 
                 switch (GetStatus.TpStatus)
                 {    
-                    case 2032:
-                    case 1032:
+                    case (int)clNFe.tpStatusNFCe.Autorizada:
+                    case (int)clNFe.tpStatusNFCe.AutorizadaNFe:
                         this.xXml = XElement.Parse(GetStatus.ArqXml);
                         this.xSituacao = TpSituacao.Autorizada;
                         break;
-                    case 1034:
-                    case 2034:
+                    case (int)clNFe.tpStatusNFCe.DenegadaNFe:
+                    case (int)clNFe.tpStatusNFCe.Denegada:
                         this.xSituacao = TpSituacao.Denegada;
                         break;
-                    case 1041:
-                    case 2041:
+                    case (int)clNFe.tpStatusNFCe.CanceladaNFe:
+                    case (int)clNFe.tpStatusNFCe.Cancelada:
                         this.xSituacao = TpSituacao.Cancelada;
                         this.xMotivoCancelamento = GetStatus.RetTextoTb;
                         break;

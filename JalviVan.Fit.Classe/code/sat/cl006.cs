@@ -525,7 +525,7 @@ namespace JalviVan.Fit.Classe.code.sat
                     Saida.IdMov = xIdMov;
 
                     // Loads the movement with the receipt codes 7032 and 7041.
-                    Saida.Registro_LocalizarListCod(new List<int>() { 7032, 7041 });
+                    Saida.Registro_LocalizarListCod(new List<int>() { (int)clSat.tpStatusSAT.Autorizada, (int)clSat.tpStatusSAT.Cancelada });
 
                     //Buscando quantas vias são vai ser impresso
                     int intVias = 1;
