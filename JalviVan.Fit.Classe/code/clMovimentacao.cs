@@ -363,10 +363,10 @@ namespace JalviVan.Fit.Classe.code
                         {
                             case (int)Movimentacao_Tipo.Orcamento_PreVenda:
                                 {
-                                    if (Movimentacao_Status.IndStatus == 2)
+                                    if (Movimentacao_Status.IndStatus == (int)Movimentacao_StatusTipo.Autorizado)
                                         xTitulo += " REIMPRESSÃO ECF";
 
-                                    if (Movimentacao_Status.IndStatus == 3)
+                                    if (Movimentacao_Status.IndStatus == (int)Movimentacao_StatusTipo.Cancelamento)
                                         xTitulo += " REIMPRESSAO CANCELAMENTO";
 
                                     break;
@@ -374,14 +374,14 @@ namespace JalviVan.Fit.Classe.code
                             case (int)Movimentacao_Tipo.TrocaMercadoria:
                                 {
                                     xTitulo += " TROCA DE MERCADORIA";
-                                    if (Movimentacao_Status.IndStatus == 3)
+                                    if (Movimentacao_Status.IndStatus == (int)Movimentacao_StatusTipo.Cancelamento)
                                         xTitulo += " CANCELADA";
 
                                     break;
                                 }
                             default:
                                 {
-                                    if (Movimentacao_Status.IndStatus == 3)
+                                    if (Movimentacao_Status.IndStatus == (int)Movimentacao_StatusTipo.Cancelamento)
                                         xTitulo += " CANCELAMENTO";
 
                                     xTitulo = xTitulo ?? "";
