@@ -192,11 +192,11 @@ namespace JalviVan.Fit.Classe.code
                 {
                     get
                     {
-                        return Converte.CString(this.codproduto, (ushort)30);
+                        return Converte.CString(this.codproduto, 30);
                     }
                     set
                     {
-                        this.codproduto = Converte.CString(value, (ushort)30);
+                        this.codproduto = Converte.CString(value, 30);
                     }
                 }
 
@@ -204,11 +204,11 @@ namespace JalviVan.Fit.Classe.code
                 {
                     get
                     {
-                        return Converte.CString(this.descproduto, (ushort)120);
+                        return Converte.CString(this.descproduto, 120);
                     }
                     set
                     {
-                        this.descproduto = Converte.CString(value, (ushort)120);
+                        this.descproduto = Converte.CString(value, 120);
                     }
                 }
 
@@ -216,11 +216,11 @@ namespace JalviVan.Fit.Classe.code
                 {
                     get
                     {
-                        return Converte.CString(this.desccategoria, (ushort)60);
+                        return Converte.CString(this.desccategoria, 60);
                     }
                     set
                     {
-                        this.desccategoria = Converte.CString(value, (ushort)60);
+                        this.desccategoria = Converte.CString(value, 60);
                     }
                 }
 
@@ -228,11 +228,11 @@ namespace JalviVan.Fit.Classe.code
                 {
                     get
                     {
-                        return Converte.CString(this.descsubcategoria, (ushort)60);
+                        return Converte.CString(this.descsubcategoria, 60);
                     }
                     set
                     {
-                        this.descsubcategoria = Converte.CString(value, (ushort)60);
+                        this.descsubcategoria = Converte.CString(value, 60);
                     }
                 }
 
@@ -252,11 +252,11 @@ namespace JalviVan.Fit.Classe.code
                 {
                     get
                     {
-                        return Converte.CString(this.medida, (ushort)6);
+                        return Converte.CString(this.medida, 6);
                     }
                     set
                     {
-                        this.medida = Converte.CString(value, (ushort)6);
+                        this.medida = Converte.CString(value, 6);
                     }
                 }
 
@@ -312,11 +312,11 @@ namespace JalviVan.Fit.Classe.code
                 {
                     get
                     {
-                        return Converte.CDecimal(this.vcompra, (byte)10);
+                        return Converte.CDecimal(this.vcompra, 10);
                     }
                     set
                     {
-                        this.vcompra = Converte.CDecimal(value, (byte)10);
+                        this.vcompra = Converte.CDecimal(value, 10);
                     }
                 }
 
@@ -324,11 +324,11 @@ namespace JalviVan.Fit.Classe.code
                 {
                     get
                     {
-                        return Converte.CDecimal(this.qsaldo, (byte)10);
+                        return Converte.CDecimal(this.qsaldo, 10);
                     }
                     set
                     {
-                        this.qsaldo = Converte.CDecimal(value, (byte)10);
+                        this.qsaldo = Converte.CDecimal(value, 10);
                     }
                 }
 
@@ -336,11 +336,11 @@ namespace JalviVan.Fit.Classe.code
                 {
                     get
                     {
-                        return Converte.CDecimal(this.vpreco, (byte)10);
+                        return Converte.CDecimal(this.vpreco, 10);
                     }
                     set
                     {
-                        this.vpreco = Converte.CDecimal(value, (byte)10);
+                        this.vpreco = Converte.CDecimal(value, 10);
                     }
                 }
 
@@ -348,11 +348,11 @@ namespace JalviVan.Fit.Classe.code
                 {
                     get
                     {
-                        return Converte.CString(this.desclocal, (ushort)250);
+                        return Converte.CString(this.desclocal, 250);
                     }
                     set
                     {
-                        this.desclocal = Converte.CString(value, (ushort)250);
+                        this.desclocal = Converte.CString(value, 250);
                     }
                 }
 
@@ -360,11 +360,11 @@ namespace JalviVan.Fit.Classe.code
                 {
                     get
                     {
-                        return Converte.CString(this.setor, (ushort)120);
+                        return Converte.CString(this.setor, 120);
                     }
                     set
                     {
-                        this.setor = Converte.CString(value, (ushort)120);
+                        this.setor = Converte.CString(value, 120);
                     }
                 }
 
@@ -372,11 +372,11 @@ namespace JalviVan.Fit.Classe.code
                 {
                     get
                     {
-                        return Converte.CString(this.infadic, (ushort)1000);
+                        return Converte.CString(this.infadic, 1000);
                     }
                     set
                     {
-                        this.infadic = Converte.CString(value, (ushort)1000);
+                        this.infadic = Converte.CString(value, 1000);
                     }
                 }
 
@@ -408,11 +408,11 @@ namespace JalviVan.Fit.Classe.code
                 {
                     get
                     {
-                        return Converte.CString(this.descMarca, (ushort)1000);
+                        return Converte.CString(this.descMarca, 1000);
                     }
                     set
                     {
-                        this.descMarca = Converte.CString(value, (ushort)1000);
+                        this.descMarca = Converte.CString(value, 1000);
                     }
                 }
 
