@@ -132,14 +132,14 @@ namespace JalviVan.Fit.Cadastros
                 Grid.SetColumn(btnEntrar, 0);
                 MainG.Children.Add(btnEntrar);
 
-                TextBlock textblock1 = new TextBlock();
-                textblock1.Inlines.Add("Número");
-                textblock1.FontSize = 15;
-                textblock1.Foreground = FonteColorS;
-                textblock1.Margin = new Thickness(10, 0, 10, 0);
-                textblock1.TextAlignment = TextAlignment.Center;
-                textblock1.VerticalAlignment = VerticalAlignment.Bottom;
-                MainG.Children.Add(textblock1);
+                TextBlock tbNumeroLabel = new TextBlock();
+                tbNumeroLabel.Inlines.Add("Número");
+                tbNumeroLabel.FontSize = 15;
+                tbNumeroLabel.Foreground = FonteColorS;
+                tbNumeroLabel.Margin = new Thickness(10, 0, 10, 0);
+                tbNumeroLabel.TextAlignment = TextAlignment.Center;
+                tbNumeroLabel.VerticalAlignment = VerticalAlignment.Bottom;
+                MainG.Children.Add(tbNumeroLabel);
 
                 TextBlock tbNumero = new TextBlock();
                 tbNumero.Inlines.Add(new Run(RetornoRel.NNf.ToString()));
@@ -152,16 +152,16 @@ namespace JalviVan.Fit.Cadastros
                 tbNumero.VerticalAlignment = VerticalAlignment.Top;
                 MainG.Children.Add(tbNumero);
 
-                TextBlock textblock3 = new TextBlock();
-                textblock3.Inlines.Add("Emissão");
-                textblock3.FontSize = 15;
-                textblock3.Foreground = FonteColorS;
-                textblock3.Margin = new Thickness(30, 0, 10, -3);
-                textblock3.TextWrapping = TextWrapping.NoWrap;
-                textblock3.TextTrimming = TextTrimming.CharacterEllipsis;
-                textblock3.HorizontalAlignment = HorizontalAlignment.Center;
-                textblock3.VerticalAlignment = VerticalAlignment.Bottom;
-                MainG.Children.Add(textblock3);
+                TextBlock tbDataLabel = new TextBlock();
+                tbDataLabel.Inlines.Add("Emissão");
+                tbDataLabel.FontSize = 15;
+                tbDataLabel.Foreground = FonteColorS;
+                tbDataLabel.Margin = new Thickness(30, 0, 10, -3);
+                tbDataLabel.TextWrapping = TextWrapping.NoWrap;
+                tbDataLabel.TextTrimming = TextTrimming.CharacterEllipsis;
+                tbDataLabel.HorizontalAlignment = HorizontalAlignment.Center;
+                tbDataLabel.VerticalAlignment = VerticalAlignment.Bottom;
+                MainG.Children.Add(tbDataLabel);
 
                 TextBlock tbData = new TextBlock();
                 tbData.Inlines.Add(new Run(RetornoRel.DhEmi.ToString("dd/MM/yyyy")));
@@ -173,15 +173,15 @@ namespace JalviVan.Fit.Cadastros
                 tbData.VerticalAlignment = VerticalAlignment.Top;
                 MainG.Children.Add(tbData);
 
-                TextBlock textblock5 = new TextBlock();
-                textblock5.Inlines.Add(new Run((!String.IsNullOrEmpty(RetornoRel.Doc == Configuracoes.Doc_Cliente_Padrao ? "" : RetornoRel.Doc)) ? "Doc: " + Funcoes.FormataDocumento(RetornoRel.Doc) : "Sem Documento"));
-                textblock5.FontSize = 15;
-                textblock5.Foreground = FonteColorS;
-                textblock5.Margin = new Thickness(30, 0, 10, -3);
-                textblock5.TextWrapping = TextWrapping.NoWrap;
-                textblock5.TextTrimming = TextTrimming.CharacterEllipsis;
-                textblock5.VerticalAlignment = VerticalAlignment.Bottom;
-                MainG.Children.Add(textblock5);
+                TextBlock tbDoc = new TextBlock();
+                tbDoc.Inlines.Add(new Run((!String.IsNullOrEmpty(RetornoRel.Doc == Configuracoes.Doc_Cliente_Padrao ? "" : RetornoRel.Doc)) ? "Doc: " + Funcoes.FormataDocumento(RetornoRel.Doc) : "Sem Documento"));
+                tbDoc.FontSize = 15;
+                tbDoc.Foreground = FonteColorS;
+                tbDoc.Margin = new Thickness(30, 0, 10, -3);
+                tbDoc.TextWrapping = TextWrapping.NoWrap;
+                tbDoc.TextTrimming = TextTrimming.CharacterEllipsis;
+                tbDoc.VerticalAlignment = VerticalAlignment.Bottom;
+                MainG.Children.Add(tbDoc);
 
                 TextBlock tbDest = new TextBlock();
                 // A name equal to the default customer document, or a null or empty name, is shown
@@ -195,16 +195,16 @@ namespace JalviVan.Fit.Cadastros
                 tbDest.VerticalAlignment = VerticalAlignment.Top;
                 MainG.Children.Add(tbDest);
 
-                TextBlock textblock7 = new TextBlock();
-                textblock7.Text = "Qtde. Itens";
-                textblock7.FontSize = 15;
-                textblock7.Foreground = FonteColorS;
-                textblock7.Margin = new Thickness(15, 0, 15, 0);
-                textblock7.TextAlignment = TextAlignment.Right;
-                textblock7.TextWrapping = TextWrapping.NoWrap;
-                textblock7.TextTrimming = TextTrimming.CharacterEllipsis;
-                textblock7.VerticalAlignment = VerticalAlignment.Bottom;
-                MainG.Children.Add(textblock7);
+                TextBlock tbQtdItensLabel = new TextBlock();
+                tbQtdItensLabel.Text = "Qtde. Itens";
+                tbQtdItensLabel.FontSize = 15;
+                tbQtdItensLabel.Foreground = FonteColorS;
+                tbQtdItensLabel.Margin = new Thickness(15, 0, 15, 0);
+                tbQtdItensLabel.TextAlignment = TextAlignment.Right;
+                tbQtdItensLabel.TextWrapping = TextWrapping.NoWrap;
+                tbQtdItensLabel.TextTrimming = TextTrimming.CharacterEllipsis;
+                tbQtdItensLabel.VerticalAlignment = VerticalAlignment.Bottom;
+                MainG.Children.Add(tbQtdItensLabel);
 
                 TextBlock tbQtdItens = new TextBlock();
                 // Gives singular and plural wording: 0 shows "Nenhum Item", 1 shows "1 Item", and
@@ -224,16 +224,16 @@ namespace JalviVan.Fit.Cadastros
                 MainG.Children.Add(tbQtdItens);
 
 
-                TextBlock textblock9 = new TextBlock();
-                textblock9.Text = "Valor total";
-                textblock9.FontSize = 15;
-                textblock9.Foreground = FonteColorS;
-                textblock9.Margin = new Thickness(15, 0, 15, 0);
-                textblock9.TextAlignment = TextAlignment.Right;
-                textblock9.TextWrapping = TextWrapping.NoWrap;
-                textblock9.TextTrimming = TextTrimming.CharacterEllipsis;
-                textblock9.VerticalAlignment = VerticalAlignment.Bottom;
-                MainG.Children.Add(textblock9);
+                TextBlock tbVtotalLabel = new TextBlock();
+                tbVtotalLabel.Text = "Valor total";
+                tbVtotalLabel.FontSize = 15;
+                tbVtotalLabel.Foreground = FonteColorS;
+                tbVtotalLabel.Margin = new Thickness(15, 0, 15, 0);
+                tbVtotalLabel.TextAlignment = TextAlignment.Right;
+                tbVtotalLabel.TextWrapping = TextWrapping.NoWrap;
+                tbVtotalLabel.TextTrimming = TextTrimming.CharacterEllipsis;
+                tbVtotalLabel.VerticalAlignment = VerticalAlignment.Bottom;
+                MainG.Children.Add(tbVtotalLabel);
 
                 TextBlock tbVtotal = new TextBlock();
                 // Always formatted to two decimal places through the shared value formatter, the
@@ -252,31 +252,31 @@ namespace JalviVan.Fit.Cadastros
 
                 // Row and column are set after the children are added; attached properties can be
                 // set in either order, so these calls may be moved freely.
-                Grid.SetRow(textblock3, 0);
+                Grid.SetRow(tbDataLabel, 0);
                 Grid.SetRow(tbData, 1);
 
-                Grid.SetRow(textblock5, 0);
+                Grid.SetRow(tbDoc, 0);
                 Grid.SetRow(tbDest, 1);
 
-                Grid.SetRow(textblock7, 0);
+                Grid.SetRow(tbQtdItensLabel, 0);
                 Grid.SetRow(tbQtdItens, 1);
 
-                Grid.SetRow(textblock9, 0);
+                Grid.SetRow(tbVtotalLabel, 0);
                 Grid.SetRow(tbVtotal, 1);
 
-                Grid.SetRow(textblock1, 0);
+                Grid.SetRow(tbNumeroLabel, 0);
                 Grid.SetRow(tbNumero, 1);
 
-                Grid.SetColumn(textblock1, 1);
+                Grid.SetColumn(tbNumeroLabel, 1);
                 Grid.SetColumn(tbNumero, 1);
                 Grid.SetColumn(tbData, 2);
-                Grid.SetColumn(textblock3, 2);
+                Grid.SetColumn(tbDataLabel, 2);
                 Grid.SetColumn(tbDest, 3);
-                Grid.SetColumn(textblock5, 3);
+                Grid.SetColumn(tbDoc, 3);
                 Grid.SetColumn(tbQtdItens, 4);
-                Grid.SetColumn(textblock7, 4);
+                Grid.SetColumn(tbQtdItensLabel, 4);
                 Grid.SetColumn(tbVtotal, 5);
-                Grid.SetColumn(textblock9, 5);
+                Grid.SetColumn(tbVtotalLabel, 5);
 
                 btnPrincipal.Content = MainG;
 

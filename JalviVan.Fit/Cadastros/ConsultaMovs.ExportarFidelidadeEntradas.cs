@@ -219,7 +219,7 @@ namespace JalviVan.Fit.Cadastros
             string Nnf = "";
             decimal vtotal;
             vtotal = 0;
-            string Linhar;
+            string Linha;
             foreach (DataRow dr in dataTableRelatorio.Rows)
             {
                 DhEmi = Converte.CString(dr["Data e Hora"]);
@@ -233,40 +233,40 @@ namespace JalviVan.Fit.Cadastros
                 vtotal = vtotal + Converte.CDecimal(dr["Valor Total"]);
 
                 DhEmi = Converte.ToDate(DhEmi, false).ToString("dd/MM/yyyy HH:mm");
-                string NNNFf;
-                string CNCJc;
-                string Fornececedoor;
-                string Quantiddede;
-                string Valorotal;
+                string NnfAlinhado;
+                string CpfCnpjAlinhado;
+                string FornecedorAlinhado;
+                string QtdeAlinhada;
+                string VTotalAlinhado;
 
                 // The number field is 32 wide when there is no CPF/CNPJ, to fill that missing
                 // column. Otherwise it is 2 wide.
                 if (CpfCnpj == "")
-                    NNNFf = Alinhamento.AlinhaEsquerda(Nnf, " ", 32);
+                    NnfAlinhado = Alinhamento.AlinhaEsquerda(Nnf, " ", 32);
                 else
-                    NNNFf = Alinhamento.AlinhaEsquerda(Nnf, " ", 2);
+                    NnfAlinhado = Alinhamento.AlinhaEsquerda(Nnf, " ", 2);
 
-                CNCJc = Alinhamento.AlinhaDireita(CpfCnpj, " ", 16);
+                CpfCnpjAlinhado = Alinhamento.AlinhaDireita(CpfCnpj, " ", 16);
 
                 if (nomefornecedor == "")
-                    Fornececedoor = Alinhamento.AlinhaDireita(nomefornecedor, " ", 10);
+                    FornecedorAlinhado = Alinhamento.AlinhaDireita(nomefornecedor, " ", 10);
                 else
-                    Fornececedoor = Alinhamento.AlinhaDireita(nomefornecedor, " ", 15);
+                    FornecedorAlinhado = Alinhamento.AlinhaDireita(nomefornecedor, " ", 15);
 
                 if (qtde == "")
-                    Quantiddede = Alinhamento.AlinhaDireita(qtde, " ", 5);
+                    QtdeAlinhada = Alinhamento.AlinhaDireita(qtde, " ", 5);
                 else
-                    Quantiddede = Alinhamento.AlinhaDireita(qtde, " ", 4);
+                    QtdeAlinhada = Alinhamento.AlinhaDireita(qtde, " ", 4);
 
                 // The value column is 5 plus the digits of the running total. For example, a
                 // running total of 1234.50 (7 characters) gives a width of 12.
-                Valorotal = Alinhamento.AlinhaDireita((Converte.ToDecimal(dr["Valor Total"]).ToString("F2")), " ", 5 + (vtotal.ToString()).Length);
-                Linhar = NNNFf + CNCJc + Fornececedoor + Quantiddede + Valorotal;
+                VTotalAlinhado = Alinhamento.AlinhaDireita((Converte.ToDecimal(dr["Valor Total"]).ToString("F2")), " ", 5 + (vtotal.ToString()).Length);
+                Linha = NnfAlinhado + CpfCnpjAlinhado + FornecedorAlinhado + QtdeAlinhada + VTotalAlinhado;
 
 
                 // The date is padded to whatever width the rest of the row leaves, so each line
                 // fills TotalImp when the fields fit.
-                xTexto.AppendLine(Alinhamento.AlinhaEsquerda(DhEmi, " ", TotalImp - Linhar.Length) + Linhar);
+                xTexto.AppendLine(Alinhamento.AlinhaEsquerda(DhEmi, " ", TotalImp - Linha.Length) + Linha);
 
             }
             xTexto.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", TotalImp));

@@ -34,8 +34,8 @@ namespace JalviVan.Fit.Cadastros
             decimal xQtdTotal = 0;
             decimal xTotalProd = 0;
 
-            string xAux1 = "";
-            string xAux2 = "";
+            string xCodigoAtual = "";
+            string xCodigoAnterior = "";
             string xAux3 = "";
             string xAux4;
             bool xFlgZerarAux = true;
@@ -76,15 +76,15 @@ namespace JalviVan.Fit.Cadastros
 
             foreach (DataRow xDrRegistro in xDtTabelaApoio.Rows)
             {
-                // An empty product code becomes "-" so it can never equal the "" in xAux2, which
+                // An empty product code becomes "-" so it can never equal the "" in xCodigoAnterior, which
                 // means no row has been read yet. Without this, a first row with no code would not
                 // open a group.
-                xAux1 = TorleRix.Util.Converte.CString(xDrRegistro["Código do Produto"]) == "" ? "-" : TorleRix.Util.Converte.CString(xDrRegistro["Código do Produto"]);
+                xCodigoAtual = TorleRix.Util.Converte.CString(xDrRegistro["Código do Produto"]) == "" ? "-" : TorleRix.Util.Converte.CString(xDrRegistro["Código do Produto"]);
 
                 // Subtotals are printed per run of consecutive rows with the same code, so the
                 // rows must arrive ordered by product code. If the same code appears in two
                 // separate runs, it gets two header and subtotal blocks.
-                if (xAux2 != xAux1 && xAux2 != "")
+                if (xCodigoAnterior != xCodigoAtual && xCodigoAnterior != "")
                 {
                     str.AppendLine(TorleRix.Util.Alinhamento.AlinhaEsquerda("-", "-", xColunasImpressora));
                     xAux3 = TorleRix.Util.Alinhamento.AlinhaEsquerda("VALOR TOTAL PRODUTO", ".", 47);
@@ -94,7 +94,7 @@ namespace JalviVan.Fit.Cadastros
                 }
                 // The group header is printed when the code changes. The first row always gets one
                 // because xFlgZerarAux starts as true.
-                if (xAux2 != xAux1)
+                if (xCodigoAnterior != xCodigoAtual)
                 {
                     xFlgZerarAux = true;
                 }
@@ -132,7 +132,7 @@ namespace JalviVan.Fit.Cadastros
 
                 // This remembers the current code so the next row can tell whether a new product
                 // starts.
-                xAux2 = xAux1;
+                xCodigoAnterior = xCodigoAtual;
 
                 // Only rows whose "Status Item" is not "Cancelado" add to the grand total, and
                 // they add their value, not their quantity.
@@ -162,7 +162,7 @@ namespace JalviVan.Fit.Cadastros
         {
             bool xModoSimulacao = Configuracoes.MostrarMensagem("Tipo de Impressão", "Selecione o modo de Impressão que deseja realizar", Mensagem.TpMensagem.Pergunta, new string[] { "Visualizar", "Imprimir" }, "Imprimir", null, true) == "Visualizar";
 
-            string xAux3;
+            string xColunasDireita;
 
             string xPathArquivoGerado = System.IO.Path.Combine(TorleRix.Util.Funcoes.CurrentDirectory, "Relatorios", "Historico-" + Guid.NewGuid().ToString() + ".txt");
 
@@ -191,45 +191,45 @@ namespace JalviVan.Fit.Cadastros
             str.AppendLine("FIM: " + xDataFinal);
             str.AppendLine(TorleRix.Util.Alinhamento.AlinhaEsquerda("-", "-", xColunasImpressora));
 
-            xAux3 = TorleRix.Util.Alinhamento.AlinhaDireita("Status", " ", 10);
+            xColunasDireita = TorleRix.Util.Alinhamento.AlinhaDireita("Status", " ", 10);
             // The first header line adds up to the width: 6 + 20 + (width - 26 - 10) + 10. Data
             // rows use the same split so their columns line up under it.
             str.AppendLine(TorleRix.Util.Alinhamento.AlinhaEsquerda("Caixa", " ", 6) +
                            TorleRix.Util.Alinhamento.AlinhaEsquerda("Data Emissão", " ", 20) +
-                           TorleRix.Util.Alinhamento.AlinhaEsquerda("Movimentação", " ", xColunasImpressora - 26 - xAux3.Length) + xAux3);
+                           TorleRix.Util.Alinhamento.AlinhaEsquerda("Movimentação", " ", xColunasImpressora - 26 - xColunasDireita.Length) + xColunasDireita);
 
             // This right block is 22 wide, matching the two 11-wide profit and total columns in
             // each row.
-            xAux3 = TorleRix.Util.Alinhamento.AlinhaDireita("      Lucro      Total", " ", 22);
+            xColunasDireita = TorleRix.Util.Alinhamento.AlinhaDireita("      Lucro      Total", " ", 22);
 
 
             // The second line is 19 for the document, then width - 19 - 22 for the name, then the
             // 22-wide block.
             str.AppendLine(TorleRix.Util.Alinhamento.AlinhaEsquerda("Emitente", " ", 19) +
-                           TorleRix.Util.Alinhamento.AlinhaEsquerda("Destinatário", " ", xColunasImpressora - 19 - xAux3.Length) + xAux3);
+                           TorleRix.Util.Alinhamento.AlinhaEsquerda("Destinatário", " ", xColunasImpressora - 19 - xColunasDireita.Length) + xColunasDireita);
 
             str.AppendLine(TorleRix.Util.Alinhamento.AlinhaEsquerda("-", "-", xColunasImpressora));
 
             foreach (DataRow xDrRegistro in xDtTabelaApoio.Rows)
             {
-                xAux3 = TorleRix.Util.Alinhamento.AlinhaDireita(TorleRix.Util.Converte.CString(xDrRegistro["Status"]), " ", 10);
+                xColunasDireita = TorleRix.Util.Alinhamento.AlinhaDireita(TorleRix.Util.Converte.CString(xDrRegistro["Status"]), " ", 10);
                 // This prepends "000" and drops the first character, which pads short till
                 // numbers. For example, "5" becomes "00005", then "005"; "12" becomes "00012",
                 // then "0012".
                 str.AppendLine(TorleRix.Util.Alinhamento.AlinhaEsquerda(("000" + TorleRix.Util.Converte.CString(xDrRegistro["Caixa"])).Substring(1), " ", 6) +
                                TorleRix.Util.Alinhamento.AlinhaEsquerda(TorleRix.Util.Converte.CString(xDrRegistro["Data e Hora"]), " ", 20) +
-                               TorleRix.Util.Alinhamento.AlinhaEsquerda(TorleRix.Util.Converte.CString(xDrRegistro["Tipo de Movimentação"].ToString() == "Orçamento" ? "Venda Simples" : xDrRegistro["Tipo de Movimentação"]) + ": " + TorleRix.Util.Converte.CString(xDrRegistro["Cupom"]), " ", xColunasImpressora - 26 - xAux3.Length) + xAux3);
+                               TorleRix.Util.Alinhamento.AlinhaEsquerda(TorleRix.Util.Converte.CString(xDrRegistro["Tipo de Movimentação"].ToString() == "Orçamento" ? "Venda Simples" : xDrRegistro["Tipo de Movimentação"]) + ": " + TorleRix.Util.Converte.CString(xDrRegistro["Cupom"]), " ", xColunasImpressora - 26 - xColunasDireita.Length) + xColunasDireita);
 
                 // Profit is converted and formatted to two decimals. The total is printed exactly
                 // as the column text provides it.
-                xAux3 = TorleRix.Util.Alinhamento.AlinhaDireita(TorleRix.Util.Converte.ToDecimal(xDrRegistro["Valor Lucro"], 2).ToString("F2"), " ", 11) +
+                xColunasDireita = TorleRix.Util.Alinhamento.AlinhaDireita(TorleRix.Util.Converte.ToDecimal(xDrRegistro["Valor Lucro"], 2).ToString("F2"), " ", 11) +
                         TorleRix.Util.Alinhamento.AlinhaDireita(TorleRix.Util.Converte.CString(xDrRegistro["Valor Total"]), " ", 11);
 
 
                 // The document is formatted by the shared helper before it is fitted into 19
                 // columns.
                 str.AppendLine(TorleRix.Util.Alinhamento.AlinhaEsquerda(TorleRix.Util.Funcoes.FormataDocumento(TorleRix.Util.Converte.CString(xDrRegistro["CNPJ/CPF"])), " ", 19) +
-                               TorleRix.Util.Alinhamento.AlinhaEsquerda(TorleRix.Util.Converte.CString(xDrRegistro["Destinatário"]), " ", xColunasImpressora - 19 - xAux3.Length) + xAux3);
+                               TorleRix.Util.Alinhamento.AlinhaEsquerda(TorleRix.Util.Converte.CString(xDrRegistro["Destinatário"]), " ", xColunasImpressora - 19 - xColunasDireita.Length) + xColunasDireita);
 
                 str.AppendLine(TorleRix.Util.Alinhamento.AlinhaEsquerda("-", "-", xColunasImpressora));
             }
@@ -247,7 +247,7 @@ namespace JalviVan.Fit.Cadastros
         {
             bool xModoSimulacao = Configuracoes.MostrarMensagem("Tipo de Impressão", "Selecione o modo de Impressão que deseja realizar", Mensagem.TpMensagem.Pergunta, new string[] { "Visualizar", "Imprimir" }, "Imprimir", null, true) == "Visualizar";
 
-            string xAux3;
+            string xColunasDireita;
 
             string xPathArquivoGerado = System.IO.Path.Combine(TorleRix.Util.Funcoes.CurrentDirectory, "Relatorios", "Historico-" + Guid.NewGuid().ToString() + ".txt");
 
@@ -276,34 +276,34 @@ namespace JalviVan.Fit.Cadastros
             str.AppendLine("FIM: " + xDataFinal);
             str.AppendLine(TorleRix.Util.Alinhamento.AlinhaEsquerda("-", "-", xColunasImpressora));
 
-            xAux3 = TorleRix.Util.Alinhamento.AlinhaDireita("Status", " ", 10);
+            xColunasDireita = TorleRix.Util.Alinhamento.AlinhaDireita("Status", " ", 10);
             str.AppendLine(TorleRix.Util.Alinhamento.AlinhaEsquerda("Caixa", " ", 6) +
                            TorleRix.Util.Alinhamento.AlinhaEsquerda("Data Emissão", " ", 20) +
-                           TorleRix.Util.Alinhamento.AlinhaEsquerda("Movimentação", " ", xColunasImpressora - 26 - xAux3.Length) + xAux3);
+                           TorleRix.Util.Alinhamento.AlinhaEsquerda("Movimentação", " ", xColunasImpressora - 26 - xColunasDireita.Length) + xColunasDireita);
 
-            xAux3 = TorleRix.Util.Alinhamento.AlinhaDireita("   F.Pag         Total", " ", 22);
+            xColunasDireita = TorleRix.Util.Alinhamento.AlinhaDireita("   F.Pag         Total", " ", 22);
 
 
             str.AppendLine(TorleRix.Util.Alinhamento.AlinhaEsquerda("Emitente", " ", 19) +
-                           TorleRix.Util.Alinhamento.AlinhaEsquerda("Destinatário", " ", xColunasImpressora - 19 - xAux3.Length) + xAux3);
+                           TorleRix.Util.Alinhamento.AlinhaEsquerda("Destinatário", " ", xColunasImpressora - 19 - xColunasDireita.Length) + xColunasDireita);
 
             str.AppendLine(TorleRix.Util.Alinhamento.AlinhaEsquerda("-", "-", xColunasImpressora));
 
             foreach (DataRow xDrRegistro in xDtTabelaApoio.Rows)
             {
-                xAux3 = TorleRix.Util.Alinhamento.AlinhaDireita(TorleRix.Util.Converte.CString(xDrRegistro["Status"]), " ", 10);
+                xColunasDireita = TorleRix.Util.Alinhamento.AlinhaDireita(TorleRix.Util.Converte.CString(xDrRegistro["Status"]), " ", 10);
                 str.AppendLine(TorleRix.Util.Alinhamento.AlinhaEsquerda(("000" + TorleRix.Util.Converte.CString(xDrRegistro["Caixa"])).Substring(1), " ", 6) +
                                TorleRix.Util.Alinhamento.AlinhaEsquerda(TorleRix.Util.Converte.CString(xDrRegistro["Data e Hora"]), " ", 20) +
-                               TorleRix.Util.Alinhamento.AlinhaEsquerda(TorleRix.Util.Converte.CString(xDrRegistro["Tipo de Movimentação"].ToString() == "Orçamento" ? "Venda Simples" : xDrRegistro["Tipo de Movimentação"]) + ": " + TorleRix.Util.Converte.CString(xDrRegistro["Cupom"]), " ", xColunasImpressora - 26 - xAux3.Length) + xAux3);
+                               TorleRix.Util.Alinhamento.AlinhaEsquerda(TorleRix.Util.Converte.CString(xDrRegistro["Tipo de Movimentação"].ToString() == "Orçamento" ? "Venda Simples" : xDrRegistro["Tipo de Movimentação"]) + ": " + TorleRix.Util.Converte.CString(xDrRegistro["Cupom"]), " ", xColunasImpressora - 26 - xColunasDireita.Length) + xColunasDireita);
 
                 // The payment method name is cut to 11 characters before being centred in its
                 // 11-wide column. This keeps the value column in place.
-                xAux3 = TorleRix.Util.Alinhamento.AlinhaCentro(TorleRix.Util.Converte.ParseString(xDrRegistro["Forma de Pagamento"], 11), " ", 11) +
+                xColunasDireita = TorleRix.Util.Alinhamento.AlinhaCentro(TorleRix.Util.Converte.ParseString(xDrRegistro["Forma de Pagamento"], 11), " ", 11) +
                         TorleRix.Util.Alinhamento.AlinhaDireita(TorleRix.Util.Converte.CString(xDrRegistro["Valor Pagamento"]), " ", 11);
 
 
                 str.AppendLine(TorleRix.Util.Alinhamento.AlinhaEsquerda(TorleRix.Util.Funcoes.FormataDocumento(TorleRix.Util.Converte.CString(xDrRegistro["CNPJ/CPF"])), " ", 19) +
-                               TorleRix.Util.Alinhamento.AlinhaEsquerda(TorleRix.Util.Converte.CString(xDrRegistro["Destinatário"]), " ", xColunasImpressora - 19 - xAux3.Length) + xAux3);
+                               TorleRix.Util.Alinhamento.AlinhaEsquerda(TorleRix.Util.Converte.CString(xDrRegistro["Destinatário"]), " ", xColunasImpressora - 19 - xColunasDireita.Length) + xColunasDireita);
 
                 str.AppendLine(TorleRix.Util.Alinhamento.AlinhaEsquerda("-", "-", xColunasImpressora));
             }
@@ -325,8 +325,8 @@ namespace JalviVan.Fit.Cadastros
             decimal xQtdTotal = 0;
             decimal xTotalProd = 0;
 
-            string xAux1 = "";
-            string xAux2 = "";
+            string xCodigoAtual = "";
+            string xCodigoAnterior = "";
             string xAux3 = "";
             string xAux4;
             bool xFlgZerarAux = true;
@@ -360,11 +360,11 @@ namespace JalviVan.Fit.Cadastros
 
             foreach (DataRow xDrRegistro in xDtTabelaApoio.Rows)
             {
-                // Empty codes become "-" for the same reason as in the product report: "" in xAux2
+                // Empty codes become "-" for the same reason as in the product report: "" in xCodigoAnterior
                 // marks that no row has been read yet.
-                xAux1 = TorleRix.Util.Converte.CString(xDrRegistro["Código"]) == "" ? "-" : TorleRix.Util.Converte.CString(xDrRegistro["Código"]);
+                xCodigoAtual = TorleRix.Util.Converte.CString(xDrRegistro["Código"]) == "" ? "-" : TorleRix.Util.Converte.CString(xDrRegistro["Código"]);
 
-                if (xAux2 != xAux1 && xAux2 != "")
+                if (xCodigoAnterior != xCodigoAtual && xCodigoAnterior != "")
                 {
                     str.AppendLine(TorleRix.Util.Alinhamento.AlinhaEsquerda("-", "-", xColunasImpressora));
                     xAux3 = TorleRix.Util.Alinhamento.AlinhaEsquerda("VALOR TOTAL PRODUTO", ".", 47);
@@ -372,7 +372,7 @@ namespace JalviVan.Fit.Cadastros
                     str.AppendLine(TorleRix.Util.Alinhamento.AlinhaEsquerda("VALOR TOTAL PRODUTO ", " ", xColunasImpressora - xAux4.Length) + xAux4);
                     str.AppendLine(TorleRix.Util.Alinhamento.AlinhaEsquerda("-", "-", xColunasImpressora));
                 }
-                if (xAux2 != xAux1)
+                if (xCodigoAnterior != xCodigoAtual)
                 {
                     xFlgZerarAux = true;
                 }
@@ -404,7 +404,7 @@ namespace JalviVan.Fit.Cadastros
                 str.AppendLine(TorleRix.Util.Alinhamento.AlinhaEsquerda(" ", " ", 5) +
                                TorleRix.Util.Alinhamento.AlinhaEsquerda(TorleRix.Util.Converte.CString(xDrRegistro["Nro Cupom"]), " ", 7) + xAux3);
 
-                xAux2 = xAux1;
+                xCodigoAnterior = xCodigoAtual;
 
                 xQtdTotal += TorleRix.Util.Converte.CDecimal(xDrRegistro["Valor desconto"], 2);
             }
@@ -433,8 +433,8 @@ namespace JalviVan.Fit.Cadastros
             decimal xQtdTotal = 0;
             decimal xTotalProd = 0;
 
-            string xAux1 = "";
-            string xAux2 = "";
+            string xCodigoAtual = "";
+            string xCodigoAnterior = "";
             string xAux3 = "";
             string xAux4;
             bool xFlgZerarAux = true;
@@ -470,11 +470,11 @@ namespace JalviVan.Fit.Cadastros
             {
                 // Empty codes become "-" so the first row always opens a group, even when it has
                 // no code.
-                xAux1 = TorleRix.Util.Converte.CString(xDrRegistro["Código"]) == "" ? "-" : TorleRix.Util.Converte.CString(xDrRegistro["Código"]);
+                xCodigoAtual = TorleRix.Util.Converte.CString(xDrRegistro["Código"]) == "" ? "-" : TorleRix.Util.Converte.CString(xDrRegistro["Código"]);
 
                 // The discount subtotal is printed before the next promotion header, while
                 // xTotalProd still holds the previous promotion's sum.
-                if (xAux2 != xAux1 && xAux2 != "")
+                if (xCodigoAnterior != xCodigoAtual && xCodigoAnterior != "")
                 {
                     str.AppendLine(TorleRix.Util.Alinhamento.AlinhaEsquerda("-", "-", xColunasImpressora));
                     xAux3 = TorleRix.Util.Alinhamento.AlinhaEsquerda("VALOR TOTAL DESCONTO", ".", 47);
@@ -482,7 +482,7 @@ namespace JalviVan.Fit.Cadastros
                     str.AppendLine(TorleRix.Util.Alinhamento.AlinhaEsquerda("VALOR TOTAL DESCONTO ", " ", xColunasImpressora - xAux4.Length) + xAux4);
                     str.AppendLine(TorleRix.Util.Alinhamento.AlinhaEsquerda("-", "-", xColunasImpressora));
                 }
-                if (xAux2 != xAux1)
+                if (xCodigoAnterior != xCodigoAtual)
                 {
                     xFlgZerarAux = true;
                 }
@@ -510,7 +510,7 @@ namespace JalviVan.Fit.Cadastros
 
                 str.AppendLine(TorleRix.Util.Alinhamento.AlinhaEsquerda(" ", " ", 5) + xAux3);
 
-                xAux2 = xAux1;
+                xCodigoAnterior = xCodigoAtual;
 
                 xQtdTotal += TorleRix.Util.Converte.CDecimal(xDrRegistro["Valor desconto"], 2);
             }
