@@ -287,10 +287,10 @@ namespace JalviVan.Fit.Cadastros
 
         private void tbMovDados_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            DataGridView column = (DataGridView)sender;
-            var column2 = column.Columns[e.ColumnIndex];
+            DataGridView grid = (DataGridView)sender;
+            var column = grid.Columns[e.ColumnIndex];
 
-            if (column2 is DataGridViewButtonColumn && e.RowIndex >= 0)
+            if (column is DataGridViewButtonColumn && e.RowIndex >= 0)
             {
 
             }
@@ -298,12 +298,12 @@ namespace JalviVan.Fit.Cadastros
 
         private void tbMovProd_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            DataGridView column = (DataGridView)sender;
-            var column2 = column.Columns[e.ColumnIndex];
+            DataGridView grid = (DataGridView)sender;
+            var column = grid.Columns[e.ColumnIndex];
 
             // Header clicks report RowIndex -1, so this check keeps a click on the button header
             // from opening the detail form. Clicks on any other column are ignored.
-            if (column2 is DataGridViewButtonColumn && e.RowIndex >= 0)
+            if (column is DataGridViewButtonColumn && e.RowIndex >= 0)
             {
                 Cadastros.Controles.EdicaoContingencia.frmEdicaoContingencia_4 f = new Controles.EdicaoContingencia.frmEdicaoContingencia_4();
                 // The item id is read by column name, so the shifted indexes do not affect it.
@@ -315,9 +315,9 @@ namespace JalviVan.Fit.Cadastros
 
         private void tbMovFaturas_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            DataGridView column = (DataGridView)sender;
-            var column2 = column.Columns[e.ColumnIndex];
-            if (column2 is DataGridViewButtonColumn && e.RowIndex >= 0)
+            DataGridView grid = (DataGridView)sender;
+            var column = grid.Columns[e.ColumnIndex];
+            if (column is DataGridViewButtonColumn && e.RowIndex >= 0)
             {
                 Cadastros.Controles.EdicaoContingencia.frmEdicaoContingencia_2 f = new Controles.EdicaoContingencia.frmEdicaoContingencia_2();
                 // The payment id is read by column name, so it is unaffected by the button column
