@@ -122,9 +122,9 @@ namespace JalviVan.Fit.Cadastros
             }
             catch (Exception ex)
             {
-                var mensagem2 = string.Empty;
-                if (ex.InnerException != null) mensagem2 = ex.InnerException.Message;
-                TorleRix.Util.Log.SalvarLog(Path.Combine(TorleRix.Util.Funcoes.CurrentDirectory, "log"), $"{DateTime.Now:yyyyMMdd}-Vasilhame", $"{DateTime.Now:HH:mm:ss.fff} - Erro ao tentar Carregar os dados na tela \n Detalhe: {ex.Message} \n Inner: {mensagem2} ", true, true);
+                var inner = string.Empty;
+                if (ex.InnerException != null) inner = ex.InnerException.Message;
+                TorleRix.Util.Log.SalvarLog(Path.Combine(TorleRix.Util.Funcoes.CurrentDirectory, "log"), $"{DateTime.Now:yyyyMMdd}-Vasilhame", $"{DateTime.Now:HH:mm:ss.fff} - Erro ao tentar Carregar os dados na tela \n Detalhe: {ex.Message} \n Inner: {inner} ", true, true);
             }
         }
         private void CarregarDados()
@@ -151,9 +151,9 @@ namespace JalviVan.Fit.Cadastros
             }
             catch (Exception ex)
             {
-                var mensagem2 = string.Empty;
-                if (ex.InnerException != null) mensagem2 = ex.InnerException.Message;
-                TorleRix.Util.Log.SalvarLog(Path.Combine(TorleRix.Util.Funcoes.CurrentDirectory, "log"), $"{DateTime.Now:yyyyMMdd}-Vasilhame", $"{DateTime.Now:HH:mm:ss.fff} - Erro ao tentar buscar os Vasilhames \n Detalhe: {ex.Message} \n Inner: {mensagem2} ", true, true);
+                var inner = string.Empty;
+                if (ex.InnerException != null) inner = ex.InnerException.Message;
+                TorleRix.Util.Log.SalvarLog(Path.Combine(TorleRix.Util.Funcoes.CurrentDirectory, "log"), $"{DateTime.Now:yyyyMMdd}-Vasilhame", $"{DateTime.Now:HH:mm:ss.fff} - Erro ao tentar buscar os Vasilhames \n Detalhe: {ex.Message} \n Inner: {inner} ", true, true);
                 Configuracoes.MostrarMensagem("Produto Vasilhame", $"Ocorreu um problema ao tentar localizar os produtos, verifique a conexao de rede e tente novamente mais tarde.", Mensagem.TpMensagem.Erro);
             }
         }
@@ -218,9 +218,9 @@ namespace JalviVan.Fit.Cadastros
             }
             catch (Exception ex)
             {
-                var mensagem2 = string.Empty;
-                if (ex.InnerException != null) mensagem2 = ex.InnerException.Message;
-                TorleRix.Util.Log.SalvarLog(Path.Combine(TorleRix.Util.Funcoes.CurrentDirectory, "log"), $"{DateTime.Now:yyyyMMdd}-Vasilhame", $"{DateTime.Now:HH:mm:ss.fff} - Erro ao tentar Carregar os dados do produto \n Detalhe: {ex.Message} \n Inner: {mensagem2} ", true, true);
+                var inner = string.Empty;
+                if (ex.InnerException != null) inner = ex.InnerException.Message;
+                TorleRix.Util.Log.SalvarLog(Path.Combine(TorleRix.Util.Funcoes.CurrentDirectory, "log"), $"{DateTime.Now:yyyyMMdd}-Vasilhame", $"{DateTime.Now:HH:mm:ss.fff} - Erro ao tentar Carregar os dados do produto \n Detalhe: {ex.Message} \n Inner: {inner} ", true, true);
             }
         }
 
@@ -243,9 +243,9 @@ namespace JalviVan.Fit.Cadastros
             }
             catch (Exception ex)
             {
-                var mensagem2 = string.Empty;
-                if (ex.InnerException != null) mensagem2 = ex.InnerException.Message;
-                TorleRix.Util.Log.SalvarLog(Path.Combine(TorleRix.Util.Funcoes.CurrentDirectory, "log"), $"{DateTime.Now:yyyyMMdd}-Vasilhame", $"{DateTime.Now:HH:mm:ss.fff} - Erro ao tentar Carregar os dados do produto \n Detalhe: {ex.Message} \n Inner: {mensagem2} ", true, true);
+                var inner = string.Empty;
+                if (ex.InnerException != null) inner = ex.InnerException.Message;
+                TorleRix.Util.Log.SalvarLog(Path.Combine(TorleRix.Util.Funcoes.CurrentDirectory, "log"), $"{DateTime.Now:yyyyMMdd}-Vasilhame", $"{DateTime.Now:HH:mm:ss.fff} - Erro ao tentar Carregar os dados do produto \n Detalhe: {ex.Message} \n Inner: {inner} ", true, true);
             }
         }
         private void FiltrarTela(string filtro)
@@ -298,9 +298,9 @@ namespace JalviVan.Fit.Cadastros
                 }
                 catch (Exception ex)
                 {
-                    var mensagem2 = string.Empty;
-                    if (ex.InnerException != null) mensagem2 = ex.InnerException.Message;
-                    TorleRix.Util.Log.SalvarLog(Path.Combine(TorleRix.Util.Funcoes.CurrentDirectory, "log"), $"{DateTime.Now:yyyyMMdd}-Vasilhame", $"{DateTime.Now:HH:mm:ss.fff} - Erro ao tentar Carregar os dados problema ao filtrar \n Detalhe: {ex.Message} \n Inner: {mensagem2} ", true, true);
+                    var inner = string.Empty;
+                    if (ex.InnerException != null) inner = ex.InnerException.Message;
+                    TorleRix.Util.Log.SalvarLog(Path.Combine(TorleRix.Util.Funcoes.CurrentDirectory, "log"), $"{DateTime.Now:yyyyMMdd}-Vasilhame", $"{DateTime.Now:HH:mm:ss.fff} - Erro ao tentar Carregar os dados problema ao filtrar \n Detalhe: {ex.Message} \n Inner: {inner} ", true, true);
                     return;
                 }
             }
