@@ -25,7 +25,7 @@ namespace JalviVan.Fit.Cadastros
             {
                 // Only the date part is used, so a title due today stays open until midnight no
                 // matter what time it is now.
-                var D = DateTime.Now.Date;
+                var hoje = DateTime.Now.Date;
                 System.Windows.Media.Brush foreColor = null;
                 var corSecundaria = (System.Windows.Media.SolidColorBrush)FindResource("Terciaria_Background");
                 string Status = string.Empty;
@@ -38,13 +38,13 @@ namespace JalviVan.Fit.Cadastros
                 // overdue once money remains after the due date. Any card with VRestante of zero
                 // or below counts as paid, whatever its date. For example, due yesterday with 50
                 // remaining is overdue, and due yesterday with 0 remaining is paid.
-                if (RetornoRel.DVencimento.Date >= D && RetornoRel.VRestante > 0)
+                if (RetornoRel.DVencimento.Date >= hoje && RetornoRel.VRestante > 0)
                 {
                     foreColor = (System.Windows.Media.Brush)FindResource("Secundaria_ForeColor");
                     TipoStatus = 0;
                     Status = "Em Aberto";
                 }
-                else if (RetornoRel.DVencimento.Date < D && RetornoRel.VRestante > 0)
+                else if (RetornoRel.DVencimento.Date < hoje && RetornoRel.VRestante > 0)
                 {
                     foreColor = (System.Windows.Media.Brush)FindResource("Terciaria_ForeColor");
                     // The overdue background is derived from the Terciaria_Background colour with
