@@ -106,135 +106,135 @@ namespace JalviVan.Fit.Cadastros
                 GridbtnCtrl.ColumnDefinitions.Add(GridbtnCtrlCol5);
                 GridbtnCtrl.ColumnDefinitions.Add(GridbtnCtrlCol6);
 
-                TextBlock GridbtnCtrlTxtMenu = new TextBlock();
-                // The register number is padded to three digits, so register 7 shows as "007".
-                GridbtnCtrlTxtMenu.Inlines.Add(new Run("CAIXA" + Environment.NewLine + xNumCaixa.ToString("000")));
-                GridbtnCtrlTxtMenu.FontSize = 20;
-                GridbtnCtrlTxtMenu.FontWeight = FontWeights.Bold;
-                GridbtnCtrlTxtMenu.Foreground = xStatusCorFont;
-                GridbtnCtrlTxtMenu.Margin = new Thickness(20, 0, 20, 0);
-                GridbtnCtrlTxtMenu.TextAlignment = TextAlignment.Center;
-                GridbtnCtrlTxtMenu.VerticalAlignment = VerticalAlignment.Center;
-                GridbtnCtrl.Children.Add(GridbtnCtrlTxtMenu);
                 TextBlock GridbtnCtrlTxtCaixa = new TextBlock();
-                GridbtnCtrlTxtCaixa.Inlines.Add(new Bold(new Run("Data: ")));
+                // The register number is padded to three digits, so register 7 shows as "007".
+                GridbtnCtrlTxtCaixa.Inlines.Add(new Run("CAIXA" + Environment.NewLine + xNumCaixa.ToString("000")));
+                GridbtnCtrlTxtCaixa.FontSize = 20;
+                GridbtnCtrlTxtCaixa.FontWeight = FontWeights.Bold;
+                GridbtnCtrlTxtCaixa.Foreground = xStatusCorFont;
+                GridbtnCtrlTxtCaixa.Margin = new Thickness(20, 0, 20, 0);
+                GridbtnCtrlTxtCaixa.TextAlignment = TextAlignment.Center;
+                GridbtnCtrlTxtCaixa.VerticalAlignment = VerticalAlignment.Center;
+                GridbtnCtrl.Children.Add(GridbtnCtrlTxtCaixa);
+                TextBlock GridbtnCtrlTxtData = new TextBlock();
+                GridbtnCtrlTxtData.Inlines.Add(new Bold(new Run("Data: ")));
                 // The date is formatted with a fixed dd/MM/yyyy pattern rather than the current
                 // culture, so 5 March 2024 shows as 05/03/2024.
-                GridbtnCtrlTxtCaixa.Inlines.Add(new Run(xData.ToString("dd/MM/yyyy")));
-                GridbtnCtrlTxtCaixa.FontSize = 17;
-                GridbtnCtrlTxtCaixa.Foreground = xStatusCorFont;
-                GridbtnCtrlTxtCaixa.Margin = new Thickness(10, 5, 10, 0);
-                GridbtnCtrlTxtCaixa.TextAlignment = TextAlignment.Center;
-                GridbtnCtrlTxtCaixa.VerticalAlignment = VerticalAlignment.Bottom;
-                GridbtnCtrl.Children.Add(GridbtnCtrlTxtCaixa);
-                TextBlock GridbtnCtrlTxtProd = new TextBlock();
-                GridbtnCtrlTxtProd.Inlines.Add(new Run(xTpMov + ": "));
-                GridbtnCtrlTxtProd.Inlines.Add(new Bold(new Run(xNNF.ToString())));
-                GridbtnCtrlTxtProd.Foreground = xStatusCorFont;
-                GridbtnCtrlTxtProd.TextAlignment = TextAlignment.Left;
-                GridbtnCtrlTxtProd.VerticalAlignment = VerticalAlignment.Top;
+                GridbtnCtrlTxtData.Inlines.Add(new Run(xData.ToString("dd/MM/yyyy")));
+                GridbtnCtrlTxtData.FontSize = 17;
+                GridbtnCtrlTxtData.Foreground = xStatusCorFont;
+                GridbtnCtrlTxtData.Margin = new Thickness(10, 5, 10, 0);
+                GridbtnCtrlTxtData.TextAlignment = TextAlignment.Center;
+                GridbtnCtrlTxtData.VerticalAlignment = VerticalAlignment.Bottom;
+                GridbtnCtrl.Children.Add(GridbtnCtrlTxtData);
+                TextBlock GridbtnCtrlTxtMov = new TextBlock();
+                GridbtnCtrlTxtMov.Inlines.Add(new Run(xTpMov + ": "));
+                GridbtnCtrlTxtMov.Inlines.Add(new Bold(new Run(xNNF.ToString())));
+                GridbtnCtrlTxtMov.Foreground = xStatusCorFont;
+                GridbtnCtrlTxtMov.TextAlignment = TextAlignment.Left;
+                GridbtnCtrlTxtMov.VerticalAlignment = VerticalAlignment.Top;
 
-                GridbtnCtrlTxtProd.Margin = new Thickness(10, 0, 10, 0);
-                GridbtnCtrlTxtProd.FontSize = 17;
-                GridbtnCtrl.Children.Add(GridbtnCtrlTxtProd);
+                GridbtnCtrlTxtMov.Margin = new Thickness(10, 0, 10, 0);
+                GridbtnCtrlTxtMov.FontSize = 17;
+                GridbtnCtrl.Children.Add(GridbtnCtrlTxtMov);
 
-                TextBlock GridbtnCtrlTxtDesg = new TextBlock();
+                TextBlock GridbtnCtrlTxtCodigo = new TextBlock();
 
                 // An empty or null product code shows the label "Sem Código" instead of an empty
                 // "Código:" line.
                 if (string.IsNullOrEmpty(xCodProduto))
                 {
-                    GridbtnCtrlTxtDesg.Inlines.Add(new Bold(new Run("Sem Código")));
+                    GridbtnCtrlTxtCodigo.Inlines.Add(new Bold(new Run("Sem Código")));
                 }
                 else
                 {
-                    GridbtnCtrlTxtDesg.Inlines.Add(new Run("Código: "));
-                    GridbtnCtrlTxtDesg.Inlines.Add(new Bold(new Run(xCodProduto)));
+                    GridbtnCtrlTxtCodigo.Inlines.Add(new Run("Código: "));
+                    GridbtnCtrlTxtCodigo.Inlines.Add(new Bold(new Run(xCodProduto)));
                 }
 
-                GridbtnCtrlTxtDesg.FontSize = 17;
-                GridbtnCtrlTxtDesg.Foreground = xStatusCorFont;
-                GridbtnCtrlTxtDesg.Margin = new Thickness(10, 0, 10, 0);
-                GridbtnCtrlTxtDesg.TextWrapping = TextWrapping.NoWrap;
-                GridbtnCtrlTxtDesg.TextTrimming = TextTrimming.CharacterEllipsis;
-                GridbtnCtrlTxtDesg.VerticalAlignment = VerticalAlignment.Bottom;
-                GridbtnCtrl.Children.Add(GridbtnCtrlTxtDesg);
-                TextBlock GridbtnCtrlTxtComprador = new TextBlock();
-                GridbtnCtrlTxtComprador.Inlines.Add(new Bold(new Run(xProd)));
-                GridbtnCtrlTxtComprador.FontSize = 19;
-                GridbtnCtrlTxtComprador.Foreground = xStatusCorFont;
-                GridbtnCtrlTxtComprador.Margin = new Thickness(10, 0, 10, 5);
-                GridbtnCtrlTxtComprador.TextWrapping = TextWrapping.NoWrap;
-                GridbtnCtrlTxtComprador.TextTrimming = TextTrimming.CharacterEllipsis;
-                GridbtnCtrlTxtComprador.VerticalAlignment = VerticalAlignment.Bottom;
-                GridbtnCtrl.Children.Add(GridbtnCtrlTxtComprador);
-                TextBlock GridbtnCtrlTxtEntrada = new TextBlock();
-                GridbtnCtrlTxtEntrada.Text = Configuracoes.RetornaQuantidade(xQCom) + " itens(s)";
-                GridbtnCtrlTxtEntrada.FontSize = 21;
-                GridbtnCtrlTxtEntrada.Foreground = xStatusCorFont;
-                GridbtnCtrlTxtEntrada.Margin = new Thickness(15, 0, 15, 0);
-                GridbtnCtrlTxtEntrada.TextAlignment = TextAlignment.Right;
-                GridbtnCtrlTxtEntrada.TextWrapping = TextWrapping.NoWrap;
-                GridbtnCtrlTxtEntrada.TextTrimming = TextTrimming.CharacterEllipsis;
-                GridbtnCtrlTxtEntrada.VerticalAlignment = VerticalAlignment.Center;
-                GridbtnCtrl.Children.Add(GridbtnCtrlTxtEntrada);
-                TextBlock GridbtnCtrlTxtEntrada2 = new TextBlock();
-                GridbtnCtrlTxtEntrada2.Inlines.Add(new Run("Valor de venda"));
-                GridbtnCtrlTxtEntrada2.FontSize = 12;
-                GridbtnCtrlTxtEntrada2.FontWeight = FontWeights.Bold;
-                GridbtnCtrlTxtEntrada2.Foreground = xStatusCorFont;
-                GridbtnCtrlTxtEntrada2.Margin = new Thickness(15, 0, 15, 0);
-                GridbtnCtrlTxtEntrada2.TextAlignment = TextAlignment.Right;
-                GridbtnCtrlTxtEntrada2.TextWrapping = TextWrapping.NoWrap;
-                GridbtnCtrlTxtEntrada2.TextTrimming = TextTrimming.CharacterEllipsis;
-                GridbtnCtrlTxtEntrada2.VerticalAlignment = VerticalAlignment.Center;
-                GridbtnCtrl.Children.Add(GridbtnCtrlTxtEntrada2);
+                GridbtnCtrlTxtCodigo.FontSize = 17;
+                GridbtnCtrlTxtCodigo.Foreground = xStatusCorFont;
+                GridbtnCtrlTxtCodigo.Margin = new Thickness(10, 0, 10, 0);
+                GridbtnCtrlTxtCodigo.TextWrapping = TextWrapping.NoWrap;
+                GridbtnCtrlTxtCodigo.TextTrimming = TextTrimming.CharacterEllipsis;
+                GridbtnCtrlTxtCodigo.VerticalAlignment = VerticalAlignment.Bottom;
+                GridbtnCtrl.Children.Add(GridbtnCtrlTxtCodigo);
+                TextBlock GridbtnCtrlTxtDescricao = new TextBlock();
+                GridbtnCtrlTxtDescricao.Inlines.Add(new Bold(new Run(xProd)));
+                GridbtnCtrlTxtDescricao.FontSize = 19;
+                GridbtnCtrlTxtDescricao.Foreground = xStatusCorFont;
+                GridbtnCtrlTxtDescricao.Margin = new Thickness(10, 0, 10, 5);
+                GridbtnCtrlTxtDescricao.TextWrapping = TextWrapping.NoWrap;
+                GridbtnCtrlTxtDescricao.TextTrimming = TextTrimming.CharacterEllipsis;
+                GridbtnCtrlTxtDescricao.VerticalAlignment = VerticalAlignment.Bottom;
+                GridbtnCtrl.Children.Add(GridbtnCtrlTxtDescricao);
+                TextBlock GridbtnCtrlTxtQtde = new TextBlock();
+                GridbtnCtrlTxtQtde.Text = Configuracoes.RetornaQuantidade(xQCom) + " itens(s)";
+                GridbtnCtrlTxtQtde.FontSize = 21;
+                GridbtnCtrlTxtQtde.Foreground = xStatusCorFont;
+                GridbtnCtrlTxtQtde.Margin = new Thickness(15, 0, 15, 0);
+                GridbtnCtrlTxtQtde.TextAlignment = TextAlignment.Right;
+                GridbtnCtrlTxtQtde.TextWrapping = TextWrapping.NoWrap;
+                GridbtnCtrlTxtQtde.TextTrimming = TextTrimming.CharacterEllipsis;
+                GridbtnCtrlTxtQtde.VerticalAlignment = VerticalAlignment.Center;
+                GridbtnCtrl.Children.Add(GridbtnCtrlTxtQtde);
+                TextBlock GridbtnCtrlTxtValorLabel = new TextBlock();
+                GridbtnCtrlTxtValorLabel.Inlines.Add(new Run("Valor de venda"));
+                GridbtnCtrlTxtValorLabel.FontSize = 12;
+                GridbtnCtrlTxtValorLabel.FontWeight = FontWeights.Bold;
+                GridbtnCtrlTxtValorLabel.Foreground = xStatusCorFont;
+                GridbtnCtrlTxtValorLabel.Margin = new Thickness(15, 0, 15, 0);
+                GridbtnCtrlTxtValorLabel.TextAlignment = TextAlignment.Right;
+                GridbtnCtrlTxtValorLabel.TextWrapping = TextWrapping.NoWrap;
+                GridbtnCtrlTxtValorLabel.TextTrimming = TextTrimming.CharacterEllipsis;
+                GridbtnCtrlTxtValorLabel.VerticalAlignment = VerticalAlignment.Center;
+                GridbtnCtrl.Children.Add(GridbtnCtrlTxtValorLabel);
 
-                TextBlock GridbtnCtrlTxtSaida = new TextBlock();
+                TextBlock GridbtnCtrlTxtValor = new TextBlock();
                 // If the value text comes back null, it is replaced with an empty string so the
                 // Run still gets text.
-                GridbtnCtrlTxtSaida.Inlines.Add(new Bold(new Run(Configuracoes.RetornaValor(xVProd, 2) ?? "")));
-                GridbtnCtrlTxtSaida.FontSize = 26;
-                GridbtnCtrlTxtSaida.FontWeight = FontWeights.Bold;
-                GridbtnCtrlTxtSaida.Foreground = xStatusCorFont;
-                GridbtnCtrlTxtSaida.Margin = new Thickness(15, 0, 15, 0);
-                GridbtnCtrlTxtSaida.TextAlignment = TextAlignment.Right;
-                GridbtnCtrlTxtSaida.TextWrapping = TextWrapping.NoWrap;
-                GridbtnCtrlTxtSaida.TextTrimming = TextTrimming.CharacterEllipsis;
-                GridbtnCtrlTxtSaida.VerticalAlignment = VerticalAlignment.Center;
-                GridbtnCtrl.Children.Add(GridbtnCtrlTxtSaida);
+                GridbtnCtrlTxtValor.Inlines.Add(new Bold(new Run(Configuracoes.RetornaValor(xVProd, 2) ?? "")));
+                GridbtnCtrlTxtValor.FontSize = 26;
+                GridbtnCtrlTxtValor.FontWeight = FontWeights.Bold;
+                GridbtnCtrlTxtValor.Foreground = xStatusCorFont;
+                GridbtnCtrlTxtValor.Margin = new Thickness(15, 0, 15, 0);
+                GridbtnCtrlTxtValor.TextAlignment = TextAlignment.Right;
+                GridbtnCtrlTxtValor.TextWrapping = TextWrapping.NoWrap;
+                GridbtnCtrlTxtValor.TextTrimming = TextTrimming.CharacterEllipsis;
+                GridbtnCtrlTxtValor.VerticalAlignment = VerticalAlignment.Center;
+                GridbtnCtrl.Children.Add(GridbtnCtrlTxtValor);
 
                 // Six equal star rows let text blocks overlap in the same column by sharing rows.
                 // In column 2, the date spans rows 0–2 and the document number spans rows 3–5. In
                 // column 5, the "Valor de venda" caption spans rows 0–1 and the amount spans rows
                 // 2–5. Changing a row or span here moves text across the whole card.
-                Grid.SetRow(GridbtnCtrlTxtMenu, 0);
                 Grid.SetRow(GridbtnCtrlTxtCaixa, 0);
-                Grid.SetRow(GridbtnCtrlTxtProd, 3);
-                Grid.SetRow(GridbtnCtrlTxtDesg, 0);
-                Grid.SetRow(GridbtnCtrlTxtComprador, 3);
-                Grid.SetRow(GridbtnCtrlTxtEntrada, 0);
-                Grid.SetRow(GridbtnCtrlTxtSaida, 2);
-                Grid.SetRow(GridbtnCtrlTxtEntrada2, 0);
+                Grid.SetRow(GridbtnCtrlTxtData, 0);
+                Grid.SetRow(GridbtnCtrlTxtMov, 3);
+                Grid.SetRow(GridbtnCtrlTxtCodigo, 0);
+                Grid.SetRow(GridbtnCtrlTxtDescricao, 3);
+                Grid.SetRow(GridbtnCtrlTxtQtde, 0);
+                Grid.SetRow(GridbtnCtrlTxtValor, 2);
+                Grid.SetRow(GridbtnCtrlTxtValorLabel, 0);
                 // The register label and the quantity both span all six rows, so that together
                 // with Center vertical alignment they sit in the middle of the card's height.
-                Grid.SetRowSpan(GridbtnCtrlTxtMenu, 6);
-                Grid.SetRowSpan(GridbtnCtrlTxtCaixa, 3);
-                Grid.SetRowSpan(GridbtnCtrlTxtProd, 3);
-                Grid.SetRowSpan(GridbtnCtrlTxtDesg, 3);
-                Grid.SetRowSpan(GridbtnCtrlTxtSaida, 4);
-                Grid.SetRowSpan(GridbtnCtrlTxtEntrada, 6);
-                Grid.SetRowSpan(GridbtnCtrlTxtComprador, 6);
-                Grid.SetRowSpan(GridbtnCtrlTxtEntrada2, 2);
+                Grid.SetRowSpan(GridbtnCtrlTxtCaixa, 6);
+                Grid.SetRowSpan(GridbtnCtrlTxtData, 3);
+                Grid.SetRowSpan(GridbtnCtrlTxtMov, 3);
+                Grid.SetRowSpan(GridbtnCtrlTxtCodigo, 3);
+                Grid.SetRowSpan(GridbtnCtrlTxtValor, 4);
+                Grid.SetRowSpan(GridbtnCtrlTxtQtde, 6);
+                Grid.SetRowSpan(GridbtnCtrlTxtDescricao, 6);
+                Grid.SetRowSpan(GridbtnCtrlTxtValorLabel, 2);
 
-                Grid.SetColumn(GridbtnCtrlTxtMenu, 1);
-                Grid.SetColumn(GridbtnCtrlTxtCaixa, 2);
-                Grid.SetColumn(GridbtnCtrlTxtProd, 2);
-                Grid.SetColumn(GridbtnCtrlTxtDesg, 3);
-                Grid.SetColumn(GridbtnCtrlTxtComprador, 3);
-                Grid.SetColumn(GridbtnCtrlTxtEntrada, 4);
-                Grid.SetColumn(GridbtnCtrlTxtSaida, 5);
-                Grid.SetColumn(GridbtnCtrlTxtEntrada2, 5);
+                Grid.SetColumn(GridbtnCtrlTxtCaixa, 1);
+                Grid.SetColumn(GridbtnCtrlTxtData, 2);
+                Grid.SetColumn(GridbtnCtrlTxtMov, 2);
+                Grid.SetColumn(GridbtnCtrlTxtCodigo, 3);
+                Grid.SetColumn(GridbtnCtrlTxtDescricao, 3);
+                Grid.SetColumn(GridbtnCtrlTxtQtde, 4);
+                Grid.SetColumn(GridbtnCtrlTxtValor, 5);
+                Grid.SetColumn(GridbtnCtrlTxtValorLabel, 5);
 
                 BtnBase.Content = GridbtnCtrl;
 
@@ -298,101 +298,101 @@ namespace JalviVan.Fit.Cadastros
                 GridbtnCtrl.ColumnDefinitions.Add(GridbtnCtrlCol2);
                 GridbtnCtrl.ColumnDefinitions.Add(GridbtnCtrlCol3);
 
-                TextBlock GridbtnCtrlTxtDesg = new TextBlock();
+                TextBlock GridbtnCtrlTxtCodigo = new TextBlock();
                 if (String.IsNullOrEmpty(RetornoRel.CodProd))
                 {
-                    GridbtnCtrlTxtDesg.Inlines.Add(new Bold(new Run("Sem Código")));
+                    GridbtnCtrlTxtCodigo.Inlines.Add(new Bold(new Run("Sem Código")));
                 }
                 else
                 {
-                    GridbtnCtrlTxtDesg.Inlines.Add(new Run("Código: "));
-                    GridbtnCtrlTxtDesg.Inlines.Add(new Bold(new Run(RetornoRel.CodProd)));
+                    GridbtnCtrlTxtCodigo.Inlines.Add(new Run("Código: "));
+                    GridbtnCtrlTxtCodigo.Inlines.Add(new Bold(new Run(RetornoRel.CodProd)));
                 }
 
-                GridbtnCtrlTxtDesg.FontSize = 19;
-                GridbtnCtrlTxtDesg.Foreground = (SolidColorBrush)FindResource("Terciaria_ForeColor");
+                GridbtnCtrlTxtCodigo.FontSize = 19;
+                GridbtnCtrlTxtCodigo.Foreground = (SolidColorBrush)FindResource("Terciaria_ForeColor");
                 // The -3 bottom margin here, together with the negative top margins on the lower
                 // texts, pulls each caption and its value closer than the row split alone would
                 // place them.
-                GridbtnCtrlTxtDesg.Margin = new Thickness(10, 5, 10, -3);
-                GridbtnCtrlTxtDesg.TextWrapping = TextWrapping.NoWrap;
-                GridbtnCtrlTxtDesg.TextTrimming = TextTrimming.CharacterEllipsis;
-                GridbtnCtrlTxtDesg.VerticalAlignment = VerticalAlignment.Bottom;
+                GridbtnCtrlTxtCodigo.Margin = new Thickness(10, 5, 10, -3);
+                GridbtnCtrlTxtCodigo.TextWrapping = TextWrapping.NoWrap;
+                GridbtnCtrlTxtCodigo.TextTrimming = TextTrimming.CharacterEllipsis;
+                GridbtnCtrlTxtCodigo.VerticalAlignment = VerticalAlignment.Bottom;
 
-                GridbtnCtrl.Children.Add(GridbtnCtrlTxtDesg);
-                TextBlock GridbtnCtrlTxtComprador = new TextBlock();
-                GridbtnCtrlTxtComprador.Inlines.Add(new Run(RetornoRel.DescProd));
-                GridbtnCtrlTxtComprador.FontSize = 25;
-                GridbtnCtrlTxtComprador.Foreground = (SolidColorBrush)FindResource("Terciaria_ForeColor");
-                GridbtnCtrlTxtComprador.Margin = new Thickness(10, -2, 10, 0);
-                GridbtnCtrlTxtComprador.TextWrapping = TextWrapping.NoWrap;
-                GridbtnCtrlTxtComprador.TextTrimming = TextTrimming.CharacterEllipsis;
-                GridbtnCtrlTxtComprador.VerticalAlignment = VerticalAlignment.Top;
+                GridbtnCtrl.Children.Add(GridbtnCtrlTxtCodigo);
+                TextBlock GridbtnCtrlTxtDescricao = new TextBlock();
+                GridbtnCtrlTxtDescricao.Inlines.Add(new Run(RetornoRel.DescProd));
+                GridbtnCtrlTxtDescricao.FontSize = 25;
+                GridbtnCtrlTxtDescricao.Foreground = (SolidColorBrush)FindResource("Terciaria_ForeColor");
+                GridbtnCtrlTxtDescricao.Margin = new Thickness(10, -2, 10, 0);
+                GridbtnCtrlTxtDescricao.TextWrapping = TextWrapping.NoWrap;
+                GridbtnCtrlTxtDescricao.TextTrimming = TextTrimming.CharacterEllipsis;
+                GridbtnCtrlTxtDescricao.VerticalAlignment = VerticalAlignment.Top;
 
-                GridbtnCtrl.Children.Add(GridbtnCtrlTxtComprador);
+                GridbtnCtrl.Children.Add(GridbtnCtrlTxtDescricao);
 
-                TextBlock GridbtnCtrlTxtEntrada = new TextBlock();
-                GridbtnCtrlTxtEntrada.Text = "Qtde";
-                GridbtnCtrlTxtEntrada.FontSize = 15;
-                GridbtnCtrlTxtEntrada.Foreground = (SolidColorBrush)FindResource("Terciaria_ForeColor");
-                GridbtnCtrlTxtEntrada.Margin = new Thickness(15, 0, 15, 0);
-                GridbtnCtrlTxtEntrada.TextAlignment = TextAlignment.Right;
-                GridbtnCtrlTxtEntrada.TextWrapping = TextWrapping.NoWrap;
-                GridbtnCtrlTxtEntrada.TextTrimming = TextTrimming.CharacterEllipsis;
-                GridbtnCtrlTxtEntrada.VerticalAlignment = VerticalAlignment.Bottom;
+                TextBlock GridbtnCtrlTxtQtde = new TextBlock();
+                GridbtnCtrlTxtQtde.Text = "Qtde";
+                GridbtnCtrlTxtQtde.FontSize = 15;
+                GridbtnCtrlTxtQtde.Foreground = (SolidColorBrush)FindResource("Terciaria_ForeColor");
+                GridbtnCtrlTxtQtde.Margin = new Thickness(15, 0, 15, 0);
+                GridbtnCtrlTxtQtde.TextAlignment = TextAlignment.Right;
+                GridbtnCtrlTxtQtde.TextWrapping = TextWrapping.NoWrap;
+                GridbtnCtrlTxtQtde.TextTrimming = TextTrimming.CharacterEllipsis;
+                GridbtnCtrlTxtQtde.VerticalAlignment = VerticalAlignment.Bottom;
 
-                GridbtnCtrl.Children.Add(GridbtnCtrlTxtEntrada);
+                GridbtnCtrl.Children.Add(GridbtnCtrlTxtQtde);
 
-                TextBlock GridbtnCtrlTxtEntradaValor = new TextBlock();
-                GridbtnCtrlTxtEntradaValor.Text = Configuracoes.RetornaQuantidade(RetornoRel.QProd);
-                GridbtnCtrlTxtEntradaValor.FontSize = 25;
-                GridbtnCtrlTxtEntradaValor.Foreground = (SolidColorBrush)FindResource("Terciaria_ForeColor");
-                GridbtnCtrlTxtEntradaValor.Margin = new Thickness(15, -5, 15, 0);
-                GridbtnCtrlTxtEntradaValor.TextAlignment = TextAlignment.Right;
-                GridbtnCtrlTxtEntradaValor.TextWrapping = TextWrapping.NoWrap;
-                GridbtnCtrlTxtEntradaValor.TextTrimming = TextTrimming.CharacterEllipsis;
-                GridbtnCtrlTxtEntradaValor.VerticalAlignment = VerticalAlignment.Top;
+                TextBlock GridbtnCtrlTxtQtdeValor = new TextBlock();
+                GridbtnCtrlTxtQtdeValor.Text = Configuracoes.RetornaQuantidade(RetornoRel.QProd);
+                GridbtnCtrlTxtQtdeValor.FontSize = 25;
+                GridbtnCtrlTxtQtdeValor.Foreground = (SolidColorBrush)FindResource("Terciaria_ForeColor");
+                GridbtnCtrlTxtQtdeValor.Margin = new Thickness(15, -5, 15, 0);
+                GridbtnCtrlTxtQtdeValor.TextAlignment = TextAlignment.Right;
+                GridbtnCtrlTxtQtdeValor.TextWrapping = TextWrapping.NoWrap;
+                GridbtnCtrlTxtQtdeValor.TextTrimming = TextTrimming.CharacterEllipsis;
+                GridbtnCtrlTxtQtdeValor.VerticalAlignment = VerticalAlignment.Top;
 
-                GridbtnCtrl.Children.Add(GridbtnCtrlTxtEntradaValor);
+                GridbtnCtrl.Children.Add(GridbtnCtrlTxtQtdeValor);
 
-                TextBlock GridbtnCtrlTxtSaida = new TextBlock();
-                GridbtnCtrlTxtSaida.Text = "Valor total";
-                GridbtnCtrlTxtSaida.FontSize = 15;
-                GridbtnCtrlTxtSaida.Foreground = (SolidColorBrush)FindResource("Terciaria_ForeColor");
-                GridbtnCtrlTxtSaida.Margin = new Thickness(15, 0, 15, 0);
-                GridbtnCtrlTxtSaida.TextAlignment = TextAlignment.Right;
-                GridbtnCtrlTxtSaida.TextWrapping = TextWrapping.NoWrap;
-                GridbtnCtrlTxtSaida.TextTrimming = TextTrimming.CharacterEllipsis;
-                GridbtnCtrlTxtSaida.VerticalAlignment = VerticalAlignment.Bottom;
+                TextBlock GridbtnCtrlTxtTotal = new TextBlock();
+                GridbtnCtrlTxtTotal.Text = "Valor total";
+                GridbtnCtrlTxtTotal.FontSize = 15;
+                GridbtnCtrlTxtTotal.Foreground = (SolidColorBrush)FindResource("Terciaria_ForeColor");
+                GridbtnCtrlTxtTotal.Margin = new Thickness(15, 0, 15, 0);
+                GridbtnCtrlTxtTotal.TextAlignment = TextAlignment.Right;
+                GridbtnCtrlTxtTotal.TextWrapping = TextWrapping.NoWrap;
+                GridbtnCtrlTxtTotal.TextTrimming = TextTrimming.CharacterEllipsis;
+                GridbtnCtrlTxtTotal.VerticalAlignment = VerticalAlignment.Bottom;
 
-                GridbtnCtrl.Children.Add(GridbtnCtrlTxtSaida);
+                GridbtnCtrl.Children.Add(GridbtnCtrlTxtTotal);
 
-                TextBlock GridbtnCtrlTxtSaidaValor = new TextBlock();
-                GridbtnCtrlTxtSaidaValor.Text = Configuracoes.RetornaValor(RetornoRel.VTot, 2);
-                GridbtnCtrlTxtSaidaValor.FontSize = 25;
-                GridbtnCtrlTxtSaidaValor.FontWeight = FontWeights.Bold;
-                GridbtnCtrlTxtSaidaValor.Foreground = (SolidColorBrush)FindResource("Terciaria_ForeColor");
-                GridbtnCtrlTxtSaidaValor.Margin = new Thickness(15, -5, 15, 0);
-                GridbtnCtrlTxtSaidaValor.TextAlignment = TextAlignment.Right;
-                GridbtnCtrlTxtSaidaValor.TextWrapping = TextWrapping.NoWrap;
-                GridbtnCtrlTxtSaidaValor.TextTrimming = TextTrimming.CharacterEllipsis;
-                GridbtnCtrlTxtSaidaValor.VerticalAlignment = VerticalAlignment.Top;
+                TextBlock GridbtnCtrlTxtTotalValor = new TextBlock();
+                GridbtnCtrlTxtTotalValor.Text = Configuracoes.RetornaValor(RetornoRel.VTot, 2);
+                GridbtnCtrlTxtTotalValor.FontSize = 25;
+                GridbtnCtrlTxtTotalValor.FontWeight = FontWeights.Bold;
+                GridbtnCtrlTxtTotalValor.Foreground = (SolidColorBrush)FindResource("Terciaria_ForeColor");
+                GridbtnCtrlTxtTotalValor.Margin = new Thickness(15, -5, 15, 0);
+                GridbtnCtrlTxtTotalValor.TextAlignment = TextAlignment.Right;
+                GridbtnCtrlTxtTotalValor.TextWrapping = TextWrapping.NoWrap;
+                GridbtnCtrlTxtTotalValor.TextTrimming = TextTrimming.CharacterEllipsis;
+                GridbtnCtrlTxtTotalValor.VerticalAlignment = VerticalAlignment.Top;
 
-                GridbtnCtrl.Children.Add(GridbtnCtrlTxtSaidaValor);
+                GridbtnCtrl.Children.Add(GridbtnCtrlTxtTotalValor);
 
-                Grid.SetRow(GridbtnCtrlTxtDesg, 0);
-                Grid.SetRow(GridbtnCtrlTxtComprador, 1);
-                Grid.SetRow(GridbtnCtrlTxtEntrada, 0);
-                Grid.SetRow(GridbtnCtrlTxtEntradaValor, 1);
-                Grid.SetRow(GridbtnCtrlTxtSaida, 0);
-                Grid.SetRow(GridbtnCtrlTxtSaidaValor, 1);
+                Grid.SetRow(GridbtnCtrlTxtCodigo, 0);
+                Grid.SetRow(GridbtnCtrlTxtDescricao, 1);
+                Grid.SetRow(GridbtnCtrlTxtQtde, 0);
+                Grid.SetRow(GridbtnCtrlTxtQtdeValor, 1);
+                Grid.SetRow(GridbtnCtrlTxtTotal, 0);
+                Grid.SetRow(GridbtnCtrlTxtTotalValor, 1);
 
-                Grid.SetColumn(GridbtnCtrlTxtDesg, 0);
-                Grid.SetColumn(GridbtnCtrlTxtComprador, 0);
-                Grid.SetColumn(GridbtnCtrlTxtSaida, 2);
-                Grid.SetColumn(GridbtnCtrlTxtSaidaValor, 2);
-                Grid.SetColumn(GridbtnCtrlTxtEntradaValor, 1);
-                Grid.SetColumn(GridbtnCtrlTxtEntrada, 1);
+                Grid.SetColumn(GridbtnCtrlTxtCodigo, 0);
+                Grid.SetColumn(GridbtnCtrlTxtDescricao, 0);
+                Grid.SetColumn(GridbtnCtrlTxtTotal, 2);
+                Grid.SetColumn(GridbtnCtrlTxtTotalValor, 2);
+                Grid.SetColumn(GridbtnCtrlTxtQtdeValor, 1);
+                Grid.SetColumn(GridbtnCtrlTxtQtde, 1);
                 BtnBase.Content = GridbtnCtrl;
 
                 return BtnBase;
