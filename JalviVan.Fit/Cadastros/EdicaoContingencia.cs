@@ -358,10 +358,9 @@ namespace JalviVan.Fit.Cadastros
 
 
         /// <summary>
-        /// The xDt parameter is the grid and hides the DataTable property of the same name. The
-        /// UPDATE runs on its own SqlConnection built from conexao's connection string.
+        /// The UPDATE runs on its own SqlConnection built from conexao's connection string.
         /// </summary>
-        private void EditartbMovDados(DataGridView xDt)
+        private void EditartbMovDados(DataGridView xGrid)
         {
             Conexao conexao = new Conexao();
             System.Data.SqlClient.SqlConnection conn = null;
@@ -420,41 +419,41 @@ namespace JalviVan.Fit.Cadastros
                 // Cells 0 to 34 follow the explicit column list of the SELECT in
                 // PopularTbMovDados, so both lists must change together. The 35 cells plus the
                 // clock value below make 36 parameters.
-                cmd.Parameters.AddWithValue("@mov_idMov", xDt.CurrentRow.Cells[0].Value);
-                cmd.Parameters.AddWithValue("@mov_idSessao", xDt.CurrentRow.Cells[1].Value);
-                cmd.Parameters.AddWithValue("@mov_idEmit", xDt.CurrentRow.Cells[2].Value);
-                cmd.Parameters.AddWithValue("@mov_idTransp", xDt.CurrentRow.Cells[3].Value);
-                cmd.Parameters.AddWithValue("@mov_idOperador", xDt.CurrentRow.Cells[4].Value);
-                cmd.Parameters.AddWithValue("@mov_tpMov", xDt.CurrentRow.Cells[5].Value);
-                cmd.Parameters.AddWithValue("@mov_versao", xDt.CurrentRow.Cells[6].Value);
-                cmd.Parameters.AddWithValue("@mov_id", xDt.CurrentRow.Cells[7].Value);
-                cmd.Parameters.AddWithValue("@mov_cUf", xDt.CurrentRow.Cells[8].Value);
-                cmd.Parameters.AddWithValue("@mov_cNf", xDt.CurrentRow.Cells[9].Value);
-                cmd.Parameters.AddWithValue("@mov_natOp", xDt.CurrentRow.Cells[10].Value);
-                cmd.Parameters.AddWithValue("@mov_indPag", xDt.CurrentRow.Cells[11].Value);
-                cmd.Parameters.AddWithValue("@mov_mod", xDt.CurrentRow.Cells[12].Value);
-                cmd.Parameters.AddWithValue("@mov_serie", xDt.CurrentRow.Cells[13].Value);
-                cmd.Parameters.AddWithValue("@mov_nNf", xDt.CurrentRow.Cells[14].Value);
-                cmd.Parameters.AddWithValue("@mov_dhEmi", xDt.CurrentRow.Cells[15].Value);
-                cmd.Parameters.AddWithValue("@mov_dhSaiEnt", xDt.CurrentRow.Cells[16].Value);
-                cmd.Parameters.AddWithValue("@mov_tpNF", xDt.CurrentRow.Cells[17].Value);
-                cmd.Parameters.AddWithValue("@mov_idDest", xDt.CurrentRow.Cells[18].Value);
-                cmd.Parameters.AddWithValue("@mov_cMunFG", xDt.CurrentRow.Cells[19].Value);
-                cmd.Parameters.AddWithValue("@mov_tpImp", xDt.CurrentRow.Cells[20].Value);
-                cmd.Parameters.AddWithValue("@mov_tpEmis", xDt.CurrentRow.Cells[21].Value);
-                cmd.Parameters.AddWithValue("@mov_cDV", xDt.CurrentRow.Cells[22].Value);
-                cmd.Parameters.AddWithValue("@mov_tpAmb", xDt.CurrentRow.Cells[23].Value);
-                cmd.Parameters.AddWithValue("@mov_finNFe", xDt.CurrentRow.Cells[24].Value);
-                cmd.Parameters.AddWithValue("@mov_indFinal", xDt.CurrentRow.Cells[25].Value);
-                cmd.Parameters.AddWithValue("@mov_indPres", xDt.CurrentRow.Cells[26].Value);
-                cmd.Parameters.AddWithValue("@mov_verProc", xDt.CurrentRow.Cells[27].Value);
-                cmd.Parameters.AddWithValue("@mov_schema", xDt.CurrentRow.Cells[28].Value);
-                cmd.Parameters.AddWithValue("@mov_infCpl", xDt.CurrentRow.Cells[29].Value);
-                cmd.Parameters.AddWithValue("@mov_infAdFisco", xDt.CurrentRow.Cells[30].Value);
-                cmd.Parameters.AddWithValue("@mov_indIntermed", xDt.CurrentRow.Cells[31].Value);
-                cmd.Parameters.AddWithValue("@mov_infInterDoc", xDt.CurrentRow.Cells[32].Value);
-                cmd.Parameters.AddWithValue("@mov_infInterIdCadTran", xDt.CurrentRow.Cells[33].Value);
-                cmd.Parameters.AddWithValue("@mov_nroIdentificacao", xDt.CurrentRow.Cells[34].Value);
+                cmd.Parameters.AddWithValue("@mov_idMov", xGrid.CurrentRow.Cells[0].Value);
+                cmd.Parameters.AddWithValue("@mov_idSessao", xGrid.CurrentRow.Cells[1].Value);
+                cmd.Parameters.AddWithValue("@mov_idEmit", xGrid.CurrentRow.Cells[2].Value);
+                cmd.Parameters.AddWithValue("@mov_idTransp", xGrid.CurrentRow.Cells[3].Value);
+                cmd.Parameters.AddWithValue("@mov_idOperador", xGrid.CurrentRow.Cells[4].Value);
+                cmd.Parameters.AddWithValue("@mov_tpMov", xGrid.CurrentRow.Cells[5].Value);
+                cmd.Parameters.AddWithValue("@mov_versao", xGrid.CurrentRow.Cells[6].Value);
+                cmd.Parameters.AddWithValue("@mov_id", xGrid.CurrentRow.Cells[7].Value);
+                cmd.Parameters.AddWithValue("@mov_cUf", xGrid.CurrentRow.Cells[8].Value);
+                cmd.Parameters.AddWithValue("@mov_cNf", xGrid.CurrentRow.Cells[9].Value);
+                cmd.Parameters.AddWithValue("@mov_natOp", xGrid.CurrentRow.Cells[10].Value);
+                cmd.Parameters.AddWithValue("@mov_indPag", xGrid.CurrentRow.Cells[11].Value);
+                cmd.Parameters.AddWithValue("@mov_mod", xGrid.CurrentRow.Cells[12].Value);
+                cmd.Parameters.AddWithValue("@mov_serie", xGrid.CurrentRow.Cells[13].Value);
+                cmd.Parameters.AddWithValue("@mov_nNf", xGrid.CurrentRow.Cells[14].Value);
+                cmd.Parameters.AddWithValue("@mov_dhEmi", xGrid.CurrentRow.Cells[15].Value);
+                cmd.Parameters.AddWithValue("@mov_dhSaiEnt", xGrid.CurrentRow.Cells[16].Value);
+                cmd.Parameters.AddWithValue("@mov_tpNF", xGrid.CurrentRow.Cells[17].Value);
+                cmd.Parameters.AddWithValue("@mov_idDest", xGrid.CurrentRow.Cells[18].Value);
+                cmd.Parameters.AddWithValue("@mov_cMunFG", xGrid.CurrentRow.Cells[19].Value);
+                cmd.Parameters.AddWithValue("@mov_tpImp", xGrid.CurrentRow.Cells[20].Value);
+                cmd.Parameters.AddWithValue("@mov_tpEmis", xGrid.CurrentRow.Cells[21].Value);
+                cmd.Parameters.AddWithValue("@mov_cDV", xGrid.CurrentRow.Cells[22].Value);
+                cmd.Parameters.AddWithValue("@mov_tpAmb", xGrid.CurrentRow.Cells[23].Value);
+                cmd.Parameters.AddWithValue("@mov_finNFe", xGrid.CurrentRow.Cells[24].Value);
+                cmd.Parameters.AddWithValue("@mov_indFinal", xGrid.CurrentRow.Cells[25].Value);
+                cmd.Parameters.AddWithValue("@mov_indPres", xGrid.CurrentRow.Cells[26].Value);
+                cmd.Parameters.AddWithValue("@mov_verProc", xGrid.CurrentRow.Cells[27].Value);
+                cmd.Parameters.AddWithValue("@mov_schema", xGrid.CurrentRow.Cells[28].Value);
+                cmd.Parameters.AddWithValue("@mov_infCpl", xGrid.CurrentRow.Cells[29].Value);
+                cmd.Parameters.AddWithValue("@mov_infAdFisco", xGrid.CurrentRow.Cells[30].Value);
+                cmd.Parameters.AddWithValue("@mov_indIntermed", xGrid.CurrentRow.Cells[31].Value);
+                cmd.Parameters.AddWithValue("@mov_infInterDoc", xGrid.CurrentRow.Cells[32].Value);
+                cmd.Parameters.AddWithValue("@mov_infInterIdCadTran", xGrid.CurrentRow.Cells[33].Value);
+                cmd.Parameters.AddWithValue("@mov_nroIdentificacao", xGrid.CurrentRow.Cells[34].Value);
                 // The update time comes from this machine's local clock. For the other three
                 // tables, sys_dUpdate is whatever value the row already holds.
                 cmd.Parameters.AddWithValue("@sys_dUpdate", DateTime.Now);
@@ -480,7 +479,7 @@ namespace JalviVan.Fit.Cadastros
         /// <summary>
         /// Writes the current recipient row back, matched by its own id.
         /// </summary>
-        private void EditartbMovDest(DataGridView xDt)
+        private void EditartbMovDest(DataGridView xGrid)
         {
             Conexao conexao = new Conexao();
             System.Data.SqlClient.SqlConnection conn = null;
@@ -523,34 +522,34 @@ namespace JalviVan.Fit.Cadastros
                 System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand(sqlEditar, conn);
                 // This grid has no button column, so cells start at 0. They follow the column
                 // order of "select * from tbMovDest".
-                cmd.Parameters.AddWithValue("@dest_idDest", xDt.CurrentRow.Cells[0].Value);
-                cmd.Parameters.AddWithValue("@dest_idDestOriginal", Controles.EdicaoContingencia.frmEdicaoContingencia_3.ChaveOriginal(xDt));
-                cmd.Parameters.AddWithValue("@dest_idMov", xDt.CurrentRow.Cells[1].Value);
-                cmd.Parameters.AddWithValue("@dest_idCadastro", xDt.CurrentRow.Cells[2].Value);
-                cmd.Parameters.AddWithValue("@dest_doc", xDt.CurrentRow.Cells[3].Value);
-                cmd.Parameters.AddWithValue("@dest_indIEDest", xDt.CurrentRow.Cells[4].Value);
-                cmd.Parameters.AddWithValue("@dest_ie", xDt.CurrentRow.Cells[5].Value);
-                cmd.Parameters.AddWithValue("@dest_xNome", xDt.CurrentRow.Cells[6].Value);
-                cmd.Parameters.AddWithValue("@dest_fone", xDt.CurrentRow.Cells[7].Value);
-                cmd.Parameters.AddWithValue("@dest_email", xDt.CurrentRow.Cells[8].Value);
-                cmd.Parameters.AddWithValue("@dest_cep", xDt.CurrentRow.Cells[9].Value);
-                cmd.Parameters.AddWithValue("@dest_xLgr", xDt.CurrentRow.Cells[10].Value);
-                cmd.Parameters.AddWithValue("@dest_nro", xDt.CurrentRow.Cells[11].Value);
-                cmd.Parameters.AddWithValue("@dest_xCpl", xDt.CurrentRow.Cells[12].Value);
-                cmd.Parameters.AddWithValue("@dest_xBairro", xDt.CurrentRow.Cells[13].Value);
-                cmd.Parameters.AddWithValue("@dest_cMun", xDt.CurrentRow.Cells[14].Value);
-                cmd.Parameters.AddWithValue("@dest_xMun", xDt.CurrentRow.Cells[15].Value);
-                cmd.Parameters.AddWithValue("@dest_uf", xDt.CurrentRow.Cells[16].Value);
-                cmd.Parameters.AddWithValue("@dest_cPais", xDt.CurrentRow.Cells[17].Value);
-                cmd.Parameters.AddWithValue("@dest_xPais", xDt.CurrentRow.Cells[18].Value);
-                cmd.Parameters.AddWithValue("@sys_idInsert", xDt.CurrentRow.Cells[19].Value);
-                cmd.Parameters.AddWithValue("@sys_dInsert", xDt.CurrentRow.Cells[20].Value);
+                cmd.Parameters.AddWithValue("@dest_idDest", xGrid.CurrentRow.Cells[0].Value);
+                cmd.Parameters.AddWithValue("@dest_idDestOriginal", Controles.EdicaoContingencia.frmEdicaoContingencia_3.ChaveOriginal(xGrid));
+                cmd.Parameters.AddWithValue("@dest_idMov", xGrid.CurrentRow.Cells[1].Value);
+                cmd.Parameters.AddWithValue("@dest_idCadastro", xGrid.CurrentRow.Cells[2].Value);
+                cmd.Parameters.AddWithValue("@dest_doc", xGrid.CurrentRow.Cells[3].Value);
+                cmd.Parameters.AddWithValue("@dest_indIEDest", xGrid.CurrentRow.Cells[4].Value);
+                cmd.Parameters.AddWithValue("@dest_ie", xGrid.CurrentRow.Cells[5].Value);
+                cmd.Parameters.AddWithValue("@dest_xNome", xGrid.CurrentRow.Cells[6].Value);
+                cmd.Parameters.AddWithValue("@dest_fone", xGrid.CurrentRow.Cells[7].Value);
+                cmd.Parameters.AddWithValue("@dest_email", xGrid.CurrentRow.Cells[8].Value);
+                cmd.Parameters.AddWithValue("@dest_cep", xGrid.CurrentRow.Cells[9].Value);
+                cmd.Parameters.AddWithValue("@dest_xLgr", xGrid.CurrentRow.Cells[10].Value);
+                cmd.Parameters.AddWithValue("@dest_nro", xGrid.CurrentRow.Cells[11].Value);
+                cmd.Parameters.AddWithValue("@dest_xCpl", xGrid.CurrentRow.Cells[12].Value);
+                cmd.Parameters.AddWithValue("@dest_xBairro", xGrid.CurrentRow.Cells[13].Value);
+                cmd.Parameters.AddWithValue("@dest_cMun", xGrid.CurrentRow.Cells[14].Value);
+                cmd.Parameters.AddWithValue("@dest_xMun", xGrid.CurrentRow.Cells[15].Value);
+                cmd.Parameters.AddWithValue("@dest_uf", xGrid.CurrentRow.Cells[16].Value);
+                cmd.Parameters.AddWithValue("@dest_cPais", xGrid.CurrentRow.Cells[17].Value);
+                cmd.Parameters.AddWithValue("@dest_xPais", xGrid.CurrentRow.Cells[18].Value);
+                cmd.Parameters.AddWithValue("@sys_idInsert", xGrid.CurrentRow.Cells[19].Value);
+                cmd.Parameters.AddWithValue("@sys_dInsert", xGrid.CurrentRow.Cells[20].Value);
                 // sys_dUpdate is taken from the row as it stands, so a cell edit leaves it
                 // unchanged unless that cell itself was edited.
-                cmd.Parameters.AddWithValue("@sys_dUpdate", xDt.CurrentRow.Cells[21].Value);
+                cmd.Parameters.AddWithValue("@sys_dUpdate", xGrid.CurrentRow.Cells[21].Value);
 
                 cmd.ExecuteNonQuery();
-                Controles.EdicaoContingencia.frmEdicaoContingencia_3.ConfirmarLinha(xDt);
+                Controles.EdicaoContingencia.frmEdicaoContingencia_3.ConfirmarLinha(xGrid);
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
 
             }
@@ -567,7 +566,7 @@ namespace JalviVan.Fit.Cadastros
         /// <summary>
         /// Writes the current item row back, matched by its own id.
         /// </summary>
-        private void EditartbMovProd(DataGridView xDt)
+        private void EditartbMovProd(DataGridView xGrid)
         {
             Conexao conexao = new Conexao();
             System.Data.SqlClient.SqlConnection conn = null;
@@ -630,48 +629,48 @@ namespace JalviVan.Fit.Cadastros
                 // "select * from tbMovProd" returns the columns in the order of the parameters
                 // below. For example, prod_idProd is expected in cell 1 and sys_dUpdate, the 39th
                 // column, in cell 39.
-                cmd.Parameters.AddWithValue("@prod_idProd", xDt.CurrentRow.Cells[1].Value);
-                cmd.Parameters.AddWithValue("@prod_idProdOriginal", Controles.EdicaoContingencia.frmEdicaoContingencia_3.ChaveOriginal(xDt));
-                cmd.Parameters.AddWithValue("@prod_idProdPai", xDt.CurrentRow.Cells[2].Value);
-                cmd.Parameters.AddWithValue("@prod_idMov", xDt.CurrentRow.Cells[3].Value);
-                cmd.Parameters.AddWithValue("@prod_idProduto", xDt.CurrentRow.Cells[4].Value);
-                cmd.Parameters.AddWithValue("@prod_idOperador", xDt.CurrentRow.Cells[5].Value);
-                cmd.Parameters.AddWithValue("@prod_idVendedor", xDt.CurrentRow.Cells[6].Value);
-                cmd.Parameters.AddWithValue("@prod_idTabPreco", xDt.CurrentRow.Cells[7].Value);
-                cmd.Parameters.AddWithValue("@prod_nItem", xDt.CurrentRow.Cells[8].Value);
-                cmd.Parameters.AddWithValue("@prod_tpProduto", xDt.CurrentRow.Cells[9].Value);
-                cmd.Parameters.AddWithValue("@prod_cProd", xDt.CurrentRow.Cells[10].Value);
-                cmd.Parameters.AddWithValue("@prod_cEan", xDt.CurrentRow.Cells[11].Value);
-                cmd.Parameters.AddWithValue("@prod_xProd", xDt.CurrentRow.Cells[12].Value);
-                cmd.Parameters.AddWithValue("@prod_ncm", xDt.CurrentRow.Cells[13].Value);
-                cmd.Parameters.AddWithValue("@prod_cest", xDt.CurrentRow.Cells[14].Value);
-                cmd.Parameters.AddWithValue("@prod_Cfop", xDt.CurrentRow.Cells[15].Value);
-                cmd.Parameters.AddWithValue("@prod_vCusto", xDt.CurrentRow.Cells[16].Value);
-                cmd.Parameters.AddWithValue("@prod_vOrig", xDt.CurrentRow.Cells[17].Value);
-                cmd.Parameters.AddWithValue("@prod_uCom", xDt.CurrentRow.Cells[18].Value);
-                cmd.Parameters.AddWithValue("@prod_qCom", xDt.CurrentRow.Cells[19].Value);
-                cmd.Parameters.AddWithValue("@prod_fator", xDt.CurrentRow.Cells[20].Value);
-                cmd.Parameters.AddWithValue("@prod_vUnCom", xDt.CurrentRow.Cells[21].Value);
-                cmd.Parameters.AddWithValue("@prod_vProd", xDt.CurrentRow.Cells[22].Value);
-                cmd.Parameters.AddWithValue("@prod_vFrete", xDt.CurrentRow.Cells[23].Value);
-                cmd.Parameters.AddWithValue("@prod_vSeg", xDt.CurrentRow.Cells[24].Value);
-                cmd.Parameters.AddWithValue("@prod_vDesc", xDt.CurrentRow.Cells[25].Value);
-                cmd.Parameters.AddWithValue("@prod_vOutro", xDt.CurrentRow.Cells[26].Value);
-                cmd.Parameters.AddWithValue("@prod_pTribFed", xDt.CurrentRow.Cells[27].Value);
-                cmd.Parameters.AddWithValue("@prod_pTribEst", xDt.CurrentRow.Cells[28].Value);
-                cmd.Parameters.AddWithValue("@prod_pTribMun", xDt.CurrentRow.Cells[29].Value);
-                cmd.Parameters.AddWithValue("@prod_pTotTrib", xDt.CurrentRow.Cells[30].Value);
-                cmd.Parameters.AddWithValue("@prod_ecfAliq", xDt.CurrentRow.Cells[31].Value);
-                cmd.Parameters.AddWithValue("@prod_indEscala", xDt.CurrentRow.Cells[32].Value);
-                cmd.Parameters.AddWithValue("@prod_CNPJFab", xDt.CurrentRow.Cells[33].Value);
-                cmd.Parameters.AddWithValue("@prod_cBenef", xDt.CurrentRow.Cells[34].Value);
-                cmd.Parameters.AddWithValue("@prod_indStatus", xDt.CurrentRow.Cells[35].Value);
-                cmd.Parameters.AddWithValue("@prod_indFin", xDt.CurrentRow.Cells[36].Value);
-                cmd.Parameters.AddWithValue("@sys_idInsert", xDt.CurrentRow.Cells[37].Value);
-                cmd.Parameters.AddWithValue("@sys_dInsert", xDt.CurrentRow.Cells[38].Value);
-                cmd.Parameters.AddWithValue("@sys_dUpdate", xDt.CurrentRow.Cells[39].Value);
+                cmd.Parameters.AddWithValue("@prod_idProd", xGrid.CurrentRow.Cells[1].Value);
+                cmd.Parameters.AddWithValue("@prod_idProdOriginal", Controles.EdicaoContingencia.frmEdicaoContingencia_3.ChaveOriginal(xGrid));
+                cmd.Parameters.AddWithValue("@prod_idProdPai", xGrid.CurrentRow.Cells[2].Value);
+                cmd.Parameters.AddWithValue("@prod_idMov", xGrid.CurrentRow.Cells[3].Value);
+                cmd.Parameters.AddWithValue("@prod_idProduto", xGrid.CurrentRow.Cells[4].Value);
+                cmd.Parameters.AddWithValue("@prod_idOperador", xGrid.CurrentRow.Cells[5].Value);
+                cmd.Parameters.AddWithValue("@prod_idVendedor", xGrid.CurrentRow.Cells[6].Value);
+                cmd.Parameters.AddWithValue("@prod_idTabPreco", xGrid.CurrentRow.Cells[7].Value);
+                cmd.Parameters.AddWithValue("@prod_nItem", xGrid.CurrentRow.Cells[8].Value);
+                cmd.Parameters.AddWithValue("@prod_tpProduto", xGrid.CurrentRow.Cells[9].Value);
+                cmd.Parameters.AddWithValue("@prod_cProd", xGrid.CurrentRow.Cells[10].Value);
+                cmd.Parameters.AddWithValue("@prod_cEan", xGrid.CurrentRow.Cells[11].Value);
+                cmd.Parameters.AddWithValue("@prod_xProd", xGrid.CurrentRow.Cells[12].Value);
+                cmd.Parameters.AddWithValue("@prod_ncm", xGrid.CurrentRow.Cells[13].Value);
+                cmd.Parameters.AddWithValue("@prod_cest", xGrid.CurrentRow.Cells[14].Value);
+                cmd.Parameters.AddWithValue("@prod_Cfop", xGrid.CurrentRow.Cells[15].Value);
+                cmd.Parameters.AddWithValue("@prod_vCusto", xGrid.CurrentRow.Cells[16].Value);
+                cmd.Parameters.AddWithValue("@prod_vOrig", xGrid.CurrentRow.Cells[17].Value);
+                cmd.Parameters.AddWithValue("@prod_uCom", xGrid.CurrentRow.Cells[18].Value);
+                cmd.Parameters.AddWithValue("@prod_qCom", xGrid.CurrentRow.Cells[19].Value);
+                cmd.Parameters.AddWithValue("@prod_fator", xGrid.CurrentRow.Cells[20].Value);
+                cmd.Parameters.AddWithValue("@prod_vUnCom", xGrid.CurrentRow.Cells[21].Value);
+                cmd.Parameters.AddWithValue("@prod_vProd", xGrid.CurrentRow.Cells[22].Value);
+                cmd.Parameters.AddWithValue("@prod_vFrete", xGrid.CurrentRow.Cells[23].Value);
+                cmd.Parameters.AddWithValue("@prod_vSeg", xGrid.CurrentRow.Cells[24].Value);
+                cmd.Parameters.AddWithValue("@prod_vDesc", xGrid.CurrentRow.Cells[25].Value);
+                cmd.Parameters.AddWithValue("@prod_vOutro", xGrid.CurrentRow.Cells[26].Value);
+                cmd.Parameters.AddWithValue("@prod_pTribFed", xGrid.CurrentRow.Cells[27].Value);
+                cmd.Parameters.AddWithValue("@prod_pTribEst", xGrid.CurrentRow.Cells[28].Value);
+                cmd.Parameters.AddWithValue("@prod_pTribMun", xGrid.CurrentRow.Cells[29].Value);
+                cmd.Parameters.AddWithValue("@prod_pTotTrib", xGrid.CurrentRow.Cells[30].Value);
+                cmd.Parameters.AddWithValue("@prod_ecfAliq", xGrid.CurrentRow.Cells[31].Value);
+                cmd.Parameters.AddWithValue("@prod_indEscala", xGrid.CurrentRow.Cells[32].Value);
+                cmd.Parameters.AddWithValue("@prod_CNPJFab", xGrid.CurrentRow.Cells[33].Value);
+                cmd.Parameters.AddWithValue("@prod_cBenef", xGrid.CurrentRow.Cells[34].Value);
+                cmd.Parameters.AddWithValue("@prod_indStatus", xGrid.CurrentRow.Cells[35].Value);
+                cmd.Parameters.AddWithValue("@prod_indFin", xGrid.CurrentRow.Cells[36].Value);
+                cmd.Parameters.AddWithValue("@sys_idInsert", xGrid.CurrentRow.Cells[37].Value);
+                cmd.Parameters.AddWithValue("@sys_dInsert", xGrid.CurrentRow.Cells[38].Value);
+                cmd.Parameters.AddWithValue("@sys_dUpdate", xGrid.CurrentRow.Cells[39].Value);
                 cmd.ExecuteNonQuery();
-                Controles.EdicaoContingencia.frmEdicaoContingencia_3.ConfirmarLinha(xDt);
+                Controles.EdicaoContingencia.frmEdicaoContingencia_3.ConfirmarLinha(xGrid);
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
 
             }
@@ -688,7 +687,7 @@ namespace JalviVan.Fit.Cadastros
         /// <summary>
         /// Writes the current payment row back, matched by its own id.
         /// </summary>
-        private void EditartbMovFaturas(DataGridView xDt)
+        private void EditartbMovFaturas(DataGridView xGrid)
         {
             Conexao conexao = new Conexao();
             System.Data.SqlClient.SqlConnection conn = null;
@@ -713,14 +712,14 @@ namespace JalviVan.Fit.Cadastros
                 // Indexes start at 1 because cell 0 is the button column. Cells 1 to 4 must follow
                 // the column order returned by "select * from tbMovFaturas".
                 System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand(sqlEditar, conn);
-                cmd.Parameters.AddWithValue("@fat_idFatura    ", xDt.CurrentRow.Cells[1].Value);
-                cmd.Parameters.AddWithValue("@fat_idMov       ", xDt.CurrentRow.Cells[2].Value);
-                cmd.Parameters.AddWithValue("@fat_idProdutoPag", xDt.CurrentRow.Cells[3].Value);
-                cmd.Parameters.AddWithValue("@sys_dUpdate     ", xDt.CurrentRow.Cells[4].Value);
-                cmd.Parameters.AddWithValue("@fat_idFaturaOriginal", Controles.EdicaoContingencia.frmEdicaoContingencia_3.ChaveOriginal(xDt));
+                cmd.Parameters.AddWithValue("@fat_idFatura    ", xGrid.CurrentRow.Cells[1].Value);
+                cmd.Parameters.AddWithValue("@fat_idMov       ", xGrid.CurrentRow.Cells[2].Value);
+                cmd.Parameters.AddWithValue("@fat_idProdutoPag", xGrid.CurrentRow.Cells[3].Value);
+                cmd.Parameters.AddWithValue("@sys_dUpdate     ", xGrid.CurrentRow.Cells[4].Value);
+                cmd.Parameters.AddWithValue("@fat_idFaturaOriginal", Controles.EdicaoContingencia.frmEdicaoContingencia_3.ChaveOriginal(xGrid));
 
                 cmd.ExecuteNonQuery();
-                Controles.EdicaoContingencia.frmEdicaoContingencia_3.ConfirmarLinha(xDt);
+                Controles.EdicaoContingencia.frmEdicaoContingencia_3.ConfirmarLinha(xGrid);
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
 
             }

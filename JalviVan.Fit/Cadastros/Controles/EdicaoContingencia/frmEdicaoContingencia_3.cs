@@ -35,8 +35,8 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
         private void frmEdicaoContingencia_3_Load(object sender, EventArgs e)
         {
             PopularTbMovFaturaParcs();
-            PopularTbMovProdInfs();
-            PopularTbMovProdImpostos();
+            PopularTbMovFaturaTefs();
+            PopularTbMovFaturaPagProds();
         }
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
         /// Loads the tbMovFaturaTefs rows of payment xIdFat_Pag into the tbMovFaturaTefs grid, with
         /// the same failure handling as PopularTbMovFaturaParcs.
         /// </summary>
-        private void PopularTbMovProdInfs()
+        private void PopularTbMovFaturaTefs()
         {
 
             Conexao xCon = new Conexao();
@@ -147,7 +147,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
         /// Loads the tbMovFaturaPagProds rows of payment xIdFat_Pag into their grid, with the same
         /// failure handling as PopularTbMovFaturaParcs.
         /// </summary>
-        private void PopularTbMovProdImpostos()
+        private void PopularTbMovFaturaPagProds()
         {
 
             Conexao xCon = new Conexao();
@@ -226,7 +226,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                 xLinha.Row.AcceptChanges();
         }
 
-        private void EditartbMovFaturaParcs(DataGridView xDt)
+        private void EditartbMovFaturaParcs(DataGridView xGrid)
         {
 
             Conexao xCon = new Conexao();
@@ -271,25 +271,25 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                     // Cell indexes follow the grid's column order, which comes from the select *
                     // in PopularTbMovFaturaParcs. Adding, removing or reordering columns in the
                     // table or the grid shifts every parameter onto the wrong column.
-                    xCom.Parameters.AddWithValue("@fat_idFaturaParc", xDt.CurrentRow.Cells[0].Value);
-                    xCom.Parameters.AddWithValue("@fat_idFaturaParcOriginal", ChaveOriginal(xDt));
-                    xCom.Parameters.AddWithValue("@fat_idFaturaPag", xDt.CurrentRow.Cells[1].Value);
-                    xCom.Parameters.AddWithValue("@fat_dVenc", xDt.CurrentRow.Cells[2].Value);
-                    xCom.Parameters.AddWithValue("@fat_vParc", xDt.CurrentRow.Cells[3].Value);
-                    xCom.Parameters.AddWithValue("@fat_infAdic", xDt.CurrentRow.Cells[4].Value);
-                    xCom.Parameters.AddWithValue("@fat_nParc", xDt.CurrentRow.Cells[5].Value);
-                    xCom.Parameters.AddWithValue("@fat_tParc", xDt.CurrentRow.Cells[6].Value);
-                    xCom.Parameters.AddWithValue("@fat_vParcPago", xDt.CurrentRow.Cells[7].Value);
-                    xCom.Parameters.AddWithValue("@fat_indStatus", xDt.CurrentRow.Cells[8].Value);
-                    xCom.Parameters.AddWithValue("@sys_idInsert", xDt.CurrentRow.Cells[9].Value);
-                    xCom.Parameters.AddWithValue("@sys_dInsert", xDt.CurrentRow.Cells[10].Value);
+                    xCom.Parameters.AddWithValue("@fat_idFaturaParc", xGrid.CurrentRow.Cells[0].Value);
+                    xCom.Parameters.AddWithValue("@fat_idFaturaParcOriginal", ChaveOriginal(xGrid));
+                    xCom.Parameters.AddWithValue("@fat_idFaturaPag", xGrid.CurrentRow.Cells[1].Value);
+                    xCom.Parameters.AddWithValue("@fat_dVenc", xGrid.CurrentRow.Cells[2].Value);
+                    xCom.Parameters.AddWithValue("@fat_vParc", xGrid.CurrentRow.Cells[3].Value);
+                    xCom.Parameters.AddWithValue("@fat_infAdic", xGrid.CurrentRow.Cells[4].Value);
+                    xCom.Parameters.AddWithValue("@fat_nParc", xGrid.CurrentRow.Cells[5].Value);
+                    xCom.Parameters.AddWithValue("@fat_tParc", xGrid.CurrentRow.Cells[6].Value);
+                    xCom.Parameters.AddWithValue("@fat_vParcPago", xGrid.CurrentRow.Cells[7].Value);
+                    xCom.Parameters.AddWithValue("@fat_indStatus", xGrid.CurrentRow.Cells[8].Value);
+                    xCom.Parameters.AddWithValue("@sys_idInsert", xGrid.CurrentRow.Cells[9].Value);
+                    xCom.Parameters.AddWithValue("@sys_dInsert", xGrid.CurrentRow.Cells[10].Value);
                     // sys_dUpdate is written back as the cell holds it, so it changes only if the
                     // user edits that cell.
-                    xCom.Parameters.AddWithValue("@sys_dUpdate", xDt.CurrentRow.Cells[11].Value);
+                    xCom.Parameters.AddWithValue("@sys_dUpdate", xGrid.CurrentRow.Cells[11].Value);
                     // The affected-row count is not read, so the success message below also shows
                     // when no row matched the key.
                     xCom.ExecuteNonQuery();
-                    ConfirmarLinha(xDt);
+                    ConfirmarLinha(xGrid);
                 }
 
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
@@ -309,7 +309,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
             }
         }
 
-        private void EditartbMovFaturaTefs(DataGridView xDt)
+        private void EditartbMovFaturaTefs(DataGridView xGrid)
         {
 
             Conexao xCon = new Conexao();
@@ -356,32 +356,32 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
 
                     // Indexes 0 to 22 must match the column order of select * on tbMovFaturaTefs.
                     // A column change in the table or the grid misaligns every parameter below.
-                    xCom.Parameters.AddWithValue("@fat_idFaturaTef", xDt.CurrentRow.Cells[0].Value);
-                    xCom.Parameters.AddWithValue("@fat_idFaturaTefOriginal", ChaveOriginal(xDt));
-                    xCom.Parameters.AddWithValue("@fat_idFaturaPag", xDt.CurrentRow.Cells[1].Value);
-                    xCom.Parameters.AddWithValue("@fat_tpTransacao", xDt.CurrentRow.Cells[2].Value);
-                    xCom.Parameters.AddWithValue("@fat_tpComando", xDt.CurrentRow.Cells[3].Value);
-                    xCom.Parameters.AddWithValue("@fat_idTef", xDt.CurrentRow.Cells[4].Value);
-                    xCom.Parameters.AddWithValue("@fat_codNSU", xDt.CurrentRow.Cells[5].Value);
-                    xCom.Parameters.AddWithValue("@fat_codAut", xDt.CurrentRow.Cells[6].Value);
-                    xCom.Parameters.AddWithValue("@fat_dRetorno", xDt.CurrentRow.Cells[7].Value);
-                    xCom.Parameters.AddWithValue("@fat_codControle", xDt.CurrentRow.Cells[8].Value);
-                    xCom.Parameters.AddWithValue("@fat_msgOperador", xDt.CurrentRow.Cells[9].Value);
-                    xCom.Parameters.AddWithValue("@fat_viaCliente", xDt.CurrentRow.Cells[10].Value);
-                    xCom.Parameters.AddWithValue("@fat_viaEstabelecimento", xDt.CurrentRow.Cells[11].Value);
-                    xCom.Parameters.AddWithValue("@fat_tpConfirmacao", xDt.CurrentRow.Cells[12].Value);  
-                    xCom.Parameters.AddWithValue("@fat_numCartao", xDt.CurrentRow.Cells[13].Value);           
-                    xCom.Parameters.AddWithValue("@fat_bandeira", xDt.CurrentRow.Cells[14].Value);            
-                    xCom.Parameters.AddWithValue("@fat_rede", xDt.CurrentRow.Cells[15].Value);                    
-                    xCom.Parameters.AddWithValue("@fat_financiamento", xDt.CurrentRow.Cells[16].Value);       
-                    xCom.Parameters.AddWithValue("@fat_dataTransacao", xDt.CurrentRow.Cells[17].Value);      
-                    xCom.Parameters.AddWithValue("@fat_indStatus", xDt.CurrentRow.Cells[18].Value);             
-                    xCom.Parameters.AddWithValue("@fat_arqRetorno", xDt.CurrentRow.Cells[19].Value);            
-                    xCom.Parameters.AddWithValue("@sys_idEnvio", xDt.CurrentRow.Cells[20].Value);              
-                    xCom.Parameters.AddWithValue("@sys_dUpdate", xDt.CurrentRow.Cells[21].Value);              
-                    xCom.Parameters.AddWithValue("@sys_idEnvioPag", xDt.CurrentRow.Cells[22].Value);          
+                    xCom.Parameters.AddWithValue("@fat_idFaturaTef", xGrid.CurrentRow.Cells[0].Value);
+                    xCom.Parameters.AddWithValue("@fat_idFaturaTefOriginal", ChaveOriginal(xGrid));
+                    xCom.Parameters.AddWithValue("@fat_idFaturaPag", xGrid.CurrentRow.Cells[1].Value);
+                    xCom.Parameters.AddWithValue("@fat_tpTransacao", xGrid.CurrentRow.Cells[2].Value);
+                    xCom.Parameters.AddWithValue("@fat_tpComando", xGrid.CurrentRow.Cells[3].Value);
+                    xCom.Parameters.AddWithValue("@fat_idTef", xGrid.CurrentRow.Cells[4].Value);
+                    xCom.Parameters.AddWithValue("@fat_codNSU", xGrid.CurrentRow.Cells[5].Value);
+                    xCom.Parameters.AddWithValue("@fat_codAut", xGrid.CurrentRow.Cells[6].Value);
+                    xCom.Parameters.AddWithValue("@fat_dRetorno", xGrid.CurrentRow.Cells[7].Value);
+                    xCom.Parameters.AddWithValue("@fat_codControle", xGrid.CurrentRow.Cells[8].Value);
+                    xCom.Parameters.AddWithValue("@fat_msgOperador", xGrid.CurrentRow.Cells[9].Value);
+                    xCom.Parameters.AddWithValue("@fat_viaCliente", xGrid.CurrentRow.Cells[10].Value);
+                    xCom.Parameters.AddWithValue("@fat_viaEstabelecimento", xGrid.CurrentRow.Cells[11].Value);
+                    xCom.Parameters.AddWithValue("@fat_tpConfirmacao", xGrid.CurrentRow.Cells[12].Value);  
+                    xCom.Parameters.AddWithValue("@fat_numCartao", xGrid.CurrentRow.Cells[13].Value);           
+                    xCom.Parameters.AddWithValue("@fat_bandeira", xGrid.CurrentRow.Cells[14].Value);            
+                    xCom.Parameters.AddWithValue("@fat_rede", xGrid.CurrentRow.Cells[15].Value);                    
+                    xCom.Parameters.AddWithValue("@fat_financiamento", xGrid.CurrentRow.Cells[16].Value);       
+                    xCom.Parameters.AddWithValue("@fat_dataTransacao", xGrid.CurrentRow.Cells[17].Value);      
+                    xCom.Parameters.AddWithValue("@fat_indStatus", xGrid.CurrentRow.Cells[18].Value);             
+                    xCom.Parameters.AddWithValue("@fat_arqRetorno", xGrid.CurrentRow.Cells[19].Value);            
+                    xCom.Parameters.AddWithValue("@sys_idEnvio", xGrid.CurrentRow.Cells[20].Value);              
+                    xCom.Parameters.AddWithValue("@sys_dUpdate", xGrid.CurrentRow.Cells[21].Value);              
+                    xCom.Parameters.AddWithValue("@sys_idEnvioPag", xGrid.CurrentRow.Cells[22].Value);          
                     xCom.ExecuteNonQuery();
-                    ConfirmarLinha(xDt);
+                    ConfirmarLinha(xGrid);
                 }
 
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
@@ -399,7 +399,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
             }
         }
 
-        private void EditartbMovFaturaPagProds(DataGridView xDt)
+        private void EditartbMovFaturaPagProds(DataGridView xGrid)
         {
 
             Conexao xCon = new Conexao();
@@ -429,15 +429,15 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
 
                     // Indexes 0 to 5 must match the column order of select * on
                     // tbMovFaturaPagProds, as in the other two edit methods.
-                    xCom.Parameters.AddWithValue("@fat_idFaturaPagProd", xDt.CurrentRow.Cells[0].Value);
-                    xCom.Parameters.AddWithValue("@fat_idFaturaPagProdOriginal", ChaveOriginal(xDt));
-                    xCom.Parameters.AddWithValue("@fat_idFaturaPag", xDt.CurrentRow.Cells[1].Value);
-                    xCom.Parameters.AddWithValue("@fat_idProd", xDt.CurrentRow.Cells[2].Value);
-                    xCom.Parameters.AddWithValue("@fat_vDesc", xDt.CurrentRow.Cells[3].Value);
-                    xCom.Parameters.AddWithValue("@fat_vAcresc", xDt.CurrentRow.Cells[4].Value);
-                    xCom.Parameters.AddWithValue("@sys_dUpdate", xDt.CurrentRow.Cells[5].Value);
+                    xCom.Parameters.AddWithValue("@fat_idFaturaPagProd", xGrid.CurrentRow.Cells[0].Value);
+                    xCom.Parameters.AddWithValue("@fat_idFaturaPagProdOriginal", ChaveOriginal(xGrid));
+                    xCom.Parameters.AddWithValue("@fat_idFaturaPag", xGrid.CurrentRow.Cells[1].Value);
+                    xCom.Parameters.AddWithValue("@fat_idProd", xGrid.CurrentRow.Cells[2].Value);
+                    xCom.Parameters.AddWithValue("@fat_vDesc", xGrid.CurrentRow.Cells[3].Value);
+                    xCom.Parameters.AddWithValue("@fat_vAcresc", xGrid.CurrentRow.Cells[4].Value);
+                    xCom.Parameters.AddWithValue("@sys_dUpdate", xGrid.CurrentRow.Cells[5].Value);
                     xCom.ExecuteNonQuery();
-                    ConfirmarLinha(xDt);
+                    ConfirmarLinha(xGrid);
                 }
 
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);

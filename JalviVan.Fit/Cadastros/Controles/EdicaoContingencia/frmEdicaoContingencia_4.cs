@@ -323,10 +323,9 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
 
         /// <summary>
         /// Writes the grid's current row back to tbMovProdComb, rewriting all eighteen columns
-        /// rather than just the edited cell. The parameter xDt is the grid passed in, and it hides
-        /// the xDt property inside this method.
+        /// rather than just the edited cell.
         /// </summary>
-        private void EditartbMovProdComb(DataGridView xDt)
+        private void EditartbMovProdComb(DataGridView xGrid)
         {
             Conexao xConecta = new Conexao();
             xConecta.StringConexao = Configuracoes.StringConexao;
@@ -373,30 +372,30 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
                 // Cell indexes are positional. Cells[0] to Cells[17] must match the column order
                 // the grid got from "select *" when it was bound. If the table's columns are
                 // reordered, values go to the wrong parameters without any error.
-                cmd.Parameters.AddWithValue("@prod_idProd", xDt.CurrentRow.Cells[0].Value);
-                cmd.Parameters.AddWithValue("@prod_idProdOriginal", frmEdicaoContingencia_3.ChaveOriginal(xDt));
-                cmd.Parameters.AddWithValue("@prod_cProdANP", xDt.CurrentRow.Cells[1].Value);
-                cmd.Parameters.AddWithValue("@prod_descANP", xDt.CurrentRow.Cells[2].Value);
-                cmd.Parameters.AddWithValue("@prod_pGLP", xDt.CurrentRow.Cells[3].Value);
-                cmd.Parameters.AddWithValue("@prod_pGNn", xDt.CurrentRow.Cells[4].Value);
-                cmd.Parameters.AddWithValue("@prod_pGNi", xDt.CurrentRow.Cells[5].Value);
-                cmd.Parameters.AddWithValue("@prod_vPart", xDt.CurrentRow.Cells[6].Value);
-                cmd.Parameters.AddWithValue("@prod_CODIF", xDt.CurrentRow.Cells[7].Value);
-                cmd.Parameters.AddWithValue("@prod_qTemp", xDt.CurrentRow.Cells[8].Value);
-                cmd.Parameters.AddWithValue("@prod_UFCons", xDt.CurrentRow.Cells[9].Value);
-                cmd.Parameters.AddWithValue("@prod_nBico", xDt.CurrentRow.Cells[10].Value);
-                cmd.Parameters.AddWithValue("@prod_nBomba", xDt.CurrentRow.Cells[11].Value);
-                cmd.Parameters.AddWithValue("@prod_nTanque", xDt.CurrentRow.Cells[12].Value);
-                cmd.Parameters.AddWithValue("@prod_vEncIni", xDt.CurrentRow.Cells[13].Value);
-                cmd.Parameters.AddWithValue("@prod_vEncFin", xDt.CurrentRow.Cells[14].Value);
-                cmd.Parameters.AddWithValue("@sys_idInsert", xDt.CurrentRow.Cells[15].Value);
-                cmd.Parameters.AddWithValue("@sys_dInsert", xDt.CurrentRow.Cells[16].Value);
-                cmd.Parameters.AddWithValue("@sys_dUpdate", xDt.CurrentRow.Cells[17].Value);
+                cmd.Parameters.AddWithValue("@prod_idProd", xGrid.CurrentRow.Cells[0].Value);
+                cmd.Parameters.AddWithValue("@prod_idProdOriginal", frmEdicaoContingencia_3.ChaveOriginal(xGrid));
+                cmd.Parameters.AddWithValue("@prod_cProdANP", xGrid.CurrentRow.Cells[1].Value);
+                cmd.Parameters.AddWithValue("@prod_descANP", xGrid.CurrentRow.Cells[2].Value);
+                cmd.Parameters.AddWithValue("@prod_pGLP", xGrid.CurrentRow.Cells[3].Value);
+                cmd.Parameters.AddWithValue("@prod_pGNn", xGrid.CurrentRow.Cells[4].Value);
+                cmd.Parameters.AddWithValue("@prod_pGNi", xGrid.CurrentRow.Cells[5].Value);
+                cmd.Parameters.AddWithValue("@prod_vPart", xGrid.CurrentRow.Cells[6].Value);
+                cmd.Parameters.AddWithValue("@prod_CODIF", xGrid.CurrentRow.Cells[7].Value);
+                cmd.Parameters.AddWithValue("@prod_qTemp", xGrid.CurrentRow.Cells[8].Value);
+                cmd.Parameters.AddWithValue("@prod_UFCons", xGrid.CurrentRow.Cells[9].Value);
+                cmd.Parameters.AddWithValue("@prod_nBico", xGrid.CurrentRow.Cells[10].Value);
+                cmd.Parameters.AddWithValue("@prod_nBomba", xGrid.CurrentRow.Cells[11].Value);
+                cmd.Parameters.AddWithValue("@prod_nTanque", xGrid.CurrentRow.Cells[12].Value);
+                cmd.Parameters.AddWithValue("@prod_vEncIni", xGrid.CurrentRow.Cells[13].Value);
+                cmd.Parameters.AddWithValue("@prod_vEncFin", xGrid.CurrentRow.Cells[14].Value);
+                cmd.Parameters.AddWithValue("@sys_idInsert", xGrid.CurrentRow.Cells[15].Value);
+                cmd.Parameters.AddWithValue("@sys_dInsert", xGrid.CurrentRow.Cells[16].Value);
+                cmd.Parameters.AddWithValue("@sys_dUpdate", xGrid.CurrentRow.Cells[17].Value);
 
                 // The affected-row count is not checked. The success message appears whenever no
                 // exception is thrown, even if no row matched the WHERE.
                 cmd.ExecuteNonQuery();
-                frmEdicaoContingencia_3.ConfirmarLinha(xDt);
+                frmEdicaoContingencia_3.ConfirmarLinha(xGrid);
                 }
 
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
@@ -419,7 +418,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
         /// Writes the current tbMovProdInfs row back, keyed on prod_idInf in Cells[0]. Cells[0] to
         /// Cells[3] must follow the table's column order.
         /// </summary>
-        private void EditartbMovProdInfs(DataGridView xDt)
+        private void EditartbMovProdInfs(DataGridView xGrid)
         {
             Conexao xConecta = new Conexao();
             xConecta.StringConexao = Configuracoes.StringConexao;
@@ -446,14 +445,14 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
 
                 SqlCommand cmd = new SqlCommand(xSql, conn);
 
-                cmd.Parameters.AddWithValue("@prod_idInf", xDt.CurrentRow.Cells[0].Value);
-                cmd.Parameters.AddWithValue("@prod_idInfOriginal", frmEdicaoContingencia_3.ChaveOriginal(xDt));
-                cmd.Parameters.AddWithValue("@prod_idProd", xDt.CurrentRow.Cells[1].Value);
-                cmd.Parameters.AddWithValue("@prod_descCampo", xDt.CurrentRow.Cells[2].Value);
-                cmd.Parameters.AddWithValue("@prod_vCampo", xDt.CurrentRow.Cells[3].Value);        
+                cmd.Parameters.AddWithValue("@prod_idInf", xGrid.CurrentRow.Cells[0].Value);
+                cmd.Parameters.AddWithValue("@prod_idInfOriginal", frmEdicaoContingencia_3.ChaveOriginal(xGrid));
+                cmd.Parameters.AddWithValue("@prod_idProd", xGrid.CurrentRow.Cells[1].Value);
+                cmd.Parameters.AddWithValue("@prod_descCampo", xGrid.CurrentRow.Cells[2].Value);
+                cmd.Parameters.AddWithValue("@prod_vCampo", xGrid.CurrentRow.Cells[3].Value);        
 
                 cmd.ExecuteNonQuery();
-                frmEdicaoContingencia_3.ConfirmarLinha(xDt);
+                frmEdicaoContingencia_3.ConfirmarLinha(xGrid);
                 }
 
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
@@ -473,7 +472,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
         /// Keyed on prod_idImposto in Cells[0]. The 45 parameters read Cells[0] to Cells[44] in the
         /// table's column order, so adding or moving one column shifts every later value.
         /// </summary>
-        private void EditartbMovProdImpostos(DataGridView xDt)
+        private void EditartbMovProdImpostos(DataGridView xGrid)
         {
             Conexao xConecta = new Conexao();
             xConecta.StringConexao = Configuracoes.StringConexao;
@@ -539,56 +538,56 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
 
                 SqlCommand cmd = new SqlCommand(xSql, conn);
 
-                cmd.Parameters.AddWithValue("@prod_idImposto", xDt.CurrentRow.Cells[0].Value);
-                cmd.Parameters.AddWithValue("@prod_idImpostoOriginal", frmEdicaoContingencia_3.ChaveOriginal(xDt));
-                cmd.Parameters.AddWithValue("@prod_idProd", xDt.CurrentRow.Cells[1].Value);     
-                cmd.Parameters.AddWithValue("@prod_icms_orig", xDt.CurrentRow.Cells[2].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_cst", xDt.CurrentRow.Cells[3].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_modBc", xDt.CurrentRow.Cells[4].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_vBc", xDt.CurrentRow.Cells[5].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_pRedBc", xDt.CurrentRow.Cells[6].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_pIcms", xDt.CurrentRow.Cells[7].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_vIcms", xDt.CurrentRow.Cells[8].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_motDesIcms", xDt.CurrentRow.Cells[9].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_vIcmsDeson", xDt.CurrentRow.Cells[10].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_modBcSt", xDt.CurrentRow.Cells[11].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_pMvaVunidSt", xDt.CurrentRow.Cells[12].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_pRedBcSt", xDt.CurrentRow.Cells[13].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_vBcSt", xDt.CurrentRow.Cells[14].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_pIcmsSt", xDt.CurrentRow.Cells[15].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_vIcmsSt", xDt.CurrentRow.Cells[16].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_pCreSn", xDt.CurrentRow.Cells[17].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_vCredIcmsSn", xDt.CurrentRow.Cells[18].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_pRedSn", xDt.CurrentRow.Cells[19].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_vBCFCP", xDt.CurrentRow.Cells[20].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_pFCP", xDt.CurrentRow.Cells[21].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_vFCP", xDt.CurrentRow.Cells[22].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_vBCFCPST", xDt.CurrentRow.Cells[23].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_pST", xDt.CurrentRow.Cells[24].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_pFCPST", xDt.CurrentRow.Cells[25].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_vFCPST", xDt.CurrentRow.Cells[26].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_vBCFCPSTRet", xDt.CurrentRow.Cells[27].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_pFCPSTRet", xDt.CurrentRow.Cells[28].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_vFCPSTRet", xDt.CurrentRow.Cells[29].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_pRedBCEfet", xDt.CurrentRow.Cells[30].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_pICMSEfet", xDt.CurrentRow.Cells[31].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_vBCEfet", xDt.CurrentRow.Cells[32].Value);
-                cmd.Parameters.AddWithValue("@prod_icms_vICMSEfet", xDt.CurrentRow.Cells[33].Value);       
-                cmd.Parameters.AddWithValue("@prod_pis_cst", xDt.CurrentRow.Cells[34].Value);
-                cmd.Parameters.AddWithValue("@prod_pis_vBc", xDt.CurrentRow.Cells[35].Value);
-                cmd.Parameters.AddWithValue("@prod_pis_pPis", xDt.CurrentRow.Cells[36].Value);
-                cmd.Parameters.AddWithValue("@prod_pis_vPis", xDt.CurrentRow.Cells[37].Value);
-                cmd.Parameters.AddWithValue("@prod_cofins_cst", xDt.CurrentRow.Cells[38].Value);
-                cmd.Parameters.AddWithValue("@prod_cofins_vBc", xDt.CurrentRow.Cells[39].Value);
-                cmd.Parameters.AddWithValue("@prod_cofins_pCofins", xDt.CurrentRow.Cells[40].Value);
-                cmd.Parameters.AddWithValue("@prod_cofins_vCofins", xDt.CurrentRow.Cells[41].Value);
-                cmd.Parameters.AddWithValue("@sys_idInsert", xDt.CurrentRow.Cells[42].Value);
-                cmd.Parameters.AddWithValue("@sys_dInsert", xDt.CurrentRow.Cells[43].Value);
-                cmd.Parameters.AddWithValue("@sys_dUpdate", xDt.CurrentRow.Cells[44].Value);
+                cmd.Parameters.AddWithValue("@prod_idImposto", xGrid.CurrentRow.Cells[0].Value);
+                cmd.Parameters.AddWithValue("@prod_idImpostoOriginal", frmEdicaoContingencia_3.ChaveOriginal(xGrid));
+                cmd.Parameters.AddWithValue("@prod_idProd", xGrid.CurrentRow.Cells[1].Value);     
+                cmd.Parameters.AddWithValue("@prod_icms_orig", xGrid.CurrentRow.Cells[2].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_cst", xGrid.CurrentRow.Cells[3].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_modBc", xGrid.CurrentRow.Cells[4].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_vBc", xGrid.CurrentRow.Cells[5].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_pRedBc", xGrid.CurrentRow.Cells[6].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_pIcms", xGrid.CurrentRow.Cells[7].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_vIcms", xGrid.CurrentRow.Cells[8].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_motDesIcms", xGrid.CurrentRow.Cells[9].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_vIcmsDeson", xGrid.CurrentRow.Cells[10].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_modBcSt", xGrid.CurrentRow.Cells[11].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_pMvaVunidSt", xGrid.CurrentRow.Cells[12].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_pRedBcSt", xGrid.CurrentRow.Cells[13].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_vBcSt", xGrid.CurrentRow.Cells[14].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_pIcmsSt", xGrid.CurrentRow.Cells[15].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_vIcmsSt", xGrid.CurrentRow.Cells[16].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_pCreSn", xGrid.CurrentRow.Cells[17].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_vCredIcmsSn", xGrid.CurrentRow.Cells[18].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_pRedSn", xGrid.CurrentRow.Cells[19].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_vBCFCP", xGrid.CurrentRow.Cells[20].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_pFCP", xGrid.CurrentRow.Cells[21].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_vFCP", xGrid.CurrentRow.Cells[22].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_vBCFCPST", xGrid.CurrentRow.Cells[23].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_pST", xGrid.CurrentRow.Cells[24].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_pFCPST", xGrid.CurrentRow.Cells[25].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_vFCPST", xGrid.CurrentRow.Cells[26].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_vBCFCPSTRet", xGrid.CurrentRow.Cells[27].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_pFCPSTRet", xGrid.CurrentRow.Cells[28].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_vFCPSTRet", xGrid.CurrentRow.Cells[29].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_pRedBCEfet", xGrid.CurrentRow.Cells[30].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_pICMSEfet", xGrid.CurrentRow.Cells[31].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_vBCEfet", xGrid.CurrentRow.Cells[32].Value);
+                cmd.Parameters.AddWithValue("@prod_icms_vICMSEfet", xGrid.CurrentRow.Cells[33].Value);       
+                cmd.Parameters.AddWithValue("@prod_pis_cst", xGrid.CurrentRow.Cells[34].Value);
+                cmd.Parameters.AddWithValue("@prod_pis_vBc", xGrid.CurrentRow.Cells[35].Value);
+                cmd.Parameters.AddWithValue("@prod_pis_pPis", xGrid.CurrentRow.Cells[36].Value);
+                cmd.Parameters.AddWithValue("@prod_pis_vPis", xGrid.CurrentRow.Cells[37].Value);
+                cmd.Parameters.AddWithValue("@prod_cofins_cst", xGrid.CurrentRow.Cells[38].Value);
+                cmd.Parameters.AddWithValue("@prod_cofins_vBc", xGrid.CurrentRow.Cells[39].Value);
+                cmd.Parameters.AddWithValue("@prod_cofins_pCofins", xGrid.CurrentRow.Cells[40].Value);
+                cmd.Parameters.AddWithValue("@prod_cofins_vCofins", xGrid.CurrentRow.Cells[41].Value);
+                cmd.Parameters.AddWithValue("@sys_idInsert", xGrid.CurrentRow.Cells[42].Value);
+                cmd.Parameters.AddWithValue("@sys_dInsert", xGrid.CurrentRow.Cells[43].Value);
+                cmd.Parameters.AddWithValue("@sys_dUpdate", xGrid.CurrentRow.Cells[44].Value);
                 
 
                 cmd.ExecuteNonQuery();
-                frmEdicaoContingencia_3.ConfirmarLinha(xDt);
+                frmEdicaoContingencia_3.ConfirmarLinha(xGrid);
                 }
 
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
@@ -608,7 +607,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
         /// Keyed on prod_idProdEstoque in Cells[0]. The thirteen parameters read Cells[0] to
         /// Cells[12] in the table's column order.
         /// </summary>
-        private void EditartbMovProdEstoques(DataGridView xDt)
+        private void EditartbMovProdEstoques(DataGridView xGrid)
         {
             Conexao xConecta = new Conexao();
             xConecta.StringConexao = Configuracoes.StringConexao;
@@ -642,24 +641,24 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
 
                 SqlCommand cmd = new SqlCommand(xSql, conn);
 
-                cmd.Parameters.AddWithValue("@prod_idProdEstoque", xDt.CurrentRow.Cells[0].Value);
-                cmd.Parameters.AddWithValue("@prod_idProdEstoqueOriginal", frmEdicaoContingencia_3.ChaveOriginal(xDt));
-                cmd.Parameters.AddWithValue("@prod_idProd", xDt.CurrentRow.Cells[1].Value);
-                cmd.Parameters.AddWithValue("@prod_idProduto", xDt.CurrentRow.Cells[2].Value);
-                cmd.Parameters.AddWithValue("@prod_cProd", xDt.CurrentRow.Cells[3].Value);
-                cmd.Parameters.AddWithValue("@prod_tpOp", xDt.CurrentRow.Cells[4].Value);
-                cmd.Parameters.AddWithValue("@prod_qCom", xDt.CurrentRow.Cells[5].Value);
-                cmd.Parameters.AddWithValue("@prod_indStatus", xDt.CurrentRow.Cells[6].Value);
-                cmd.Parameters.AddWithValue("@prod_idNf", xDt.CurrentRow.Cells[7].Value);
-                cmd.Parameters.AddWithValue("@prod_xNome", xDt.CurrentRow.Cells[8].Value);
-                cmd.Parameters.AddWithValue("@prod_vProd", xDt.CurrentRow.Cells[9].Value);
-                cmd.Parameters.AddWithValue("@sys_idInsert", xDt.CurrentRow.Cells[10].Value);
-                cmd.Parameters.AddWithValue("@sys_dInsert", xDt.CurrentRow.Cells[11].Value);
-                cmd.Parameters.AddWithValue("@sys_dUpdate", xDt.CurrentRow.Cells[12].Value);
+                cmd.Parameters.AddWithValue("@prod_idProdEstoque", xGrid.CurrentRow.Cells[0].Value);
+                cmd.Parameters.AddWithValue("@prod_idProdEstoqueOriginal", frmEdicaoContingencia_3.ChaveOriginal(xGrid));
+                cmd.Parameters.AddWithValue("@prod_idProd", xGrid.CurrentRow.Cells[1].Value);
+                cmd.Parameters.AddWithValue("@prod_idProduto", xGrid.CurrentRow.Cells[2].Value);
+                cmd.Parameters.AddWithValue("@prod_cProd", xGrid.CurrentRow.Cells[3].Value);
+                cmd.Parameters.AddWithValue("@prod_tpOp", xGrid.CurrentRow.Cells[4].Value);
+                cmd.Parameters.AddWithValue("@prod_qCom", xGrid.CurrentRow.Cells[5].Value);
+                cmd.Parameters.AddWithValue("@prod_indStatus", xGrid.CurrentRow.Cells[6].Value);
+                cmd.Parameters.AddWithValue("@prod_idNf", xGrid.CurrentRow.Cells[7].Value);
+                cmd.Parameters.AddWithValue("@prod_xNome", xGrid.CurrentRow.Cells[8].Value);
+                cmd.Parameters.AddWithValue("@prod_vProd", xGrid.CurrentRow.Cells[9].Value);
+                cmd.Parameters.AddWithValue("@sys_idInsert", xGrid.CurrentRow.Cells[10].Value);
+                cmd.Parameters.AddWithValue("@sys_dInsert", xGrid.CurrentRow.Cells[11].Value);
+                cmd.Parameters.AddWithValue("@sys_dUpdate", xGrid.CurrentRow.Cells[12].Value);
                 
 
                 cmd.ExecuteNonQuery();
-                frmEdicaoContingencia_3.ConfirmarLinha(xDt);
+                frmEdicaoContingencia_3.ConfirmarLinha(xGrid);
                 }
 
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
@@ -680,7 +679,7 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
         /// to Cells[7]. sys_idInsert and sys_dInsert are not in the SET list and keep their stored
         /// values.
         /// </summary>
-        private void EditartbMovProdPromocoes(DataGridView xDt)
+        private void EditartbMovProdPromocoes(DataGridView xGrid)
         {
             Conexao xConecta = new Conexao();
             xConecta.StringConexao = Configuracoes.StringConexao;
@@ -709,19 +708,19 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
 
                 SqlCommand cmd = new SqlCommand(xSql, conn);
 
-                cmd.Parameters.AddWithValue("@prod_idMovPromocao", xDt.CurrentRow.Cells[0].Value);
-                cmd.Parameters.AddWithValue("@prod_idMovPromocaoOriginal", frmEdicaoContingencia_3.ChaveOriginal(xDt));
-                cmd.Parameters.AddWithValue("@prod_idProd", xDt.CurrentRow.Cells[1].Value);
-                cmd.Parameters.AddWithValue("@prod_idPromocao", xDt.CurrentRow.Cells[2].Value);
-                cmd.Parameters.AddWithValue("@prod_descPromocao", xDt.CurrentRow.Cells[3].Value);
-                cmd.Parameters.AddWithValue("@prod_tpPromocao", xDt.CurrentRow.Cells[4].Value);
-                cmd.Parameters.AddWithValue("@prod_totDesc", xDt.CurrentRow.Cells[5].Value);
-                cmd.Parameters.AddWithValue("@prod_vDesc", xDt.CurrentRow.Cells[6].Value);
-                cmd.Parameters.AddWithValue("@sys_dUpdate", xDt.CurrentRow.Cells[7].Value);
+                cmd.Parameters.AddWithValue("@prod_idMovPromocao", xGrid.CurrentRow.Cells[0].Value);
+                cmd.Parameters.AddWithValue("@prod_idMovPromocaoOriginal", frmEdicaoContingencia_3.ChaveOriginal(xGrid));
+                cmd.Parameters.AddWithValue("@prod_idProd", xGrid.CurrentRow.Cells[1].Value);
+                cmd.Parameters.AddWithValue("@prod_idPromocao", xGrid.CurrentRow.Cells[2].Value);
+                cmd.Parameters.AddWithValue("@prod_descPromocao", xGrid.CurrentRow.Cells[3].Value);
+                cmd.Parameters.AddWithValue("@prod_tpPromocao", xGrid.CurrentRow.Cells[4].Value);
+                cmd.Parameters.AddWithValue("@prod_totDesc", xGrid.CurrentRow.Cells[5].Value);
+                cmd.Parameters.AddWithValue("@prod_vDesc", xGrid.CurrentRow.Cells[6].Value);
+                cmd.Parameters.AddWithValue("@sys_dUpdate", xGrid.CurrentRow.Cells[7].Value);
 
 
                 cmd.ExecuteNonQuery();
-                frmEdicaoContingencia_3.ConfirmarLinha(xDt);
+                frmEdicaoContingencia_3.ConfirmarLinha(xGrid);
                 }
 
                 Configuracoes.MostrarMensagem("Finalizado", "Dados alterados.", Mensagem.TpMensagem.Sucesso);
