@@ -53,7 +53,7 @@ namespace JalviVan.Fit.Cadastros.Controles
             txtIdCodigo.Text = "0";
             txtCodigo.Text = String.Empty;
             txtFator.Text = String.Empty;
-            cmbTpValor.SelectedIndex = 0;
+            cmbTpValor.SelectedIndex = (int)TpValorCodigo.Fixo;
             txtValor.Text = String.Empty;
 
             if (xAfetaTimer)
