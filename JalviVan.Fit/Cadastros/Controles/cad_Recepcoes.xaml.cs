@@ -265,73 +265,73 @@ namespace JalviVan.Fit.Cadastros.Controles
 
             string _xMsgButton = string.Empty;
             string _xMsgButtonComplemento = string.Empty;
-            bool _zExiteButton = true;
+            bool _xExibeButton = true;
 
             switch (xTipoErro)
             {
                 case TpErro.Caixa:
                     _xMsgButton = "Novo PDV";
                     _xMsgButtonComplemento = "Clique Para Adicionar Um Novo PDV";
-                    _zExiteButton = false;
+                    _xExibeButton = false;
                     break;
 
                 case TpErro.Login:
                     _xMsgButton = "Novo Login";
                     _xMsgButtonComplemento = "Clique Para Adicionar Um Novo Login";
-                    _zExiteButton = false;
+                    _xExibeButton = false;
                     break;
 
                 case TpErro.NaturezaOperacao:
                     _xMsgButton = "Nova Natureza de Operação";
                     _xMsgButtonComplemento = "Clique Para Adicionar Uma Nova Natureza de Operação";
-                    _zExiteButton = true;
+                    _xExibeButton = true;
                     break;
 
                 case TpErro.Parceiro:
                     _xMsgButton = "Novo Parceiro";
                     _xMsgButtonComplemento = "Clique Para Adicionar um Novo Parceiro";
-                    _zExiteButton = true;
+                    _xExibeButton = true;
                     break;
 
                 case TpErro.Endereco:
                     _xMsgButton = "Novo Endereço";
                     _xMsgButtonComplemento = "Clique Para Adicionar um Novo Endereço";
-                    _zExiteButton = false;
+                    _xExibeButton = false;
                     break;
 
                 case TpErro.FormaPag:
                     _xMsgButton = "Nova Forma De Pagamento";
                     _xMsgButtonComplemento = "Clique para adicionar uma nova forma de pagamento";
-                    _zExiteButton = true;
+                    _xExibeButton = true;
                     break;
 
                 case TpErro.Conta:
 
                     _xMsgButton = "Nova Conta";
                     _xMsgButtonComplemento = "Clique Para Adicionar uma nova conta";
-                    _zExiteButton = false;
+                    _xExibeButton = false;
                     break;
 
                 case TpErro.Produto:
                     _xMsgButton = "Novo Produto";
                     _xMsgButtonComplemento = "Clique Para Adicionar um Novo Produto";
-                    _zExiteButton = true;
+                    _xExibeButton = true;
                     break;
 
                 case TpErro.CFOP:
                     _xMsgButton = "Novo CFOP";
                     _xMsgButtonComplemento = "Clique Para Adicionar Um Novo CFOP";
-                    _zExiteButton = true;
+                    _xExibeButton = true;
                     break;
 
                 // For unlisted kinds the label and tooltip are set to empty strings, so text from
                 // a previous error does not remain.
                 default:
-                    _zExiteButton = false;
+                    _xExibeButton = false;
                     break;
             }
 
-            if (_zExiteButton)
+            if (_xExibeButton)
                 BtnNovo.Visibility = Visibility.Visible;
             else
                 BtnNovo.Visibility = Visibility.Collapsed;
