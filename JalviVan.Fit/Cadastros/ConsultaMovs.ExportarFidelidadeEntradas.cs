@@ -61,7 +61,7 @@ namespace JalviVan.Fit.Cadastros
                     // mode is one customer. QtdVendas and QtdItens are both the group's row count.
                     // DhEmi takes the latest emission, DVencimento the earliest due date, and
                     // IndStatus the lowest status in the group.
-                    var aux = Registro_PesquisaFidelidade()
+                    dataTableRelatorio = Registro_PesquisaFidelidade()
                         .GroupBy(listFidelidade => new { listFidelidade.Doc, listFidelidade.DestRazao })
                         .Select(g => new RetornoRelatorio
                         {
@@ -76,7 +76,6 @@ namespace JalviVan.Fit.Cadastros
                             DVencimento = g.Min(x => x.DVencimento),
                             IndStatus = g.Min(x => x.IndStatus)
                         }).ToList();
-                    dataTableRelatorio = aux;
                     break;
 
                 case TpBusca.TodasAsMovimentacoesDeFidelidade:
