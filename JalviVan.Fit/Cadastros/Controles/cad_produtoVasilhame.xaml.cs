@@ -132,16 +132,16 @@ namespace JalviVan.Fit.Cadastros.Controles
         {
             try
             {
-                bool aux = true;
+                bool primeiro = true;
                 string produtos = string.Empty;
                 // This joins the codes with ';', the same separator that SalvarProduto splits on.
                 // For example, ["10","20"] becomes "10;20". An empty list gives an empty field.
                 foreach (string item in produto.ListaProdutos)
                 {
-                    if (aux)
+                    if (primeiro)
                     {
                         produtos += item;
-                        aux = false;
+                        primeiro = false;
                     }
                     else
                     {
