@@ -53,7 +53,7 @@ namespace JalviVan.Fit.Cadastros
             // Creates the file empty and closes the handle at once, so that a later writer can
             // open it.
             File.Create(path).Dispose();
-            List<RetornoRelatorio> dataTableRelatorio = null;
+            List<RetornoRelatorio> listaRelatorio = null;
             switch (xTpBuscaApoio)
             {
                 case TpBusca.RelListaNotasFidelidade:
@@ -61,7 +61,7 @@ namespace JalviVan.Fit.Cadastros
                     // mode is one customer. QtdVendas and QtdItens are both the group's row count.
                     // DhEmi takes the latest emission, DVencimento the earliest due date, and
                     // IndStatus the lowest status in the group.
-                    dataTableRelatorio = Registro_PesquisaFidelidade()
+                    listaRelatorio = Registro_PesquisaFidelidade()
                         .GroupBy(listFidelidade => new { listFidelidade.Doc, listFidelidade.DestRazao })
                         .Select(g => new RetornoRelatorio
                         {
@@ -80,7 +80,7 @@ namespace JalviVan.Fit.Cadastros
 
                 case TpBusca.TodasAsMovimentacoesDeFidelidade:
                 default:
-                    dataTableRelatorio = Registro_PesquisaFidelidade();
+                    listaRelatorio = Registro_PesquisaFidelidade();
                     break;
             }
 
@@ -88,7 +88,7 @@ namespace JalviVan.Fit.Cadastros
 
             // An empty result prints nothing at all, not even the header. The text file created
             // above is left empty.
-            if (dataTableRelatorio == null || dataTableRelatorio.Count == 0) return;
+            if (listaRelatorio == null || listaRelatorio.Count == 0) return;
             var xTexto = new StringBuilder();
             int TotalImp;
             // The preview is always laid out at 80 columns. Printing uses the column count of the
@@ -112,8 +112,8 @@ namespace JalviVan.Fit.Cadastros
             // VRestante of status 0. Any other status is left out of all three totals. For
             // example, a paid sale of 100 and an open sale of 50 with 30 left give received 100,
             // open 30, issued 130.
-            decimal RTotalVal = dataTableRelatorio.Where(xI => xI.IndStatus == 2).Sum(xV => xV.VTot);
-            decimal RTotal = dataTableRelatorio.Where(xI => xI.IndStatus == 0).Sum(xV => xV.VRestante);
+            decimal RTotalVal = listaRelatorio.Where(xI => xI.IndStatus == 2).Sum(xV => xV.VTot);
+            decimal RTotal = listaRelatorio.Where(xI => xI.IndStatus == 0).Sum(xV => xV.VRestante);
 
             // Issued is the sum of the two shown totals, not the sum of VTot over every row. So it
             // matches received plus open on the printout.
@@ -122,8 +122,8 @@ namespace JalviVan.Fit.Cadastros
             xTexto.AppendLine(Alinhamento.AlinhaEsquerda("Valor Recebido:  " + Configuracoes.RetornaValor(RTotalVal), " ", TotalImp));
             xTexto.AppendLine(Alinhamento.AlinhaEsquerda("Valor Em Aberto: " + Configuracoes.RetornaValor(RTotal), " ", TotalImp));
 
-            var xListaRo = dataTableRelatorio.Where(xI => xI.IndStatus == 2).AsQueryable();
-            var xListaPa = dataTableRelatorio.Where(xI => xI.IndStatus == 0).AsQueryable();
+            var xListaRo = listaRelatorio.Where(xI => xI.IndStatus == 2).AsQueryable();
+            var xListaPa = listaRelatorio.Where(xI => xI.IndStatus == 0).AsQueryable();
 
             // Only status-0 sales are listed one by one. Status-2 sales appear only in the
             // received total above.
