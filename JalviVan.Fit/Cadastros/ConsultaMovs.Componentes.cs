@@ -151,16 +151,16 @@ namespace JalviVan.Fit.Cadastros
 
                 #region Componentes Internos do Grid
 
-                TextBlock xlblSeqId = new TextBlock();
-                xlblSeqId.Inlines.Add(new Run("CAIXA" + Environment.NewLine + xNumCaixa.ToString("000")));
-                xlblSeqId.FontSize = 20;
-                xlblSeqId.FontWeight = FontWeights.Bold;
-                xlblSeqId.Foreground = xBrushFont;
-                xlblSeqId.Margin = new Thickness(20, 0, 20, 0);
-                xlblSeqId.TextAlignment = TextAlignment.Center;
-                xlblSeqId.VerticalAlignment = VerticalAlignment.Center;
+                TextBlock xlblCaixa = new TextBlock();
+                xlblCaixa.Inlines.Add(new Run("CAIXA" + Environment.NewLine + xNumCaixa.ToString("000")));
+                xlblCaixa.FontSize = 20;
+                xlblCaixa.FontWeight = FontWeights.Bold;
+                xlblCaixa.Foreground = xBrushFont;
+                xlblCaixa.Margin = new Thickness(20, 0, 20, 0);
+                xlblCaixa.TextAlignment = TextAlignment.Center;
+                xlblCaixa.VerticalAlignment = VerticalAlignment.Center;
 
-                xGrid.Children.Add(xlblSeqId);
+                xGrid.Children.Add(xlblCaixa);
 
                 TextBlock xlblTpMov = new TextBlock();
                 xlblTpMov.Inlines.Add(new Run("" + xTpMov + ": "));
@@ -289,7 +289,7 @@ namespace JalviVan.Fit.Cadastros
 
                 #region Definições Posição
 
-                Grid.SetRow(xlblSeqId, 0);
+                Grid.SetRow(xlblCaixa, 0);
                 Grid.SetRow(xlblData, 0);
                 Grid.SetRow(xlblTpMov, 3);
                 Grid.SetRow(xlblDoc, 0);
@@ -312,7 +312,7 @@ namespace JalviVan.Fit.Cadastros
                 Grid.SetRowSpan(xlblTpMov, 3);
                 Grid.SetRowSpan(xlblDoc, 3);
                 Grid.SetRowSpan(xlblNomeCliente, 3);
-                Grid.SetRowSpan(xlblSeqId, 6);
+                Grid.SetRowSpan(xlblCaixa, 6);
 
                 Grid.SetRowSpan(xlblValorVenda, 3);
                 Grid.SetRowSpan(xlblQtd, 6);
@@ -330,7 +330,7 @@ namespace JalviVan.Fit.Cadastros
 
                 #region Column
 
-                Grid.SetColumn(xlblSeqId, 1);
+                Grid.SetColumn(xlblCaixa, 1);
                 Grid.SetColumn(xlblData, 2);
                 Grid.SetColumn(xlblTpMov, 2);
                 Grid.SetColumn(xlblDoc, 3);

@@ -76,18 +76,18 @@ namespace JalviVan.Fit.Cadastros
                 System.Windows.Media.Brush xColor = (System.Windows.Media.Brush)FindResource("Secundaria_ForeColor"); ;
                 System.Windows.Media.Brush xColorValue = (System.Windows.Media.Brush)FindResource("Secundaria_ForeColor"); ;
 
-                TextBlock tbOperador = new TextBlock();
+                TextBlock tbDia = new TextBlock();
                 // The day is shown as day and month only, with no year. Tiles from the same date
                 // in different years look the same.
-                tbOperador.Inlines.Add(new System.Windows.Documents.Run(xData.ToString("dd/MM")));
-                tbOperador.FontSize = 30;
-                tbOperador.Foreground = xColor;
-                tbOperador.Margin = new Thickness(10, 0, 0, 0);
-                tbOperador.TextAlignment = TextAlignment.Center;
-                tbOperador.HorizontalAlignment = HorizontalAlignment.Center;
-                tbOperador.VerticalAlignment = VerticalAlignment.Center;
+                tbDia.Inlines.Add(new System.Windows.Documents.Run(xData.ToString("dd/MM")));
+                tbDia.FontSize = 30;
+                tbDia.Foreground = xColor;
+                tbDia.Margin = new Thickness(10, 0, 0, 0);
+                tbDia.TextAlignment = TextAlignment.Center;
+                tbDia.HorizontalAlignment = HorizontalAlignment.Center;
+                tbDia.VerticalAlignment = VerticalAlignment.Center;
 
-                grd.Children.Add(tbOperador);
+                grd.Children.Add(tbDia);
 
                 TextBlock tbItens = new TextBlock
                 {
@@ -236,9 +236,9 @@ namespace JalviVan.Fit.Cadastros
 
                 // Column 0 holds the date across both rows. Columns 1 to 5 pair a label in row 0
                 // with its value in row 1.
-                Grid.SetRow(tbOperador, 0);
-                Grid.SetRowSpan(tbOperador, 2);
-                Grid.SetColumn(tbOperador, 0);
+                Grid.SetRow(tbDia, 0);
+                Grid.SetRowSpan(tbDia, 2);
+                Grid.SetColumn(tbDia, 0);
 
                 Grid.SetRow(tbItens, 0);
                 Grid.SetColumn(tbItens, 1);

@@ -365,17 +365,17 @@ namespace JalviVan.Fit.Cadastros
                 MainG.ColumnDefinitions.Add(cd5);
                 MainG.ColumnDefinitions.Add(cd6);
 
-                TextBlock tbNumero = new TextBlock();
+                TextBlock tbCaixa = new TextBlock();
                 // The till number is padded to three digits, so 7 shows as "007" under the "CAIXA"
                 // heading.
-                tbNumero.Inlines.Add(new Run("CAIXA" + Environment.NewLine + xNumCaixa.ToString("000")));
-                tbNumero.FontSize = 20;
-                tbNumero.FontWeight = FontWeights.Bold;
-                tbNumero.Foreground = FonteColorS;
-                tbNumero.Margin = new Thickness(20, 0, 20, 0);
-                tbNumero.TextAlignment = TextAlignment.Center;
-                tbNumero.VerticalAlignment = VerticalAlignment.Center;
-                MainG.Children.Add(tbNumero);
+                tbCaixa.Inlines.Add(new Run("CAIXA" + Environment.NewLine + xNumCaixa.ToString("000")));
+                tbCaixa.FontSize = 20;
+                tbCaixa.FontWeight = FontWeights.Bold;
+                tbCaixa.Foreground = FonteColorS;
+                tbCaixa.Margin = new Thickness(20, 0, 20, 0);
+                tbCaixa.TextAlignment = TextAlignment.Center;
+                tbCaixa.VerticalAlignment = VerticalAlignment.Center;
+                MainG.Children.Add(tbCaixa);
 
                 TextBlock tbData = new TextBlock();
                 tbData.Inlines.Add(new Bold(new Run("Data: ")));
@@ -455,7 +455,7 @@ namespace JalviVan.Fit.Cadastros
 
 
 
-                Grid.SetRow(tbNumero, 0);
+                Grid.SetRow(tbCaixa, 0);
                 Grid.SetRow(tbData, 0);
                 Grid.SetRow(tbCod, 0);
                 // Row 3 with span 6 reaches past the six rows; WPF clamps the span to the last
@@ -472,7 +472,7 @@ namespace JalviVan.Fit.Cadastros
 
                 // The till number and the sale count span all six rows, so they stay vertically
                 // centred across the whole 60 px card.
-                Grid.SetRowSpan(tbNumero, 6);
+                Grid.SetRowSpan(tbCaixa, 6);
                 Grid.SetRowSpan(tbData, 3);
                 Grid.SetRowSpan(tbCod, 3);
                 Grid.SetRowSpan(tbVDesc, 4);
@@ -480,7 +480,7 @@ namespace JalviVan.Fit.Cadastros
                 Grid.SetRowSpan(tbDescPromo, 6);
                 Grid.SetRowSpan(tbDesc, 2);
 
-                Grid.SetColumn(tbNumero, 1);
+                Grid.SetColumn(tbCaixa, 1);
                 Grid.SetColumn(tbData, 2);
                 Grid.SetColumn(tbCod, 3);
                 Grid.SetColumn(tbDescPromo, 3);

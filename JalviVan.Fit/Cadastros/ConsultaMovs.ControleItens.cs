@@ -166,17 +166,17 @@ namespace JalviVan.Fit.Cadastros
                 Grid.SetColumn(Button_btnImprimir, 0);
                 Grid_Button_btnPrincipal.Children.Add(Button_btnImprimir);
 
-                TextBlock TextBlock_TpMov = new TextBlock();
+                TextBlock TextBlock_Caixa = new TextBlock();
                 // The register number is padded to three digits, for example 7 shows as "007".
                 // Numbers of 1000 or more show in full.
-                TextBlock_TpMov.Inlines.Add(new Run("CAIXA" + System.Environment.NewLine + xNumCaixa.ToString("000")));
-                TextBlock_TpMov.FontSize = 20;
-                TextBlock_TpMov.FontWeight = FontWeights.Bold;
-                TextBlock_TpMov.Foreground = fontColor;
-                TextBlock_TpMov.Margin = new Thickness(20, 0, 20, 0);
-                TextBlock_TpMov.TextAlignment = TextAlignment.Center;
-                TextBlock_TpMov.VerticalAlignment = VerticalAlignment.Center;
-                Grid_Button_btnPrincipal.Children.Add(TextBlock_TpMov);
+                TextBlock_Caixa.Inlines.Add(new Run("CAIXA" + System.Environment.NewLine + xNumCaixa.ToString("000")));
+                TextBlock_Caixa.FontSize = 20;
+                TextBlock_Caixa.FontWeight = FontWeights.Bold;
+                TextBlock_Caixa.Foreground = fontColor;
+                TextBlock_Caixa.Margin = new Thickness(20, 0, 20, 0);
+                TextBlock_Caixa.TextAlignment = TextAlignment.Center;
+                TextBlock_Caixa.VerticalAlignment = VerticalAlignment.Center;
+                Grid_Button_btnPrincipal.Children.Add(TextBlock_Caixa);
 
                 TextBlock TextBlock_NroNF = new TextBlock();
                 TextBlock_NroNF.Inlines.Add(new Run(xTpMov + ": "));
@@ -274,7 +274,7 @@ namespace JalviVan.Fit.Cadastros
                 Grid_Button_btnPrincipal.Children.Add(txtLucro);
 
                 // TextBlock End
-                Grid.SetRow(TextBlock_TpMov, 0);
+                Grid.SetRow(TextBlock_Caixa, 0);
                 // Status with time takes the top half of column 2 (rows 0 to 2), and the document
                 // number takes the bottom half (rows 3 to 5). Each lines up with the edge it faces
                 // through its vertical alignment.
@@ -290,7 +290,7 @@ namespace JalviVan.Fit.Cadastros
 
                 // The register label spans all six rows, so its two lines stay centred vertically
                 // in column 1.
-                Grid.SetRowSpan(TextBlock_TpMov, 6);
+                Grid.SetRowSpan(TextBlock_Caixa, 6);
                 Grid.SetRowSpan(TextBlock_Data, 3);
                 Grid.SetRowSpan(TextBlock_NroNF, 3);
                 Grid.SetRowSpan(TextBlock_NumeroItem, 3);
@@ -301,7 +301,7 @@ namespace JalviVan.Fit.Cadastros
                 Grid.SetRowSpan(TextBlock_Produto, 6);
                 Grid.SetRowSpan(txtLucro, 2);
 
-                Grid.SetColumn(TextBlock_TpMov, 1);
+                Grid.SetColumn(TextBlock_Caixa, 1);
                 Grid.SetColumn(TextBlock_Data, 2);
                 Grid.SetColumn(TextBlock_NroNF, 2);
                 Grid.SetColumn(TextBlock_NumeroItem, 3);
@@ -398,24 +398,24 @@ namespace JalviVan.Fit.Cadastros
 
 
                 //--- Item
-                TextBlock TextBlock_NumeroItem = new TextBlock();
+                TextBlock TextBlock_Codigo = new TextBlock();
 
                 if (string.IsNullOrEmpty(xCodProd))
                 {
-                    TextBlock_NumeroItem.Inlines.Add(new Bold(new Run("Sem Código")));
+                    TextBlock_Codigo.Inlines.Add(new Bold(new Run("Sem Código")));
                 }
                 else
                 {
-                    TextBlock_NumeroItem.Inlines.Add(new Run("Código: "));
-                    TextBlock_NumeroItem.Inlines.Add(new Bold(new Run(xCodProd)));
+                    TextBlock_Codigo.Inlines.Add(new Run("Código: "));
+                    TextBlock_Codigo.Inlines.Add(new Bold(new Run(xCodProd)));
                 }
-                TextBlock_NumeroItem.FontSize = 15;
-                TextBlock_NumeroItem.Foreground = fontColor;
-                TextBlock_NumeroItem.Margin = new Thickness(20, 5, 10, 0);
-                TextBlock_NumeroItem.TextWrapping = TextWrapping.NoWrap;
-                TextBlock_NumeroItem.TextTrimming = TextTrimming.CharacterEllipsis;
-                TextBlock_NumeroItem.VerticalAlignment = VerticalAlignment.Bottom;
-                Grid_Button_btnPrincipal.Children.Add(TextBlock_NumeroItem);
+                TextBlock_Codigo.FontSize = 15;
+                TextBlock_Codigo.Foreground = fontColor;
+                TextBlock_Codigo.Margin = new Thickness(20, 5, 10, 0);
+                TextBlock_Codigo.TextWrapping = TextWrapping.NoWrap;
+                TextBlock_Codigo.TextTrimming = TextTrimming.CharacterEllipsis;
+                TextBlock_Codigo.VerticalAlignment = VerticalAlignment.Bottom;
+                Grid_Button_btnPrincipal.Children.Add(TextBlock_Codigo);
 
                 TextBlock TextBlock_Produto = new TextBlock();
                 TextBlock_Produto.Inlines.Add(new Run(xDescProd));
@@ -465,13 +465,13 @@ namespace JalviVan.Fit.Cadastros
 
                 // TextBlock End
 
-                Grid.SetRow(TextBlock_NumeroItem, 0);
+                Grid.SetRow(TextBlock_Codigo, 0);
                 Grid.SetRow(TextBlock_Produto, 3);
                 Grid.SetRow(TextBlock_Quantidade, 0);
                 Grid.SetRow(txtValor, 0);
                 Grid.SetRow(txtLucro, 4);
 
-                Grid.SetRowSpan(TextBlock_NumeroItem, 3);
+                Grid.SetRowSpan(TextBlock_Codigo, 3);
                 // This span of 3 is overwritten a few lines below by a span of 6. Only the last
                 // value set counts, and with top alignment the description starts at row 3 either
                 // way.
@@ -484,7 +484,7 @@ namespace JalviVan.Fit.Cadastros
 
                 // Code and description share column 0, with the code in the top half and the
                 // description in the bottom half, the same way column 3 is split in the item row.
-                Grid.SetColumn(TextBlock_NumeroItem, 0);
+                Grid.SetColumn(TextBlock_Codigo, 0);
                 Grid.SetColumn(TextBlock_Produto, 0);
                 Grid.SetColumn(TextBlock_Quantidade, 1);
                 Grid.SetColumn(txtValor, 2);
