@@ -283,17 +283,17 @@ namespace JalviVan.Fit.Cadastros.Controles
             xLblCodOpcao.Visibility = Visibility.Collapsed;
             xGrd.Children.Add(xLblCodOpcao);
 
-            TextBlock xLblDescModulo = new TextBlock();
-            xLblDescModulo.Text = xDescOpcao;
-            xLblDescModulo.FontSize = 19;
-            xLblDescModulo.Foreground = new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 50, 50, 50));
-            xLblDescModulo.Margin = new Thickness(10, 5, 0, 0);
-            xLblDescModulo.TextWrapping = TextWrapping.Wrap;
-            xLblDescModulo.FontWeight = FontWeights.Bold;
-            xLblDescModulo.VerticalAlignment = VerticalAlignment.Bottom;
-            xGrd.Children.Add(xLblDescModulo);
-            Grid.SetRow(xLblDescModulo, 0);
-            Grid.SetColumn(xLblDescModulo, 0);
+            TextBlock xLblDescOpcao = new TextBlock();
+            xLblDescOpcao.Text = xDescOpcao;
+            xLblDescOpcao.FontSize = 19;
+            xLblDescOpcao.Foreground = new SolidColorBrush(System.Windows.Media.Color.FromArgb(255, 50, 50, 50));
+            xLblDescOpcao.Margin = new Thickness(10, 5, 0, 0);
+            xLblDescOpcao.TextWrapping = TextWrapping.Wrap;
+            xLblDescOpcao.FontWeight = FontWeights.Bold;
+            xLblDescOpcao.VerticalAlignment = VerticalAlignment.Bottom;
+            xGrd.Children.Add(xLblDescOpcao);
+            Grid.SetRow(xLblDescOpcao, 0);
+            Grid.SetColumn(xLblDescOpcao, 0);
 
             TextBlock xLblInfOpcao = new TextBlock();
             xLblInfOpcao.Text = xInfOpcao;
