@@ -224,17 +224,17 @@ namespace JalviVan.Fit.Cadastros
 
                 xGrid.Children.Add(xlblQtd);
 
-                TextBlock xlblValorVPagamento = new TextBlock();
-                xlblValorVPagamento.Text = "Valor da Venda";
-                xlblValorVPagamento.FontSize = 12;
-                xlblValorVPagamento.Foreground = xBrushFont;
-                xlblValorVPagamento.Margin = new Thickness(15, 0, 15, 0);
-                xlblValorVPagamento.TextAlignment = TextAlignment.Right;
-                xlblValorVPagamento.TextWrapping = TextWrapping.NoWrap;
-                xlblValorVPagamento.TextTrimming = TextTrimming.CharacterEllipsis;
-                xlblValorVPagamento.VerticalAlignment = VerticalAlignment.Center;
+                TextBlock xlblTituloVenda = new TextBlock();
+                xlblTituloVenda.Text = "Valor da Venda";
+                xlblTituloVenda.FontSize = 12;
+                xlblTituloVenda.Foreground = xBrushFont;
+                xlblTituloVenda.Margin = new Thickness(15, 0, 15, 0);
+                xlblTituloVenda.TextAlignment = TextAlignment.Right;
+                xlblTituloVenda.TextWrapping = TextWrapping.NoWrap;
+                xlblTituloVenda.TextTrimming = TextTrimming.CharacterEllipsis;
+                xlblTituloVenda.VerticalAlignment = VerticalAlignment.Center;
 
-                xGrid.Children.Add(xlblValorVPagamento);
+                xGrid.Children.Add(xlblTituloVenda);
 
                 TextBlock xlblValorVenda = new TextBlock();
                 xlblValorVenda.Text = Configuracoes.RetornaValor(xVProd, 2);
@@ -296,7 +296,7 @@ namespace JalviVan.Fit.Cadastros
                 Grid.SetRow(xlblNomeCliente, 3);
                 Grid.SetRow(xlblQtd, 0);
 
-                Grid.SetRow(xlblValorVPagamento, 1);
+                Grid.SetRow(xlblTituloVenda, 1);
                 Grid.SetRow(xlblValorVenda, 2);
                 Grid.SetRow(xlblFPag, 0);
                 Grid.SetRow(xlblValorPagamento, 1);
@@ -338,7 +338,7 @@ namespace JalviVan.Fit.Cadastros
                 Grid.SetColumn(xlblQtd, 4);
 
                 Grid.SetColumn(xlblValorVenda, 5);
-                Grid.SetColumn(xlblValorVPagamento, 5);
+                Grid.SetColumn(xlblTituloVenda, 5);
                 Grid.SetColumn(xlblFPag, 6);
                 Grid.SetColumn(xlblValorPag, 7);
                 Grid.SetColumn(xlblValorPagamento, 7);
