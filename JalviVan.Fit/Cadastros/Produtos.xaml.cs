@@ -170,12 +170,12 @@ namespace JalviVan.Fit.Cadastros
             // "1234.50".
             try
             {
-                DataGridTextColumn DGValor = GrdPesquisa.Columns[8] as DataGridTextColumn;
-                DataGridTextColumn DGVCompra = GrdPesquisa.Columns[10] as DataGridTextColumn;
-                DataGridTextColumn DGQtdeEstque = GrdPesquisa.Columns[12] as DataGridTextColumn;
-                DGValor.Binding.StringFormat = $"F{Configuracoes.Casas_Valor}";
+                DataGridTextColumn DGVCompra = GrdPesquisa.Columns[8] as DataGridTextColumn;
+                DataGridTextColumn DGVVenda = GrdPesquisa.Columns[10] as DataGridTextColumn;
+                DataGridTextColumn DGQtdeEstoque = GrdPesquisa.Columns[12] as DataGridTextColumn;
                 DGVCompra.Binding.StringFormat = $"F{Configuracoes.Casas_Valor}";
-                DGQtdeEstque.Binding.StringFormat = $"F{Configuracoes.Casas_Qtde}";
+                DGVVenda.Binding.StringFormat = $"F{Configuracoes.Casas_Valor}";
+                DGQtdeEstoque.Binding.StringFormat = $"F{Configuracoes.Casas_Qtde}";
             }
             catch (Exception e) { }
 
