@@ -35,7 +35,7 @@ namespace JalviVan.Fit.Cadastros
 
             // Any answer other than "Visualizar", including closing the dialog, is treated as
             // printing.
-            var xImpressoraTexto = Configuracoes.MostrarMensagem("Tipo de Impressão",
+            var xModoSimulacao = Configuracoes.MostrarMensagem("Tipo de Impressão",
                 "Selecione o modo de Impressão que deseja realizar", Mensagem.TpMensagem.Pergunta,
                 new string[] { "Visualizar", "Imprimir" }, "Imprimir") == "Visualizar";
             // A fresh Guid per call keeps each report file name unique, so two reports never share
@@ -93,7 +93,7 @@ namespace JalviVan.Fit.Cadastros
             int TotalImp;
             // The preview is always laid out at 80 columns. Printing uses the column count of the
             // configured thermal printer, which this line assumes is a clPropriedadesImpressor.
-            if (xImpressoraTexto)
+            if (xModoSimulacao)
                 TotalImp = 80;
             else
                 TotalImp = ((JalviVan.Dispositivos.Impressor.clPropriedadesImpressor)JalviVan.Fit.Code.clDispositivos.ImpressoraTermica.Impressor).Colunas;
@@ -171,14 +171,14 @@ namespace JalviVan.Fit.Cadastros
             xTexto.AppendLine(Alinhamento.AlinhaDireita("Gerado em " + DateTime.Now.ToString("dd/MM/yyyy HH:mm"), " ", TotalImp));
             // "<guilhotina>" is the printer markup that ends the receipt.
             xTexto.AppendLine("<guilhotina>");
-            Registro_Visualizar(xImpressoraTexto, xTexto.ToString());
+            Registro_Visualizar(xModoSimulacao, xTexto.ToString());
             #endregion
         }
 
         private void Registro_ExportarEntradas(string xTitulo)
         {
             #region Variaveis
-            var xImpressoraTexto = Configuracoes.MostrarMensagem("Tipo de Impressão",
+            var xModoSimulacao = Configuracoes.MostrarMensagem("Tipo de Impressão",
                 "Selecione o modo de Impressão que deseja realizar", Mensagem.TpMensagem.Pergunta,
                 new string[] { "Visualizar", "Imprimir" }, "Imprimir") == "Visualizar";
             string path = Path.Combine(Funcoes.CurrentDirectory, "Relatorios", "Historico-" + Guid.NewGuid().ToString() + ".txt");
@@ -199,7 +199,7 @@ namespace JalviVan.Fit.Cadastros
             var xTexto = new StringBuilder();
 
             int TotalImp;
-            if (xImpressoraTexto)
+            if (xModoSimulacao)
                 TotalImp = 80;
             else
                 TotalImp = ((JalviVan.Dispositivos.Impressor.clPropriedadesImpressor)JalviVan.Fit.Code.clDispositivos.ImpressoraTermica.Impressor).Colunas;
@@ -271,7 +271,7 @@ namespace JalviVan.Fit.Cadastros
             xTexto.AppendLine(Alinhamento.AlinhaEsquerda("-", "-", TotalImp));
             xTexto.AppendLine(Alinhamento.AlinhaDireita("Gerado em " + DateTime.Now.ToString("dd/MM/yyyy HH:mm"), " ", TotalImp));
             xTexto.AppendLine("<guilhotina>");
-            Registro_Visualizar(xImpressoraTexto, xTexto.ToString());
+            Registro_Visualizar(xModoSimulacao, xTexto.ToString());
             #endregion
 
         }
