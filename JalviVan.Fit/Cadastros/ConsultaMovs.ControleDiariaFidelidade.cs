@@ -59,19 +59,19 @@ namespace JalviVan.Fit.Cadastros
                 grd.RowDefinitions.Add(row1);
                 grd.RowDefinitions.Add(row2);
 
-                ColumnDefinition columnOperador = new ColumnDefinition() { Width = new GridLength(125, GridUnitType.Pixel) };
-                ColumnDefinition columnRegistro = new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Star) };
-                ColumnDefinition columnEstacao = new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Star) };
-                ColumnDefinition columnData = new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Star) };
-                ColumnDefinition columnHora = new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Star) };
-                ColumnDefinition columnMetodo = new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Star) };
+                ColumnDefinition columnDia = new ColumnDefinition() { Width = new GridLength(125, GridUnitType.Pixel) };
+                ColumnDefinition columnItens = new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Star) };
+                ColumnDefinition columnCancelamentos = new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Star) };
+                ColumnDefinition columnMedio = new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Star) };
+                ColumnDefinition columnValorCancelado = new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Star) };
+                ColumnDefinition columnValorEmitido = new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Star) };
 
-                grd.ColumnDefinitions.Add(columnOperador);
-                grd.ColumnDefinitions.Add(columnRegistro);
-                grd.ColumnDefinitions.Add(columnEstacao);
-                grd.ColumnDefinitions.Add(columnData);
-                grd.ColumnDefinitions.Add(columnHora);
-                grd.ColumnDefinitions.Add(columnMetodo);
+                grd.ColumnDefinitions.Add(columnDia);
+                grd.ColumnDefinitions.Add(columnItens);
+                grd.ColumnDefinitions.Add(columnCancelamentos);
+                grd.ColumnDefinitions.Add(columnMedio);
+                grd.ColumnDefinitions.Add(columnValorCancelado);
+                grd.ColumnDefinitions.Add(columnValorEmitido);
 
                 System.Windows.Media.Brush xColor = (System.Windows.Media.Brush)FindResource("Secundaria_ForeColor"); ;
                 System.Windows.Media.Brush xColorValue = (System.Windows.Media.Brush)FindResource("Secundaria_ForeColor"); ;
@@ -103,7 +103,7 @@ namespace JalviVan.Fit.Cadastros
 
                 grd.Children.Add(tbItens);
 
-                TextBlock tbValorVendaLabel = new TextBlock
+                TextBlock tbItensValue = new TextBlock
                 {
                     Text = qItens.ToString(),
                     FontSize = 30,
@@ -116,9 +116,9 @@ namespace JalviVan.Fit.Cadastros
                     TextAlignment = TextAlignment.Right
                 };
 
-                grd.Children.Add(tbValorVendaLabel);
+                grd.Children.Add(tbItensValue);
 
-                TextBlock tbCortesia = new TextBlock
+                TextBlock tbCancelamentos = new TextBlock
                 {
                     Text = "Total de Cancelamentos",
                     FontSize = 16,
@@ -130,9 +130,9 @@ namespace JalviVan.Fit.Cadastros
                     TextAlignment = TextAlignment.Right
                 };
 
-                grd.Children.Add(tbCortesia);
+                grd.Children.Add(tbCancelamentos);
 
-                TextBlock tbCortesiaValue = new TextBlock
+                TextBlock tbCancelamentosValue = new TextBlock
                 {
                     Text = qItensCanc.ToString(),
                     FontSize = 30,
@@ -145,7 +145,7 @@ namespace JalviVan.Fit.Cadastros
                     TextAlignment = TextAlignment.Right
                 };
 
-                grd.Children.Add(tbCortesiaValue);
+                grd.Children.Add(tbCancelamentosValue);
 
                 TextBlock tbMedio = new TextBlock
                 {
@@ -176,7 +176,7 @@ namespace JalviVan.Fit.Cadastros
 
                 grd.Children.Add(tbMedioValue);
 
-                TextBlock tbValorVenda = new TextBlock
+                TextBlock tbValorCancelado = new TextBlock
                 {
                     Text = "Valor Cancelado",
                     FontSize = 16,
@@ -188,9 +188,9 @@ namespace JalviVan.Fit.Cadastros
                     TextAlignment = TextAlignment.Right
                 };
 
-                grd.Children.Add(tbValorVenda);
+                grd.Children.Add(tbValorCancelado);
 
-                TextBlock tbValorVendaValue = new TextBlock
+                TextBlock tbValorCanceladoValue = new TextBlock
                 {
                     Text = vCanc.ToString("F2"),
                     FontSize = 30,
@@ -203,9 +203,9 @@ namespace JalviVan.Fit.Cadastros
                     TextAlignment = TextAlignment.Right
                 };
 
-                grd.Children.Add(tbValorVendaValue);
+                grd.Children.Add(tbValorCanceladoValue);
 
-                TextBlock tbupSellLabel = new TextBlock()
+                TextBlock tbValorEmitido = new TextBlock()
                 {
                     Text = "Valor Emitido",
                     FontSize = 16,
@@ -217,9 +217,9 @@ namespace JalviVan.Fit.Cadastros
                     TextAlignment = TextAlignment.Right
                 };
 
-                grd.Children.Add(tbupSellLabel);
+                grd.Children.Add(tbValorEmitido);
 
-                TextBlock tbValorUpSell = new TextBlock
+                TextBlock tbValorEmitidoValue = new TextBlock
                 {
                     Text = vTot.ToString("F2"),
                     FontSize = 30,
@@ -232,7 +232,7 @@ namespace JalviVan.Fit.Cadastros
                     TextAlignment = TextAlignment.Right
                 };
 
-                grd.Children.Add(tbValorUpSell);
+                grd.Children.Add(tbValorEmitidoValue);
 
                 // Column 0 holds the date across both rows. Columns 1 to 5 pair a label in row 0
                 // with its value in row 1.
@@ -243,32 +243,32 @@ namespace JalviVan.Fit.Cadastros
                 Grid.SetRow(tbItens, 0);
                 Grid.SetColumn(tbItens, 1);
 
-                Grid.SetRow(tbCortesia, 0);
-                Grid.SetColumn(tbCortesia, 2);
+                Grid.SetRow(tbCancelamentos, 0);
+                Grid.SetColumn(tbCancelamentos, 2);
 
                 Grid.SetRow(tbMedio, 0);
                 Grid.SetColumn(tbMedio, 3);
 
-                Grid.SetRow(tbValorVenda, 0);
-                Grid.SetColumn(tbValorVenda, 4);
+                Grid.SetRow(tbValorCancelado, 0);
+                Grid.SetColumn(tbValorCancelado, 4);
 
-                Grid.SetRow(tbupSellLabel, 0);
-                Grid.SetColumn(tbupSellLabel, 5);
+                Grid.SetRow(tbValorEmitido, 0);
+                Grid.SetColumn(tbValorEmitido, 5);
 
-                Grid.SetRow(tbValorVendaLabel, 1);
-                Grid.SetColumn(tbValorVendaLabel, 1);
+                Grid.SetRow(tbItensValue, 1);
+                Grid.SetColumn(tbItensValue, 1);
 
-                Grid.SetRow(tbCortesiaValue, 1);
-                Grid.SetColumn(tbCortesiaValue, 2);
+                Grid.SetRow(tbCancelamentosValue, 1);
+                Grid.SetColumn(tbCancelamentosValue, 2);
 
                 Grid.SetRow(tbMedioValue, 1);
                 Grid.SetColumn(tbMedioValue, 3);
 
-                Grid.SetRow(tbValorVendaValue, 1);
-                Grid.SetColumn(tbValorVendaValue, 4);
+                Grid.SetRow(tbValorCanceladoValue, 1);
+                Grid.SetColumn(tbValorCanceladoValue, 4);
 
-                Grid.SetRow(tbValorUpSell, 1);
-                Grid.SetColumn(tbValorUpSell, 5);
+                Grid.SetRow(tbValorEmitidoValue, 1);
+                Grid.SetColumn(tbValorEmitidoValue, 5);
 
                 btnItemLista.Content = grd;
 
@@ -476,7 +476,7 @@ namespace JalviVan.Fit.Cadastros
 
                     grd.Children.Add(tbValorDescVenda);
 
-                    TextBlock tbValorKey = new TextBlock
+                    TextBlock tbValorVenda = new TextBlock
                     {
                         Text = RetornoRel.NNf.ToString(),
                         FontSize = 20,
@@ -490,7 +490,7 @@ namespace JalviVan.Fit.Cadastros
                         TextAlignment = TextAlignment.Left
                     };
 
-                    grd.Children.Add(tbValorKey);
+                    grd.Children.Add(tbValorVenda);
 
                     TextBlock tbValorDescCliente = new TextBlock
                     {
@@ -551,17 +551,17 @@ namespace JalviVan.Fit.Cadastros
                     // The column names do not describe what the columns hold. Going by the
                     // SetColumn calls, column 0 is the sale number, 1 the status, 2 the customer,
                     // 3 the amounts, 4 the due date and 5 the issue date.
-                    ColumnDefinition columnOperador = new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Auto), MaxWidth = 250, MinWidth = 0 };
-                    ColumnDefinition columnVenda = new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Auto), MaxWidth = 210, MinWidth = 50 };
+                    ColumnDefinition columnNumero = new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Auto), MaxWidth = 250, MinWidth = 0 };
+                    ColumnDefinition columnSituacao = new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Auto), MaxWidth = 210, MinWidth = 50 };
                     ColumnDefinition columnCliente = new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Star) };
                     ColumnDefinition columnPagamento = new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Auto), MaxWidth = 250, MinWidth = 240 };
                     ColumnDefinition columnVencimento = new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Star), MaxWidth = 150, MinWidth = 100 };
-                    ColumnDefinition columnEntrega = new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Star), MaxWidth = 140, MinWidth = 100 };
+                    ColumnDefinition columnEmissao = new ColumnDefinition() { Width = new GridLength(1, GridUnitType.Star), MaxWidth = 140, MinWidth = 100 };
 
                     Grid.SetRow(tbValorDescVenda, 0);
                     Grid.SetColumn(tbValorDescVenda, 0);
-                    Grid.SetRow(tbValorKey, 1);
-                    Grid.SetColumn(tbValorKey, 0);
+                    Grid.SetRow(tbValorVenda, 1);
+                    Grid.SetColumn(tbValorVenda, 0);
 
                     Grid.SetRow(tbDescSituacao, 0);
                     Grid.SetColumn(tbDescSituacao, 1);
@@ -591,12 +591,12 @@ namespace JalviVan.Fit.Cadastros
                     // The columns are added after the children are placed. This works because
                     // Grid.SetRow and Grid.SetColumn are attached properties that are only read at
                     // layout time.
-                    grd.ColumnDefinitions.Add(columnOperador);
-                    grd.ColumnDefinitions.Add(columnVenda);
+                    grd.ColumnDefinitions.Add(columnNumero);
+                    grd.ColumnDefinitions.Add(columnSituacao);
                     grd.ColumnDefinitions.Add(columnCliente);
                     grd.ColumnDefinitions.Add(columnPagamento);
                     grd.ColumnDefinitions.Add(columnVencimento);
-                    grd.ColumnDefinitions.Add(columnEntrega);
+                    grd.ColumnDefinitions.Add(columnEmissao);
                 }
 
                 btnItemLista.Content = grd;
