@@ -21,10 +21,10 @@ namespace TelriZo.TerminalServer.Microterminal
         private static void VerificarAtualizacoes()
         {
             string[] args = System.Environment.GetCommandLineArgs();
-            var x = RetornaArgumento("atualiza", args);
-            if (x != null)
+            var atualiza = RetornaArgumento("atualiza", args);
+            if (atualiza != null)
             {
-                xVerificarAtualizacao = Converte.CBool(x);
+                xVerificarAtualizacao = Converte.CBool(atualiza);
             }
             var log = RetornaArgumento("log", args);
             if (log != null)

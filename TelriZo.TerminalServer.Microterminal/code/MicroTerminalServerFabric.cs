@@ -47,15 +47,15 @@ public class MicroTerminalServerFabric
         {
             try
             {
-                int num = DllGertec.mt_startserver(xForm.Handle, CONNECT_MSG, COMUNICATION_MSG);
-                if (num > 0)
+                int resultado = DllGertec.mt_startserver(xForm.Handle, CONNECT_MSG, COMUNICATION_MSG);
+                if (resultado > 0)
                 {
-                    base.RetTexto = "Sucesso ao Iniciar o Serviço: " + num;
+                    base.RetTexto = "Sucesso ao Iniciar o Serviço: " + resultado;
                     base.RetNumero = 0;
                 }
                 else
                 {
-                    base.RetTexto = "Erro ao Iniciar o Serviço: " + num;
+                    base.RetTexto = "Erro ao Iniciar o Serviço: " + resultado;
                     base.RetNumero = 1;
                 }
             }
@@ -188,12 +188,12 @@ public class MicroTerminalServerFabric
                             System.Net.Sockets.TcpClient tcpClient = xListener.AcceptTcpClient();
                             System.Net.IPEndPoint iPEndPoint = (System.Net.IPEndPoint)tcpClient.Client.RemoteEndPoint;
                             string ipTerminal = iPEndPoint.Address.ToString();
-                            int num = Converte.ToInt(ipTerminal.Split('.')[3]);
+                            int nroTerminal = Converte.ToInt(ipTerminal.Split('.')[3]);
                             Guid guid = Guid.NewGuid();
-                            terminais[num] = new TcpTerminal();
-                            terminais[num].IniciaTerminal(guid, tcpClient);
-                            terminais[num].OnBufferRecebido += OnBufferRecebido;
-                            terminais[num].OnPesoRecebido += OnPesoRecebido;
+                            terminais[nroTerminal] = new TcpTerminal();
+                            terminais[nroTerminal].IniciaTerminal(guid, tcpClient);
+                            terminais[nroTerminal].OnBufferRecebido += OnBufferRecebido;
+                            terminais[nroTerminal].OnPesoRecebido += OnPesoRecebido;
                             lock (GlobalData.ListaTerminais)
                             {
                                 GlobalData.TerminalConfig terminalConfig = GlobalData.ListaTerminais.FirstOrDefault((GlobalData.TerminalConfig x) => x.Ip == ipTerminal);
@@ -211,7 +211,7 @@ public class MicroTerminalServerFabric
                                 }
                             }
 
-                            OnBufferRecebido(terminais[num], 0, xAtualizarTexto: true, guid);
+                            OnBufferRecebido(terminais[nroTerminal], 0, xAtualizarTexto: true, guid);
                         }
 
                         try

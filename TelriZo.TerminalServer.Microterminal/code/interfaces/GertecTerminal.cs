@@ -44,8 +44,8 @@ namespace TelriZo.TerminalServer.Microterminal.code.interfaces
                     byte[] data = new byte[256];
                     int[] xTimeout = new int[1] { 1 };
                     Log.SalvarLogDia("MicroterminalGertec" + xIndex, DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss.fff") + "      SOLICITA SERIAL");
-                    int OriginalResult = DllGertec.mt_getserial(xIndex, xTimeout, data);
-                    if (OriginalResult > 0)
+                    int resultado = DllGertec.mt_getserial(xIndex, xTimeout, data);
+                    if (resultado > 0)
                     {
                         Log.SalvarLogDia("MicroterminalGertec" + xIndex, DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss.fff") + "          RETORNO SERIAL");
 
@@ -66,8 +66,8 @@ namespace TelriZo.TerminalServer.Microterminal.code.interfaces
             {
                 Log.SalvarLogDia("MicroterminalGertec" + xIndex, DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss.fff") + "      COMANDO CHAR");
                 byte[] data = new byte[256];
-                int OriginalResult = DllGertec.mt_getkey(xIndex, data);
-                if (OriginalResult > 0)
+                int resultado = DllGertec.mt_getkey(xIndex, data);
+                if (resultado > 0)
                 {
                     Log.SalvarLogDia("MicroterminalGertec" + xIndex, DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss.fff") + "      PEGOU A KEY");
                     OnBufferRecebido.Invoke(this, data[0], true, Id);
@@ -106,18 +106,18 @@ namespace TelriZo.TerminalServer.Microterminal.code.interfaces
 
             if (TextoAtual[xLinhaAtual - 1] != xTexto)
             {
-                string t = xTexto;
+                string trecho = xTexto;
                 if (!string.IsNullOrEmpty(TextoAtual[xLinhaAtual - 1]) && xTexto.IndexOf(TextoAtual[xLinhaAtual - 1]) == 0)
                 {
-                    t = xTexto.Substring(xTexto.IndexOf(TextoAtual[xLinhaAtual - 1]) + TextoAtual[xLinhaAtual - 1].Length);
+                    trecho = xTexto.Substring(xTexto.IndexOf(TextoAtual[xLinhaAtual - 1]) + TextoAtual[xLinhaAtual - 1].Length);
                 }
 
                 if (TextoAtual[xLinhaAtual - 1] != null && TextoAtual[xLinhaAtual - 1].Length >= base.Colunas)
                 {
-                    t = Alinhamento.AlinhaDireita((TextoAtual[xLinhaAtual - 1] + t).Substring((TextoAtual[xLinhaAtual - 1] + t).Length - base.Colunas, base.Colunas), " ", base.Colunas);
+                    trecho = Alinhamento.AlinhaDireita((TextoAtual[xLinhaAtual - 1] + trecho).Substring((TextoAtual[xLinhaAtual - 1] + trecho).Length - base.Colunas, base.Colunas), " ", base.Colunas);
                 }
 
-                if (t.Length >= base.Colunas - 1)
+                if (trecho.Length >= base.Colunas - 1)
                 {
                     try
                     {
@@ -131,7 +131,7 @@ namespace TelriZo.TerminalServer.Microterminal.code.interfaces
 
                 try
                 {
-                    DllGertec.mt_dispstr(xIndex, t);
+                    DllGertec.mt_dispstr(xIndex, trecho);
                 }
                 catch
                 {
@@ -216,10 +216,10 @@ namespace TelriZo.TerminalServer.Microterminal.code.interfaces
 
         public override void SolicitaBalanca()
         {
-            byte[] array = new byte[1] { 5 };
+            byte[] comando = new byte[1] { 5 };
             try
             {
-                DllGertec.mt_sendbinserial(xIndex, 0, array, 1);
+                DllGertec.mt_sendbinserial(xIndex, 0, comando, 1);
             }
             catch
             {
@@ -233,10 +233,10 @@ namespace TelriZo.TerminalServer.Microterminal.code.interfaces
         {
             if (xValor > 0m)
             {
-                string s = Convert.ToChar(2) + Alinhamento.AlinhaDireita(xValor.ToString("F2").Replace(",", ""), "0", 6) + Convert.ToChar(3);
+                string xcomando = Convert.ToChar(2) + Alinhamento.AlinhaDireita(xValor.ToString("F2").Replace(",", ""), "0", 6) + Convert.ToChar(3);
                 try
                 {
-                    DllGertec.mt_sendbinserial(xIndex, 0, Encoding.ASCII.GetBytes(s), (byte)s.Length);
+                    DllGertec.mt_sendbinserial(xIndex, 0, Encoding.ASCII.GetBytes(xcomando), (byte)xcomando.Length);
                 }
                 catch
                 {

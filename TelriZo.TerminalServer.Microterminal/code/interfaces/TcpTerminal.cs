@@ -47,16 +47,16 @@ public class TcpTerminal : AbsMicroTerminal
         string anterior = Converte.ParseString(xlinhas[xlinhaatual - 1]);
         xlinhas[xlinhaatual - 1] = xTexto;
         PosicionarTerminal(xlinhaatual);
-        string text = Converte.ParseString(xlinhas[xlinhaatual - 1]);
-        string value = Alinhamento.AlinhaEsquerda(text + " ", " ", base.Colunas);
+        string atual = Converte.ParseString(xlinhas[xlinhaatual - 1]);
+        string saida = Alinhamento.AlinhaEsquerda(atual + " ", " ", base.Colunas);
         // As on the Gertec terminal, a text that goes on from a full line (typing) shows its end;
         // a longer message shows its start.
-        if (text.Length > base.Colunas && anterior.Length >= base.Colunas)
+        if (atual.Length > base.Colunas && anterior.Length >= base.Colunas)
         {
-            value = Alinhamento.AlinhaDireita(text.Substring(text.Length - base.Colunas), " ", base.Colunas) + " ";
+            saida = Alinhamento.AlinhaDireita(atual.Substring(atual.Length - base.Colunas), " ", base.Colunas) + " ";
         }
 
-        xstream.Write(Encoding.ASCII.GetBytes(ZenlenexXml.RetiraAcentos(value).ToCharArray()), 0, base.Colunas);
+        xstream.Write(Encoding.ASCII.GetBytes(ZenlenexXml.RetiraAcentos(saida).ToCharArray()), 0, base.Colunas);
     }
 
     public override void EnviarTexto(string xTexto, bool xLimpa)
@@ -71,8 +71,8 @@ public class TcpTerminal : AbsMicroTerminal
 
     private void PosicionarTerminal(int linha, int col = 1)
     {
-        string s = "\u001b[" + linha + ";" + col + "H";
-        xstream.Write(Encoding.ASCII.GetBytes(s), 0, s.Length);
+        string sequencia = "\u001b[" + linha + ";" + col + "H";
+        xstream.Write(Encoding.ASCII.GetBytes(sequencia), 0, sequencia.Length);
     }
 
     public override void FinalizarTerminal()
@@ -101,9 +101,9 @@ public class TcpTerminal : AbsMicroTerminal
         {
             try
             {
-                byte[] array = new byte[1024];
-                int num;
-                while ((num = xstream.Read(array, 0, array.Length)) != 0)
+                byte[] buffer = new byte[1024];
+                int lidos;
+                while ((lidos = xstream.Read(buffer, 0, buffer.Length)) != 0)
                 {
                     if (finalizar)
                     {
@@ -113,58 +113,58 @@ public class TcpTerminal : AbsMicroTerminal
                     Log.SalvarLogDia("Microterminal", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss.fff") + "Log03");
                     try
                     {
-                        string text = Encoding.UTF8.GetString(array);
-                        bool flag = false;
-                        Log.SalvarLogDia("Microterminal-buffer", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss.fff") + "-1-" + text);
-                        text = text.Replace(Convert.ToChar(0).ToString(), "");
-                        if (text.Contains(Convert.ToChar(2)))
+                        string recebido = Encoding.UTF8.GetString(buffer);
+                        bool leituraBalanca = false;
+                        Log.SalvarLogDia("Microterminal-buffer", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss.fff") + "-1-" + recebido);
+                        recebido = recebido.Replace(Convert.ToChar(0).ToString(), "");
+                        if (recebido.Contains(Convert.ToChar(2)))
                         {
-                            flag = true;
+                            leituraBalanca = true;
                             try
                             {
-                                text = text.Split(new string[1] { Convert.ToChar(2).ToString() }, StringSplitOptions.None)[1];
+                                recebido = recebido.Split(new string[1] { Convert.ToChar(2).ToString() }, StringSplitOptions.None)[1];
                             }
                             catch
                             {
-                                text = text.Replace(Convert.ToChar(2).ToString(), "");
+                                recebido = recebido.Replace(Convert.ToChar(2).ToString(), "");
                             }
                         }
 
-                        if (text.Contains(Convert.ToChar(3)))
+                        if (recebido.Contains(Convert.ToChar(3)))
                         {
                             try
                             {
-                                text = text.Split(new string[1] { Convert.ToChar(3).ToString() }, StringSplitOptions.None)[0];
+                                recebido = recebido.Split(new string[1] { Convert.ToChar(3).ToString() }, StringSplitOptions.None)[0];
                             }
                             catch
                             {
-                                text = text.Replace(Convert.ToChar(3).ToString(), "");
+                                recebido = recebido.Replace(Convert.ToChar(3).ToString(), "");
                             }
                         }
 
-                        if (pesando && !flag || (flag && Converte.CStringNumeros(text).Length > 5))
+                        if (pesando && !leituraBalanca || (leituraBalanca && Converte.CStringNumeros(recebido).Length > 5))
                         {
                             pesando = false;
                             Log.SalvarLogDia("Microterminal-buffer", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss.fff") + "-99-RECEBIDO NAO PESO APOS PESAGEM");
-                            array = new byte[1024];
+                            buffer = new byte[1024];
                             OnBufferRecebido?.Invoke(this, 3, xAtualizarTexto: true, Id);
                         }
                         else
                         {
                             pesando = false;
-                            Log.SalvarLogDia("Microterminal-buffer", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss.fff") + "-2-" + text);
-                            if (flag && dhUltimoPeso > DateTime.Now.AddSeconds(-2.0))
+                            Log.SalvarLogDia("Microterminal-buffer", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss.fff") + "-2-" + recebido);
+                            if (leituraBalanca && dhUltimoPeso > DateTime.Now.AddSeconds(-2.0))
                             {
-                                Log.SalvarLogDia("BufferTcpip-" + Id, "BALANÇA: " + text);
-                                decimal xPeso = Converte.CDecimal(Converte.CStringNumeros(text), 3);
+                                Log.SalvarLogDia("BufferTcpip-" + Id, "BALANÇA: " + recebido);
+                                decimal xPeso = Converte.CDecimal(Converte.CStringNumeros(recebido), 3);
                                 xPeso /= 1000m;
-                                Log.SalvarLogDia("BufferTcpipBalanca", " BUFFER ORIGINAL: " + Encoding.UTF8.GetString(array) + " BUFFER INTERPRETADO: " + text + " PESO: " + xPeso.ToString("F3"));
-                                Log.SalvarLogDia("Microterminal-buffer", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss.fff") + "-3-" + text);
+                                Log.SalvarLogDia("BufferTcpipBalanca", " BUFFER ORIGINAL: " + Encoding.UTF8.GetString(buffer) + " BUFFER INTERPRETADO: " + recebido + " PESO: " + xPeso.ToString("F3"));
+                                Log.SalvarLogDia("Microterminal-buffer", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss.fff") + "-3-" + recebido);
                                 OnPesoRecebido.Invoke(this, xPeso);
                             }
                             else if (dhUltimoPeso < DateTime.Now.AddSeconds(-2.0))
                             {
-                                string teclas = text;
+                                string teclas = recebido;
                                 for (int j = 0; j < teclas.Length; j++)
                                 {
                                     char c = teclas[j];
@@ -174,7 +174,7 @@ public class TcpTerminal : AbsMicroTerminal
                                     }
 
                                     Log.SalvarLogDia("BufferTcpip-" + Id, "TECLA: " + (int)c + " BUFFER: " + c);
-                                    Log.SalvarLogDia("Microterminal-buffer", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss.fff") + "-4-" + text);
+                                    Log.SalvarLogDia("Microterminal-buffer", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss.fff") + "-4-" + recebido);
                                     OnBufferRecebido?.Invoke(this, (byte)c, xAtualizarTexto: true, Id);
                                 }
                             }
@@ -183,7 +183,7 @@ public class TcpTerminal : AbsMicroTerminal
                     catch
                     {
                     }
-                    array = new byte[1024];
+                    buffer = new byte[1024];
                 }
             }
             catch
@@ -200,9 +200,9 @@ public class TcpTerminal : AbsMicroTerminal
 
     public override void LimparTela()
     {
-        string s = Convert.ToChar(27).ToString() + "[1;1H" + Convert.ToChar(27).ToString() + "[J";
-        byte[] bytes = Encoding.ASCII.GetBytes(s);
-        xstream.Write(bytes, 0, s.Length);
+        string sequencia = Convert.ToChar(27).ToString() + "[1;1H" + Convert.ToChar(27).ToString() + "[J";
+        byte[] bytes = Encoding.ASCII.GetBytes(sequencia);
+        xstream.Write(bytes, 0, sequencia.Length);
         IrLinha(1);
     }
 
@@ -225,9 +225,9 @@ public class TcpTerminal : AbsMicroTerminal
 
     private void EnviarSerial(string xcomando)
     {
-        string s = Convert.ToChar(27).ToString() + "[?24h" + Convert.ToChar(27).ToString() + "[5i" + xcomando + Convert.ToChar(27).ToString() + "[4i";
-        byte[] bytes = Encoding.ASCII.GetBytes(s);
-        xstream.Write(bytes, 0, s.Length);
+        string sequencia = Convert.ToChar(27).ToString() + "[?24h" + Convert.ToChar(27).ToString() + "[5i" + xcomando + Convert.ToChar(27).ToString() + "[4i";
+        byte[] bytes = Encoding.ASCII.GetBytes(sequencia);
+        xstream.Write(bytes, 0, sequencia.Length);
     }
 
     public override void EnviarPrecoBalanca(decimal xValor)
