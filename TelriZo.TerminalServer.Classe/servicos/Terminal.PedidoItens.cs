@@ -156,7 +156,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
             try
             {
                 xSetor = xSetor.Replace("@salao", xVariavelSalaoSetor);
-                decimal num = xQtde * xVUnCom;
+                decimal vProd = xQtde * xVUnCom;
                 if (xIdPedido <= 0)
                 {
                     xRetNumero = 1;
@@ -173,7 +173,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
                 itens.Vorig = xVOrig;
                 itens.VunCom = xVUnCom;
                 itens.Qcom = xQtde;
-                itens.Vprod = num;
+                itens.Vprod = vProd;
                 itens.InfAdic = xInfAdic;
                 itens.DescProduto = xDescProduto;
                 itens.DescCategoria = xCategoria;
@@ -248,7 +248,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
             try
             {
                 xSetor = xSetor.Replace("@salao", xVariavelSalaoSetor);
-                decimal num = Math.Round((decimal)(xQtde * xVUnCom), 2);
+                decimal vProd = Math.Round((decimal)(xQtde * xVUnCom), 2);
                 if (xIdPedido <= 0)
                 {
                     xRetNumero = 1;
@@ -265,7 +265,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
                 itens.Vorig = xVOrig;
                 itens.VunCom = xVUnCom;
                 itens.Qcom = xQtde;
-                itens.Vprod = num;
+                itens.Vprod = vProd;
                 itens.InfAdic = xInfAdic;
                 itens.DescProduto = xDescProduto;
                 itens.DescCategoria = xCategoria;
@@ -393,7 +393,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
             }
             try
             {
-                int num = this.RetornaPermissao(xUsuario, "usu_permCancItem");
+                int permCancItem = this.RetornaPermissao(xUsuario, "usu_permCancItem");
                 PedidoItens itens = new PedidoItens();
                 itens.StringConexao = CfgTerminal.StringConexaoLocal;
                 itens.IdItem = xIdItem;
@@ -404,7 +404,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
                     xRetTexto = "Produto não Identificado";
                     return false;
                 }
-                itens.Registro_Status(xIdItem, 3, null, null, num, null);
+                itens.Registro_Status(xIdItem, 3, null, null, permCancItem, null);
                 xRetNumero = itens.RetNumero;
                 if (itens.RetNumero == 0)
                 {
@@ -459,10 +459,10 @@ namespace TelriZo.TerminalServer.Classe.servicos
             }
             try
             {
-                int num = this.RetornaPermissao(xUsuario, "usu_permCancItem");
+                int permCancItem = this.RetornaPermissao(xUsuario, "usu_permCancItem");
                 PedidoItens itens = new PedidoItens();
                 itens.StringConexao = CfgTerminal.StringConexaoLocal;
-                itens.Registro_Status(xIdItem, 4, null, null, num, new decimal?(xQCom));
+                itens.Registro_Status(xIdItem, 4, null, null, permCancItem, new decimal?(xQCom));
                 xRetNumero = itens.RetNumero;
                 if (itens.RetNumero == 0)
                 {

@@ -313,10 +313,10 @@ namespace TelriZo.TerminalServer.Classe.servicos
 
                 var id = 0;
 
-                var tmp = DBCliente.Registro_RetornaUsuarios(0, xUsuario, "", "");
-                if (tmp != null && tmp.Rows.Count > 0)
+                var tbUsuario = DBCliente.Registro_RetornaUsuarios(0, xUsuario, "", "");
+                if (tbUsuario != null && tbUsuario.Rows.Count > 0)
                 {
-                    id = Converte.CInt(tmp.Rows[0]["usu_idUsuario"]);
+                    id = Converte.CInt(tbUsuario.Rows[0]["usu_idUsuario"]);
                 }
 
                 DataTable _tbRetorno = _ws.Registro_RetornaProdutoEstoque(xCodigo, id);

@@ -465,7 +465,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
             xRetTexto = "Pesquisa realizada com sucesso.";
 
             WsMaster.Consultas consultas = new WsMaster.Consultas();
-            var x = consultas.Registro_Localizar_CEP(Converte.CStringNumeros(xCep));
+            var dadosCep = consultas.Registro_Localizar_CEP(Converte.CStringNumeros(xCep));
             if (consultas.RetNumero == 1)
             {
                 xRetNumero = 1;
@@ -473,12 +473,12 @@ namespace TelriZo.TerminalServer.Classe.servicos
                 return false;
             }
 
-            xEndereco = Converte.CString(x.Element("Logradouro").Value);
-            xBairro = Converte.CString(x.Element("Bairro").Value);
-            xMunicipio = Converte.CString(x.Element("Municipio").Value);
-            xCodMun = Converte.CInt(x.Element("CMun").Value);
-            xUF = Converte.CString(x.Element("UF").Value);
-            xCodUF = Converte.CInt(x.Element("CUF").Value);
+            xEndereco = Converte.CString(dadosCep.Element("Logradouro").Value);
+            xBairro = Converte.CString(dadosCep.Element("Bairro").Value);
+            xMunicipio = Converte.CString(dadosCep.Element("Municipio").Value);
+            xCodMun = Converte.CInt(dadosCep.Element("CMun").Value);
+            xUF = Converte.CString(dadosCep.Element("UF").Value);
+            xCodUF = Converte.CInt(dadosCep.Element("CUF").Value);
 
             return true;
         }

@@ -23,17 +23,17 @@ namespace TelriZo.TerminalServer.Classe.servicos
             try
             {
                 var nVersaoSync = string.Empty;
-                var x = new XElement("teste");
+                var xObjRequisicao = new XElement("teste");
                 try
                 {
                     try
                     {
-                        x = XElement.Parse(Encoding.UTF8.GetString(xBytesParametros));
-                        nVersaoSync = x.ToString(SaveOptions.DisableFormatting);
+                        xObjRequisicao = XElement.Parse(Encoding.UTF8.GetString(xBytesParametros));
+                        nVersaoSync = xObjRequisicao.ToString(SaveOptions.DisableFormatting);
                     }
                     catch
                     {
-                        x = XElement.Parse(Encoding.UTF8.GetString(Zip.DescomprimirArquivo(xBytesParametros)));
+                        xObjRequisicao = XElement.Parse(Encoding.UTF8.GetString(Zip.DescomprimirArquivo(xBytesParametros)));
                     }
                 }
                 catch (Exception)
@@ -46,18 +46,18 @@ namespace TelriZo.TerminalServer.Classe.servicos
                 var xPedidoDados = new PedidoDados();
                 xPedidoDados.StringConexao = Configuracoes.CfgTerminal.StringConexaoLocal;
 
-                var nIdLogin = Converte.CIntElement(x.Element("IdLogin"));
-                var xLogin = Converte.CString(x.Element("Login")?.Value);
-                var xDominio = Converte.CString(x.Element("Dominio")?.Value);
-                var nTop = Converte.CIntElement(x.Element("Top"));
-                var nIdPedido = Converte.CIntElement(x.Element("IdPedido"));
-                var xVendedor = Converte.CString(x.Element("Vendedor")?.Value);
-                var xComanda = Converte.CString(x.Element("NumComanda")?.Value);
-                var xMesa = Converte.CIntElement(x.Element("NumMesa"));
-                var xDocumento = Converte.CString(x.Element("Documento")?.Value);
-                var xNome = Converte.CString(x.Element("xNome")?.Value);
+                var nIdLogin = Converte.CIntElement(xObjRequisicao.Element("IdLogin"));
+                var xLogin = Converte.CString(xObjRequisicao.Element("Login")?.Value);
+                var xDominio = Converte.CString(xObjRequisicao.Element("Dominio")?.Value);
+                var nTop = Converte.CIntElement(xObjRequisicao.Element("Top"));
+                var nIdPedido = Converte.CIntElement(xObjRequisicao.Element("IdPedido"));
+                var xVendedor = Converte.CString(xObjRequisicao.Element("Vendedor")?.Value);
+                var xComanda = Converte.CString(xObjRequisicao.Element("NumComanda")?.Value);
+                var xMesa = Converte.CIntElement(xObjRequisicao.Element("NumMesa"));
+                var xDocumento = Converte.CString(xObjRequisicao.Element("Documento")?.Value);
+                var xNome = Converte.CString(xObjRequisicao.Element("xNome")?.Value);
 
-                var IndStatus = x.Element("IndStatus")?.Elements("Status").ToList();
+                var IndStatus = xObjRequisicao.Element("IndStatus")?.Elements("Status").ToList();
                 var xWhere = string.Empty;
 
                 if (nIdPedido > 0)
@@ -158,17 +158,17 @@ namespace TelriZo.TerminalServer.Classe.servicos
             try
             {
                 var nVersaoSync = string.Empty;
-                var x = new XElement("teste");
+                var xObjRequisicao = new XElement("teste");
                 try
                 {
                     try
                     {
-                        x = XElement.Parse(Encoding.UTF8.GetString(xBytesParametros));
-                        nVersaoSync = x.ToString(SaveOptions.DisableFormatting);
+                        xObjRequisicao = XElement.Parse(Encoding.UTF8.GetString(xBytesParametros));
+                        nVersaoSync = xObjRequisicao.ToString(SaveOptions.DisableFormatting);
                     }
                     catch
                     {
-                        x = XElement.Parse(Encoding.UTF8.GetString(Zip.DescomprimirArquivo(xBytesParametros)));
+                        xObjRequisicao = XElement.Parse(Encoding.UTF8.GetString(Zip.DescomprimirArquivo(xBytesParametros)));
                     }
                 }
                 catch (Exception)
@@ -181,14 +181,14 @@ namespace TelriZo.TerminalServer.Classe.servicos
                 var xPedidoItens = new PedidoItens();
                 xPedidoItens.StringConexao = Configuracoes.CfgTerminal.StringConexaoLocal;
 
-                var nIdProduto = Converte.CIntElement(x.Element("pro_idProduto"));
-                var xProd = Converte.CString(x.Element("pro_codProduto")?.Value);
-                var xProdDesc = Converte.CString(x.Element("pro_descProduto")?.Value);
-                var xCategDesc = Converte.CString(x.Element("pro_descCategoria")?.Value);
-                var xSubCategDesc = Converte.CString(x.Element("pro_descSubcategoria")?.Value);
-                var xLocalDesc = Converte.CString(x.Element("pro_descLocal")?.Value);
-                var nIdTabPreco = Converte.CIntElement(x.Element("pro_idTabPreco"));
-                var xMarcaDesc = Converte.CString(x.Element("pro_descMarca")?.Value);
+                var nIdProduto = Converte.CIntElement(xObjRequisicao.Element("pro_idProduto"));
+                var xProd = Converte.CString(xObjRequisicao.Element("pro_codProduto")?.Value);
+                var xProdDesc = Converte.CString(xObjRequisicao.Element("pro_descProduto")?.Value);
+                var xCategDesc = Converte.CString(xObjRequisicao.Element("pro_descCategoria")?.Value);
+                var xSubCategDesc = Converte.CString(xObjRequisicao.Element("pro_descSubcategoria")?.Value);
+                var xLocalDesc = Converte.CString(xObjRequisicao.Element("pro_descLocal")?.Value);
+                var nIdTabPreco = Converte.CIntElement(xObjRequisicao.Element("pro_idTabPreco"));
+                var xMarcaDesc = Converte.CString(xObjRequisicao.Element("pro_descMarca")?.Value);
 
                 var xCondicao = string.Format(
                     "SELECT * FROM [dbo].[fn_retPromocoesVigentes] ({0}, '{1}', '{2}', '{3}', '{4}', '{5}', {6}, '{7}')",
@@ -282,17 +282,17 @@ namespace TelriZo.TerminalServer.Classe.servicos
             try
             {
                 var nVersaoSync = string.Empty;
-                var x = new XElement("teste");
+                var xObjRequisicao = new XElement("teste");
                 try
                 {
                     try
                     {
-                        x = XElement.Parse(Encoding.UTF8.GetString(xBytesParametros));
-                        nVersaoSync = x.ToString(SaveOptions.DisableFormatting);
+                        xObjRequisicao = XElement.Parse(Encoding.UTF8.GetString(xBytesParametros));
+                        nVersaoSync = xObjRequisicao.ToString(SaveOptions.DisableFormatting);
                     }
                     catch
                     {
-                        x = XElement.Parse(Encoding.UTF8.GetString(Zip.DescomprimirArquivo(xBytesParametros)));
+                        xObjRequisicao = XElement.Parse(Encoding.UTF8.GetString(Zip.DescomprimirArquivo(xBytesParametros)));
                     }
                 }
                 catch (Exception)
@@ -306,18 +306,18 @@ namespace TelriZo.TerminalServer.Classe.servicos
                 xPedidoPagamento.StringConexao = Configuracoes.CfgTerminal.StringConexaoLocal;
 
 
-                xPedidoPagamento.IdPagamento = Converte.CIntElement(x.Element("IdPagamento"));
-                xPedidoPagamento.IdPedido = Converte.CIntElement(x.Element("IdPedido"));
-                xPedidoPagamento.IdPag = Converte.CIntElement(x.Element("IdPag"));
-                xPedidoPagamento.DescPag = Converte.CString(x.Element("DescPag")?.Value);
-                xPedidoPagamento.UUpdate = Converte.CString(x.Element("Usuario")?.Value);
-                xPedidoPagamento.XNome = Converte.CString(x.Element("XNome")?.Value);
-                xPedidoPagamento.VPag = Converte.CDecimalElement(x.Element("VPag"), 2);
+                xPedidoPagamento.IdPagamento = Converte.CIntElement(xObjRequisicao.Element("IdPagamento"));
+                xPedidoPagamento.IdPedido = Converte.CIntElement(xObjRequisicao.Element("IdPedido"));
+                xPedidoPagamento.IdPag = Converte.CIntElement(xObjRequisicao.Element("IdPag"));
+                xPedidoPagamento.DescPag = Converte.CString(xObjRequisicao.Element("DescPag")?.Value);
+                xPedidoPagamento.UUpdate = Converte.CString(xObjRequisicao.Element("Usuario")?.Value);
+                xPedidoPagamento.XNome = Converte.CString(xObjRequisicao.Element("XNome")?.Value);
+                xPedidoPagamento.VPag = Converte.CDecimalElement(xObjRequisicao.Element("VPag"), 2);
                 xPedidoPagamento.Registro_Procedure(Convert.ToChar(
-                    Converte.CString(x.Element("IndAcao")?.Value)
+                    Converte.CString(xObjRequisicao.Element("IndAcao")?.Value)
                 ));
 
-                var xCaminho = Converte.CString(x.Element("DadosImpressora")?.Value);
+                var xCaminho = Converte.CString(xObjRequisicao.Element("DadosImpressora")?.Value);
 
                 if (xCaminho.Length == 0)
                 {
