@@ -352,14 +352,14 @@ namespace TelriZo.TerminalServer.Classe.servicos
                 DataTable table;
                 PedidoItens itens = new PedidoItens();
                 itens.StringConexao = CfgTerminal.StringConexaoLocal;
-                StringBuilder builder = new StringBuilder();
-                builder.Append("AND ped_indStatus = 0 ");
-                builder.Append("AND ped_idPedido = " + xIdPedido.ToString() + " ");
+                StringBuilder xWhere = new StringBuilder();
+                xWhere.Append("AND ped_indStatus = 0 ");
+                xWhere.Append("AND ped_idPedido = " + xIdPedido.ToString() + " ");
                 if (!string.IsNullOrEmpty(xCodigo))
                 {
-                    builder.Append("AND ped_codProduto = '" + xCodigo.Replace("'", "''") + "'");
+                    xWhere.Append("AND ped_codProduto = '" + xCodigo.Replace("'", "''") + "'");
                 }
-                table = itens.Registro_Consulta(builder.ToString(), "sys_dInsert DESC", 1);
+                table = itens.Registro_Consulta(xWhere.ToString(), "sys_dInsert DESC", 1);
                 if ((table == null) || (table.Rows.Count <= 0))
                 {
                     xRetNumero = 0;
@@ -423,8 +423,8 @@ namespace TelriZo.TerminalServer.Classe.servicos
                     {
                         try
                         {
-                            XElement xElement = XElement.Parse(string.Format("<root><registro usuario=\"{0}\" idItem=\"{1}\" /></root>", xUsuario, xIdItem));
-                            this.SalvarLogPedido(xUsuario, itens.IdPedido, "Deletou o Item '" + itens.DescProduto + "'", xElement, TpLogEnum.PedidoItensDeletar, "");
+                            XElement infAdic = XElement.Parse(string.Format("<root><registro usuario=\"{0}\" idItem=\"{1}\" /></root>", xUsuario, xIdItem));
+                            this.SalvarLogPedido(xUsuario, itens.IdPedido, "Deletou o Item '" + itens.DescProduto + "'", infAdic, TpLogEnum.PedidoItensDeletar, "");
                         }
                         catch
                         {
