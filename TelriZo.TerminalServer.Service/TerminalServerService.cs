@@ -174,10 +174,10 @@ namespace TelriZo.TerminalServer.Service
                             Log.SalvarLogDia("-TerminalServer", "Erro no processo de Verificação do XML. Detalhe: " + ex.Message);
                         }
 
-                        int qtdPendencias = 0;
-                        string sString = "";
+                        int xRetNumero = 0;
+                        string xRetTexto = "";
                         Log.SalvarLogDia("-ImpressaoSetor", "Iniciando Registro_ImprimirPendenciasSetor pelo metodo Registro_StatusAutomatico");
-                        PedidoSetor.Registro_ImprimirPendenciasSetor(out sString, out qtdPendencias);
+                        PedidoSetor.Registro_ImprimirPendenciasSetor(out xRetTexto, out xRetNumero);
 
                         //Limpa as abertas vazias.
                         if (iCounter == 0)
