@@ -73,7 +73,7 @@ namespace TelriZo.TerminalServer.Microterminal
             string[] args = Environment.GetCommandLineArgs();
             var permitir = RetornaArgumento("verificarinstancias", args);
             // verificarinstancias=0 skips both the file name check and stopping other copies.
-            if (permitir != null && !Converte.CBool(Converte.CInt((object)permitir)))
+            if (permitir != null && !Converte.CBool(Converte.CInt(permitir)))
                 return true;
 
 

@@ -37,8 +37,7 @@ namespace TelriZo.TerminalServer.Classe.code
         {
             try
             {
-                ulong result = ulong.Parse(value);
-                return result;
+                return ulong.Parse(value);
             }
             catch
             {

@@ -248,7 +248,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
             try
             {
                 xSetor = xSetor.Replace("@salao", xVariavelSalaoSetor);
-                decimal vProd = Math.Round((decimal)(xQtde * xVUnCom), 2);
+                decimal vProd = Math.Round(xQtde * xVUnCom, 2);
                 if (xIdPedido <= 0)
                 {
                     xRetNumero = 1;
@@ -327,8 +327,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
             {
                 xRetNumero = 1;
                 xRetTexto = "Erro ao Salvar o Item. Detalhe: " + exception.Message;
-                int iD = 0;
-                return iD;
+                return 0;
             }
         }
 

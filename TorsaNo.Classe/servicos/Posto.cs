@@ -350,8 +350,7 @@ namespace TorsaNo.Classe.servicos
             {
                 var sincronia = new BDPosto.PostoOpAbast();
                 sincronia.StringConexao = clPosto.StringConexao;
-                var xml = sincronia.Registro_PendenciasEnvio();
-                return xml;
+                return sincronia.Registro_PendenciasEnvio();
             }
             catch (Exception)
             {
@@ -365,8 +364,7 @@ namespace TorsaNo.Classe.servicos
             {
                 var sincronia = new BDPosto.PostoOpAbast();
                 sincronia.StringConexao = clPosto.StringConexao;
-                var xml = sincronia.Registro_UltimosEncerrantes(xDhAtual);
-                return xml;
+                return sincronia.Registro_UltimosEncerrantes(xDhAtual);
             }
             catch (Exception)
             {
@@ -380,8 +378,7 @@ namespace TorsaNo.Classe.servicos
             {
                 var sincronia = new BDPosto.PostoOpAbast();
                 sincronia.StringConexao = clPosto.StringConexao;
-                var xml = sincronia.Registro_AfericoesNoPeriodo(xDhInicial, xDhFinal);
-                return xml;
+                return sincronia.Registro_AfericoesNoPeriodo(xDhInicial, xDhFinal);
             }
             catch (Exception)
             {
