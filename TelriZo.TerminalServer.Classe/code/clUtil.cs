@@ -15,7 +15,7 @@ namespace TelriZo.TerminalServer.Classe.code
             {
                 comanda = comanda.Remove(0, xPrefixo.Length);
             }
-            if ((int)Configuracoes.CfgTerminal.TpPrefixoCatraca == 0)
+            if (Configuracoes.CfgTerminal.TpPrefixoCatraca == Models.TerminalEnuns.TpModeloCatracaPrefixoEnum.SemPrefixo)
             {
                 xPrefixo = "";
             }
