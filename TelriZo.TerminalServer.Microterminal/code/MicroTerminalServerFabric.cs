@@ -89,8 +89,8 @@ public class MicroTerminalServerFabric
         {
             if (m.Msg == xGertec.COMUNICATION_MSG)
             {
-                short num = (short)(m.LParam.ToInt32() << 16 >> 16);
-                xGertec.BufferRecebido(num, (int)m.WParam);
+                short nroTerminal = (short)(m.LParam.ToInt32() << 16 >> 16);
+                xGertec.BufferRecebido(nroTerminal, (int)m.WParam);
             }
 
             base.WndProc(ref m);
