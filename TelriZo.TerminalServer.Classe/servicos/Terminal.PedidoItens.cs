@@ -38,7 +38,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
                 dados = new PedidoDados();
                 dados.StringConexao = CfgTerminal.StringConexaoLocal;
                 dados.IdPedido = xIdPedido;
-                dados.NroClientes = new int?(xNroCliente);
+                dados.NroClientes = xNroCliente;
                 dados.Registro_Salvar();
                 xRetNumero = dados.RetNumero;
                 if (dados.RetNumero == 0)
@@ -461,7 +461,7 @@ namespace TelriZo.TerminalServer.Classe.servicos
                 int permCancItem = this.RetornaPermissao(xUsuario, "usu_permCancItem");
                 PedidoItens itens = new PedidoItens();
                 itens.StringConexao = CfgTerminal.StringConexaoLocal;
-                itens.Registro_Status(xIdItem, 4, null, null, permCancItem, new decimal?(xQCom));
+                itens.Registro_Status(xIdItem, 4, null, null, permCancItem, xQCom);
                 xRetNumero = itens.RetNumero;
                 if (itens.RetNumero == 0)
                 {
