@@ -900,8 +900,8 @@ namespace TelriZo.TerminalServer.Microterminal.code
                 Terminal.LimparTela();
                 Classe.servicos.Terminal term = new Classe.servicos.Terminal();
                 string xRetorno = string.Empty;
-                int xID = 0;
-                DataTable tbPed = term.LocalizarPedido(Converte.CString(Usuario, 0), Pedido, out xRetorno, out xID);
+                int xRetNumero = 0;
+                DataTable tbPed = term.LocalizarPedido(Converte.CString(Usuario, 0), Pedido, out xRetorno, out xRetNumero);
                 if (tbPed == null || tbPed.Rows.Count <= 0)
                 {
                     Terminal.LimparTela();
@@ -1190,9 +1190,9 @@ namespace TelriZo.TerminalServer.Microterminal.code
                 Classe.servicos.Terminal term = new Classe.servicos.Terminal();
                 //PEDIDO ITENS
                 string xRetorno = string.Empty;
-                int xRetorno1 = 0;
+                int xRetNumero = 0;
 
-                Itens = term.LocalizarPedidoItens(Converte.CString(this.Usuario), Pedido, 0, -1, out xRetorno, out xRetorno1);
+                Itens = term.LocalizarPedidoItens(Converte.CString(this.Usuario), Pedido, 0, -1, out xRetorno, out xRetNumero);
                 Terminal.LimparTela();
                 // The cursor starts at -1, so the first forward step shows row 0.
                 ItensCount = -1;
@@ -1223,12 +1223,12 @@ namespace TelriZo.TerminalServer.Microterminal.code
             {
                 Classe.servicos.Terminal term = new Classe.servicos.Terminal();
                 string xRetorno = string.Empty;
-                int xRetorno1 = 0;
-                int xIdItem = term.PedidoLocalizarItem(Converte.CString(this.Usuario), Pedido, xCodigo, out xRetorno, out xRetorno1);
+                int xRetNumero = 0;
+                int xIdItem = term.PedidoLocalizarItem(Converte.CString(this.Usuario), Pedido, xCodigo, out xRetorno, out xRetNumero);
                 Terminal.LimparTela();
                 if (xIdItem > 0)
                 {
-                    System.Data.DataTable tbProduto = term.LocalizarPedidoItem(Converte.CString(Usuario), xIdItem, out xRetorno, out xRetorno1);
+                    System.Data.DataTable tbProduto = term.LocalizarPedidoItem(Converte.CString(Usuario), xIdItem, out xRetorno, out xRetNumero);
                     string xCodProduto = "DESCONHECIDO";
                     decimal xQtd = 0;
                     if (tbProduto != null && tbProduto.Rows.Count > 0)
@@ -1277,8 +1277,8 @@ namespace TelriZo.TerminalServer.Microterminal.code
                 }
                 Classe.servicos.Terminal term = new Classe.servicos.Terminal();
                 string xRetorno = string.Empty;
-                int xRetorno1 = 0;
-                if (term.PedidoItensCancelar(Converte.CString(Usuario), IdItem, out xRetorno, out xRetorno1))
+                int xRetNumero = 0;
+                if (term.PedidoItensCancelar(Converte.CString(Usuario), IdItem, out xRetorno, out xRetNumero))
                 {
                     Terminal.EnviarTexto("ITEM CANCELADO", 1, true);
                     Terminal.EnviarTexto("PRESSIONE ENTER", 2);
@@ -1315,9 +1315,9 @@ namespace TelriZo.TerminalServer.Microterminal.code
                 Classe.servicos.Terminal term = new Classe.servicos.Terminal();
 
                 string xRetorno = string.Empty;
-                int xRetorno1 = 0;
+                int xRetNumero = 0;
 
-                System.Data.DataTable tbPed = term.LocalizarPedido(Converte.CString(this.Usuario), Pedido, out xRetorno, out xRetorno1);
+                System.Data.DataTable tbPed = term.LocalizarPedido(Converte.CString(this.Usuario), Pedido, out xRetorno, out xRetNumero);
                 if (tbPed == null || tbPed.Rows.Count <= 0)
                 {
                     Terminal.LimparTela();
@@ -1409,18 +1409,18 @@ namespace TelriZo.TerminalServer.Microterminal.code
                 }
                 Classe.servicos.Terminal term = new Classe.servicos.Terminal();
                 string xRetorno;
-                int xRetorno2;
+                int xRetNumero;
 
                 System.Data.DataTable tbPes = null;
                 // With login_senha, the attendant is looked up by password alone and code 0.
                 // Otherwise both the code and the password are sent.
                 if (Settings.Default.login_senha)
                 {
-                    tbPes = term.LocalizarUsuario("0", 0, string.Empty, string.Empty, xSenhaAtendente, out xRetorno, out xRetorno2);
+                    tbPes = term.LocalizarUsuario("0", 0, string.Empty, string.Empty, xSenhaAtendente, out xRetorno, out xRetNumero);
                 }
                 else
                 {
-                    tbPes = term.LocalizarUsuario("0", Converte.CInt(xCodAtendente), string.Empty, string.Empty, xSenhaAtendente, out xRetorno, out xRetorno2);
+                    tbPes = term.LocalizarUsuario("0", Converte.CInt(xCodAtendente), string.Empty, string.Empty, xSenhaAtendente, out xRetorno, out xRetNumero);
                 }
 
                 if (tbPes == null || tbPes.Rows.Count <= 0)
@@ -1459,8 +1459,8 @@ namespace TelriZo.TerminalServer.Microterminal.code
                 }
                 Classe.servicos.Terminal term = new Classe.servicos.Terminal();
                 string xRetorno = string.Empty;
-                int xRetorno1 = 0;
-                if (term.PedidoSolicitaFechamentoClientes(Converte.CString(this.Usuario), Pedido, xNroPessoas, out xRetorno, out xRetorno1))
+                int xRetNumero = 0;
+                if (term.PedidoSolicitaFechamentoClientes(Converte.CString(this.Usuario), Pedido, xNroPessoas, out xRetorno, out xRetNumero))
                 {
                     Terminal.LimparTela();
                     Terminal.EnviarTexto("FECHAMENTO", 1);
@@ -1491,8 +1491,8 @@ namespace TelriZo.TerminalServer.Microterminal.code
                 }
                 Classe.servicos.Terminal term = new Classe.servicos.Terminal();
                 string xRetorno = string.Empty;
-                int xRetorno1 = 0;
-                if (term.PedidoReabrir(Converte.CString(this.Usuario), Pedido, out xRetorno, out xRetorno1))
+                int xRetNumero = 0;
+                if (term.PedidoReabrir(Converte.CString(this.Usuario), Pedido, out xRetorno, out xRetNumero))
                 {
                     Terminal.LimparTela();
                     Terminal.EnviarTexto("PEDIDO", 1);
@@ -1541,8 +1541,8 @@ namespace TelriZo.TerminalServer.Microterminal.code
                 }
 
                 string xRetorno = string.Empty;
-                int xRetorno1 = 0;
-                if (term.PedidoItensProcessoInicial(Converte.CString(this.Usuario), Pedido, out xRetorno, out xRetorno1))
+                int xRetNumero = 0;
+                if (term.PedidoItensProcessoInicial(Converte.CString(this.Usuario), Pedido, out xRetorno, out xRetNumero))
                 {
                     Terminal.LimparTela();
                     Terminal.EnviarTexto("PEDIDO", 1);
@@ -1572,7 +1572,7 @@ namespace TelriZo.TerminalServer.Microterminal.code
                 }
                 Classe.servicos.Terminal term = new Classe.servicos.Terminal();
                 string xRetorno = string.Empty;
-                int xRetorno1 = 0;
+                int xRetNumero = 0;
                 string xImpressora = string.Empty;
 
                 // The printer path comes from the settings. If it is empty, printing stops with a
@@ -1588,7 +1588,7 @@ namespace TelriZo.TerminalServer.Microterminal.code
                 }
 
                 // On failure, the server text is shown on line 1 in place of a fixed message.
-                if (!term.EvPedidoImprimir(Converte.CString(this.Usuario), Pedido, xImpressora, true, out xRetorno, out xRetorno1))
+                if (!term.EvPedidoImprimir(Converte.CString(this.Usuario), Pedido, xImpressora, true, out xRetorno, out xRetNumero))
                 {
                     Terminal.LimparTela();
                     Terminal.EnviarTexto(xRetorno, 1);
