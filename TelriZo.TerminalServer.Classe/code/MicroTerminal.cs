@@ -33,25 +33,25 @@ namespace TelriZo.TerminalServer.Classe.code {
 							return 0;
 						}
 					}
-					var http = new PedidoDados.Funcoes() {
+					var funcoesPedido = new PedidoDados.Funcoes() {
 						StringConexao = Configuracoes.CfgTerminal.StringConexaoLocal
 					};
 
-					var xret = http.Registro_TrataComanda(xUsuario, PedidoDados.Registro_RetornaFormatadaComanda(xTexto), xPGarcon, xVCouvert);
-					xRetTexto = http.RetTexto;
+					var xret = funcoesPedido.Registro_TrataComanda(xUsuario, PedidoDados.Registro_RetornaFormatadaComanda(xTexto), xPGarcon, xVCouvert);
+					xRetTexto = funcoesPedido.RetTexto;
 					return xret;
 				}
 			}
 
 			//#valida se produto existe e adiciona no carrinho quantidades
-			var http2 = new PedidoItens.Funcoes() {
+			var funcoesItens = new PedidoItens.Funcoes() {
 				StringConexao = Configuracoes.CfgTerminal.StringConexaoLocal
 			};
-			var xret2 = http2.Registro_TrataProduto(xUsuario, xTexto, xIdPedido, xVariavelSalaoSetor);
-			xRetTexto = http2.RetTexto;
-			xIdItem = http2.IdItem;
-			xVUnCom = http2.VunCom;
-			return xret2;
+			var xretProduto = funcoesItens.Registro_TrataProduto(xUsuario, xTexto, xIdPedido, xVariavelSalaoSetor);
+			xRetTexto = funcoesItens.RetTexto;
+			xIdItem = funcoesItens.IdItem;
+			xVUnCom = funcoesItens.VunCom;
+			return xretProduto;
 		}
 	}
 }

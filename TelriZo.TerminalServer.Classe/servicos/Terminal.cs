@@ -523,8 +523,8 @@ namespace TelriZo.TerminalServer.Classe.servicos
                     xRetTexto = "Pedido inserido com Sucesso";
                     try
                     {
-                        XElement xObs2 = XElement.Parse(string.Format("<root><registro usuario=\"{0}\" comanda=\"{1}\" aplicGarcom=\"{2}\" /></root>", xUsuario, xComanda, xAplicGarcon));
-                        SalvarLogPedido(xUsuario, objPedido.IdPedido, "Novo Pedido", xObs2, TpLogEnum.PedidoSalvar, "");
+                        XElement infAdic = XElement.Parse(string.Format("<root><registro usuario=\"{0}\" comanda=\"{1}\" aplicGarcom=\"{2}\" /></root>", xUsuario, xComanda, xAplicGarcon));
+                        SalvarLogPedido(xUsuario, objPedido.IdPedido, "Novo Pedido", infAdic, TpLogEnum.PedidoSalvar, "");
                     }
                     catch
                     {
@@ -583,8 +583,8 @@ namespace TelriZo.TerminalServer.Classe.servicos
                 {
                     try
                     {
-                        XElement xObs2 = XElement.Parse(String.Format("<root><registro usuario=\"{0}\" idPedido=\"{1}\" nroMesa=\"{2}\"/></root>", objPedido.CodVendedor, xIdPedido, xNroMesa));
-                        SalvarLogPedido(string.Empty, objPedido.IdPedido, "Informou a Mesa " + xNroMesa.ToString(), xObs2, TpLogEnum.PedidoSalvarMesa, "");
+                        XElement infAdic = XElement.Parse(String.Format("<root><registro usuario=\"{0}\" idPedido=\"{1}\" nroMesa=\"{2}\"/></root>", objPedido.CodVendedor, xIdPedido, xNroMesa));
+                        SalvarLogPedido(string.Empty, objPedido.IdPedido, "Informou a Mesa " + xNroMesa.ToString(), infAdic, TpLogEnum.PedidoSalvarMesa, "");
                     }
                     catch
                     {
