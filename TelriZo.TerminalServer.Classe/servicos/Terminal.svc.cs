@@ -22,14 +22,14 @@ namespace TelriZo.TerminalServer.Classe.servicos
 
             try
             {
-                var nVersaoSync = string.Empty;
+                var xTextoRequisicao = string.Empty;
                 var xObjRequisicao = new XElement("teste");
                 try
                 {
                     try
                     {
                         xObjRequisicao = XElement.Parse(Encoding.UTF8.GetString(xBytesParametros));
-                        nVersaoSync = xObjRequisicao.ToString(SaveOptions.DisableFormatting);
+                        xTextoRequisicao = xObjRequisicao.ToString(SaveOptions.DisableFormatting);
                     }
                     catch
                     {
@@ -157,14 +157,14 @@ namespace TelriZo.TerminalServer.Classe.servicos
 
             try
             {
-                var nVersaoSync = string.Empty;
+                var xTextoRequisicao = string.Empty;
                 var xObjRequisicao = new XElement("teste");
                 try
                 {
                     try
                     {
                         xObjRequisicao = XElement.Parse(Encoding.UTF8.GetString(xBytesParametros));
-                        nVersaoSync = xObjRequisicao.ToString(SaveOptions.DisableFormatting);
+                        xTextoRequisicao = xObjRequisicao.ToString(SaveOptions.DisableFormatting);
                     }
                     catch
                     {
@@ -281,14 +281,14 @@ namespace TelriZo.TerminalServer.Classe.servicos
 
             try
             {
-                var nVersaoSync = string.Empty;
+                var xTextoRequisicao = string.Empty;
                 var xObjRequisicao = new XElement("teste");
                 try
                 {
                     try
                     {
                         xObjRequisicao = XElement.Parse(Encoding.UTF8.GetString(xBytesParametros));
-                        nVersaoSync = xObjRequisicao.ToString(SaveOptions.DisableFormatting);
+                        xTextoRequisicao = xObjRequisicao.ToString(SaveOptions.DisableFormatting);
                     }
                     catch
                     {
@@ -358,14 +358,14 @@ namespace TelriZo.TerminalServer.Classe.servicos
 
             try
             {
-                var nVersaoSync = string.Empty;
+                var xTextoRequisicao = string.Empty;
                 var xObjRequisicao = new XElement("teste");
                 try
                 {
                     try
                     {
                         xObjRequisicao = XElement.Parse(Encoding.UTF8.GetString(xBytesParametros));
-                        nVersaoSync = xObjRequisicao.ToString(SaveOptions.DisableFormatting);
+                        xTextoRequisicao = xObjRequisicao.ToString(SaveOptions.DisableFormatting);
                     }
                     catch
                     {
