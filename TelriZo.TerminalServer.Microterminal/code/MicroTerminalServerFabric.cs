@@ -224,10 +224,10 @@ public class MicroTerminalServerFabric
 
                         thNovos = null;
                     }
-                    catch (Exception ex2)
+                    catch (Exception ex)
                     {
                         iniciou = false;
-                        rettextoinicio = "Erro na inicialização do TCP/IP. Detalhes: " + ex2.Message;
+                        rettextoinicio = "Erro na inicialização do TCP/IP. Detalhes: " + ex.Message;
                     }
                 });
                 thNovos.Name = "SERVER TCP/IP";
