@@ -249,7 +249,7 @@ namespace TelriZo.TerminalServer.Classe.code {
 				var sb = new StringBuilder();
 				sb.Append("<DocumentElement>");
 
-				bool tevento = false;
+				bool temProduto = false;
 				if (!string.IsNullOrWhiteSpace(xCodigos)) {
 					foreach (string cod in xCodigos.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)) {
 						string txt = (cod ?? "").Trim();
@@ -257,10 +257,10 @@ namespace TelriZo.TerminalServer.Classe.code {
 						if (txt == "DEFAULT_ZENLENEX") continue;
 						if (txt.IndexOfAny(new[] { '<', '>', '&', '\'' }) >= 0) continue; // evita quebrar XML / SQL injection
 						sb.Append("<tbProdutos><codProduto>").Append(txt).Append("</codProduto></tbProdutos>");
-						tevento = true;
+						temProduto = true;
 					}
 				}
-				if (!tevento) {
+				if (!temProduto) {
 					// Sentinela: sempre registra ao menos 1 produto.
 					sb.Append("<tbProdutos><codProduto>DEFAULT_ZENLENEX</codProduto></tbProdutos>");
 				}
