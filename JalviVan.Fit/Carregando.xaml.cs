@@ -315,12 +315,12 @@ public partial class Carregando : Window
 	/// </summary>
 	private void ProcessarFila()
 	{
-		DateTime? dateTime = null;
+		DateTime? dhAbertura = null;
 		foreach (Acao item in ListaAcao)
 		{
 			if (item.Status == 1 && item.TipoAcao == TpAcao.Abrir)
 			{
-				dateTime = item.DhReferencia;
+				dhAbertura = item.DhReferencia;
 				continue;
 			}
 			if (item.Status == 0 && item.TipoAcao == TpAcao.Abrir)
@@ -335,9 +335,9 @@ public partial class Carregando : Window
 			}
 			if (item.Status == 0 && (item.TipoAcao == TpAcao.Fechar || item.TipoAcao == TpAcao.Ocultar))
 			{
-				// dateTime is set only by an already-started Abrir earlier in the list, so a hide
+				// dhAbertura is set only by an already-started Abrir earlier in the list, so a hide
 				// with no prior open runs at once.
-				if (dateTime.HasValue && DateTime.Now.Subtract(Converte.CDate(dateTime)).TotalMilliseconds < 1000.0)
+				if (dhAbertura.HasValue && DateTime.Now.Subtract(Converte.CDate(dhAbertura)).TotalMilliseconds < 1000.0)
 				{
 					try
 					{
@@ -345,7 +345,7 @@ public partial class Carregando : Window
 						// stops whichever timer fired, through sender.
 						tmrSair = new DispatcherTimer();
 						tmrSair.Tick += TmrSair_Tick;
-						tmrSair.Interval = new TimeSpan(0, 0, 0, 0, Converte.CInt(1000.0 - DateTime.Now.Subtract(Converte.CDate(dateTime)).TotalMilliseconds));
+						tmrSair.Interval = new TimeSpan(0, 0, 0, 0, Converte.CInt(1000.0 - DateTime.Now.Subtract(Converte.CDate(dhAbertura)).TotalMilliseconds));
 						tmrSair.Start();
 						return;
 					}
@@ -388,23 +388,23 @@ public partial class Carregando : Window
 	/// </summary>
 	private void LimparProcessosAntigos()
 	{
-		Acao[] array = new Acao[ListaAcao.Count];
-		ListaAcao.CopyTo(array);
-		Acao acao = null;
-		Acao acao2 = null;
-		for (int num = array.Length - 1; num >= 0; num--)
+		Acao[] acoes = new Acao[ListaAcao.Count];
+		ListaAcao.CopyTo(acoes);
+		Acao acaoAbrir = null;
+		Acao acaoSair = null;
+		for (int i = acoes.Length - 1; i >= 0; i--)
 		{
-			if (array[num].Status != 0 && acao2 == null && (array[num].TipoAcao == TpAcao.Fechar || array[num].TipoAcao == TpAcao.Ocultar))
+			if (acoes[i].Status != 0 && acaoSair == null && (acoes[i].TipoAcao == TpAcao.Fechar || acoes[i].TipoAcao == TpAcao.Ocultar))
 			{
-				acao2 = array[num];
+				acaoSair = acoes[i];
 			}
-			else if (array[num].Status != 0 && acao == null && array[num].TipoAcao == TpAcao.Abrir)
+			else if (acoes[i].Status != 0 && acaoAbrir == null && acoes[i].TipoAcao == TpAcao.Abrir)
 			{
-				acao = array[num];
+				acaoAbrir = acoes[i];
 			}
-			else if (array[num].Status != 0 && array[num] != acao2 && array[num] != acao)
+			else if (acoes[i].Status != 0 && acoes[i] != acaoSair && acoes[i] != acaoAbrir)
 			{
-				ListaAcao.Remove(array[num]);
+				ListaAcao.Remove(acoes[i]);
 			}
 		}
 		ProcessarFila();
