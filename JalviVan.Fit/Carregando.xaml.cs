@@ -67,10 +67,9 @@ public partial class Carregando : Window
 		TxtExplicacao.Text = Extensao;
 		this.onCancelarAction = onCancelarAction;
 		Registro_ValidarBotaoSair();
-		clCores pDV = Configuracoes.Cor_PDV;
 		// The colour object is built again from the shared settings instead of using the shared
 		// instance directly.
-		xCores = CriarCoresNaThreadDaJanela(pDV);
+		xCores = CriarCoresNaThreadDaJanela(Configuracoes.Cor_PDV);
 		if (!string.IsNullOrWhiteSpace(Configuracoes.Cor_PDV_UriLogoCliente))
 		{
 			xCores.LogoCliente = BitmapImageDaUriString(Configuracoes.Cor_PDV_UriLogoCliente);
@@ -127,7 +126,7 @@ public partial class Carregando : Window
 	private void W_Activated(object sender, EventArgs e)
 	{
 		WindowInteropHelper windowInteropHelper = new WindowInteropHelper(this);
-		SetWindowLong(windowInteropHelper.Handle, -20, GetWindowLong(windowInteropHelper.Handle, -20) | 0x8000000);
+		SetWindowLong(windowInteropHelper.Handle, GWL_EXSTYLE, GetWindowLong(windowInteropHelper.Handle, GWL_EXSTYLE) | WS_EX_NOACTIVATE);
 	}
 
 	/// <summary>
