@@ -438,19 +438,19 @@ namespace JalviVan.Fit.Code.Integracoes
 				Pedido pedido = Inicializar_Pedido(xIdFaturaPag, xTpTransacaoPedido, xIndStatusPedido, xTpTransacaoPagamento);
 				if (External_id != null)
 					pedido.FormaPagamento.External_id = External_id;
-				string s = JsonConvert.SerializeObject(pedido);
-				StringContent xContent = new StringContent(s, System.Text.Encoding.UTF8, "application/json");
-				string text = InvokeApi(TpInvoke.POST, _endPointFunctionPedido, xContent);
+				string json = JsonConvert.SerializeObject(pedido);
+				StringContent xContent = new StringContent(json, System.Text.Encoding.UTF8, "application/json");
+				string result = InvokeApi(TpInvoke.POST, _endPointFunctionPedido, xContent);
 				if (RetNumero != 0)
 				{
 					return null;
 				}
-				if (string.IsNullOrWhiteSpace(text))
+				if (string.IsNullOrWhiteSpace(result))
 				{
 					RetNumero = 1;
 					return null;
 				}
-				PedidoResponse? pedidoResponse = JsonConvert.DeserializeObject<PedidoResponse>(text);
+				PedidoResponse? pedidoResponse = JsonConvert.DeserializeObject<PedidoResponse>(result);
 				RetTexto = pedidoResponse.retTexto;
 				return pedidoResponse;
 			}
@@ -460,10 +460,10 @@ namespace JalviVan.Fit.Code.Integracoes
 				RetTexto = ex.Message;
 				return null;
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
 				RetNumero = 1;
-				RetTexto = ex2.Message;
+				RetTexto = ex.Message;
 				return null;
 			}
 		}
