@@ -409,11 +409,11 @@ namespace JalviVan.Fit
                             ConvertePeso = Math.Round(((Converte.CInt(PlucodBalanca) * 0.01M) / ConverteValor), 3);
                         }
 
-                        string dados1 = Configuracoes.MostrarMensagem("Validação de Peso", "Para prosseguir, coloque o produto sobre a balança e inicie a validação.", Mensagem.TpMensagem.Vazio, new string[] { "Validar", "Cancelar" }, "Cancelar");
+                        string xResp = Configuracoes.MostrarMensagem("Validação de Peso", "Para prosseguir, coloque o produto sobre a balança e inicie a validação.", Mensagem.TpMensagem.Vazio, new string[] { "Validar", "Cancelar" }, "Cancelar");
 
-                        if (dados1 == "Validar")
+                        if (xResp == "Validar")
                         {
-                            string dados2;
+                            string xRespNovaValidacao;
                             // Minus signs are removed from the quantity text before it is passed
                             // to the scale reading.
                             var balanca = Configuracoes.RetornaPesoBalanca(TxtQCom.Text.Replace("-", ""));
@@ -423,8 +423,8 @@ namespace JalviVan.Fit
                             // the operator cancels. There is no retry limit.
                             while (!confronto)
                             {
-                                dados2 = Configuracoes.MostrarMensagem("Validação de Peso", "Peso na balança é diferente do peso recebido na etiqueta.\nPeso na etiqueta: " + ConvertePeso.ToString(String.Format("F{0}", Configuracoes.Casas_Qtde)) + "\nPeso na balança: " + balanca.ToString(String.Format("F{0}", Configuracoes.Casas_Qtde)) + "\nDiferença máxima permitida: " + diferencaMaximaPermitida.ToString(String.Format("F{0}", Configuracoes.Casas_Qtde)) + "g ", Mensagem.TpMensagem.Erro, new string[] { "Nova Validação", "Cancelar" }, "Cancelar");
-                                if (dados2 == "Cancelar")
+                                xRespNovaValidacao = Configuracoes.MostrarMensagem("Validação de Peso", "Peso na balança é diferente do peso recebido na etiqueta.\nPeso na etiqueta: " + ConvertePeso.ToString(String.Format("F{0}", Configuracoes.Casas_Qtde)) + "\nPeso na balança: " + balanca.ToString(String.Format("F{0}", Configuracoes.Casas_Qtde)) + "\nDiferença máxima permitida: " + diferencaMaximaPermitida.ToString(String.Format("F{0}", Configuracoes.Casas_Qtde)) + "g ", Mensagem.TpMensagem.Erro, new string[] { "Nova Validação", "Cancelar" }, "Cancelar");
+                                if (xRespNovaValidacao == "Cancelar")
                                 {
                                     return false;
                                 }
