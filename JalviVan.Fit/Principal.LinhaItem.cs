@@ -228,7 +228,7 @@ namespace JalviVan.Fit {
                     sfButtonCancelamento.Height = 60;
                     sfButtonCancelamento.Focusable = false;
                     sfButtonCancelamento.Margin = new Thickness(0, 0, 0, 0);
-                    sfButtonCancelamento.Template = (ControlTemplate)BtnRefDeletar.Template;
+                    sfButtonCancelamento.Template = BtnRefDeletar.Template;
                     sfButtonCancelamento.FontWeight = FontWeights.Bold;
                     sfButtonCancelamento.Background = new SolidColorBrush(Colors.Transparent);
                     sfButtonCancelamento.BorderThickness = new Thickness(0);
@@ -310,7 +310,7 @@ namespace JalviVan.Fit {
                     __showInfor.Padding = new Thickness(0);
                     __showInfor.Focusable = false;
                     __showInfor.Margin = new Thickness(0, 0, 0, 0);
-                    __showInfor.Template = (ControlTemplate)BtnRefDeletar.Template;
+                    __showInfor.Template = BtnRefDeletar.Template;
                     __showInfor.FontWeight = FontWeights.Bold;
                     __showInfor.Background = new SolidColorBrush(Colors.Transparent);
                     __showInfor.BorderThickness = new Thickness(0);

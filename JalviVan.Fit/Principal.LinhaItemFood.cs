@@ -196,7 +196,7 @@ namespace JalviVan.Fit
             // and be initialised before this method runs.
             SfButtonDock.Template = BtnRefDeletar.Template;
             SfButtonDock.FontWeight = FontWeights.Bold;
-            SfButtonDock.Background = (System.Windows.Media.Brush)new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.Transparent);
+            SfButtonDock.Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.Transparent);
             SfButtonDock.BorderThickness = new Thickness(0);
             SfButtonDock.VerticalContentAlignment = System.Windows.VerticalAlignment.Center;
             SfButtonDock.HorizontalContentAlignment = System.Windows.HorizontalAlignment.Center;
@@ -259,7 +259,7 @@ namespace JalviVan.Fit
             SfButtonAdicionarQCom.Margin = new Thickness(0, 0, 0, 0);
             SfButtonAdicionarQCom.Template = BtnRefDeletar.Template;
             SfButtonAdicionarQCom.FontWeight = FontWeights.Bold;
-            SfButtonAdicionarQCom.Background = (System.Windows.Media.Brush)new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.Transparent);
+            SfButtonAdicionarQCom.Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.Transparent);
             SfButtonAdicionarQCom.BorderThickness = new Thickness(0);
             SfButtonAdicionarQCom.VerticalContentAlignment = System.Windows.VerticalAlignment.Bottom;
             SfButtonAdicionarQCom.HorizontalContentAlignment = System.Windows.HorizontalAlignment.Center;
@@ -283,7 +283,7 @@ namespace JalviVan.Fit
             SfButtonSubtrairQCom.Margin = new Thickness(0, 0, 0, 0);
             SfButtonSubtrairQCom.Template = BtnRefDeletar.Template;
             SfButtonSubtrairQCom.FontWeight = FontWeights.Bold;
-            SfButtonSubtrairQCom.Background = (System.Windows.Media.Brush)new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.Transparent);
+            SfButtonSubtrairQCom.Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.Transparent);
             SfButtonSubtrairQCom.BorderThickness = new Thickness(0);
             SfButtonSubtrairQCom.VerticalContentAlignment = System.Windows.VerticalAlignment.Center;
             SfButtonSubtrairQCom.HorizontalContentAlignment = System.Windows.HorizontalAlignment.Center;

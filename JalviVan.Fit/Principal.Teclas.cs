@@ -366,7 +366,7 @@ namespace JalviVan.Fit
 								if (((System.Windows.Controls.Grid)((Button)GridScrollProdutos.Tag).Content).Children[9].Visibility != Visibility.Collapsed)
 								{
 									Guid? xId_Prod = null;
-									xId_Prod = Converte.CGuid(((TextBlock)((System.Windows.Media.Visual)((Grid)((Button)GridScrollProdutos.Tag).Content).Children[0]) as TextBlock).Text);
+									xId_Prod = Converte.CGuid(((TextBlock)((System.Windows.Media.Visual)((Grid)((Button)GridScrollProdutos.Tag).Content).Children[0])).Text);
 									Registro_CancelarProduto(xId_Prod, ((Button)GridScrollProdutos.Tag), 0);
 									xEvTecla.Handled = true;
 								}
