@@ -440,7 +440,7 @@ namespace JalviVan.Fit.Code
             if (xDispatcher == null)
                 return string.Empty;
             if (!xDispatcher.CheckAccess())
-                return (string)xDispatcher.Invoke(new Func<string>(() => MostrarMensagem(xTitulo, xMensagem, xTipo, buttons, defaultButton, xTagForm, xPossuiBackground)));
+                return xDispatcher.Invoke(new Func<string>(() => MostrarMensagem(xTitulo, xMensagem, xTipo, buttons, defaultButton, xTagForm, xPossuiBackground)));
 
             if (buttons == null || buttons.Length == 0)
             {

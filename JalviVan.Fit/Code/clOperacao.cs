@@ -1265,7 +1265,7 @@ namespace JalviVan.Fit.Code
             /// <returns></returns>
             private decimal Registro_QuantidadeFracionada(decimal xQuantSelecao, decimal xQCom) {
                 // This is the item's share of the selection. Example: 2 out of 4 gives 0.5.
-                return (decimal)(1 / xQuantSelecao * xQCom);
+                return 1 / xQuantSelecao * xQCom;
             }
 
             /// <summary>
@@ -1430,7 +1430,7 @@ namespace JalviVan.Fit.Code
             public decimal TratarVProdSomaProduto(int xQCom, decimal xVUnCom) {
                 // The value is the quantity times the price, rounded to the configured decimal
                 // places.
-                return ((decimal)xQCom * xVUnCom).ToDecimal(Configuracoes.Casas_Valor);
+                return (xQCom * xVUnCom).ToDecimal(Configuracoes.Casas_Valor);
             }
 
             #endregion - Registro Finalizar

@@ -61,7 +61,7 @@ namespace JalviVan.Fit.Code
                         while (ServicoSync != null)
                         {
                             var Servico = new JalviVan.Fit.Classe.code.clSync.SyncService();
-                            ((clPropriedades)Servico).StringConexao = Configuracoes.StringConexao;
+                            Servico.StringConexao = Configuracoes.StringConexao;
 
                             Servico.ThreadProcessarRecepcoes(isServer);
                         }

@@ -421,7 +421,7 @@ namespace JalviVan.Fit.Code.Integracoes
 					Qtde = mD.QCom,
 					VUnCom = mD.VUnCom,
 					VOriginal = mD.VOrig,
-					VFinal = ((decimal)mD.VUnCom * mD.QCom + mD.VOutro - mD.VDesc),
+					VFinal = (mD.VUnCom * mD.QCom + mD.VOutro - mD.VDesc),
 					Unidade = mD.UCom
 				});
 			}
