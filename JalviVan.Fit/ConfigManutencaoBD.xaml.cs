@@ -152,7 +152,7 @@ namespace JalviVan.Fit
                 "Deletar Vendas Antigas",
                 "Informe quantos dias de backup você deseja manter neste Ponto de Venda.",
                 Mensagem.TpMensagem.Vazio, new[] { "Confirmar", "TextBox" },
-                "") as string;
+                "");
             // "COMMAND_EXIT" is what the dialog returns when it is closed without confirming. It
             // is reported as erro = true so that callers stop asking.
             if (dias == "COMMAND_EXIT")
@@ -284,7 +284,7 @@ namespace JalviVan.Fit
                 {
                     xConn.Shrink(xConexao.InitialCatalog);
                     // RetNumero 1 is the error signal from Conexao; RetTexto holds the detail.
-                    if (((Propriedades)xConn).RetNumero == 1) throw new Exception((String)((Propriedades)xConn).RetTexto);
+                    if (xConn.RetNumero == 1) throw new Exception(xConn.RetTexto);
                     DesbloquearTela();
                     AlterarBotao(BtnShrink, true);
                 }
@@ -445,7 +445,7 @@ EXECUTE [dbo].[IndexOptimize]
                 int tamBaseKB = 0;
                 int tamBDDataKB = 0;
                 xConn.TamanhoBD(xConexao.InitialCatalog, ref tamBaseKB, ref tamBDDataKB);
-                if (((Propriedades)xConn).RetNumero == 1)
+                if (xConn.RetNumero == 1)
                 {
                     BrdPercBD.Visibility = Visibility.Collapsed;
                 }
@@ -510,11 +510,11 @@ EXECUTE [dbo].[IndexOptimize]
             xPDV.StringConexao = StringConexao;
             // Saves today's date at midnight as the last automatic maintenance.
             xPDV.Registro_SalvarMaster(clPDV.TpRegMaster.UltimaLimpeza, DateTime.Now.ToString("dd/MM/yyyy") + " 00:00:00");
-            if (((Propriedades)xPDV).RetNumero == 1)
+            if (xPDV.RetNumero == 1)
             {
-                MostrarMensagem("Manutenção Técnica", $"Erro ao agendar a próxima manutenção. Detalhe: {((Propriedades)xPDV).RetTexto}", JalviVan.Fit.Mensagem.TpMensagem.Alerta);
+                MostrarMensagem("Manutenção Técnica", $"Erro ao agendar a próxima manutenção. Detalhe: {xPDV.RetTexto}", JalviVan.Fit.Mensagem.TpMensagem.Alerta);
             }
-            return (((Propriedades)xPDV).RetNumero == 0);
+            return (xPDV.RetNumero == 0);
         }
 
         private void Registro_Finalizar(Boolean xDesligar)

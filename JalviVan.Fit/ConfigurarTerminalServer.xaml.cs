@@ -462,7 +462,7 @@ namespace JalviVan.Fit
 
             InitializeComponent();
 
-            Configuracoes.Cor_PDV.InicializarCores((Control)this);
+            Configuracoes.Cor_PDV.InicializarCores(this);
             Configuracoes.Cor_PDV.ImageTerciaria_Loaded(ImgCancelar, null);
 
             Closed += (s, e) => { if (xTmrStatusServico != null) xTmrStatusServico.Stop(); };

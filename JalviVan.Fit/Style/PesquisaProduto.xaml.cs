@@ -82,7 +82,7 @@ namespace JalviVan.Fit.Style
                 List<Classe.code.clProduto.Produto_Dados.ProdutoPesq> xProduto_ListaPesq = xProd.Registro_LocalizarPesqProd();
                 // A RetNumero of 1 counts as failure here, and an empty or null list does nothing,
                 // so the box stays as typed.
-                if (((TorleRix.Util.Propriedades)xProd).RetNumero != 1 && xProduto_ListaPesq != null && xProduto_ListaPesq.Count > 0)
+                if (xProd.RetNumero != 1 && xProduto_ListaPesq != null && xProduto_ListaPesq.Count > 0)
                 {
                     if (xProduto_ListaPesq.Count == 1)
                     {
