@@ -364,7 +364,7 @@ namespace JalviVan.Fit
             {
                 //condição para produto que se incia com o prefixo 2 até o calculo determinado - Lógica na documentação no diretorio Docs
                 int TamanhoCodBalanca = Configuracoes.TamanhoCodBalanca;
-                if ((int)clDispositivos.Balanca.ModeloBalanca != 0)
+                if (clDispositivos.Balanca.ModeloBalanca != Dispositivos.LerPeso.clLerPeso.TpModeloBal.Nenhum)
                 {
                     if (xCodProduto.StartsWith("2") && xCodProduto.Length == 13 && TamanhoCodBalanca >= 1 && TamanhoCodBalanca <= 13)
                     {

@@ -194,7 +194,7 @@ namespace JalviVan.Fit
                     case 2:
                         // Status 2 means the product must be weighed. A zero or negative reading
                         // aborts the entry instead of inserting a zero quantity.
-                        if (clDispositivos.Balanca.ModeloBalanca != 0)
+                        if (clDispositivos.Balanca.ModeloBalanca != Dispositivos.LerPeso.clLerPeso.TpModeloBal.Nenhum)
                         {
                             decimal qtd = Configuracoes.RetornaPesoBalanca(TxtQCom.Text.Replace("-", ""));
                             if (qtd <= 0)

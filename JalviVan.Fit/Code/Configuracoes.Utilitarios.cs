@@ -910,7 +910,7 @@ namespace JalviVan.Fit.Code
         /// </summary>
         public static decimal RetornaPesoBalanca(string xQuantidade)
         {
-            if (clDispositivos.Balanca == null || clDispositivos.Balanca.ModeloBalanca == 0)
+            if (clDispositivos.Balanca == null || clDispositivos.Balanca.ModeloBalanca == Dispositivos.LerPeso.clLerPeso.TpModeloBal.Nenhum)
                 return Converte.CDecimal(xQuantidade, Casas_Qtde);
 
             decimal xPeso = clDispositivos.Balanca.PegarPeso();

@@ -2454,7 +2454,7 @@ namespace JalviVan.Fit.Code
                     }
                     else
                     {
-                        if ((int)Configuracoes.TpServidorPDV != 0)
+                        if (Configuracoes.TpServidorPDV != Configuracoes.TpServidor.SemServidor)
                         {
                             Configuracoes.MostrarMensagem("Comunicação SAT", "\nVersão de Layout: Sat: " + LayoutSat + " | PDV: " + LayoutLoja + "\nA Configuração de Layout do SAT no PDV é diferente do informado pelo SAT.\nAtualizamos as configurações para o layout vigente informado pelo equipamento.\nConsidere alterar também nas configurações na retaguarda.", Mensagem.TpMensagem.Alerta);
                             TorleRix.Util.Log.SalvarLogDia("Inconsistencia_SAT", "Layout Sat: Layout atualizado com sucesso! Considere alterar também nas configurações na retaguarda. Layout Atual:" + LayoutSat + " | Layout Anterior: " + LayoutLoja);
