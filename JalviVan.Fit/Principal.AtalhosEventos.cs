@@ -158,7 +158,7 @@ namespace JalviVan.Fit
                         MostarEmissaoContingenciaNFCe();
                         break;
                     case "REABRIR-CUPOM":
-                        Registro_ImportarUltimaVenda(BuscarVendas.TpConfirmacao.TransformarFiscal, (int)clMovimentacao.TipoPesquisaVenda.numCupom, 40, false);
+                        Registro_ImportarUltimaVenda(BuscarVendas.TpConfirmacao.TransformarFiscal, (int)clMovimentacao.TipoPesquisaVenda.numCupom, (int)clMovimentacao.Movimentacao_Tipo.Orcamento_PreVenda, false);
                         break;
                     case "ADD-ACRESCIMO":
                         MostrarAcrescDesc(false);

@@ -401,7 +401,7 @@ namespace JalviVan.Fit
                         // it after IdMov becomes null.
                         IdMovAnterior = IdMov;
                         IdMov = null;
-                        TpMov = 40;
+                        TpMov = (int)clMovimentacao.Movimentacao_Tipo.Orcamento_PreVenda;
 
                         // A pending exchange voucher is printed only when its number is exactly 20
                         // characters and it belongs to the current customer. Its number and flag

@@ -75,7 +75,7 @@ namespace JalviVan.Fit {
         string MsgPadraoCodigo                                  = "Digite o Código ou Passe o Produto";
         clAtalhoTeclado xAtalho                                 = new clAtalhoTeclado();
         Guid? idmov                                             = null;
-        int tpmov                                               = 40;
+        int tpmov                                               = (int)clMovimentacao.Movimentacao_Tipo.Orcamento_PreVenda;
         int xUltimoTeclado                                      = -1;
         bool selecionou_cliente                                 = false;
         bool selecionou_vendedor                                = false;

@@ -1251,7 +1251,7 @@ namespace JalviVan.Fit.Code
                     if (retorno.IndStatus == 3)
                         throw new Exception("O cupom já está cancelado.");
                     else if (retorno.IndStatus != 2 && retorno.TpMov != 80)
-                        retorno.TpMov = 40;
+                        retorno.TpMov = (int)clMovimentacao.Movimentacao_Tipo.Orcamento_PreVenda;
 
                     //0.45 - valida intenção se é do operador OU todos (retornado do ValidarPermissao)
                     if (retorno.IdSessao == Configuracoes.Id_Sessao || !xValidaPermissao)
