@@ -55,8 +55,7 @@ namespace JalviVan.Fit.Code
                         if (ret.StatusCode == System.Net.HttpStatusCode.Unauthorized & retentar)
                         {
                             tokenAtual = await clTokenTouchone.GerarToken(retentar);
-                            bool retCancel = await CancelarProcessamento(MovimentacaoId, retentar: false);
-                            return retCancel;
+                            return await CancelarProcessamento(MovimentacaoId, retentar: false);
                         }
 
                         // A failed cancellation is reported as false, while the other two

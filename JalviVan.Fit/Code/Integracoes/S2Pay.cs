@@ -274,8 +274,7 @@ namespace JalviVan.Fit.Code.Integracoes
 					return (null, 0, false);
 
 				S2PayResponse<TerminalVenda>? response = JsonConvert.DeserializeObject<S2PayResponse<TerminalVenda>>(result);
-				var terminal = ConsultarTerminal(response);
-				return terminal;
+				return ConsultarTerminal(response);
 			}
 			catch (System.Net.HttpListenerException ex)
 			{

@@ -90,8 +90,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosMamba
             // A refund is looked up as an Estorno order and anything else as a Pagamento, both keyed
             // only by the invoice payment id.
             var vestorno = Estorno ? S2PayEnums.TpTransacaoPedido.Estorno : S2PayEnums.TpTransacaoPedido.Pagamento;
-            Pagamento retorno = xS2Pay.ConsultarPagamentos(null, idFaturaPag, vestorno);
-            return retorno;
+            return xS2Pay.ConsultarPagamentos(null, idFaturaPag, vestorno);
         }
 
         public (string, string) RetornaMensagemDeCancelamento(S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod)

@@ -120,8 +120,7 @@ namespace JalviVan.Fit.Code.Integracoes.ModelosPicPay
         {
             var api = Configuracoes.ApiS2PayComunicacao;
             var xTpTransacaoPedido = Estorno ? TpTransacaoPedido.Estorno : TpTransacaoPedido.Pagamento;
-            var xObjPagamento = api.ConsultarPagamentos(null, idFaturaPag, xTpTransacaoPedido);
-            return xObjPagamento;
+            return api.ConsultarPagamentos(null, idFaturaPag, xTpTransacaoPedido);
         }
 
         /// <returns>

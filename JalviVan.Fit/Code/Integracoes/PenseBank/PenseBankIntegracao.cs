@@ -115,8 +115,7 @@ namespace JalviVan.Fit.Code.Integracoes.PenseBank
         {
             S2Pay api = Configuracoes.ApiS2PayComunicacao;
             var tpTransacao = Estorno ? S2PayEnums.TpTransacaoPedido.Estorno : S2PayEnums.TpTransacaoPedido.Pagamento;
-            var pagamento = api.ConsultarPagamentos(null, idFaturaPag, tpTransacao);
-            return pagamento;
+            return api.ConsultarPagamentos(null, idFaturaPag, tpTransacao);
         }
 
 

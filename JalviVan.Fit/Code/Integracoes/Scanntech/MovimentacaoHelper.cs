@@ -254,8 +254,7 @@ namespace JalviVan.Fit.Code.Integracoes.Scanntech
                     return null;
 
                 var x = System.Xml.Linq.XElement.Parse(arqRetorno);
-                var valor = x.Element(tag)?.Value?.Trim();
-                return valor;
+                return x.Element(tag)?.Value?.Trim();
 
             }
             catch

@@ -132,8 +132,7 @@ namespace JalviVan.Fit.Code.Integracoes.ZenlenexPag.PayFace
         {
             S2Pay api = Configuracoes.ApiS2PayComunicacao;
             var tpTransacao = Estorno ? S2PayEnums.TpTransacaoPedido.Estorno : S2PayEnums.TpTransacaoPedido.Pagamento;
-            var pagamento = api.ConsultarPagamentos(null, idFaturaPag, tpTransacao);
-            return pagamento;
+            return api.ConsultarPagamentos(null, idFaturaPag, tpTransacao);
         }
 
 
