@@ -134,13 +134,13 @@ namespace JalviVan.Fit
                 }
             }
             // Valida se deseja imprimir ultima venda ou abrir a consulta
-            string xResp2 = Configuracoes.MostrarMensagem("Impressão de Venda", "Deseja imprimir a última venda ou deseja selecionar vendas anteriores através de uma consulta?", Mensagem.TpMensagem.Pergunta, new string[] { "Imprimir Última Venda", "Consultar Vendas Anteriores" }, "Imprimir Última Venda");
+            string xRespImpressao = Configuracoes.MostrarMensagem("Impressão de Venda", "Deseja imprimir a última venda ou deseja selecionar vendas anteriores através de uma consulta?", Mensagem.TpMensagem.Pergunta, new string[] { "Imprimir Última Venda", "Consultar Vendas Anteriores" }, "Imprimir Última Venda");
 
-            if (xResp2 == "Imprimir Última Venda")
+            if (xRespImpressao == "Imprimir Última Venda")
             {
                 Configuracoes.Registro_ImprimirUltimaVenda();
             }
-            else if (xResp2 == "COMMAND_EXIT")
+            else if (xRespImpressao == "COMMAND_EXIT")
             {
                 return;
             }
