@@ -217,10 +217,10 @@ namespace JalviVan.Fit {
                 // The logged focus element comes from the window's Tag, not from keyboard focus.
                 // It is logged as NULL when Tag is not a FrameworkElement.
                 var FocusElemnt = this.Tag as FrameworkElement;
-                string str = FocusElemnt == null ? null : String.IsNullOrEmpty(FocusElemnt.Name)
+                string nomeFoco = FocusElemnt == null ? null : String.IsNullOrEmpty(FocusElemnt.Name)
                     ? FocusElemnt.GetType().Name
                     : FocusElemnt.Name;
-                Log.SalvarLogDia("_keyDown", this.GetType().Name + " FOCO: " + (FocusElemnt == null ? "NULL" : str) + " TECLA: " + e.Key.ToString());
+                Log.SalvarLogDia("_keyDown", this.GetType().Name + " FOCO: " + (FocusElemnt == null ? "NULL" : nomeFoco) + " TECLA: " + e.Key.ToString());
             } catch { }
             switch (e.Key) {
                 case Key.Up:
