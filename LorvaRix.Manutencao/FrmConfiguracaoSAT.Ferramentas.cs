@@ -56,9 +56,8 @@ namespace LorvaRix.Manutencao
                     // The file is always named LorvaRix.xml in the chosen folder, and WriteAllText
                     // replaces any file already there.
                     File.WriteAllText(Path.Combine(fbdDll.SelectedPath, "LorvaRix.xml"), xmlConfigs);
+                    MessageBox.Show("Arquivo 'LorvaRix.xml' gerado com sucesso.", "Configuração SAT", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
-
-                MessageBox.Show("Arquivo 'LorvaRix.xml' gerado com sucesso.", "Configuração SAT", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)
             {

@@ -156,22 +156,7 @@ namespace LorvaRix.Tests
             Campo<ComboBox>("cmbInicial_ModeloImp").SelectedIndex = 2;
             Campo<FolderBrowserDialog>("fbdDll").SelectedPath = pasta;
 
-            // The folder dialog and the message that follows are answered as a user would: OK.
-            var timer = new Timer { Interval = 300 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form aberto in Application.OpenForms.Cast<Form>().Where(f => f != frm).ToList())
-                {
-                    Button ok = Botoes(aberto).FirstOrDefault(b => b.Text == "OK");
-                    if (ok != null)
-                    {
-                        ok.PerformClick();
-                    }
-                }
-            };
-            timer.Start();
-            Chamar("btnInicial_Gravar_Click", null, EventArgs.Empty);
-            timer.Stop();
+            Gravar("OK");
 
             XElement config = XElement.Load(Path.Combine(pasta, "LorvaRix.xml"));
             Assert.Equal(@"C:\SAT\SAT.dll", config.Element("dllSAT").Value);
@@ -179,6 +164,41 @@ namespace LorvaRix.Tests
             Assert.Equal("Mini_DuasLinhas", config.Element("ModeloImpressora").Value);
             Assert.Equal("48", config.Element("QtdColunas").Value);
             Assert.Equal("15", config.Element("NumeroSessao").Value);
+        }
+
+        [Fact]
+        public void CancelledFolderChoiceWritesNothingAndClaimsNoFile()
+        {
+            Campo<FolderBrowserDialog>("fbdDll").SelectedPath = pasta;
+
+            Assert.DoesNotContain("Configuração SAT", Gravar("Cancel"));
+            Assert.False(File.Exists(Path.Combine(pasta, "LorvaRix.xml")));
+        }
+
+        /// <summary>
+        /// Saves the settings, answering the folder dialog with <paramref name="resposta"/> and any message
+        /// that follows with OK, as a user would; returns the titles of the windows answered.
+        /// </summary>
+        private System.Collections.Generic.List<string> Gravar(string resposta)
+        {
+            var titulos = new System.Collections.Generic.List<string>();
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form aberto in Application.OpenForms.Cast<Form>().Where(f => f != frm).ToList())
+                {
+                    Button botao = Botoes(aberto).FirstOrDefault(b => b.Text == resposta) ?? Botoes(aberto).FirstOrDefault(b => b.Text == "OK");
+                    if (botao != null)
+                    {
+                        titulos.Add(aberto.Text);
+                        botao.PerformClick();
+                    }
+                }
+            };
+            timer.Start();
+            Chamar("btnInicial_Gravar_Click", null, EventArgs.Empty);
+            timer.Stop();
+            return titulos;
         }
 
         private static System.Collections.Generic.IEnumerable<Button> Botoes(Control c)
