@@ -68,11 +68,8 @@ namespace JalviVan.Dispositivos.LerCod
                             string[] xCodigos = leituraCod.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
                             foreach (string xCodigo in xCodigos)
                             {
-                                // The buffer is cleaned and cleared on the first pass. Later
-                                // passes over the ';' parts therefore deliver empty strings, not
-                                // the individual parts.
-                                leituraCod = ZenlenexXml.LimpaString(leituraCod);
-                                string xLeitura = leituraCod;
+                                // Each ';' part is cleaned and delivered on its own, in order.
+                                string xLeitura = ZenlenexXml.LimpaString(xCodigo);
                                 leituraCod = "";
                                 this.onEfetuouLeitura(xLeitura);
                             }

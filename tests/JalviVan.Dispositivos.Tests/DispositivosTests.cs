@@ -190,6 +190,26 @@ namespace JalviVan.Dispositivos.Tests
         }
 
         [Fact]
+        public void LeitorDeCodigo_CodigosSeparadosPorPontoEVirgula_EntregaCadaUmEmOrdem()
+        {
+            using (var pty = new Pty())
+            {
+                var leitor = new clLerCod { ModeloLeitor = clLerCod.TpModeloLeitor.Serial, Porta = pty.Porta };
+                var lidos = new List<string>();
+                var sinal = new SemaphoreSlim(0);
+                leitor.onEfetuouLeitura += c => { lidos.Add(c); sinal.Release(); };
+                leitor.Ativar();
+                Assert.True(leitor.RetNumero == 0, leitor.RetTexto);
+
+                pty.Enviar("7891234567895;7891234567896\r\n");
+                Assert.True(sinal.Wait(5000));
+                Assert.True(sinal.Wait(5000));
+                leitor.Desativar();
+                Assert.Equal(new[] { "7891234567895", "7891234567896" }, lidos);
+            }
+        }
+
+        [Fact]
         public void LeitorDeCodigo_PortaInexistente_InformaOErro()
         {
             var leitor = new clLerCod { ModeloLeitor = clLerCod.TpModeloLeitor.Serial, Porta = "/dev/nao-existe" };
