@@ -55,7 +55,7 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
 		/// <summary>
 		/// Paginação que será utilizada 
 		/// </summary>
-		private readonly int _paginacao;
+		private readonly int _paginacao = 20;
 
 		private bool MostrarCheckBox = false;
 		private List<IPedidoZenlenex> PedidosSelecionados = new List<IPedidoZenlenex>();
