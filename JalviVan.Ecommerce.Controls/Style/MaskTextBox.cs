@@ -151,7 +151,7 @@ namespace JalviVan.Ecommerce.Controls.Style
 
             /// <summary>
             /// Tag carries the pending visibility state. When it is true,
-            /// Registro_VisibleCalendario collapses the calendar; when it is false, it shows it.
+            /// Registro_VisibleCalendario shows the calendar; when it is false, it collapses it.
             /// The state is applied after a delay.
             /// </summary>
             public void ValidarFoco(bool xLostFocus, bool xForcarSair = false)
@@ -195,9 +195,9 @@ namespace JalviVan.Ecommerce.Controls.Style
                 // Converte.ToBoolean is used because Tag is an object and starts out null before
                 // the first ValidarFoco.
                 if (SeltaTix.Shared.Util.Converte.ToBoolean(ClCalendario.Tag) == true)
-                    VwBoxCal.Visibility = Visibility.Collapsed;
+                    VwBoxCal.Visibility = Visibility.Visible;
                 else
-                    VwBoxCal.Visibility = Visibility.Visible;                
+                    VwBoxCal.Visibility = Visibility.Collapsed;                
             }
         }
 
