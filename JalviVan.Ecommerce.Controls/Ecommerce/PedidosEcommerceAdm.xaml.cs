@@ -1644,14 +1644,14 @@ namespace JalviVan.Ecommerce.Controls.Ecommerce
 			}
 
 			// When rows already exist, this is a scroll-driven append of exactly one row, taken
-			// from pedidosTela by position (row count + 1) rather than from the deduplicated
-			// pedidosOrdenados. Example: 5 rows on screen and 8 orders add the 6th order. If there
+			// from the deduplicated pedidosOrdenados by position (row count + 1), as the first
+			// page is. Example: 5 rows on screen and 8 orders add the 6th order. If there
 			// are fewer orders than rows + 1, nothing is added.
 			if (grdPedidos.RowDefinitions.Count > 0)
 			{
-				if ((grdPedidos.RowDefinitions.Count + 1) <= pedidosTela.Count)
+				if ((grdPedidos.RowDefinitions.Count + 1) <= pedidosOrdenados.Count)
 				{
-					var x = pedidosTela.Take(grdPedidos.RowDefinitions.Count + 1).LastOrDefault();
+					var x = pedidosOrdenados.Take(grdPedidos.RowDefinitions.Count + 1).LastOrDefault();
 					Registro_GerarNovoFilhoGrid(x);
 				}
 			}
