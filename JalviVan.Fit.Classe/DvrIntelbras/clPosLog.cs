@@ -582,7 +582,8 @@ namespace JalviVan.Fit.Classe.DvrIntelbras
             {
                 // Reads the same fields the send path checks, under the same lock, so the monitor
                 // and the writer agree on what "alive" means.
-                return _conexaoValidada && _tcpClient != null && _tcpStream != null && _tcpClient.Connected;
+                return _conexaoValidada && _tcpClient != null && _tcpStream != null && _tcpClient.Connected &&
+                       !(_tcpClient.Client.Poll(0, SelectMode.SelectRead) && _tcpClient.Client.Available == 0);
             }
         }
 
@@ -735,7 +736,7 @@ namespace JalviVan.Fit.Classe.DvrIntelbras
             // up to _timeoutMs.
             lock (_lockConexao)
             {
-                if (!_conexaoValidada || _tcpClient == null || _tcpStream == null || !_tcpClient.Connected)
+                if (!ConexaoPersistenteEstaViva())
                 {
                     // Conexão caiu sem o monitor ter detectado ainda — força reset e falha
                     FecharConexaoSemLock();

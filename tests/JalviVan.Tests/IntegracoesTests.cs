@@ -198,6 +198,41 @@ namespace JalviVan.Tests
         }
 
         [Fact]
+        public void LinhaDepoisQueODvrFechaAConexaoChegaPelaNovaConexao()
+        {
+            TcpListener dvr = new TcpListener(IPAddress.Loopback, 0);
+            dvr.Start();
+            int porta = ((IPEndPoint)dvr.LocalEndpoint).Port;
+            try
+            {
+                using (clPosLog posLog = new clPosLog("127.0.0.1", porta, true, 1000))
+                {
+                    posLog.Enviar("CUPOM 7 ABERTO");
+                    using (TcpClient conexao = dvr.AcceptTcpClient())
+                    {
+                        conexao.ReceiveTimeout = 10000;
+                        Assert.Equal("CUPOM 7 ABERTO", new StreamReader(conexao.GetStream(), Encoding.UTF8).ReadLine());
+                    }
+                    // The DVR has closed the idle connection before the next line.
+                    System.Threading.Thread.Sleep(300);
+                    posLog.Enviar("CUPOM 7 FECHADO");
+
+                    var aceite = dvr.AcceptTcpClientAsync();
+                    Assert.True(aceite.Wait(15000), "A conexão fechada pelo DVR não foi reaberta.");
+                    using (TcpClient conexao = aceite.Result)
+                    {
+                        conexao.ReceiveTimeout = 10000;
+                        Assert.Equal("CUPOM 7 FECHADO", new StreamReader(conexao.GetStream(), Encoding.UTF8).ReadLine());
+                    }
+                }
+            }
+            finally
+            {
+                dvr.Stop();
+            }
+        }
+
+        [Fact]
         public void PagamentoS2PaySemParametrosNaoEEnviado()
         {
             clSync.Envios envios = new clSync.Envios("loja", "http://127.0.0.1:1/syncservice/");
