@@ -446,10 +446,10 @@ namespace JalviVan.Fit.Classe.code
 
                     var sql = new System.Text.StringBuilder();
 
-                    sql.AppendLine(" SELECT 'Recepções com Pendentes de Processamento', COUNT(*) qtde FROM dbsaurus_recepcoes.dbo.tbMovRecepcoes WHERE mov_tpLanc = 0");
+                    sql.AppendLine(" SELECT 'Recepções com Pendentes de Processamento', COUNT(*) qtde FROM dbsaurus_recepcoes.dbo.tbMovRecepcoes WHERE mov_indStatus = 0");
                     sql.AppendLine(" AND sys_dInsert BETWEEN '" + xDInicial.ToString("yyyy-MM-dd") + " 00:00:00' AND '" + xDFinal.ToString("yyyy-MM-dd") + " 23:59:59'         ");
                     sql.AppendLine(" UNION ALL                                                                                                                                  ");
-                    sql.AppendLine(" SELECT 'Recepções com Problemas de Processamento', COUNT(*) qtde FROM dbsaurus_recepcoes.dbo.tbMovRecepcoes WHERE mov_tpLanc = 1");
+                    sql.AppendLine(" SELECT 'Recepções com Problemas de Processamento', COUNT(*) qtde FROM dbsaurus_recepcoes.dbo.tbMovRecepcoes WHERE mov_indStatus = 1");
                     sql.AppendLine(" AND sys_dInsert BETWEEN '" + xDInicial.ToString("yyyy-MM-dd") + " 00:00:00' AND '" + xDFinal.ToString("yyyy-MM-dd") + " 23:59:59'         ");
                     sql.AppendLine(" UNION ALL                                                                                                                                  ");
                     sql.AppendLine(" SELECT 'Sessões em Aberto', COUNT(*) qtde FROM vwMovSessoes ses                                                                            ");
