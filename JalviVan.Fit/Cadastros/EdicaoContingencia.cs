@@ -712,10 +712,10 @@ namespace JalviVan.Fit.Cadastros
                 // Indexes start at 1 because cell 0 is the button column. Cells 1 to 4 must follow
                 // the column order returned by "select * from tbMovFaturas".
                 System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand(sqlEditar, conn);
-                cmd.Parameters.AddWithValue("@fat_idFatura    ", xGrid.CurrentRow.Cells[1].Value);
-                cmd.Parameters.AddWithValue("@fat_idMov       ", xGrid.CurrentRow.Cells[2].Value);
+                cmd.Parameters.AddWithValue("@fat_idFatura", xGrid.CurrentRow.Cells[1].Value);
+                cmd.Parameters.AddWithValue("@fat_idMov", xGrid.CurrentRow.Cells[2].Value);
                 cmd.Parameters.AddWithValue("@fat_idProdutoPag", xGrid.CurrentRow.Cells[3].Value);
-                cmd.Parameters.AddWithValue("@sys_dUpdate     ", xGrid.CurrentRow.Cells[4].Value);
+                cmd.Parameters.AddWithValue("@sys_dUpdate", xGrid.CurrentRow.Cells[4].Value);
                 cmd.Parameters.AddWithValue("@fat_idFaturaOriginal", Controles.EdicaoContingencia.frmEdicaoContingencia_3.ChaveOriginal(xGrid));
 
                 cmd.ExecuteNonQuery();
