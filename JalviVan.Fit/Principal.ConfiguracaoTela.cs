@@ -498,7 +498,7 @@ namespace JalviVan.Fit
             // The line total and quantity are read back from the button's own text blocks (child 8
             // and child 6), so the button layout must keep those positions; the currency symbol is
             // stripped before parsing the total.
-            VlTotal -= TorleRix.Util.Converte.ToDecimal(((TextBlock)((Grid)xButton.Content).Children[8]).Text.Replace(Configuracoes.Moeda, string.Empty), Configuracoes.Casas_Qtde);
+            VlTotal -= TorleRix.Util.Converte.ToDecimal(((TextBlock)((Grid)xButton.Content).Children[8]).Text.Replace(Configuracoes.Moeda, string.Empty), Configuracoes.Casas_Valor);
             QtdTotItens -= TorleRix.Util.Converte.ToDecimal(((TextBlock)((Grid)xButton.Content).Children[6]).Text, Configuracoes.Casas_Qtde);
             GridScrollProdutos.Children.Remove(xButton);
         }

@@ -111,9 +111,10 @@ namespace JalviVan.Fit.Controls {
 
             ProdutoPai.IdProduto = TorleRix.Util.Converte.ToInt(Prod.Attribute("idProduto").Value);
             // Dots become commas before conversion so that a value such as "1.5" is read as one
-            // and a half under a comma-decimal culture, rounded to Casas_Qtde places.
+            // and a half under a comma-decimal culture, rounded to Casas_Qtde places (the price
+            // to Casas_Valor).
             ProdutoPai.QCom = TorleRix.Util.Converte.ToDecimal(Prod.Attribute("qtdSelecao").Value.ToString().Replace(".", ","), JalviVan.Fit.Code.Configuracoes.Casas_Qtde);
-            ProdutoPai.VProd = TorleRix.Util.Converte.ToDecimal(Prod.Attribute("vProd").Value.ToString().Replace(".", ","), JalviVan.Fit.Code.Configuracoes.Casas_Qtde);
+            ProdutoPai.VProd = TorleRix.Util.Converte.ToDecimal(Prod.Attribute("vProd").Value.ToString().Replace(".", ","), JalviVan.Fit.Code.Configuracoes.Casas_Valor);
         }
 
         private void Registro_Iniciar() {
