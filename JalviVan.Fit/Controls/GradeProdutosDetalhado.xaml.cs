@@ -441,9 +441,9 @@ namespace JalviVan.Fit.Controls
             // total shows zero.
             if (vValorInicial != null)
                 vRetorno = Converte.ToDecimal(vValorInicial, Configuracoes.Casas_Valor);
-            // The quantity is parsed with Casas_Valor here, though it is entered with Casas_Qtde.
+            // The quantity is parsed with Casas_Qtde, as it is entered and as the item is added.
             // Example: price 2.50 times quantity 3 shows 7.50.
-            decimal vQuantidade = Converte.ToDecimal(TxtQuantidade.Text, Configuracoes.Casas_Valor);
+            decimal vQuantidade = Converte.ToDecimal(TxtQuantidade.Text, Configuracoes.Casas_Qtde);
 
             decimal vValorTotal = vRetorno * vQuantidade;
 
