@@ -302,6 +302,15 @@ namespace TelriZo.TerminalServer.Classe.servicos
                     return null;
                 }
 
+                var xCaminho = Converte.CString(xObjRequisicao.Element("DadosImpressora")?.Value);
+
+                if (xCaminho.Length == 0)
+                {
+                    xRetNumero = 1;
+                    xRetTexto = "Caminho da Impressora não Informado";
+                    return null;
+                }
+
                 var xPedidoPagamento = new PedidoPagamento();
                 xPedidoPagamento.StringConexao = Configuracoes.CfgTerminal.StringConexaoLocal;
 
@@ -316,15 +325,6 @@ namespace TelriZo.TerminalServer.Classe.servicos
                 xPedidoPagamento.Registro_Procedure(Convert.ToChar(
                     Converte.CString(xObjRequisicao.Element("IndAcao")?.Value)
                 ));
-
-                var xCaminho = Converte.CString(xObjRequisicao.Element("DadosImpressora")?.Value);
-
-                if (xCaminho.Length == 0)
-                {
-                    xRetNumero = 1;
-                    xRetTexto = "Caminho da Impressora não Informado";
-                    return null;
-                }
 
                 var xRet = new XElement("evPedidoPagamento");
                 var xPedido = new XElement("PedidoPagamento",

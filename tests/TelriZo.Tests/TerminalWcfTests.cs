@@ -1,5 +1,9 @@
 using System;
+using System.Net;
+using System.Net.Sockets;
 using System.ServiceModel;
+using System.Text;
+using System.Xml.Linq;
 using TelriZo.TerminalServer.Classe.code;
 using TelriZo.TerminalServer.Classe.servicos;
 using Xunit;
@@ -71,6 +75,20 @@ namespace TelriZo.Tests
             terminal.PedidoSalvarComanda("garcom", 0, "C001", out string texto, out int numero);
             Assert.Equal(1, numero);
             Assert.Equal("Informe o número do pedido.", texto);
+        }
+
+        [Fact]
+        public void PagamentoSemImpressoraNaoVaiAoBanco()
+        {
+            // The connection names the SQLEXPRESS instance on this machine, so any call to the
+            // database first asks the SQL Browser port (UDP 1434) where the instance listens.
+            using (var browser = new UdpClient(new IPEndPoint(IPAddress.Loopback, 1434)))
+            {
+                var pagamento = new XElement("xmlIntegracao", new XElement("IndAcao", "S"), new XElement("IdPedido", 10), new XElement("VPag", 5));
+                Assert.Null(terminal.evPedidoPagamento(Encoding.UTF8.GetBytes(pagamento.ToString()), out string texto, out int numero));
+                Assert.Equal("Caminho da Impressora não Informado", texto);
+                Assert.Equal(0, browser.Available);
+            }
         }
     }
 }
