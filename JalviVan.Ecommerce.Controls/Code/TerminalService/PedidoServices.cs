@@ -249,7 +249,7 @@ namespace JalviVan.Ecommerce.Controls.Code.TerminalService
                 new XElement("IdPag", idPag),
                 new XElement("DescPag", descPag),
                 new XElement("Usuario", usuario),
-                new XElement("Nome", string.IsNullOrWhiteSpace(xNome) ? "Operador" : xNome),
+                new XElement("XNome", string.IsNullOrWhiteSpace(xNome) ? "Operador" : xNome),
                 new XElement("VPag", valor),
                 new XElement("DadosImpressora", "SemDados"),
                 new XElement("IndAcao", 'S'));
