@@ -580,8 +580,8 @@ namespace JalviVan.Fit.Classe.DvrIntelbras
         {
             lock (_lockConexao)
             {
-                // Reads the same fields the send path checks, under the same lock, so the monitor
-                // and the writer agree on what "alive" means.
+                // The send path calls this too, under the same lock, so the monitor and the writer
+                // agree on what "alive" means.
                 return _conexaoValidada && _tcpClient != null && _tcpStream != null && _tcpClient.Connected &&
                        !(_tcpClient.Client.Poll(0, SelectMode.SelectRead) && _tcpClient.Client.Available == 0);
             }
