@@ -183,29 +183,14 @@ namespace JalviVan.Dispositivos.Tests
                 Assert.True(sinal.Wait(5000));
                 pty.Enviar("7891234567896\r\n");
                 Assert.True(sinal.Wait(5000));
+                // A read of several codes separated by ';' delivers each on its own, in order.
+                pty.Enviar("7891234567897;7891234567898\r\n");
+                Assert.True(sinal.Wait(5000));
+                Assert.True(sinal.Wait(5000));
                 leitor.Desativar();
                 Assert.Equal("7891234567895", lidos[0]);
                 Assert.Equal(1, lidos.Count(c => c == "7891234567895"));
-            }
-        }
-
-        [Fact]
-        public void LeitorDeCodigo_CodigosSeparadosPorPontoEVirgula_EntregaCadaUmEmOrdem()
-        {
-            using (var pty = new Pty())
-            {
-                var leitor = new clLerCod { ModeloLeitor = clLerCod.TpModeloLeitor.Serial, Porta = pty.Porta };
-                var lidos = new List<string>();
-                var sinal = new SemaphoreSlim(0);
-                leitor.onEfetuouLeitura += c => { lidos.Add(c); sinal.Release(); };
-                leitor.Ativar();
-                Assert.True(leitor.RetNumero == 0, leitor.RetTexto);
-
-                pty.Enviar("7891234567895;7891234567896\r\n");
-                Assert.True(sinal.Wait(5000));
-                Assert.True(sinal.Wait(5000));
-                leitor.Desativar();
-                Assert.Equal(new[] { "7891234567895", "7891234567896" }, lidos);
+                Assert.Equal(new[] { "7891234567897", "7891234567898" }, lidos.Skip(lidos.Count - 2));
             }
         }
 
