@@ -669,16 +669,16 @@ namespace JalviVan.Fit.Classe.code {
                 }
                 dbPDVDataContext dbo = new dbPDVDataContext(StringConexao.ToString());
                 try {
-                    tbLojaConfigs tb = dbo.tbLojaConfigs.Where(x => x.loj_idConfig == this.idconfig).FirstOrDefault();
+                    tbApiConfigs tb = dbo.tbApiConfigs.Where(x => x.api_idApi == this.idconfig).FirstOrDefault();
                     if (tb == null) {
                         this.RetNumero = 1;
                         this.RetTexto = "O Registro não existe ou foi deletado";
                         return;
                     }
-                    this.IdConfig = Converte.CInt(tb.loj_idConfig);
-                    this.Cod = Converte.CInt(tb.loj_cod);
-                    this.DescConfig = Converte.CString(tb.loj_descConfig, 60);
-                    this.VConfig = Converte.CString(tb.loj_vConfig);
+                    this.IdConfig = Converte.CInt(tb.api_idApi);
+                    this.Cod = Converte.CInt(tb.api_cod);
+                    this.DescConfig = Converte.CString(tb.api_descConfig, 60);
+                    this.VConfig = Converte.CString(tb.api_vConfig);
                 } catch (SqlException Err_Exception) {
                     this.RetNumero = 1;
                     this.RetTexto = ErrosXml.RetornaErro(Err_Exception.Number, Err_Exception.Message, true);
