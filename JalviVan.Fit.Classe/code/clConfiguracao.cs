@@ -688,7 +688,7 @@ namespace JalviVan.Fit.Classe.code {
                 }
             }
             /// <summary>
-            /// Registro_Consulta: Efetua Busca Generica na Tabela [tbLojaConfigs]
+            /// Registro_Consulta: Efetua Busca Generica na Tabela [tbApiConfigs]
             /// </summary>
             /// <param name="xWhere">xWhere:Informe Where para fazer a busca</param>
             /// <param name="xOrderby">xOrderby: Informe Order By para fazer a busca</param>
@@ -715,7 +715,7 @@ namespace JalviVan.Fit.Classe.code {
                     String xSelect = String.Empty;
                     xSelect = " SELECT ";
                     if (xTopRegistros > 0) xSelect += "TOP " + xTopRegistros.ToString() + " ";
-                    xSelect += " * FROM [tbLojaConfigs] ";
+                    xSelect += " * FROM [tbApiConfigs] ";
                     if (xWhere.Length > 0) xWhere = " WHERE " + xWhere.Substring(4);
                     xSelect += xWhere;
                     if (xOrderby.Length > 0) xSelect += " ORDER BY " + xOrderby;
