@@ -1608,7 +1608,7 @@ namespace JalviVan.Fit.Code
                     new XAttribute("idOperador", Configuracoes.Id_Master),
                     new XAttribute("idVendedor", xIdVendedor),
                     new XAttribute("idTabelaPreco", idTabelaPreco),
-                    new XAttribute("idLojaMaster", Configuracoes.Id_Master),
+                    new XAttribute("idLojaMaster", Configuracoes.Id_Loja),
                     new XAttribute("pDesc", xPDesc),
                     new XAttribute("vDesc", xVDesc),
                     new XAttribute("pOutro", xPOutro),
