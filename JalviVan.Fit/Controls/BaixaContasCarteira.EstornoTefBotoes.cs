@@ -97,16 +97,16 @@ namespace JalviVan.Fit.Controls
                             ArqRetorno = resultado._arquivo
                         };
                         // The reversal record must be saved before FinalizarEstornoTEF runs. If
-                        // saving fails, the method returns without finalizing and without raising
-                        // Estorno_OnFinalizouTransacao, and the loading overlay stays open.
+                        // saving fails, the reversal is not finalized and the failure is reported
+                        // through Estorno_OnFinalizouTransacao below.
                         faturaTef.Registro_Salvar();
                         if (faturaTef.RetNumero == 1)
                         {
-                            Configuracoes.MostrarMensagem("Gravar Pagamento", "Não foi possível gravar o TEF. Detalhe: " + faturaTef.RetTexto, Mensagem.TpMensagem.Alerta);
-                            return;
+                            xRetTransacao = 1;
+                            xRetTransacaoTexto = "Não foi possível gravar o TEF. Detalhe: " + faturaTef.RetTexto;
                         }
-
-                        FinalizarEstornoTEF(xIdFaturaTef);
+                        else
+                            FinalizarEstornoTEF(xIdFaturaTef);
                     }
 
                     // This runs on both success and failure of the cancel, so the caller always
