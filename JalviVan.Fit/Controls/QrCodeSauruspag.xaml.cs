@@ -608,7 +608,7 @@ namespace JalviVan.Fit.Controls
                             // Reaching this point means cancellation was confirmed or not
                             // required, so the order is recorded as Cancelado with the provider;
                             // RetNumero 0 means it was accepted.
-                            Configuracoes.ApiS2PayComunicacao.CriarPreferencia(xIdFaturaPag, ConverteEnum(TpAbertura), IndStatusPedido.Cancelado, RetPedido.PedidoAtual.FormaPagamento.TpTransacao.Value, RetPedido?.PedidoAtual?.FormaPagamento?.External_id);
+                            Configuracoes.ApiS2PayComunicacao.CriarPreferencia(xIdFaturaPag, ConverteEnum(TpAbertura), IndStatusPedido.Cancelado, RetPedido.PedidoAtual?.FormaPagamento?.TpTransacao ?? TpTransacao, RetPedido?.PedidoAtual?.FormaPagamento?.External_id);
                             if (Configuracoes.ApiS2PayComunicacao.RetNumero == 0)
                             {
                                 // After a successful cancellation, AbrirVincular opens a nested
