@@ -685,14 +685,19 @@ namespace JalviVan.Fit
                 {
                     MostrarCarregando("Carga Inicial de Dados", "Por favor aguarde alguns instantes. O processo de Carga Inicial pode demorar alguns minutos");
                     // Success is reported and the window closed only when this call returns true.
-                    // A false result or an exception shows no message and keeps the window open.
+                    // A false result is reported by the call itself and an exception below; both
+                    // keep the window open.
                     if (Configuracoes.Registro_LimpaBancoDeDados(true, true, 0))
                     {
                         Configuracoes.MostrarMensagem("Carga Inicial de Dados", "Carga Inicial realizada com Sucesso!", Mensagem.TpMensagem.Sucesso);
                         BtnCancelar_Click(null, null);
                     }
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    OcultarCarregando();
+                    MostrarMensagem("Carga Inicial de Dados", "Não foi possível realizar a Carga Inicial. Detalhe: " + ex.Message, Mensagem.TpMensagem.Alerta);
+                }
             }
         }
 
