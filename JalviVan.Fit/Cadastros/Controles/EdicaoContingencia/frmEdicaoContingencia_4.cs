@@ -333,10 +333,10 @@ namespace JalviVan.Fit.Cadastros.Controles.EdicaoContingencia
 
             try
             {
-                // The WHERE filters on prod_idProd, the same value written to the first SET
-                // column. Every tbMovProdComb row sharing that id gets this row's values. The
-                // WHERE uses the id the row was last saved with, so editing the id cell itself
-                // still updates the loaded rows.
+                // The WHERE filters on prod_idProd, which is also the first SET column. Every
+                // tbMovProdComb row sharing that id gets this row's values. The WHERE uses the
+                // id the row was last saved with, so editing the id cell itself still updates
+                // the loaded rows.
                 String xSql = "UPDATE [dbo].[tbMovProdComb] " +
                               "                             " +
                               "SET[prod_idProd] =   @prod_idProd" +
