@@ -186,9 +186,8 @@ namespace JalviVan.Fit.Code.Integracoes.ModeloMercadoPago
             }
             catch (Exception ex)
             {
-                // On an exception this reports Sucesso true but with no payment and no refund
-                // action. Callers must check objPagamento for null.
-                return (null, true, false, ex.Message);
+                // A failed lookup reports failure with no payment and no refund action.
+                return (null, false, false, ex.Message);
             }
         }
 
