@@ -125,7 +125,7 @@ namespace JalviVan.Fit.Code.Integracoes.Scanntech.Services
 
         /// <summary>
         /// The closing copy is keyed by day as "yyyy-MM-dd", e.g. "2024-03-05", so a day is sent
-        /// again only when its totals change.
+        /// again only when its totals change or a resend request drops its copy.
         /// </summary>
         public static (Guid? IdEnvio, string Retorno) EnviarFechamentos(DateTime referencia)
         {
@@ -235,8 +235,8 @@ namespace JalviVan.Fit.Code.Integracoes.Scanntech.Services
             return dados;
         }
         /// <summary>
-        /// Resend requests for other tills are ignored; each requested day's sales are set back to
-        /// pending with an empty message so the normal loop sends them again.
+        /// Resend requests for other tills are ignored; each requested day's sales lose their local
+        /// copy and are set back to pending with an empty message so the normal loop sends them again.
         /// </summary>
         public static void ValidarMovimentacaoReenvios()
         {
@@ -249,8 +249,9 @@ namespace JalviVan.Fit.Code.Integracoes.Scanntech.Services
                     var movimentacoes = ObterPeriodo(EnumTabela.tbMovDados, reenvio.Fecha);
                     foreach (var movimentacao in movimentacoes)
                     {
-                        // The local ".log" copies stay in place, so resent payloads that have not
-                        // changed are still skipped.
+                        // The local ".log" copy ("<idMov>-<indStatus>") is dropped, so the send
+                        // path does not skip the unchanged payload as already sent.
+                        File.Delete(Path.Combine(RetPath(), movimentacao.Referencia.Replace('|', '-') + ".log"));
                         AtualizarCampanhaSinc(movimentacao.IdSinc, null, string.Empty);
                     }
                 }
@@ -271,6 +272,7 @@ namespace JalviVan.Fit.Code.Integracoes.Scanntech.Services
                     var fechamentos = ObterPeriodo(EnumTabela.tbMovSessaoValores, reenvio.Fecha);
                     foreach (var fechamento in fechamentos)
                     {
+                        File.Delete(Path.Combine(RetPath(), fechamento.Referencia + ".log"));
                         AtualizarCampanhaSinc(fechamento.IdSinc, null, string.Empty);
                     }
                 }
