@@ -47,14 +47,14 @@ namespace JalviVan.Fit.Code.Integracoes.ZenlenexPag.PayFace
         }
 
         /// <summary>
-        /// Calling this cancels the current PayFace order as a side effect. The result of the
-        /// cancellation is not checked, and the success message is returned regardless.
+        /// Calling this cancels the current PayFace order as a side effect. The message says
+        /// whether the payment service accepted the cancellation.
         /// </summary>
         public (string, String) RetornaMensagemDeCancelamento(S2PayEnums.TpTransacaoPagamento xTpTransacao, Pagamento_Dados.tpMod xTpMod)
         {
             var api = Configuracoes.ApiS2PayComunicacao;
             var cancelou = api.CancelarPedidoAtual(S2PayEnums.TpTransacaoPagamento.PayFace);
-            return ("Cancelamento de Pedido", "O pedido foi cancelado com sucesso");
+            return ("Cancelamento de Pedido", cancelou ? "O pedido foi cancelado com sucesso" : "Não foi possível cancelar o pedido. " + api.RetTexto);
         }
 
         public (string,
