@@ -408,7 +408,7 @@ namespace ValroLin.Fit.Aditum
 
                 // Polling re-posts the same PaymentRequest to the authorization endpoint every
                 // second and reads Status from the reply; the loop only ends on a FINISHED status,
-                // on a non-success HTTP code, or on a break after OnFinalizar.
+                // on a non-success HTTP code, or on a failed poll, each reported through OnFinalizar.
                 while (true)
                 {
                     Thread.Sleep(1000);
@@ -547,6 +547,9 @@ namespace ValroLin.Fit.Aditum
                     catch (Exception e)
                     {
                         Log.SalvarLogDia("AditumTef", "AguardarPagamento (" + _urlAuthorization + ") - Catch NOT FINISHED: " + e.Message);
+                        EmTransacao = false;
+                        OnFinalizar?.Invoke(1, "Ocorreu um erro ao concluir a transação.", retTransacao);
+                        break;
                     }
                 }
             });
@@ -588,6 +591,7 @@ namespace ValroLin.Fit.Aditum
                         if (!httpResponse.IsSuccessStatusCode)
                         {
                             EmTransacao = false;
+                            OnFinalizar?.Invoke(1, "O Servidor não está Respondendo. Reative-o e tente novamente e se necessário avalie o Log.", retTransacao);
                             return;
                         }
 
@@ -674,6 +678,9 @@ namespace ValroLin.Fit.Aditum
                     catch (Exception e)
                     {
                         Log.SalvarLogDia("AditumTef", "AguardarPagamento (" + _urlAuthorization + ") - Catch NOT FINISHED: " + e.Message);
+                        EmTransacao = false;
+                        OnFinalizar?.Invoke(1, "Ocorreu um erro ao concluir a transação.", retTransacao);
+                        break;
                     }
                 }
             });
