@@ -570,7 +570,7 @@ namespace ValroLin.Fit.SafrapayTef
         /// <summary>
         /// Polls once per second on a new thread by re-posting the same PaymentRequest. The loop
         /// ends only on a non-success HTTP status, a FINISHED status, or a failure after FINISHED.
-        /// Exceptions thrown before FINISHED are logged and polling continues.
+        /// Exceptions thrown before FINISHED are logged and the sale is finished as failed.
         /// </summary>
         private void AguardarPagamento(PaymentRequest pag, DadosRetornoTransacao retTransacao)
         {
@@ -600,7 +600,7 @@ namespace ValroLin.Fit.SafrapayTef
                         var xResult = JsonConvert.DeserializeObject<PaymentResponse>(jsonString);
 
                         // A missing Status throws here; that exception is caught below and the
-                        // poll is retried on the next loop.
+                        // sale is finished as failed.
                         if (xResult.Status.ToUpper() != "FINISHED")
                         {
                             AtualizaStatusTela(xResult.OperatorMessage ?? "Em Andamento");
@@ -716,6 +716,9 @@ namespace ValroLin.Fit.SafrapayTef
                     catch (Exception e)
                     {
                         Log.SalvarLogDia("SafrapayTef", $"AguardarPagamento ({_urlAuthorization}) - Catch NOT FINISHED: {e.Message}");
+                        EmTransacao = false;
+                        OnFinalizar?.Invoke(1, "Ocorreu um erro ao concluir a transação.", retTransacao, null);
+                        break;
                     }
 
                 }
@@ -843,6 +846,9 @@ namespace ValroLin.Fit.SafrapayTef
                     catch (Exception e)
                     {
                         Log.SalvarLogDia("SafrapayTef", $"AguardarPagamento ({_urlAuthorization}) - Catch NOT FINISHED: {e.Message}");
+                        EmTransacao = false;
+                        OnFinalizar?.Invoke(1, "Ocorreu um erro ao concluir a transação.", retTransacao, null);
+                        break;
                     }
 
                 }
