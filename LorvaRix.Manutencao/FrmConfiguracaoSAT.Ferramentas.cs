@@ -89,15 +89,17 @@ namespace LorvaRix.Manutencao
                 int iLinhasImpressao = Converte.CInt(Microsoft.VisualBasic.Interaction.InputBox("Quantidade de Colunas", "", "", -1, -1));
                 string arqLogImp = Microsoft.VisualBasic.Interaction.InputBox("Local de Impressão", "", "C:\\Zenlenex\\teste.txt", -1, -1);
                 // If the file dialog is cancelled, FileName stays empty, Load throws, and the
-                // empty catch ends the test without any message.
+                // catch shows the error.
                 XElement arquivo = XElement.Load(TesteCFe.FileName);
 
                 int ErroLib = 0;
                 string MsgErro = "";
                 Estrutura.SatReceiptPrinter.ImprimeCupomSAT("SWEDA_SI150", Estrutura.SatReceiptPrinter.ModeloImpressora.Mini, iLinhasImpressao, arquivo.ToString(), arqLogImp, 2, 2, out ErroLib, out MsgErro, "", "");
+                if (ErroLib != 0) MessageBox.Show("Ocorreu um erro no teste de impressão. \n\n" + MsgErro, "Configuração SAT", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("Ocorreu um erro no teste de impressão. \n\n" + ex.Message, "Configuração SAT", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

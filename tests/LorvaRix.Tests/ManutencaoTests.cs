@@ -175,11 +175,18 @@ namespace LorvaRix.Tests
             Assert.False(File.Exists(Path.Combine(pasta, "LorvaRix.xml")));
         }
 
+        [Fact]
+        public void CancelledPrintTestShowsTheError()
+        {
+            Assert.Contains("Configuração SAT", Gravar("Cancel", "btnTesteImpressao_Click"));
+        }
+
         /// <summary>
-        /// Saves the settings, answering the folder dialog with <paramref name="resposta"/> and any message
-        /// that follows with OK, as a user would; returns the titles of the windows answered.
+        /// Saves the settings (or runs another tool button's handler), answering its dialogs with
+        /// <paramref name="resposta"/> and any message that follows with OK, as a user would; returns the
+        /// titles of the windows answered.
         /// </summary>
-        private System.Collections.Generic.List<string> Gravar(string resposta)
+        private System.Collections.Generic.List<string> Gravar(string resposta, string manipulador = "btnInicial_Gravar_Click")
         {
             var titulos = new System.Collections.Generic.List<string>();
             var timer = new Timer { Interval = 300 };
@@ -196,7 +203,7 @@ namespace LorvaRix.Tests
                 }
             };
             timer.Start();
-            Chamar("btnInicial_Gravar_Click", null, EventArgs.Empty);
+            Chamar(manipulador, null, EventArgs.Empty);
             timer.Stop();
             return titulos;
         }
