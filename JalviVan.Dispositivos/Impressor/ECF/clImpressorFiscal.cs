@@ -153,10 +153,10 @@ namespace JalviVan.Dispositivos.Impressor.ECF
                             catch { }
                         }
 
-                        // Each pass issues a separate cash entry, so a value of 2 records the
-                        // amount twice on the printer's totals; zero or a negative count prints
+                        // The cash entry is issued once whatever the copy count, since each entry
+                        // adds the amount to the printer's totals; zero or a negative count prints
                         // nothing and still reports success in RetNumero.
-                        for (int i = 0; i < xVias; i++)
+                        if (xVias > 0)
                         {
                             xECF.Suprimento(xValor, string.Empty, xDescri, xFPag);
                         }
@@ -214,10 +214,10 @@ namespace JalviVan.Dispositivos.Impressor.ECF
                                 catch { }
                             }
 
-                            // Each pass issues a separate withdrawal of the full amount, so the
-                            // printer's totals drop by xValor times xVias; zero or a negative
-                            // count prints nothing and still reports success.
-                            for (int i = 0; i < xVias; i++)
+                            // The withdrawal is issued once whatever the copy count, since each
+                            // one takes the full amount from the printer's totals; zero or a
+                            // negative count prints nothing and still reports success.
+                            if (xVias > 0)
                             {
                                 xECF.Sangria(xValor, string.Empty, xDescri, xFPag);
                             }
@@ -269,10 +269,10 @@ namespace JalviVan.Dispositivos.Impressor.ECF
                             catch { }
                         }
 
-                        // Each pass issues a separate cash entry of the full amount, so two passes
-                        // of 50 add 100 to the printer's totals; zero or a negative count prints
-                        // nothing.
-                        for (int i = 0; i < xVias; i++)
+                        // The cash entry is issued once whatever the copy count, since each entry
+                        // adds the full amount to the printer's totals; zero or a negative count
+                        // prints nothing.
+                        if (xVias > 0)
                         {
                             xECF.Suprimento(xValor, string.Empty, xDescri, xFPag);
                         }
@@ -330,10 +330,11 @@ namespace JalviVan.Dispositivos.Impressor.ECF
                                 catch { }
                             }
 
-                            // Each pass issues a cash entry through Suprimento, so the printer
-                            // records this income as a float entry carrying the description read
-                            // from the "receita" attribute or the default text.
-                            for (int i = 0; i < xVias; i++)
+                            // The cash entry is issued once through Suprimento, whatever the copy
+                            // count, so the printer records this income once as a float entry
+                            // carrying the description read from the "receita" attribute or the
+                            // default text.
+                            if (xVias > 0)
                             {
                                 xECF.Suprimento(xValor, string.Empty, xDescri, xFPag);
                             }
@@ -392,10 +393,11 @@ namespace JalviVan.Dispositivos.Impressor.ECF
                                 catch { }
                             }
 
-                            // Each pass issues a withdrawal through Sangria, so the amount is
-                            // taken from the printer's totals under the description read from
-                            // the "despesa" attribute or the default text.
-                            for (int i = 0; i < xVias; i++)
+                            // The withdrawal is issued once through Sangria, whatever the copy
+                            // count, so the amount is taken from the printer's totals once under
+                            // the description read from the "despesa" attribute or the default
+                            // text.
+                            if (xVias > 0)
                             {
                                 xECF.Sangria(xValor, string.Empty, xDescri, xFPag);
                             }
