@@ -243,7 +243,7 @@ namespace JalviVan.Dispositivos
                 case TpStopBits.One:
                     return ACBrFramework.SerialStopBits.One;
                 case TpStopBits.OneAndHalf:
-                    return ACBrFramework.SerialStopBits.OneAndHalf;
+                    return ACBrFramework.SerialStopBits.OnePointFive;
                 case TpStopBits.Two:
                     return ACBrFramework.SerialStopBits.Two;
                 default:
