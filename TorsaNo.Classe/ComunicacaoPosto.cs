@@ -18,7 +18,8 @@ namespace TorsaNo.Classe
         TpComunicacao comunicacao;
         /// <summary>
         /// Queue of pending price changes. The polling thread sends them first in, first out, one
-        /// per cycle, and only while no nozzle is fueling or finished.
+        /// per cycle, and only while no nozzle is fueling or finished. Other threads add to it under a
+        /// lock on the list, and the polling thread takes items under the same lock.
         /// </summary>
         List<AtuPrecos> atualizarprecos = new List<AtuPrecos> { };
         public List<AtuPrecos> PrecosAtualizar
@@ -28,7 +29,8 @@ namespace TorsaNo.Classe
 
         /// <summary>
         /// Nozzle codes still waiting for a meter-total query. A code stays in the list until the
-        /// controller answers with a "T" frame, so a failed query is retried on a later cycle.
+        /// controller answers with a "T" frame, so a failed query is retried on a later cycle. Other
+        /// threads add to it under a lock on the list, as the polling thread reads and removes.
         /// </summary>
         List<string> buscaencerrantes = new List<string> { };
 
@@ -384,10 +386,14 @@ namespace TorsaNo.Classe
 
                                     if (PrecosAtualizar.Count > 0)
                                     {
-                                        AtuPrecos atuPreco = PrecosAtualizar.FirstOrDefault();
+                                        AtuPrecos atuPreco;
                                         // The item is removed before sending, so a failed price
                                         // change is not retried.
-                                        PrecosAtualizar.Remove(atuPreco);
+                                        lock (PrecosAtualizar)
+                                        {
+                                            atuPreco = PrecosAtualizar.FirstOrDefault();
+                                            PrecosAtualizar.Remove(atuPreco);
+                                        }
                                         EnviaAlteracaoPreco(atuPreco.NBico, atuPreco.VUnCom);
                                         // Goes straight to a new status poll, skipping the fueling
                                         // query for this cycle.
@@ -397,7 +403,9 @@ namespace TorsaNo.Classe
                                     {
                                         if (this.BuscaEncerrantes.Count > 0)
                                         {
-                                            string bicoencerrante = this.BuscaEncerrantes.FirstOrDefault();
+                                            string bicoencerrante;
+                                            lock (this.BuscaEncerrantes)
+                                                bicoencerrante = this.BuscaEncerrantes.FirstOrDefault();
                                             oRetRet = ConsultaEncerrantes(bicoencerrante);
                                             // A fueling arrived in reply to the meter query. The
                                             // nozzle stays queued and the query is repeated later.
@@ -405,7 +413,8 @@ namespace TorsaNo.Classe
                                                 continue;
 
                                             if (oRetRet == TipoRetornoTratado.ConsultaEncerrante)
-                                                this.BuscaEncerrantes.Remove(bicoencerrante);
+                                                lock (this.BuscaEncerrantes)
+                                                    this.BuscaEncerrantes.Remove(bicoencerrante);
                                         }
                                     }
                                 }

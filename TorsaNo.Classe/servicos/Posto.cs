@@ -258,7 +258,9 @@ namespace TorsaNo.Classe.servicos
 
                 foreach (var x in listaBicos)
                 {
-                    clPosto.Concentrador.PrecosAtualizar.Add(new ComunicacaoPosto.AtuPrecos(x.Element("codBico").CStringElement(), x.Element("vUnCom").CDecimalElement(3)));
+                    // The polling thread takes from this queue, so it is changed under its lock.
+                    lock (clPosto.Concentrador.PrecosAtualizar)
+                        clPosto.Concentrador.PrecosAtualizar.Add(new ComunicacaoPosto.AtuPrecos(x.Element("codBico").CStringElement(), x.Element("vUnCom").CDecimalElement(3)));
                 }
                 clPosto.XmlAtuBicos = xBicos;
 

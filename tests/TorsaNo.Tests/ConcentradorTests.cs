@@ -152,5 +152,22 @@ namespace TorsaNo.Tests
                 servidor.Stop();
             }
         }
+
+        [Fact]
+        public void Polling_thread_waits_for_the_lock_of_a_thread_adding_a_price_change()
+        {
+            using (var amb = new Ambiente())
+            {
+                lock (amb.Posto.PrecosAtualizar)
+                {
+                    amb.Posto.PrecosAtualizar.Add(new ComunicacaoPosto.AtuPrecos("04", 5.99m));
+                    amb.Posto.IniciarVerificacaoAbastecimento();
+                    Thread.Sleep(1000);
+                    Assert.Single(amb.Posto.PrecosAtualizar);
+                }
+                Ambiente.Aguardar(() => amb.Posto.PrecosAtualizar.Count == 0);
+                Assert.Empty(amb.Posto.PrecosAtualizar);
+            }
+        }
     }
 }
