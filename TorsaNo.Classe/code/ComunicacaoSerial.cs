@@ -13,10 +13,9 @@ namespace TorsaNo.Classe.code
         #region Declaração Local
 
         /// <summary>
-        /// Static, so every instance shares one port. Each Iniciar_Conexao replaces it with a fresh
-        /// SerialPort object.
+        /// This link's own port. Each Iniciar_Conexao replaces it with a fresh SerialPort object.
         /// </summary>
-        private static SerialPort portaSerial;
+        private SerialPort portaSerial;
 
         private string nomePorta = "COM1";
         private int baudRate = 9600;
