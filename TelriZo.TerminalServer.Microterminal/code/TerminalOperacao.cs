@@ -476,6 +476,7 @@ namespace TelriZo.TerminalServer.Microterminal.code
             {
                 case 27:
                     {
+                        IniciarProcesso(naoImprimir);
                         if (!string.IsNullOrEmpty(Usuario) && Settings.Default.logoff_rapido)
                         {
                             Usuario = string.Empty;
@@ -483,9 +484,8 @@ namespace TelriZo.TerminalServer.Microterminal.code
                         }
                         // The order is confirmed before LimparVariaveis, because confirming needs
                         // Pedido and clearing sets it back to 0. The optional quick logoff clears
-                        // only Usuario, so the confirmation still runs under the old Usuario value
-                        // that was read before the clear.
-                        IniciarProcesso(naoImprimir);
+                        // only Usuario, and only after the confirmation, which runs under the
+                        // user's name.
                         LimparVariaveis();
                         Processo = 0;
                         TelaProcesso0();
