@@ -164,11 +164,12 @@ public class MicroTerminalServerFabric
                 bool? iniciou = null;
                 thNovos = new System.Threading.Thread(delegate ()
                 {
+                    System.Net.Sockets.TcpListener xListener = null;
                     try
                     {
                         System.Net.IPAddress address = System.Net.IPAddress.Parse(xIpServidor);
                         System.Threading.Thread.Sleep(100);
-                        System.Net.Sockets.TcpListener xListener = new System.Net.Sockets.TcpListener(address, 1001);
+                        xListener = new System.Net.Sockets.TcpListener(address, 1001);
                         xListener.Start();
                         while (!finalizado)
                         {
@@ -226,6 +227,8 @@ public class MicroTerminalServerFabric
                     }
                     catch (Exception ex)
                     {
+                        xListener?.Stop();
+                        thNovos = null;
                         iniciou = false;
                         rettextoinicio = "Erro na inicialização do TCP/IP. Detalhes: " + ex.Message;
                     }

@@ -63,5 +63,28 @@ namespace TelriZo.Terminal.Tests
             Assert.StartsWith("Falha ao Inicializar o Servidor. Detalhe: ", server.RetTexto);
             Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", 1001));
         }
+
+        [Fact]
+        public void FalhaAoAceitarUmTerminalLiberaAPorta()
+        {
+            var tcp = new MicroTerminalServerFabric.TcpServer();
+            var chamado = new System.Threading.ManualResetEventSlim();
+            tcp.OnBufferRecebido = (t, tecla, atualizar, id) => { chamado.Set(); throw new InvalidOperationException("tela"); };
+            tcp.IniciaServidor("127.0.0.1");
+            Assert.Equal(0, tcp.RetNumero);
+            try
+            {
+                using (new TcpClient("127.0.0.1", 1001))
+                    Assert.True(chamado.Wait(10000));
+
+                // The accept loop ended on the failure: a new start listens on the port again.
+                tcp.IniciaServidor("127.0.0.1");
+                Assert.Equal(0, tcp.RetNumero);
+            }
+            finally
+            {
+                tcp.FinalizarServidor();
+            }
+        }
     }
 }
