@@ -619,11 +619,12 @@ namespace TelriZo.TerminalServer.Classe.servicos
                     xItem["ped_vUltimoProduto"] = Converte.CDecimal(VpedItem.VunCom, 2);
                 }
 
+                VpedItem.IdPedido = xIdPedido;
                 VpedItem.Registro_LocalizarProdutoPedido();
 
-                if (Vped.RetNumero == 1)
+                if (VpedItem.RetNumero == 1)
                 {
-                    xRetTexto = Vped.RetTexto;
+                    xRetTexto = VpedItem.RetTexto;
                     xRetNumero = 1;
                     return null;
                 }
