@@ -272,7 +272,7 @@ namespace JalviVan.Fit.Code.Integracoes.Scanntech.Services
                     var fechamentos = ObterPeriodo(EnumTabela.tbMovSessaoValores, reenvio.Fecha);
                     foreach (var fechamento in fechamentos)
                     {
-                        File.Delete(Path.Combine(RetPath(), fechamento.Referencia + ".log"));
+                        File.Delete(Path.Combine(RetPath(), Converte.ToDate(fechamento.Referencia, false).ToString("yyyy-MM-dd") + ".log"));
                         AtualizarCampanhaSinc(fechamento.IdSinc, null, string.Empty);
                     }
                 }
