@@ -110,7 +110,7 @@ namespace JalviVan.Fit.Controls
                     }
 
                     // This runs on both success and failure of the cancel, so the caller always
-                    // gets the terminal's return code and text.
+                    // gets the terminal's return code and text, or the failed save's.
                     Estorno_OnFinalizouTransacao(xRetTransacao, xRetTransacaoTexto, xIdFaturaTef);
                 }
             }
