@@ -16,7 +16,7 @@ namespace ACBrFramework
 
     public enum SerialParity { None, Odd, Even, Mark, Space }
 
-    public enum SerialStopBits { One, OnePointFive, Two, OneAndHalf = OnePointFive }
+    public enum SerialStopBits { One, OnePointFive, Two }
 
     /// <summary>
     /// Serial port settings of a component. The port (a device path) is opened as a plain stream: line
