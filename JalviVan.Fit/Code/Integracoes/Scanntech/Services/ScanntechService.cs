@@ -123,6 +123,11 @@ namespace JalviVan.Fit.Code.Integracoes.Scanntech.Services
             File.WriteAllText(filePath, content);
         }
 
+        public static void DeleteFile(string fileName)
+        {
+            File.Delete(Path.Combine(RetPath(), fileName + ".log"));
+        }
+
         /// <summary>
         /// The closing copy is keyed by day as "yyyy-MM-dd", e.g. "2024-03-05", so a day is sent
         /// again only when its totals change or a resend request drops its copy.
@@ -251,7 +256,7 @@ namespace JalviVan.Fit.Code.Integracoes.Scanntech.Services
                     {
                         // The local ".log" copy ("<idMov>-<indStatus>") is dropped, so the send
                         // path does not skip the unchanged payload as already sent.
-                        File.Delete(Path.Combine(RetPath(), movimentacao.Referencia.Replace('|', '-') + ".log"));
+                        DeleteFile(movimentacao.Referencia.Replace('|', '-'));
                         AtualizarCampanhaSinc(movimentacao.IdSinc, null, string.Empty);
                     }
                 }
@@ -272,7 +277,7 @@ namespace JalviVan.Fit.Code.Integracoes.Scanntech.Services
                     var fechamentos = ObterPeriodo(EnumTabela.tbMovSessaoValores, reenvio.Fecha);
                     foreach (var fechamento in fechamentos)
                     {
-                        File.Delete(Path.Combine(RetPath(), Converte.ToDate(fechamento.Referencia, false).ToString("yyyy-MM-dd") + ".log"));
+                        DeleteFile(Converte.ToDate(fechamento.Referencia, false).ToString("yyyy-MM-dd"));
                         AtualizarCampanhaSinc(fechamento.IdSinc, null, string.Empty);
                     }
                 }
